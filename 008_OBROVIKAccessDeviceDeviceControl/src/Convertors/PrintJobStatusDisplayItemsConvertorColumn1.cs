@@ -1,0 +1,20 @@
+namespace OBROVIK.AccessDevice.DeviceController.Convertors
+{
+    using KmwsDeviceController;
+
+    using Microsoft.Extensions.Logging;
+
+    using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+    using OBROVIK.Utility.Common.Log;
+
+    /// <summary>
+    /// Converter for the first print job status column.
+    /// </summary>
+    internal class PrintJobStatusDisplayItemsConvertorColumn1 : BasePrintJobStatusDisplayItemsConvertor
+    {
+        private const int COLUMN_INDEX = 0;
+        public PrintJobStatusDisplayItemsConvertorColumn1() : base(COLUMN_INDEX)
+        {
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.ScanOperation
+{
+    [GeneratedCode("xsd", "4.0.30319.17929"), DebuggerStepThrough, System.Xml.Serialization.XmlType(AnonymousType = true, Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/scan_operation"), System.Xml.Serialization.XmlRoot(Namespace = "", IsNullable = false)]
+    public class open_sessionResponse
+    {
+        private RESULT_CODE_TYPE resultField;
+
+        private string operation_idField;
+
+        public RESULT_CODE_TYPE result
+        {
+            get
+            {
+                return this.resultField;
+            }
+            set
+            {
+                this.resultField = value;
+            }
+        }
+
+        public string operation_id
+        {
+            get
+            {
+                return this.operation_idField;
+            }
+            set
+            {
+                this.operation_idField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System.Collections;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
+
+namespace OBROVIK.AccessDevice.DeviceController.Operators
+{
+	/// <summary>
+	/// Reads the table index of each subunit as a list of integers. Every SNMP error is passed
+	/// through unchanged.
+	/// </summary>
+	public class SubunitTableIndexOp : OperatorImpl
+	{
+		private const string PARAM_INDEX = "index";
+
+		private string key;
+
+		private ContextData cxData;
+
+		private bool containsIndex;
+
+		private int hrDeviceIndex = 1;
+
+		private object SubunitTableIndex
+		{
+			get
+			{
+				int num = 0;
+				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(num));
+				num = cxData.Count;
+				for (int i = 0; i < num; i++)
+				{
+					int integerAt = cxData.getIntegerAt(i);
+					arrayList.Add(integerAt);
+				}
+				return arrayList;
+			}
+		}
+
+		public SubunitTableIndexOp()
+		{
+			base.propID = 6002;
+			key = "kcprtSubUnitTableIndex";
+		}
+
+		public override string[] GetAdaptorType()
+		{
+			return new string[1]
+			{
+				"Snmp"
+			};
+		}
+
+		public override RequestResult GetProperty(object idparam)
+		{
+			if (!IsValid())
+			{
+				return null;
+			}
+			// The flag is sticky across calls. When it is set, the request is narrowed to
+			// hrDeviceIndex 1.
+			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
+			{
+				containsIndex = true;
+			}
+			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
+			adaptorMessage.Key = key;
+			adaptorMessage.setType(1);
+			if (containsIndex)
+			{
+				adaptorMessage.addIndex(hrDeviceIndex);
+			}
+			adaptorMessage.setParameter((Hashtable)idparam);
+			cxData = context.sendMessage(adaptor, target, adaptorMessage);
+			ErrorObject error = context.getError();
+			if (error.Error)
+			{
+				return new ErrorResult(error);
+			}
+			return new RequestResult(SubunitTableIndex);
+		}
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections;
+
+namespace OBROVIK.AccessDevice.DeviceController.Operators
+{
+	/// <summary>
+	/// Answers UI attribute queries from the local model data, with no device request.
+	/// </summary>
+	public class UiAttributeOp : OperatorImpl
+	{
+		public override void SetPropertyID(int value)
+		{
+			base.propID = value;
+		}
+
+		public override int init(string modelName, int propID)
+		{
+			this.modelName = modelName;
+			this.propID = propID;
+			return 0;
+		}
+
+		public override RequestResult GetProperty(object idparam)
+		{
+			Hashtable hashtable = idparam as Hashtable;
+			// This subtraction changes the field itself, so each call moves propID down by another
+			// 1048576. Example: 1048676 becomes 100 on the first call.
+			propID -= 1048576;
+			string text;
+			UiModelHandler uiModelHandler = UiModelHandler.getUiModelHandler();
+			// For "multiset", ReadWrite from either source outranks ReadOnly. If neither source
+			// gives one of these, the result is NotSupported.
+			if (hashtable != null && hashtable.ContainsKey("multiset"))
+			{
+				string uiWsdlAttribute = uiModelHandler.getUiWsdlAttribute(propID, modelName);
+				string uiAttribute = uiModelHandler.getUiAttribute(propID, modelName);
+				text = "NotSupported";
+				if ((uiWsdlAttribute != null && uiWsdlAttribute.Equals("ReadOnly")) || (uiAttribute != null && uiAttribute.Equals("ReadOnly")))
+				{
+					text = "ReadOnly";
+				}
+				if ((uiWsdlAttribute != null && uiWsdlAttribute.Equals("ReadWrite")) || (uiAttribute != null && uiAttribute.Equals("ReadWrite")))
+				{
+					text = "ReadWrite";
+				}
+			}
+			else if (hashtable != null && hashtable.ContainsKey("wsdl"))
+			{
+				text = uiModelHandler.getUiWsdlAttribute(propID, modelName);
+			}
+			else
+			{
+				text = uiModelHandler.getUiAttribute(propID, modelName);
+			}
+			// A null attribute is reported as an invalid parameter.
+			if (text != null)
+			{
+				return new RequestResult(text);
+			}
+			return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
+		}
+	}
+}

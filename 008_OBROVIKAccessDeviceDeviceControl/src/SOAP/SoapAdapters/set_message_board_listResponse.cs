@@ -1,0 +1,21 @@
+using OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings;
+using OBROVIK.AccessDevice.DeviceController.Types;
+
+namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
+{
+	/// <summary>
+	/// Class for the response of the MessageBoard configuration
+	/// </summary>
+	public sealed class set_message_board_listResponse
+	{
+		/// <summary>
+		/// Result value of the MessageBoard configuration
+		/// </summary>
+		public RESULT_CODE_TYPE result { get; set; }
+
+		/// <summary>
+		/// List of response information entries
+		/// </summary>
+		public object Information { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+using OBROVIK.AccessDevice.DeviceController.Types;
+using OBROVIK.Utility.Common;
+
+namespace OBROVIK.AccessDevice.DeviceController.SupportedParametersValidators
+{
+    internal sealed class InetProtocolv4FilterValidator : InetProtocolFilterValidator
+    {
+        protected override int SupportedIPFiltersPropertyId => 0x202739;
+    }
+}

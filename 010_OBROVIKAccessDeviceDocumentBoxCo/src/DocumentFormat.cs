@@ -1,0 +1,23 @@
+namespace OBROVIK.AccessDevice.DocumentBoxController {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://cydalio.co.jp/ns/falcon3/")]
+    public enum DocumentFormat {
+        
+        TIFF,
+        
+        PDF,
+        
+        JPG,
+        
+        PNG,
+        
+        XPS,
+        
+        CODED_PDF,
+        
+        OPEN_XPS,
+    }
+}

@@ -1,0 +1,27 @@
+using OBROVIK.Manager.Rule.EventHandler.Abstract;
+using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
+
+namespace OBROVIK.Manager.Rule.EventHandler
+{
+    /// <summary>
+    /// Only notifies registered services; no triggered tasks are started for this event.
+    /// </summary>
+    public class TempTaskStartedHandler : ApplicationEventHandler<ApplicationEventModel, TempTaskStartedEventModel>
+    {
+        protected override bool IsServiceNoticeNeeded
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        protected override bool IsTriggerTaskNeeded
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.AccessDevice.DeviceController;
+using OBROVIK.Service.DeviceSettingsCore.ResultConverters.Abstract;
+
+namespace OBROVIK.Service.DeviceSettingsCore.ResultConverters
+{
+    /// <summary>
+    /// Maps results of reading settings, adding two read-only error codes to the shared map.
+    /// </summary>
+    public class GetDeviceSettingsResultConverter : DeviceSettingResultConverter
+    {
+        public GetDeviceSettingsResultConverter()
+        {
+            // The keys are the enum names produced by ToString, so they match ErrorString only
+            // when the device reports the error under that name.
+            Map.Add(OperatorResponce.OPER_ERR_INIT.ToString(), OperationStatusInfo.Unauthorized);
+			Map.Add(OperatorResponce.OPER_ERR_NO_AUTH.ToString(), OperationStatusInfo.NoConnection);
+        }
+
+        public OperationStatusInfo Convert(RequestResult result)
+        {
+            // An error whose text is not in the map is reported as Ok, the same as a result with
+            // no error.
+            if (result.isError())
+            {
+                if (Map.ContainsKey(result.ErrorString))
+                {
+                    return Map[result.ErrorString];
+                }
+                return OperationStatusInfo.Ok;
+            }
+            return OperationStatusInfo.Ok;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+namespace OBROVIK.Utility.Common.Validation
+{
+    [Serializable]
+    public class UserPasswordValidationException : Exception
+    {
+        public UserPasswordValidationException()
+        {
+        }
+
+        public UserPasswordValidationException(string message)
+            : base(message)
+        {
+        }
+
+        public UserPasswordValidationException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converting;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters
+{
+    /// <summary>
+    /// Booleans are handled as in the base class. Other values are upper-cased with the invariant
+    /// culture before being compared with the table field picked by Mste.
+    /// </summary>
+    public class NotCaseSensitiveMapConverter : MapConverter
+    {
+        private readonly bool _dependsOnSpType;
+
+        public NotCaseSensitiveMapConverter(IReadOnlyList<MapValue> values, MsteValueType mste = MsteValueType.Ui)
+            : base(values, mste)
+        {
+        }
+
+        public override object MsteToUi(object msteValue, byte spType)
+        {
+            if (msteValue == null)
+            {
+                return null;
+            }
+
+            bool bValue;
+            if (bool.TryParse(msteValue.ToString(), out bValue))
+            {
+                return bValue ? "On" : "Off";
+            }
+
+            var stringMsteValue = msteValue.ToString().ToUpperInvariant();
+            var mapValue = this.Values.FirstOrDefault(val =>
+            {
+                // The table values are not upper-cased, so only entries already stored in upper
+                // case can match.
+                return stringMsteValue == (this.Mste == MsteValueType.Api ? val.ApiValue : (this.Mste == MsteValueType.Ui ? val.UIValue : val.MsteValue));
+            });
+
+            return mapValue == null ? null : mapValue.GetUIValue(spType);
+        }
+    }
+}

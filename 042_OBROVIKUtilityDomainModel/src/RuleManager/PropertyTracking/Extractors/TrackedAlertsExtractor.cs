@@ -1,0 +1,20 @@
+using OBROVIK.Utility.DomainModel.Device.Alerts;
+using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Extractors.Abstract;
+using System.Collections.Generic;
+
+namespace OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Extractors
+{
+    /// <summary>
+    /// Exposes the device alert list unchanged as the Alert property.
+    /// </summary>
+    public class TrackedAlertsExtractor : TrackedPropertiesExtractor<IEnumerable<DeviceAlert>>
+    {
+        protected override IDictionary<TrackedProperty, PropertyValueExtractor> GetTrackedPropertiesCanExtract()
+        {
+            return new Dictionary<TrackedProperty, PropertyValueExtractor>()
+            {
+                { TrackedProperty.Alert, self => self },
+            };
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace OBROVIK.Utility.DomainModel.SystemMonitor
+{
+    /// <summary>
+    /// This is the only operation, so the default value 0 is CheckDiskSpace.
+    /// </summary>
+    public enum SystemMonitorOperation
+    {
+        CheckDiskSpace
+    }
+}

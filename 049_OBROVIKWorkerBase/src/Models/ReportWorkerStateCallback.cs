@@ -1,0 +1,4 @@
+namespace OBROVIK.Worker.Base.Models
+{
+    public delegate void ReportWorkerStateCallback(WorkerStateInfo workerStateInfo);
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Worker.Base.Models
+{
+    public enum WorkerState
+    {
+        Normal,
+        CommunicationDelays,
+        NoConnectionToTaskManager
+    }
+}

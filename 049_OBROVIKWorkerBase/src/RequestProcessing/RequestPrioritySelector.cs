@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using OBROVIK.Worker.Base.RequestProcessing.Abstract;
+using OBROVIK.Worker.Base.RequestProcessing.Model;
+using OBROVIK.Utility.DomainModel.Service;
+
+namespace OBROVIK.Worker.Base.RequestProcessing
+{
+    /// <summary>
+    /// Chooses the queued request whose operation type ranks highest; among equal ranks the
+    /// earliest in enumeration order wins.
+    /// </summary>
+    public class RequestPrioritySelector : IRequestPrioritySelector
+    {
+        /// <summary>
+        /// Searches in the collection for the request with the highest priority.
+        /// </summary>
+        /// <returns>Returns the request with the higher priority among the whole collection.</returns>
+        public WorkerRequest GetTopPriorityRequest(IEnumerable<WorkerRequest> requests)
+        {
+            // Returns null for a null or empty collection, so callers must treat null as "nothing
+            // to do".
+            if (requests == null || requests.Count() == 0)
+            {
+                return null;
+            }
+
+            // The collection is enumerated up to three times, so it must yield the same items each
+            // time.
+            int maxPriority = requests.Max(x => (int) GetRequestPriority(x));
+            // First returns the earliest entry at the maximum rank, so requests of the same rank
+            // are served in insertion order.
+            return requests.First(request => (int) GetRequestPriority(request) == maxPriority);
+        }
+
+        /// <summary>
+        /// Get the operation type priority.
+        /// </summary>
+        /// <param name="request">The request which priority will be evaluated.</param>
+        /// <returns>Operation type priority.</returns>
+        private int GetRequestPriority(WorkerRequest request)
+        {
+            return GetRequestPriority(request.OperationType);
+        }
+
+        /// <summary>
+        /// Get the operation type priority.
+        /// </summary>
+        /// <param name="operationType">The operation type which priority will be evaluated.</param>
+        /// <returns>Operation type priority.</returns>
+        private int GetRequestPriority(OperationType operationType)
+        {
+            // Ranks are 10000, then 1000 for any type not listed, then 100; a newly added
+            // operation type lands in the middle rank until it is listed here.
+            switch (operationType)
+            {
+                case OperationType.ScanHardware:
+                case OperationType.RunQuickScan:
+                case OperationType.RunFullScan:
+                case OperationType.DellDownloadAndInstallUpdates:
+                case OperationType.LenovoDownloadAndInstallUpdates:
+                case OperationType.HpDownloadAndInstallUpdates:
+                case OperationType.OsDriverPackOfflineDownload:
+                case OperationType.DeviceModuleScanForUpdates:
+                case OperationType.DcuDownloadUpdates:
+                case OperationType.HpiaDownloadUpdates:
+                case OperationType.DeleteStorage:
+                case OperationType.MicrosoftDownloadAndInstallUpdates:
+                case OperationType.MicrosoftStoreDownloadUpdates:
+                case OperationType.AmdDownloadAndInstallUpdates:
+                    {
+                        return 10000;
+                    }
+
+                case OperationType.DriverPackScanForUpdates:
+                case OperationType.OperationsTest:
+                    {
+                        return 100;
+                    }
+
+                default:
+                    {
+                        return 1000;
+                    }
+            }
+        }
+    }
+}
