@@ -1,0 +1,40 @@
+using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.Analytics.TonerPrediction.Toner;
+using OBROVIK.Utility.Ioc;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+public class CoreTests {
+    [Fact]
+    public void IoC_resolves_registered_services_and_refuses_missing_ones() {
+        var provider = new ServiceCollection().AddSingleton<IList<string>>(new List<string> { "a" }).BuildServiceProvider();
+        IoC.CreateIoC(InversionOfControl.Instance(provider));
+
+        Assert.Equal("a", IoC.Instance().Get<IList<string>>()![0]);
+        Assert.Null(IoC.Instance().Get<IDisposable>());
+        Assert.Throws<InvalidOperationException>(() => IoC.Instance().GetRequiredService<IDisposable>());
+    }
+
+    [Fact]
+    public void Toner_prediction_lies_after_the_last_reading_of_a_falling_level() {
+        var start = DateTime.Now.Date.AddDays(-119);
+        var toner = new List<Tuple<DateTime, ushort>>();
+        var counter = new List<Tuple<DateTime, uint>>();
+        for (var day = 0; day < 120; day++) {
+            toner.Add(Tuple.Create(start.AddDays(day), (ushort)(100 - (day * 90 / 120))));
+            counter.Add(Tuple.Create(start.AddDays(day), (uint)(1000 + day * 50)));
+        }
+
+        var prediction = new TonerReplacementCyclicPredictionModel().Calculate(toner, counter);
+
+        Assert.True(prediction.Item1 >= DateTime.Now.Date && prediction.Item1 < DateTime.Now.Date.AddDays(60));
+    }
+
+    [Fact]
+    public void Toner_prediction_refuses_an_empty_history() {
+        var model = new TonerReplacementCyclicPredictionModel();
+        Assert.Throws<NotEnoughTonerHistoryException>(() => model.Calculate(new List<Tuple<DateTime, ushort>>(), null));
+        Assert.Throws<NotEnoughTonerHistoryException>(() => model.Calculate(null, null));
+    }
+}
