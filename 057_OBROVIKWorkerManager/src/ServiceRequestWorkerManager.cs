@@ -330,7 +330,7 @@ namespace OBROVIK.Worker.Manager
       if (workerState == null)
         return;
 
-      if (workerState.State == WorkerState.Running)
+      if (workerState.State == WorkerState.CommunicationDelays)
       {
         // Called from worker threads; the spike timestamp is written without the lock.
         _logger.LogDebug($"Worker is reporting communication delays: [{workerState.TaskManagerResponseTime}]");

@@ -1,6 +1,9 @@
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Analytics.TonerPrediction.Toner;
+using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Scheduler.Quartz;
+using OBROVIK.Utility.Scheduler.Quartz.Helpers;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -14,6 +17,25 @@ public class CoreTests {
         Assert.Equal("a", IoC.Instance().Get<IList<string>>()![0]);
         Assert.Null(IoC.Instance().Get<IDisposable>());
         Assert.Throws<InvalidOperationException>(() => IoC.Instance().GetRequiredService<IDisposable>());
+    }
+
+    [Fact]
+    public void Encryption_round_trips_and_leaves_plain_text_alone() {
+        var secret = EncryptWithRijndaelAlgorithm.Encrypt("masterkey");
+
+        Assert.NotEqual("masterkey", secret);
+        Assert.True(EncryptWithRijndaelAlgorithm.IsEncrypted(secret));
+        Assert.Equal("masterkey", EncryptWithRijndaelAlgorithm.Decrypt(secret));
+        Assert.Equal("plain", EncryptWithRijndaelAlgorithm.Decrypt("plain"));
+    }
+
+    [Fact]
+    public void Cron_models_are_found_by_name_and_give_quartz_expressions() {
+        var factory = new CronScheduleFactory(new TypeResolver());
+
+        Assert.Equal("0 30 6 ? * 2", factory.GetCronSchedule("Weekly", 6, 30, DayOfWeek.Monday, null).ToCronString());
+        Assert.Equal("0 15 22 ? * *", factory.GetCronSchedule("Daily", 22, 15, null).ToCronString());
+        Assert.ThrowsAny<Exception>(() => factory.GetCronSchedule("Hourly", 1, 2, null));
     }
 
     [Fact]

@@ -3,6 +3,8 @@ using OBROVIK.DataAccess.DbController.Common;
 
 namespace OBROVIK.DataAccess.Data.Abstract;
 
+using System = global::System;
+
 /// <summary>
 /// Job storage keyed by type and host. Overloads without a host act on rows whose host column is
 /// the literal 'any'. Overloads with a host act on that host only.

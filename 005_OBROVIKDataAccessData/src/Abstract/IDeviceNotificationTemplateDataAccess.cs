@@ -27,7 +27,7 @@ namespace OBROVIK.DataAccess.Data.Abstract
         void DeleteTemplates(IReadOnlyCollection<int> ids);
 
         IReadOnlyCollection<DeviceNotificationTask> GetTasks(int id);
-        System.DateTime GetCreateTime(int id);
+        global::System.DateTime GetCreateTime(int id);
         /// <summary>
         /// Takes names keyed by template id, in the same int-to-string shape that
         /// GetDeviceNotificationTemplateNames returns.

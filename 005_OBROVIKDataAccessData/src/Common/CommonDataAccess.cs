@@ -9,6 +9,8 @@ using System;
 
 namespace OBROVIK.DataAccess.Data.Common
 {
+    using System = global::System;
+
     /// <summary>
     /// Each method opens its own controller and disposes it before returning, so two calls (for
     /// example a count followed by an add) never share a connection or a transaction.

@@ -14,9 +14,9 @@ namespace OBROVIK.DataAccess.Data.Dashboard
     using OBROVIK.Utility.DomainModel.DeviceList.Exceptions;
     using OBROVIK.Utility.Ioc;
     using System;
-    using System.Collections.Generic;
-    using System.Data;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Data;
+    using global::System.Linq;
 
     #endregion
 

@@ -2,7 +2,7 @@ namespace OBROVIK.DataAccess.Data.Dashboard
 {
     using DbController.Controller;
     using System;
-    using System.Data;
+    using global::System.Data;
 
     /// <summary>
     /// Builds the date parameter for the error queries.

@@ -19,11 +19,11 @@ namespace OBROVIK.DataAccess.Data.Device
     using OBROVIK.Utility.DomainModel.ImportKna;
     using OBROVIK.Utility.DomainModel.TonerReplacementPrediction.Enum;
     using System;
-    using System.Collections.Generic;
-    using System.Data;
-    using System.Data.SqlClient;
-    using System.Linq;
-    using System.Text;
+    using global::System.Collections.Generic;
+    using global::System.Data;
+    using global::System.Data.SqlClient;
+    using global::System.Linq;
+    using global::System.Text;
 
     /// <summary>
     ///     Extensions for device

@@ -1,9 +1,9 @@
 namespace OBROVIK.DataAccess.Data.Device
 {
     using System;
-    using System.Collections.Generic;
-    using System.Data;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Data;
+    using global::System.Linq;
     using OBROVIK.DataAccess.Data.Device.Helpers;
     using OBROVIK.DataAccess.DbController.Controller;
     using OBROVIK.Utility.Common.Common;

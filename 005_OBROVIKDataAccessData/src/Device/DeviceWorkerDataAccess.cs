@@ -397,7 +397,7 @@ namespace OBROVIK.DataAccess.Data.Device
                 // Every part of the device's properties below is written inside this one
                 // ReadCommitted transaction and committed only at the end, so a thrown exception
                 // leaves none of them applied.
-                dbController.BeginTransaction(System.Data.IsolationLevel.ReadCommitted);
+                dbController.BeginTransaction(global::System.Data.IsolationLevel.ReadCommitted);
                 var deviceParams = DbParamsHelper.GetUpdateDeviceTableParameters(dbController, deviceId, properties);
 
                 int effectedCount = dbController.ExecuteNonQuery(_queryProvider.UpdateDeviceTable, deviceParams);

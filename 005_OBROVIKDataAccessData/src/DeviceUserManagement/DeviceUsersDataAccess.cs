@@ -4,7 +4,6 @@ using OBROVIK.DataAccess.Data.DeviceUserManagement.Helpers;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
-using OBROVIK.DataAccess.DbController.DatabaseTypes;
 using OBROVIK.DataAccess.DbController.Models;
 using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Authentication;
 using OBROVIK.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys;

@@ -40,7 +40,7 @@ namespace OBROVIK.DataAccess.Data.FileStorage
                 var parameters = DbParamFileStorageHelper.GetFileStorageByUniqueIdParam(controller, uniqueFileId).ToArray();
                 // Returns null when no record has this id, assuming Single takes the first row or
                 // default.
-                return controller.Select(_queries._getFileStorageByUniqueId, parameters, FileStorageConverter.Single);
+                return controller.Select(_queries._getFileStorageByUniqueId, parameters, FileStorageConverter.ReadFirstFileStorageInfo);
             }
         }
 
@@ -51,7 +51,7 @@ namespace OBROVIK.DataAccess.Data.FileStorage
             {
                 using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
                 {
-                    result = controller.Select(_queries._getAllFiles, FileStorageConverter.List);
+                    result = controller.Select(_queries._getAllFiles, FileStorageConverter.ReadFileStorageInfos);
                 }
             }
             catch (Exception e)
@@ -74,7 +74,7 @@ namespace OBROVIK.DataAccess.Data.FileStorage
                 using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
                 {
                     var parameters = DbParamFileStorageHelper.GetFilesByFileTypeParam(controller, fileType).ToArray();                    
-                    result = controller.Select(_queries._getAllFilesByFileType, parameters, FileStorageConverter.List);
+                    result = controller.Select(_queries._getAllFilesByFileType, parameters, FileStorageConverter.ReadFileStorageInfoList);
                 }
             }
             catch (Exception e)

@@ -47,13 +47,13 @@ namespace OBROVIK.DataAccess.Data.Helpers
         /// True only when count is strictly below the engine cap divided by division, using integer
         /// division. For example, Firebird with division 3 gives 200 / 3 = 66, so 65 passes and 66
         /// fails. SQL Server with division 4 gives 500. A division of 0 throws
-        /// DivideByZeroException.
+        /// DivideByZeroException. addedParameters counts the query's other parameters beside the list.
         /// </summary>
-        internal static bool IsQueryWithParametersAllowed(DatabaseName dbtype, int count, int division = 1)
+        internal static bool IsQueryWithParametersAllowed(DatabaseName dbtype, int count, int division = 1, int addedParameters = 0)
         {
             return dbtype == DatabaseName.Firebird
-                ? count < (MaximumParametersNumberFirebird / division)
-                : count < (MaximumParametersNumberValue / division);
+                ? count + addedParameters < (MaximumParametersNumberFirebird / division)
+                : count + addedParameters < (MaximumParametersNumberValue / division);
         }
 
         /// <summary>

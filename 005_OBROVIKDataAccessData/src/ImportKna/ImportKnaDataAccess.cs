@@ -1,7 +1,7 @@
 namespace OBROVIK.DataAccess.Data.ImportKna
 {
     using System;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Abstract;
     using global::OBROVIK.DataAccess.DbController.Common;
     using DbController;

@@ -1,7 +1,7 @@
 namespace OBROVIK.DataAccess.Data.ImportKna
 {
     using System;
-    using System.Data;
+    using global::System.Data;
     using Utility.Common.Security;
     using Utility.Common.Security.Abstract;
     using Utility.DomainModel.ImportKna;

@@ -11,7 +11,6 @@ using OBROVIK.DataAccess.Data.MapView.Helpers;
 using OBROVIK.DataAccess.Data.MapView.Query;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
-using OBROVIK.DataAccess.DbController.DatabaseConstants;
 using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.DomainModel.MapView;
 

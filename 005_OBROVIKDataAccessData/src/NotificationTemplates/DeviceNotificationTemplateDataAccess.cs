@@ -1,9 +1,9 @@
 namespace OBROVIK.DataAccess.Data.NotificationTemplates
 {
     using System;
-    using System.Collections.Generic;
-    using System.Data;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Data;
+    using global::System.Linq;
     
     using Microsoft.Extensions.Logging;
 

@@ -32,7 +32,7 @@ namespace OBROVIK.DataAccess.Data.NotificationTemplates
 
         public IReadOnlyCollection<DeviceNotificationTask> GetTasks(int id)
         {
-            return System.Array.Empty<DeviceNotificationTask>();
+            return global::System.Array.Empty<DeviceNotificationTask>();
         }
 
         /// <summary>
@@ -46,12 +46,12 @@ namespace OBROVIK.DataAccess.Data.NotificationTemplates
 
         public IReadOnlyCollection<DeviceNotificationTemplateListItem> GetTemplates(NotificationPageFilter filter)
         {
-            return System.Array.Empty<DeviceNotificationTemplateListItem>();
+            return global::System.Array.Empty<DeviceNotificationTemplateListItem>();
         }
 
         public IReadOnlyCollection<DeviceNotificationTemplateListItem> GetTemplates()
         {
-            return System.Array.Empty<DeviceNotificationTemplateListItem>();
+            return global::System.Array.Empty<DeviceNotificationTemplateListItem>();
         }
 
         public int GetTemplatesCount()

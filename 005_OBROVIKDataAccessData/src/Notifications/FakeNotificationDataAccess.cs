@@ -49,7 +49,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 
         public IReadOnlyCollection<DeviceNotification> GetDeviceNotifications(int userId, NotificationFilter filter)
         {
-            return System.Array.Empty<DeviceNotification>();
+            return global::System.Array.Empty<DeviceNotification>();
         }
 
         public int GetDeviceNotificationsCount(int userId, NotificationSearchFilter filter)
@@ -72,7 +72,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 
         public IReadOnlyCollection<SystemNotification> GetSystemNotifications(int userId, NotificationFilter filter)
         {
-            return System.Array.Empty<SystemNotification>();
+            return global::System.Array.Empty<SystemNotification>();
         }
 
         public int GetSystemNotificationsCount(int userId, NotificationSearchFilter filter)
@@ -82,7 +82,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 
         public IReadOnlyCollection<Notification> GetUnreadNotifications(int count, int userId)
         {
-            return System.Array.Empty<Notification>();
+            return global::System.Array.Empty<Notification>();
         }
 
         public int GetUnreadNotificationsCount(int userId)
@@ -92,7 +92,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 
         public IReadOnlyCollection<UserNotification> GetUserNotifications(int userId, NotificationFilter filter)
         {
-            return System.Array.Empty<UserNotification>();
+            return global::System.Array.Empty<UserNotification>();
         }
 
         public int GetUserNotificationsCount(int userId, NotificationSearchFilter filter)

@@ -1,8 +1,8 @@
 namespace OBROVIK.DataAccess.Data.Notifications
 {
 	using System;
-	using System.Collections.Generic;
-	using System.Linq;
+	using global::System.Collections.Generic;
+	using global::System.Linq;
 	using OBROVIK.DataAccess.Data.Abstract;
 	using OBROVIK.DataAccess.Data.Notifications.Helpers;
 	using OBROVIK.DataAccess.Data.Notifications.Queries;

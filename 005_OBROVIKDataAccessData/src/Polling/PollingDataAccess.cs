@@ -1,7 +1,6 @@
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Polling.Converter;
 using OBROVIK.DataAccess.Data.Polling.Helpers;
-using OBROVIK.DataAccess.Data.Polling.Interfaces;
 using OBROVIK.DataAccess.Data.Polling.Models;
 using OBROVIK.DataAccess.Data.Polling.Query;
 using OBROVIK.DataAccess.DbController.Common;

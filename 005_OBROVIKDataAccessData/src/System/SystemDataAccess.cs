@@ -34,7 +34,7 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInformation =
-                    controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
+                    controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
                 return systemInformation;
             }
         }
@@ -49,7 +49,7 @@ namespace OBROVIK.DataAccess.Data.System
                 // instead.
                 if (databaseName == default(DatabaseName)) databaseName = controller.GetDatabaseName();
 
-                var parameters = SystemInfoDbParamHelper.SetDatabaseInformationParameters(
+                var parameters = SystemInfoDbParamHelper.PrepareParameters(
                     controller, dbType, databaseName, dbLocation, dbVersion);
 
                 controller.ExecuteNonQuery(_queryProvider._updateDatabaseInformation, parameters);
@@ -66,9 +66,9 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInformation =
-                    controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
+                    controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
 
-                var parameters = SystemInfoDbParamHelper.SetIdentityInformationParameters(
+                var parameters = SystemInfoDbParamHelper.PrepareParameters(
                     controller, obrovikInstanceId, obrovikGaTrackingId);
 
                 if (systemInformation == null)
@@ -93,7 +93,7 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInfo = controller.Select(_queryProvider._getSystemInformation,
-                    reader => new SystemInformation(reader));
+                    reader => reader.ToSystemInformation());
                 if (systemInfo == null)
                 {
                     // Location, version and name come from the live connection and overwrite
@@ -103,7 +103,7 @@ namespace OBROVIK.DataAccess.Data.System
                     if (systemInformation.DatabaseName == default(DatabaseName))
                         systemInformation.DatabaseName = controller.GetDatabaseName();
 
-                    var parameters = SystemInfoDbParamHelper.InitSystemInformationParameters(controller, systemInformation);
+                    var parameters = SystemInfoDbParamHelper.PrepareParameters(controller, systemInformation);
 
                     controller.ExecuteNonQuery(_queryProvider._initSystemInformation, parameters);
                 }
@@ -125,8 +125,8 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInformation =
-                    controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
-                var parameters = SystemInfoDbParamHelper.SetEulaParameters(
+                    controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
+                var parameters = SystemInfoDbParamHelper.PrepareParameters(
                     controller, eulaAccepted);
 
                 if (systemInformation == null)
@@ -141,9 +141,9 @@ namespace OBROVIK.DataAccess.Data.System
         {
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                SystemInformation systemInformation = controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
+                SystemInformation systemInformation = controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
                 // Always stores true; the privacyPolicyAccepted argument is not passed on.
-                var parameters = SystemInfoDbParamHelper.SetPpParameters(controller, true);
+                var parameters = SystemInfoDbParamHelper.PrivacyParameters(controller, true);
                 if (systemInformation == null) return false;
                 controller.ExecuteNonQuery(_queryProvider._updatePrivacyPolicy, parameters);
             }
@@ -155,8 +155,8 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInformation =
-                    controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
-                var parameters = SystemInfoDbParamHelper.SetGdprParameters(
+                    controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
+                var parameters = SystemInfoDbParamHelper.GdprParameters(
                     controller, gdprAccepted);
 
                 if (systemInformation == null)
@@ -175,7 +175,7 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 bool isGdprAccepted =
-                    controller.Select(_queryProvider._isGdprAcceptedExplicitly, reader => reader.GetBool("gdpr_accepted_explicitly"));
+                    controller.Select(_queryProvider._isGdprAcceptedExplicitly, reader => reader.ToIsGdprAcceptedExplicitly());
 
                 return isGdprAccepted;
             }
@@ -209,14 +209,14 @@ namespace OBROVIK.DataAccess.Data.System
         {
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var parameters = SystemInfoDbParamHelper.GetProxySettingsParameters(controller,
+                var parameters = SystemInfoDbParamHelper.PrepareParameters(controller,
                                                 settings.hostname,
                                                 settings.username,
                                                 settings.password,
                                                 settings.port);
 
                 var currentSettings = controller.Select(_queryProvider._getProxySettings,
-                    reader => new ExternalProxySettings(reader));
+                    reader => reader.ToProxySettings());
 
                 try
                 {
@@ -239,7 +239,7 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 settings = controller.Select(_queryProvider._getProxySettings,
-                    reader => new ExternalProxySettings(reader));
+                    reader => reader.ToProxySettings());
             }
             return settings;
         }
@@ -276,7 +276,7 @@ namespace OBROVIK.DataAccess.Data.System
 
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                obrovikStartTime = controller.Select(_queryProvider.GetObrovikStartTime, reader => reader.GetDateTime("start_time"));
+                obrovikStartTime = controller.Select(_queryProvider.GetObrovikStartTime, reader => reader.ToStartTime());
             }
 
             return obrovikStartTime;
@@ -288,8 +288,8 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInformation =
-                    controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
-                var parameters = SystemInfoDbParamHelper.SetExpiryEmailParameters(
+                    controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
+                var parameters = SystemInfoDbParamHelper.PrepareEmailExpryParameter(
                     controller, emailSent);
 
                 if (systemInformation == null)
@@ -305,8 +305,8 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 SystemInformation systemInformation =
-                    controller.Select(_queryProvider._getSystemInformation, reader => new SystemInformation(reader));
-                var parameters = SystemInfoDbParamHelper.SetExpiryNotificationParameters(
+                    controller.Select(_queryProvider._getSystemInformation, reader => reader.ToSystemInformation());
+                var parameters = SystemInfoDbParamHelper.PrepareExpiryNotificationParameter(
                     controller, expiryNotification);
 
                 if (systemInformation == null)
@@ -339,7 +339,7 @@ namespace OBROVIK.DataAccess.Data.System
 
                 // This query reads Firebird system tables, so the export only works on Firebird.
                 // The flags select user tables and skip views.
-                tables = DbController.Select("SELECT a.RDB$RELATION_NAME FROM RDB$RELATIONS a WHERE RDB$SYSTEM_FLAG = 0 AND RDB$RELATION_TYPE = 0", reader => { return CsvReader.ReadQuery(reader); });
+                tables = DbController.Select("SELECT a.RDB$RELATION_NAME FROM RDB$RELATIONS a WHERE RDB$SYSTEM_FLAG = 0 AND RDB$RELATION_TYPE = 0", reader => { return reader.ToTableNames(); });
 
                 try
                 {
@@ -354,7 +354,7 @@ namespace OBROVIK.DataAccess.Data.System
 
                         // The CSV writer is expected to leave its output in tempFile.csv under the
                         // dblog folder. The file is then moved into the date folder.
-                        DbController.Select(query, reader => { return CsvReader.WriteQueryResultToCSV(reader); });
+                        DbController.Select(query, reader => { return reader.ToBackupSqlDatabase(); });
 
                         var path = solutionRoot + @"tempFile.csv";
                         var final = finalpath + name + ".csv";
@@ -386,7 +386,7 @@ namespace OBROVIK.DataAccess.Data.System
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 controller.BeginTransaction();
-                bool isFirstLogin = controller.Select("SELECT \"is_first_login\" FROM \"SystemInformation\"", reader => { return reader.GetBool("is_first_login"); });
+                bool isFirstLogin = controller.Select("SELECT \"is_first_login\" FROM \"SystemInformation\"", reader => { return reader.ToIsFirstLogin(); });
                 if (isFirstLogin)
                 {
                     controller.ExecuteNonQuery("UPDATE \"SystemInformation\" SET \"is_first_login\" = 0");

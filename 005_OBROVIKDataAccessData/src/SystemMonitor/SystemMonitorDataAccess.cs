@@ -5,7 +5,6 @@ using OBROVIK.DataAccess.Data.SystemMonitor.Queries;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Abstract;
 using OBROVIK.DataAccess.DbController.Common;
-using OBROVIK.DataAccess.DbController.SqlCommandHelper;
 using System.Linq;
 using OBROVIK.Utility.DomainModel.SystemMonitor;
 

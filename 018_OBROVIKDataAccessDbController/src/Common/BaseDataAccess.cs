@@ -6,7 +6,7 @@ namespace OBROVIK.DataAccess.DbController.Common
     /// Every derived data-access class reads the connection string and settings once at
     /// construction.
     /// </summary>
-    public class BaseDataAccess
+    public class BaseDataAccess : IBaseDataAccess
     {
         #region Constants
 

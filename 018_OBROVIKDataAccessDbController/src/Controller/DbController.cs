@@ -280,7 +280,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
             }
         }
 
-        public virtual int ExecuteNonQuery(string query, IDbDataParameter[] parameters)
+        public virtual int ExecuteNonQuery(string query, params IDbDataParameter[] parameters)
         {
             Stopwatch stopwatch = null;
 
@@ -461,7 +461,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
             }
         }
 
-        public IDbCommand CreateCommand(string query, IDbDataParameter[] parameters)
+        public IDbCommand CreateCommand(string query, params IDbDataParameter[] parameters)
         {
             IDbCommand command = Connection.CreateCommand();
             command.CommandType = CommandType.Text;
@@ -500,6 +500,14 @@ namespace OBROVIK.DataAccess.DbController.Controller
         public virtual IDbDataParameter CreateBlobParameter(string name, object value)
         {
             return CreateParameter(name, value);
+        }
+
+        /// <summary>
+        /// One parameter per value, named by the given name and the value's index, e.g. deviceId0, deviceId1.
+        /// </summary>
+        public IEnumerable<IDbDataParameter> CreateParameters<T>(string name, IEnumerable<T> values)
+        {
+            return values.Select((value, index) => CreateParameter(name + index, value)).ToList();
         }
 
     }

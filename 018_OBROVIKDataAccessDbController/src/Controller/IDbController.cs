@@ -108,7 +108,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// <param name="query"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
-        int ExecuteNonQuery(string query, IDbDataParameter[] parameters);
+        int ExecuteNonQuery(string query, params IDbDataParameter[] parameters);
 
         /// <summary>
         /// CreateParameter
@@ -155,7 +155,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// <param name="query"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
-        IDbCommand CreateCommand(string query, IDbDataParameter[] parameters);
+        IDbCommand CreateCommand(string query, params IDbDataParameter[] parameters);
 
         /// <summary>
         /// GetDatabaseVersion

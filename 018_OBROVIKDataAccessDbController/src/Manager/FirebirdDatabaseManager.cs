@@ -193,7 +193,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
                     try
                     {
                         connection.Open();
-                        string dbVersion = new FirebirdSql.Data.FirebirdClient.FbDatabaseInfo(connection).DbId;
+                        string dbVersion = new FirebirdSql.Data.FirebirdClient.FbDatabaseInfo(connection).GetDbId();
 
                         Console.WriteLine("Firebird DB: " + dbVersion);
                         logger.LogInformation("CheckDatabaseExist: Firebird DB: " + dbVersion);
@@ -228,9 +228,9 @@ namespace OBROVIK.DataAccess.DbController.Manager
 
             try
             {
-                // The second argument is false, so an existing database is not overwritten; on the
+                // The overwrite argument is false, so an existing database is not overwritten; on the
                 // server path that case surfaces as DbCreationException.
-                FirebirdSql.Data.FirebirdClient.FbConnection.CreateDatabase(GetConnectionString(), false);
+                FirebirdSql.Data.FirebirdClient.FbConnection.CreateDatabase(GetConnectionString(), overwrite: false);
             }
             catch (Exception e)
             {

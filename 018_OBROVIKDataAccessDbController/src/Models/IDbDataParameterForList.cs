@@ -13,4 +13,14 @@ public class IDbDataParameterForList
     /// </summary>
     public IDbDataParameter[] ParametersArray { get => parameters.ToArray(); }
     internal List<IDbDataParameter> parameters { get; set; }
+
+    /// <summary>
+    /// Replaces the parameter list.
+    /// </summary>
+    internal void ChangeValue(List<IDbDataParameter> value) => parameters = value;
+
+    /// <summary>
+    /// Returns the parameter list, to add to it.
+    /// </summary>
+    internal List<IDbDataParameter> ChangeValue() => parameters;
 }

@@ -7,7 +7,7 @@ namespace OBROVIK.Main.ProcessController.Activation;
 
 public class ProcessControllerActivator : ServiceActivator
 {
-    public override Feature ServiceFeature => Feature.None;
+    public override Feature ServiceFeature => Feature.ProcessController;
 
     /// <summary>
     /// Both are singletons, so the watchdog and other users share one process cache.

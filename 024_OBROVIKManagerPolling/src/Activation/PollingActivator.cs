@@ -13,7 +13,7 @@ namespace OBROVIK.Manager.Polling.Activation
 {
     public class PollingActivator : ServiceActivator
     {
-        public override Feature ServiceFeature { get { return Feature.PollingManager; } }
+        public override Feature ServiceFeature { get { return Feature.Polling; } }
 
         protected override void InitializeInternal(IServiceCollection services)
         {

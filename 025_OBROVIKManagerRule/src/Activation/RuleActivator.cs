@@ -19,7 +19,7 @@ namespace OBROVIK.Manager.Rule.Activation
         {
             get 
             {
-                return Feature.RuleManager;
+                return Feature.RuleManagement;
             }
         }
 

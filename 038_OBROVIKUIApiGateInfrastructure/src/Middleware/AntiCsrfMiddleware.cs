@@ -31,7 +31,7 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
                                        _alwaysAllowedRoutes.Any(route => context.Request.Path.StartsWithSegments(new PathString("/" + route)));
             if (!hasTokenMissingRole)
             {
-                await ReturnErrorResult(context, HttpStatusCode.Forbidden, ApiErrorCode.CsrfTokenInvalid,
+                await ReturnErrorResult(context, HttpStatusCode.Forbidden, ApiErrorCode.CsrfTokenIncorrect,
                     "CSRF token is missing or incorrect");
                 // Returning here short-circuits the pipeline, so no later step runs for a rejected
                 // request.

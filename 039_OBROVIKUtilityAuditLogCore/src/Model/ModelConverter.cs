@@ -59,7 +59,7 @@ namespace OBROVIK.Utility.AuditLogCore.Model
                 case AuditEventType.ApplicationUpdate: return EventType.ApplicationUpdate;
                 case AuditEventType.ProxySettings: return EventType.ProxySettings;
                 case AuditEventType.ActivateHiddenFeature: return EventType.ActivateHiddenFeature;
-                default: return EventType.Unknown;
+                default: return EventType.Empty;
             }
         }
 
@@ -73,7 +73,7 @@ namespace OBROVIK.Utility.AuditLogCore.Model
                 return Outcome.Success;
             }
 
-            return Outcome.Failure;
+            return Outcome.Fail;
         }
     }
 }

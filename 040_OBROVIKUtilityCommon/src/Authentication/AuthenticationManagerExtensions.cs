@@ -65,7 +65,7 @@ namespace OBROVIK.Utility.Common.Authentication
             // A new token is issued each time, so signing in again replaces the old cookie with a
             // new id and issue time.
             var token = TokenManager.GetToken(
-                new AuthenticationInfo { Login = login, UserRole = userRole, AuthenticationType = authenticationType },
+                new AuthenticationInfo(null, login, userRole, authenticationType, null),
                 expires);
             authManager.HttpContext.Response.Cookies.Append(
                 AuthenticationSettings.AccessTokenCookieName, 

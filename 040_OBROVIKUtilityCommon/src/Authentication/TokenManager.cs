@@ -72,12 +72,7 @@ namespace OBROVIK.Utility.Common.Authentication
                 && Enum.TryParse(roleClaim.Value, out role)
                 && Enum.TryParse(authTypeClaim.Value, out authType))
             {
-                return new AuthenticationInfo
-                {
-                    Login = login.Value,
-                    UserRole = role,
-                    AuthenticationType = authType
-                };
+                return new AuthenticationInfo(null, login.Value, role, authType, null);
             }
 
             return null;

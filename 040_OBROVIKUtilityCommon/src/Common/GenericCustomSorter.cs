@@ -1,9 +1,7 @@
 using System;
 using System.Text;
-using OBROVIK.Utility.Common.DataAccess;
 using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Common.Filters;
-using OBROVIK.Utility.Common.Filters.Abstract;
 using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.Utility.Common.Common

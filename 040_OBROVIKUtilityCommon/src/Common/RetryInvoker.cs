@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using OBROVIK.Utility.Common.Enums;
 
 namespace OBROVIK.Utility.Common.Common
 {

@@ -38,7 +38,7 @@ namespace OBROVIK.Utility.Common.Email
 
             Registry registry = IoC.Instance().Get<Registry>();
             string? ManagementService = SystemConfigurationRoutes.SystemConfigurationRouteHelper(
-                                        registry.GetService(ServiceName.ManagementService).Result.ServiceEndpoint.ToString(),
+                                        registry.GetService(ServiceName.SystemConfigurationService).Result.ServiceEndpoint.ToString(),
                                                                               "smtp-server-settings-internal");
             SmtpServerSettings? smtpServer = smtpSettings ?? PostHelper.GetRequest<SmtpServerSettings>(ManagementService).Result;
             MimeMessage? message = GenerateEmailMessage(email, smtpServer);
@@ -51,7 +51,7 @@ namespace OBROVIK.Utility.Common.Email
 
             return new ConnectionTestResult
             {
-                Status = sendResult.Status == ExecutionStatus.Success ? Status.Success : Status.Failed,
+                Status = sendResult.Status == ExecutionStatus.Success ? Status.Succeeded : Status.Failed,
                 Reason = sendResult.Reason,
                 Description = sendResult.ErrorMessage,
             };
@@ -83,7 +83,7 @@ namespace OBROVIK.Utility.Common.Email
                 return new EmailSendResult
                 {
                     Status = ExecutionStatus.Failed,
-                    Reason = Reason.MissingConfiguration,
+                    Reason = Reason.ServerAddressIsNotSpecified,
                     ErrorMessage = "SMTP server settings aren't specified",
                 };
             }
@@ -95,7 +95,7 @@ namespace OBROVIK.Utility.Common.Email
                 return new EmailSendResult
                 {
                     Status = ExecutionStatus.Failed,
-                    Reason = Reason.InvalidPort,
+                    Reason = Reason.PortNumberIsInvalid,
                     ErrorMessage = "SMTP server port number is invalid",
                 };
             }
@@ -134,7 +134,7 @@ namespace OBROVIK.Utility.Common.Email
 
                     client.AuthenticationMechanisms.Remove("XOAUTH2");
 
-                    if (smtpServer.AuthenticationProtocol != SmtpAuthenticationProtocol.None)
+                    if (smtpServer.AuthenticationProtocol != SmtpAuthenticationProtocol.Off)
                     {
                         IEncryption encryption = EncryptWithRijndaelAlgorithm.Instance;
                         string password = encryption.Decrypt(smtpServer.AuthenticationPassword);
@@ -165,7 +165,7 @@ namespace OBROVIK.Utility.Common.Email
                         result = new EmailSendResult
                         {
                             Status = ExecutionStatus.Failed,
-                            Reason = Reason.TimedOut,
+                            Reason = Reason.TimeoutReached,
                             ErrorMessage = ex.Message,
                         };
                     }
@@ -174,7 +174,7 @@ namespace OBROVIK.Utility.Common.Email
                         result = new EmailSendResult
                         {
                             Status = ExecutionStatus.Failed,
-                            Reason = Reason.Unknown,
+                            Reason = Reason.UnableToConnect,
                             ErrorMessage = ex.Message,
                         };
                     }
@@ -207,7 +207,7 @@ namespace OBROVIK.Utility.Common.Email
                     result = new EmailSendResult
                     {
                         Status = ExecutionStatus.Failed,
-                        Reason = Reason.Unknown,
+                        Reason = Reason.UnableToConnect,
                         ErrorMessage = ex.Message,
                     };
                 }

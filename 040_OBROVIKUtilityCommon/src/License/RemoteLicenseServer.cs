@@ -59,7 +59,9 @@ public sealed class RemoteLicenseServer : IRemoteLicenseServer
         {
             for (int i = 1; i <= RetryNumber; i++)
             {
-                result = Synchronizer.Wait(SendRequest<GetInformationResponseBodyModel[], LicenseKeyRequestBodyModel[]>(GetProductInformationUrl, configuration.LicenseServer, bodyModels))
+                var request = SendRequest<GetInformationResponseBodyModel[], LicenseKeyRequestBodyModel[]>(GetProductInformationUrl, configuration.LicenseServer, bodyModels);
+                Synchronizer.Wait(request);
+                result = request.Result
                     .Select(m => LicenseUtils.Convert(m)).ToArray();
 
                 if (!result.Any(m => LicenseUtils.ShouldDoRetry(m.IssueFlag)))
@@ -92,7 +94,9 @@ public sealed class RemoteLicenseServer : IRemoteLicenseServer
         {
             for (int i = 1; i <= RetryNumber; i++)
             {
-                var model = Synchronizer.Wait(SendRequest<IssueLicenseKeyResponseBodyModel[], IssueLicenseKeyRequestBodyModel[]>(IssueLicenseKeyUriPath, configuration.LicenseServer, bodyModels))
+                var request = SendRequest<IssueLicenseKeyResponseBodyModel[], IssueLicenseKeyRequestBodyModel[]>(IssueLicenseKeyUriPath, configuration.LicenseServer, bodyModels);
+                Synchronizer.Wait(request);
+                var model = request.Result
                     .FirstOrDefault();
 
                 if (model is null)

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Communication.Clients.Abstract;
-using OBROVIK.Utility.Communication.Constants;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;

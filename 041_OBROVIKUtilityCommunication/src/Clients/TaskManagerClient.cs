@@ -265,7 +265,7 @@ namespace OBROVIK.Utility.Communication.Clients
         /// under the operation name is itself a JSON string, which is deserialized a second time
         /// into T. Any missing step returns default(T) rather than throwing.
         /// </summary>
-        public async Task<T> GetResultForTempOperation<T>(int taskId, SubOperationType operation)
+        public async Task<T> GetResultForOperation<T>(int taskId, SubOperationType operation)
         {
             var taskResult = await GetTaskDetailsWithResult(taskId).ConfigureAwait(false);
 

@@ -51,5 +51,7 @@ namespace OBROVIK.Utility.DomainModel.Application
         public bool DisableWindowsAuthentication { get; set; }
 
         public int LDACustomPort { get; set; }
+
+        public bool? IsSecureMode { get; set; }
     }
 }

@@ -17,7 +17,7 @@ namespace OBROVIK.Utility.DomainModel.CertificateManagement
         /// </summary>
         [DataMember(Name = "certificateElements")]
         [Required]
-        public IEnumerable<ImportCertificateElement> CertificateElements { get; set; }
+        public IEnumerable<CertificateTargetElement> CertificateElements { get; set; }
 
         /// <summary>
         /// Assigned protocols.

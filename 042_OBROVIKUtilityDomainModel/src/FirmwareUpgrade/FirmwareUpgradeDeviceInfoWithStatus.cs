@@ -1,4 +1,3 @@
-using OBROVIK.Utility.DomainModel.FirmwareUpgrade.Enums;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 

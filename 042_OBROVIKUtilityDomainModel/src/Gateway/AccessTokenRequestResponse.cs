@@ -45,7 +45,7 @@ namespace OBROVIK.Utility.DomainModel.Gateway
                 // combined value is what goes into the XML. When the object is deserialized the
                 // combined value is stored, so the code could be appended a second time on the
                 // next read.
-                return GrantType == TokenGrantType.Code ? _username + ":" + Code : _username;
+                return GrantType == TokenGrantType.code ? _username + ":" + Code : _username;
             }
             set
             {

@@ -1,4 +1,4 @@
-using OBROVIK.Utility.DomainModel.Device.Enum;
+using OBROVIK.Utility.DomainModel.Device.Enums;
 using System.Runtime.Serialization;
 
 namespace OBROVIK.Utility.DomainModel.SCEPCertificates

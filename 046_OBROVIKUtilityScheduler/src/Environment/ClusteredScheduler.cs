@@ -10,6 +10,8 @@ using OBROVIK.Utility.Scheduler.Environment.Models;
 using Quartz;
 using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Quartz.Impl.Matchers;
 
 namespace OBROVIK.Utility.Scheduler.Environment
 {
@@ -95,7 +97,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
             // The instance is created only to read its Scheduler property. Its constructor
             // therefore runs on every call.
             T job = Activator.CreateInstance<T>();
-            ISchedulerManager schedulerManager = this._schedulerFactory.GetManager(job.Scheduler);
+            ISchedulerManager schedulerManager = this._schedulerFactory.CreateSchedulerManager(job.Scheduler);
 
             // Ten-character id. It is returned to the caller and is the only handle for later
             // unscheduling.
@@ -104,21 +106,21 @@ namespace OBROVIK.Utility.Scheduler.Environment
             switch(jobSchedule.Type)
             {
                 case ScheduleType.OneTime:
-                    schedulerManager.ScheduleRunJob<T>(jobId, jobArguments.Arguments, jobSchedule.JobStartTime);
+                    schedulerManager.ScheduleJob<T>(jobId, jobArguments.Arguments, jobSchedule.JobStartTime);
                     break;
 
                 case ScheduleType.OneTimeImmediate:
-                    schedulerManager.ScheduleRunJob<T>(jobId, jobArguments.Arguments);
+                    schedulerManager.ScheduleJob<T>(jobId, jobArguments.Arguments);
                     break;
 
                 case ScheduleType.CustomRepeating:
-                    schedulerManager.ScheduleRunJob<T>(
+                    schedulerManager.ScheduleJob<T>(
                         jobId, jobArguments.Arguments
                         , jobSchedule.JobStartTime, (int)jobSchedule.RepetitionInterval.TotalSeconds);
                     break;
 
                 case ScheduleType.CustomRepeatingImmediate:
-                    schedulerManager.ScheduleRunJob<T>(
+                    schedulerManager.ScheduleJob<T>(
                       jobId, jobArguments.Arguments, (int)jobSchedule.RepetitionInterval.TotalSeconds);
                     break;
 
@@ -126,7 +128,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
                 // model.
                 default:
                     ICronScheduleModel cronScheduleModel = this.GenerateCronJobParameters(jobSchedule);
-                    schedulerManager.ScheduleRunJob<T>(
+                    schedulerManager.ScheduleJob<T>(
                         jobId, jobArguments.Arguments
                         , cronScheduleModel);
                     break;
@@ -143,7 +145,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
             }
 
             T job = Activator.CreateInstance<T>();
-            this._schedulerFactory.GetManager(job.Scheduler).DeleteJob(jobId);
+            this._schedulerFactory.CreateSchedulerManager(job.Scheduler).DeleteJob(jobId);
         }
 
         public void UnscheduleJobs<T>(IEnumerable<string> jobIds) where T : IClusteredJob, new()
@@ -154,7 +156,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
             }
 
             T job = Activator.CreateInstance<T>();
-            this._schedulerFactory.GetManager(job.Scheduler).DeleteJobs(jobIds);
+            this._schedulerFactory.CreateSchedulerManager(job.Scheduler).DeleteJobs(jobIds);
         }
 
         [Obsolete("This method should be re-implemnted and re-designed")]
@@ -168,8 +170,8 @@ namespace OBROVIK.Utility.Scheduler.Environment
             T job = Activator.CreateInstance<T>();
 
             // Only the first trigger of the job is read. This blocks until the lookup completes.
-            ITrigger trigger = this._schedulerFactory.GetManager(job.Scheduler)
-                .GetTriggersOfJobAsync(jobId).Result.FirstOrDefault();
+            ITrigger trigger = this._schedulerFactory.CreateSchedulerManager(job.Scheduler)
+                .GetTriggersForJob(jobId).Result.FirstOrDefault();
 
             // An unknown job, or a job without triggers, gives an empty sequence, not null.
             if (trigger == null)
@@ -205,7 +207,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
                     // A null Months value passes null on, so the factory receives no month
                     // restriction.
                     monthsOfTheYear = jobSchedule.Months == null ? null : this.ConvertMonth(jobSchedule.Months.Value);
-                    return cronScheduleInfoFactory.ConvertToCronJobParameter(
+                    return cronScheduleInfoFactory.GetCronSchedule(
                         "Monthly"
                         , jobSchedule.JobStartTime.Hour
                         , jobSchedule.JobStartTime.Minute
@@ -214,7 +216,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
                         , null);
 
                 case ScheduleType.Weekly:
-                    return cronScheduleInfoFactory.ConvertToCronJobParameter(
+                    return cronScheduleInfoFactory.GetCronSchedule(
                         "Weekly"
                         , jobSchedule.JobStartTime.Hour
                         , jobSchedule.JobStartTime.Minute
@@ -222,7 +224,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
                         , null);
 
                 case ScheduleType.DaysOfWeek:
-                    return cronScheduleInfoFactory.ConvertToCronJobParameter(
+                    return cronScheduleInfoFactory.GetCronSchedule(
                         "DaysOfWeek"
                         , jobSchedule.JobStartTime.Hour
                         , jobSchedule.JobStartTime.Minute
@@ -232,7 +234,7 @@ namespace OBROVIK.Utility.Scheduler.Environment
                 // Daily and any other unmatched type fall back to a daily cron at the start time's
                 // hour and minute.
                 default:
-                    return cronScheduleInfoFactory.ConvertToCronJobParameter(
+                    return cronScheduleInfoFactory.GetCronSchedule(
                         "Daily"
                         , jobSchedule.JobStartTime.Hour
                         , jobSchedule.JobStartTime.Minute
@@ -279,13 +281,13 @@ namespace OBROVIK.Utility.Scheduler.Environment
         public void StandBy()
         {
             // Starts the schedulers without firing triggers.
-            this._schedulerFactory.StartInStandByMode();
+            this._schedulerFactory.Standby();
         }
 
         public void RunJob<T>(string jobName) where T : IClusteredJob, new()
         {
             T job = Activator.CreateInstance<T>();
-            ISchedulerManager schedulerManager = this._schedulerFactory.GetManager(job.Scheduler);
+            ISchedulerManager schedulerManager = this._schedulerFactory.CreateSchedulerManager(job.Scheduler);
             // jobName is passed on unchecked. Null or empty handling is left to the manager.
             schedulerManager.RunJob(jobName);
         }
@@ -293,9 +295,55 @@ namespace OBROVIK.Utility.Scheduler.Environment
         public void RunJob<T>(string jobName, string group) where T : IClusteredJob, new()
         {
             T job = Activator.CreateInstance<T>();
-            ISchedulerManager schedulerManager = this._schedulerFactory.GetManager(job.Scheduler);
-            // The returned task is not awaited, so any failure does not reach the caller.
-            schedulerManager.RunJobAsync(new JobKey(jobName, group));
+            ISchedulerManager schedulerManager = this._schedulerFactory.CreateSchedulerManager(job.Scheduler);
+            // The trigger call is not awaited, so any failure does not reach the caller.
+            schedulerManager.TriggerJob(new JobKey(jobName, group));
+        }
+
+        public Task<int> GetScheduledJobsCount<T>() where T : IClusteredJob, new()
+        {
+            T job = Activator.CreateInstance<T>();
+            return this._schedulerFactory.CreateSchedulerManager(job.Scheduler).GetClusteredJobsCount<T>();
+        }
+
+        /// <summary>
+        /// Reads the jobs of type T stored in the group of the given scheduler type.
+        /// </summary>
+        public async Task<IEnumerable<IJobDetail>> GetClusteredJobs<T>(ClusteredSchedulerType schedulerType) where T : IClusteredJob, new()
+        {
+            ISchedulerManager schedulerManager = this._schedulerFactory.CreateSchedulerManager(schedulerType);
+            IScheduler scheduler = await schedulerManager.GetScheduler(schedulerType.ToString());
+            IReadOnlyCollection<JobKey> jobKeys = await scheduler.GetJobKeys(GroupMatcher<JobKey>.GroupEquals(schedulerType.ToString()));
+
+            var jobs = new List<IJobDetail>();
+            foreach (JobKey jobKey in jobKeys)
+            {
+                IJobDetail jobDetail = await schedulerManager.GetScheduledJob(jobKey);
+                if (jobDetail != null && jobDetail.JobType == typeof(T))
+                {
+                    jobs.Add(jobDetail);
+                }
+            }
+
+            return jobs;
+        }
+
+        public Task<IJobDetail> GetJob<T>(string jobName, string group) where T : IClusteredJob, new()
+        {
+            T job = Activator.CreateInstance<T>();
+            return this._schedulerFactory.CreateSchedulerManager(job.Scheduler).GetScheduledJob(new JobKey(jobName, group));
+        }
+
+        public Task<IReadOnlyCollection<ITrigger>> GetTriggersForJob<T>(string jobName) where T : IClusteredJob, new()
+        {
+            T job = Activator.CreateInstance<T>();
+            return this._schedulerFactory.CreateSchedulerManager(job.Scheduler).GetTriggersForJob(jobName);
+        }
+
+        public Task<IReadOnlyCollection<ITrigger>> GetTriggersForJob<T>(string jobName, string group) where T : IClusteredJob, new()
+        {
+            T job = Activator.CreateInstance<T>();
+            return this._schedulerFactory.CreateSchedulerManager(job.Scheduler).GetTriggersForJob(new JobKey(jobName, group));
         }
     }
 }

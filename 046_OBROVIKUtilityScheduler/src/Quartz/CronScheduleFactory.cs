@@ -19,10 +19,10 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             ResolverManager = resolverManager;
         }
 
-        public ICronScheduleModel CreateModel(string typeOfSchedule, params object[] args)
+        public ICronScheduleModel GetCronSchedule(string typeOfSchedule, params object[] args)
         {
             // The name is combined with NameFormat, so "Daily" is looked up as "DailyModel".
-            var type = ResolverManager.Resolve(typeOfSchedule, NameFormat, typeof(CronScheduleFactory).GetTypeInfo().Assembly);
+            var type = ResolverManager.ResolveType(string.Format(NameFormat, typeOfSchedule), null, typeof(CronScheduleFactory).GetTypeInfo().Assembly);
 
             if(type == null)
             {

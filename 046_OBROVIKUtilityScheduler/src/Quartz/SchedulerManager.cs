@@ -65,7 +65,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             }
         }
 
-        public void ToStandBy()
+        public void Standby()
         {
             try
             {
@@ -80,7 +80,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             }
         }
 
-        public void Stop()
+        public void Shutdown()
         {
             try
             {
@@ -113,7 +113,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             Scheduler.PauseJob(new JobKey(jobName, SchedulerName));
         }
 
-        public void PauseAll()
+        public void Clear()
         {
             // Clear removes all jobs, triggers and calendars rather than pausing them.
             Scheduler.Clear();
@@ -122,6 +122,21 @@ namespace OBROVIK.Utility.Scheduler.Quartz
         public void ResumeJob(string jobName)
         {
             Scheduler.ResumeJob(new JobKey(jobName, SchedulerName));
+        }
+
+        public void ResumeJob(JobKey jobKey)
+        {
+            Scheduler.ResumeJob(jobKey);
+        }
+
+        public void PauseJobGroup(string jobGroup)
+        {
+            Scheduler.PauseJobs(GroupMatcher<JobKey>.GroupEquals(jobGroup));
+        }
+
+        public void ResumeJobGroup(string jobGroup)
+        {
+            Scheduler.ResumeJobs(GroupMatcher<JobKey>.GroupEquals(jobGroup));
         }
 
         public void DeleteJob(string jobName)
@@ -146,7 +161,22 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             return await Scheduler.CheckExists(triggerKey);
         }
 
-        public void UnscheduleJob(TriggerKey triggerKey)
+        public Task<bool> UnscheduleJob(TriggerKey triggerKey)
+        {
+            return Scheduler.UnscheduleJob(triggerKey);
+        }
+
+        /// <summary>
+        /// Removes every trigger of the job; a durable job itself stays stored.
+        /// </summary>
+        public async Task<bool> UnscheduleJob(JobKey jobKey)
+        {
+            var triggers = await Scheduler.GetTriggersOfJob(jobKey);
+
+            return await Scheduler.UnscheduleJobs(triggers.Select(trigger => trigger.Key).ToList());
+        }
+
+        public void UnscheduleJobTrigger(TriggerKey triggerKey)
         {
             Scheduler.UnscheduleJob(triggerKey);
         }
@@ -172,40 +202,40 @@ namespace OBROVIK.Utility.Scheduler.Quartz
         /// <summary>
         /// T does not filter anything here; the count covers every job in this scheduler's group.
         /// </summary>
-        public async Task<int> GetScheduledJobsCount<T>() where T : IJob
+        public async Task<int> GetClusteredJobsCount<T>() where T : IJob
         {
             var jobKeys = await Scheduler.GetJobKeys(GroupMatcher<JobKey>.GroupEquals(SchedulerName));
 
             return jobKeys.Count;
         }
 
-        public Task<IJobDetail> GetJobDetail(JobKey jobKey)
+        public Task<IJobDetail> GetScheduledJob(JobKey jobKey)
         {
             return Scheduler.GetJobDetail(jobKey);
         }
 
-        public Task<ITrigger> GetTrigger(TriggerKey triggerKey)
+        public Task<ITrigger> GetJobTrigger(TriggerKey triggerKey)
         {
             return Scheduler.GetTrigger(triggerKey);
         }
 
-        public Task<IReadOnlyCollection<ITrigger>> GetTriggersOfJob(JobKey jobKey)
+        public Task<IReadOnlyCollection<ITrigger>> GetTriggersForJob(JobKey jobKey)
         {
             return Scheduler.GetTriggersOfJob(jobKey);
         }
 
-        public Task<IReadOnlyCollection<ITrigger>> GetTriggersOfJob(string jobName)
+        public Task<IReadOnlyCollection<ITrigger>> GetTriggersForJob(string jobName)
         {
             var jobKey = new JobKey(jobName, SchedulerName);
 
-            return GetTriggersOfJob(jobKey);
+            return GetTriggersForJob(jobKey);
         }
 
         /// <summary>
         /// Schedules a job on a cron expression. The job and its trigger share the same name and
         /// the group SchedulerName.
         /// </summary>
-        public void AddOrUpdateJob<T>(string jobName, IDictionary dataMap, ICronScheduleModel cronScheduleModel) where T : IJob
+        public void ScheduleJob<T>(string jobName, IDictionary dataMap, ICronScheduleModel cronScheduleModel) where T : IJob
         {
             if (string.IsNullOrEmpty(jobName) || cronScheduleModel == null)
             {
@@ -220,15 +250,15 @@ namespace OBROVIK.Utility.Scheduler.Quartz
                 .StoreDurably()
                 .Build();
 
-            var trigSchedule = CronScheduleBuilder.CronSchedule(cronScheduleModel.GetCronExpression());
+            var trigSchedule = CronScheduleBuilder.CronSchedule(cronScheduleModel.ToCronString());
 
             // If the time zone id is unknown, the error is swallowed and the cron schedule keeps
             // the default zone.
-            if (!string.IsNullOrEmpty(cronScheduleModel.GetTimeZone()))
+            if (!string.IsNullOrEmpty(cronScheduleModel.ZoneId))
             {
                 try
                 {
-                    TimeZoneInfo timezone = TimeZoneInfo.FindSystemTimeZoneById(cronScheduleModel.GetTimeZone());
+                    TimeZoneInfo timezone = TimeZoneInfo.FindSystemTimeZoneById(cronScheduleModel.ZoneId);
 
                     trigSchedule = trigSchedule.InTimeZone(timezone);
                 }
@@ -247,7 +277,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             Scheduler.ScheduleJob(job, trigger);
         }
 
-        public void AddOrUpdateJob<T>(string jobName, IDictionary dataMap) where T : IJob
+        public void ScheduleJob<T>(string jobName, IDictionary dataMap) where T : IJob
         {
             if (string.IsNullOrEmpty(jobName))
             {
@@ -270,7 +300,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             Scheduler.ScheduleJob(job, trigger);
         }
 
-        public void AddOrUpdateJob<T>(string jobName, IDictionary dataMap, DateTime startAtDateTime) where T : IJob
+        public void ScheduleJob<T>(string jobName, IDictionary dataMap, DateTime startAtDateTime) where T : IJob
         {
             if (string.IsNullOrEmpty(jobName))
             {
@@ -293,7 +323,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             Scheduler.ScheduleJob(job, trigger);
         }
 
-        public void AddOrUpdateJob<T>(string jobName, IDictionary dataMap, DateTime startAtDateTime, int intervalInSeconds) where T : IJob
+        public void ScheduleJob<T>(string jobName, IDictionary dataMap, DateTime startAtDateTime, int intervalInSeconds) where T : IJob
         {
             if (string.IsNullOrEmpty(jobName))
             {
@@ -320,7 +350,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             Scheduler.ScheduleJob(job, trigger);
         }
 
-        public void AddOrUpdateJob<T>(string jobName, IDictionary dataMap, int intervalInSeconds) where T : IJob
+        public void ScheduleJob<T>(string jobName, IDictionary dataMap, int intervalInSeconds) where T : IJob
         {
             if (string.IsNullOrEmpty(jobName))
             {
@@ -353,7 +383,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             return await factory.GetScheduler();
         }
 
-        public Task<IScheduler> GetAnotherSchedulerByName(string schedulerName)
+        public Task<IScheduler> GetScheduler(string schedulerName)
         {
             if (string.IsNullOrEmpty(schedulerName))
             {
@@ -365,15 +395,31 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             return DirectSchedulerFactory.Instance.GetScheduler(schedulerName);
         }
 
-        public void StartJob(string jobName)
+        public void TriggerJob(string jobName)
         {
-            StartJob(new JobKey(jobName, SchedulerName));
+            TriggerJob(new JobKey(jobName, SchedulerName));
         }
 
-        public void StartJob(JobKey jobKey)
+        public void TriggerJob(JobKey jobKey)
         {
             // Fires the stored job once now, apart from its own trigger.
             Scheduler.TriggerJob(jobKey);
+        }
+
+        public void TriggerJobs(IEnumerable<string> jobNames)
+        {
+            foreach (var jobName in jobNames)
+            {
+                TriggerJob(jobName);
+            }
+        }
+
+        /// <summary>
+        /// Fires the job of this name in this scheduler's group once now.
+        /// </summary>
+        public void RunJob(string jobName)
+        {
+            TriggerJob(jobName);
         }
 
         private Task StartScheduler()

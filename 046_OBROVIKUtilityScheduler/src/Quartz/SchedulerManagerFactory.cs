@@ -14,6 +14,8 @@ namespace OBROVIK.Utility.Scheduler.Quartz
 
         private static Dictionary<ClusteredSchedulerType, SchedulerManager> Schedulers;
 
+        private static bool firstStandbyDone;
+
         public SchedulerManagerFactory(
             string connectionString,
             NameValueCollection quartzSettings,
@@ -35,22 +37,22 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             }
         }
 
-        public ISchedulerManager GetSchedulerManagerByType(ClusteredSchedulerType schedulerType)
+        public ISchedulerManager CreateSchedulerManager(ClusteredSchedulerType schedulerType)
         {
             // Throws KeyNotFoundException for a type that was not passed to the first constructor.
             return Schedulers[schedulerType];
         }
 
-        public void StopSchedulers()
+        public void Stop()
         {
             // Stop blocks for each scheduler in turn, up to two minutes each.
             foreach (var scheduler in Schedulers)
             {
-                scheduler.Value.Stop();
+                scheduler.Value.Shutdown();
             }
         }
 
-        public void StartSchedulers()
+        public void Start()
         {
             foreach (var scheduler in Schedulers)
             {
@@ -58,12 +60,26 @@ namespace OBROVIK.Utility.Scheduler.Quartz
             }
         }
 
-        public void ToStandbySchedulers()
+        public void Standby()
         {
             foreach (var scheduler in Schedulers)
             {
-                scheduler.Value.ToStandBy();
+                scheduler.Value.Standby();
             }
+        }
+
+        /// <summary>
+        /// Puts the schedulers into standby on the first call only; later calls do nothing.
+        /// </summary>
+        public void FirstTimeStandbyOperations()
+        {
+            if (firstStandbyDone)
+            {
+                return;
+            }
+
+            firstStandbyDone = true;
+            Standby();
         }
     }
 }

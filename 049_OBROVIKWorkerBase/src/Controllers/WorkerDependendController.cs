@@ -241,14 +241,14 @@ namespace OBROVIK.Worker.Base.Controllers
                     {
                         Parameters = result.Parameters,
                         Target = result.Target.Target,
-                        TargetType = result.Target.TargetType,
+                        TargetType = (OperationTargetType)System.Enum.Parse(typeof(OperationTargetType), result.Target.TargetType.ToString()),
                         OperationType = result.Type
                     };
 
                     this.logger.LogDebug("Received operation details from Task Manager. " +
                         "OperationID: [{0}]. OperationType: [{1}]. Target: [{2}]. TargetType: [{3}]. Parameters: [{4}]",
                         result.OperationId, result.Type,
-                        result.Target.TargetType == OBROVIK.Utility.DomainModel.TaskManager.Enum.TargetType.deviceId
+                        result.Target.TargetType == OBROVIK.Utility.DomainModel.TaskManager.Enum.TargetType.DeviceId
                         ? LogProtector.Hash(result.Target.Target) : result.Target.Target,
                         result.Target.TargetType,
                         result.Parameters);
@@ -287,7 +287,7 @@ namespace OBROVIK.Worker.Base.Controllers
             {
                 OperationId = operationUpdateInfo.OperationId,
                 OperationKind = operationUpdateInfo.OperationKind,
-                Progress = operationProgress.Progress,
+                Progress = (OperationProgress)operationProgress.Progress,
             };
 
             var mainUri = TaskRoutes.GetMainUrl(workerRequest.RequestedTaskManagerBasePath);
@@ -327,7 +327,7 @@ namespace OBROVIK.Worker.Base.Controllers
                 OperationId = operationUpdateInfo.OperationId,
                 OperationKind = operationUpdateInfo.OperationKind,
                 Result = result,
-                Status = operationResult.Status,
+                Status = (OperationStatus)operationResult.Status,
                 StatusInfo = operationResult.StatusInfo,
                 IgnoreRetrySettings = operationResult.IgnoreRetrySettings,
                 ContinueTargetExecutionChain = operationResult.ContinueTargetExecutionChain

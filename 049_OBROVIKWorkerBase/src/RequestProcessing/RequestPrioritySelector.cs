@@ -51,34 +51,10 @@ namespace OBROVIK.Worker.Base.RequestProcessing
         /// <returns>Operation type priority.</returns>
         private int GetRequestPriority(OperationType operationType)
         {
-            // Ranks are 10000, then 1000 for any type not listed, then 100; a newly added
-            // operation type lands in the middle rank until it is listed here.
+            // This program's operation types carry no rank of their own, so every request gets
+            // the middle rank 1000 and requests are served in insertion order.
             switch (operationType)
             {
-                case OperationType.ScanHardware:
-                case OperationType.RunQuickScan:
-                case OperationType.RunFullScan:
-                case OperationType.DellDownloadAndInstallUpdates:
-                case OperationType.LenovoDownloadAndInstallUpdates:
-                case OperationType.HpDownloadAndInstallUpdates:
-                case OperationType.OsDriverPackOfflineDownload:
-                case OperationType.DeviceModuleScanForUpdates:
-                case OperationType.DcuDownloadUpdates:
-                case OperationType.HpiaDownloadUpdates:
-                case OperationType.DeleteStorage:
-                case OperationType.MicrosoftDownloadAndInstallUpdates:
-                case OperationType.MicrosoftStoreDownloadUpdates:
-                case OperationType.AmdDownloadAndInstallUpdates:
-                    {
-                        return 10000;
-                    }
-
-                case OperationType.DriverPackScanForUpdates:
-                case OperationType.OperationsTest:
-                    {
-                        return 100;
-                    }
-
                 default:
                     {
                         return 1000;

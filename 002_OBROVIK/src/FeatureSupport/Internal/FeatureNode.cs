@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using OBROVIK.Utility.FeatureSupport;
-using OBROVIK.Utility.FeatureSupport.Models.Internal;
 
 namespace FeatureSupport.Internal;
 

@@ -1,6 +1,6 @@
 namespace OBROVIK.DataAccess.Data.Certificate.Converters
 {
-    using System.Data;
+    using global::System.Data;
     using OBROVIK.Utility.DomainModel.CertificateManagement;
 
     /// <summary>

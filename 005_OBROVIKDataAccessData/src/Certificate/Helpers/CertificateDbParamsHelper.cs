@@ -1,6 +1,6 @@
 namespace OBROVIK.DataAccess.Data.Certificate.Helpers
 {
-    using System.Data;
+    using global::System.Data;
     using OBROVIK.DataAccess.DbController.Controller;
     using OBROVIK.Utility.DomainModel.CertificateManagement;
 

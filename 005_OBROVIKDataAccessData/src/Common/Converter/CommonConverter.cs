@@ -33,7 +33,7 @@ namespace OBROVIK.DataAccess.Data.Common.Converter
                 job.QuartzJobID = d.GetString(d.GetOrdinal("quartz_job_id"));
                 job.Host = d.GetString(d.GetOrdinal("host"));
 
-                System.Int32 timestampOrdinal = d.GetOrdinal("timestamp");
+                global::System.Int32 timestampOrdinal = d.GetOrdinal("timestamp");
 
                 if (!d.IsDBNull(timestampOrdinal))
                 {
@@ -50,9 +50,9 @@ namespace OBROVIK.DataAccess.Data.Common.Converter
         /// Relies on each ReadJob call consuming exactly one row. The loop stops at the first null,
         /// which comes after the last row; with no rows it returns an empty list.
         /// </summary>
-        internal static System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> ReadJobList(global::System.Data.IDataReader d)
+        internal static global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> ReadJobList(global::System.Data.IDataReader d)
         {
-            System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> jobs = new System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob>();
+            global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> jobs = new global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob>();
             OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob temp = null;
 
             do

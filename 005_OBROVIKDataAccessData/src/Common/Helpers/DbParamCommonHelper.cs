@@ -6,6 +6,8 @@ using System.Linq;
 
 namespace OBROVIK.DataAccess.Data.Common.Helpers
 {
+    using System = global::System;
+
     /// <summary>
     /// Parameter names here are given without the @ prefix. They must stay aligned with the @-names
     /// in both dialects' SQL.

@@ -1,7 +1,7 @@
 namespace OBROVIK.DataAccess.Data.Dashboard.Assets
 {
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
 
     /// <summary>
     /// Helper class which contains working with query methods.

@@ -10,8 +10,8 @@ using FewestRemainingDaysPerModel = OBROVIK.Utility.DomainModel.Dashboard.Fewest
 namespace OBROVIK.DataAccess.Data.Dashboard.Converter
 {
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using OBROVIK.DataAccess.Data.Dashboard.Assets;
     using OBROVIK.Utility.DomainModel.Dashboard;
     using TaskStaticticsInformation = OBROVIK.Utility.DomainModel.Dashboard.TaskStaticticsInformation;

@@ -1,7 +1,7 @@
 namespace OBROVIK.DataAccess.Data.Dashboard.Query
 {
     using DbController.Abstract;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Firebird query texts. Identifiers are double-quoted, so they are case-sensitive and must

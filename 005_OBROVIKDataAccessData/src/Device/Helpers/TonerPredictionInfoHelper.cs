@@ -77,7 +77,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
             {
                 // Only changed predictions get a timestamp, in UTC; unchanged ones keep the stored
                 // entry, including its original AddedTime.
-                newTonerModel.AddedTime = System.DateTime.UtcNow;
+                newTonerModel.AddedTime = global::System.DateTime.UtcNow;
                 result.NewPrediction.Add(newTonerModel);
             }
             else

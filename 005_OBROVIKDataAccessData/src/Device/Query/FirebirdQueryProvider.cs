@@ -3,7 +3,7 @@ using System.Text;
 
 namespace OBROVIK.DataAccess.Data.Device.Query {
     using System;
-    using System.Text;
+    using global::System.Text;
     using OBROVIK.DataAccess.DbController.Abstract;
 
     //This file contains methods which are known and should be formated or customized for specific RDBMs syntax.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using OBROVIK.DataAccess.Data.Models;
 
 namespace OBROVIK.DataAccess.Data.DeviceUserManagement.Query
 {

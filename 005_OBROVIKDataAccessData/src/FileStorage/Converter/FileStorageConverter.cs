@@ -3,6 +3,8 @@ using System.Linq;
 
 namespace OBROVIK.DataAccess.Data.FileStorage.Converter
 {
+    using System = global::System;
+
     /// <summary>
     /// Maps stored-file rows to FileStorageInfo. Every column read here must be present in the
     /// query result and non-null, because GetString and GetInt32 throw on DBNull.
@@ -29,27 +31,27 @@ namespace OBROVIK.DataAccess.Data.FileStorage.Converter
         /// Reads every row before taking the first, so the reader is fully consumed. Returns null
         /// when there are no rows.
         /// </summary>
-        internal static OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo ReadFirstFileStorageInfo(System.Data.IDataReader reader)
+        internal static OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo ReadFirstFileStorageInfo(System.Data.IDataReader reader)
         {
-            return ReadAll<OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo>(reader, ReadFileStorageInfo).FirstOrDefault();
+            return ReadAll<OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo>(reader, ReadFileStorageInfo).FirstOrDefault();
         }
 
-        internal static System.Collections.Generic.List<OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo> ReadFileStorageInfos(System.Data.IDataReader reader)
+        internal static System.Collections.Generic.List<OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo> ReadFileStorageInfos(System.Data.IDataReader reader)
         {
-            return ReadAll<OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo>(reader, ReadFileStorageInfo);
+            return ReadAll<OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo>(reader, ReadFileStorageInfo);
         }
 
         /// <summary>
         /// Produces the same result as ReadFileStorageInfos.
         /// </summary>
-        internal static System.Collections.Generic.List<OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo> ReadFileStorageInfoList(System.Data.IDataReader reader)
+        internal static System.Collections.Generic.List<OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo> ReadFileStorageInfoList(System.Data.IDataReader reader)
         {
-            return ReadAll<OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo>(reader, ReadFileStorageInfo);
+            return ReadAll<OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo>(reader, ReadFileStorageInfo);
         }
 
-        private static OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo ReadFileStorageInfo(global::System.Data.IDataReader reader)
+        private static OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo ReadFileStorageInfo(global::System.Data.IDataReader reader)
         {
-            return new OBROVIK.DataAccess.Data.FileStorage.Model.FileStorageInfo
+            return new OBROVIK.DataAccess.Data.FileStorage.FileStorageInfo
             {
                 fileName = reader.GetString(reader.GetOrdinal("file_name")),
                 filePath = reader.GetString(reader.GetOrdinal("file_path")),

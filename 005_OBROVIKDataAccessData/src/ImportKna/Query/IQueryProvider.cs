@@ -1,5 +1,4 @@
 using OBROVIK.DataAccess.DbController.Abstract;
-using OBROVIK.DataAccess.DbController.ImportKna.Query;
 
 namespace OBROVIK.DataAccess.Data.ImportKna.Query
 {

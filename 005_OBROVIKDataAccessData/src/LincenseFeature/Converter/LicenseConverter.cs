@@ -10,7 +10,7 @@ namespace OBROVIK.DataAccess.Data.LincenseFeature.Converter
         /// <summary>
         /// Consumes the reader to its end; an empty result gives an empty list, never null.
         /// </summary>
-        private static List<T> ReadList<T>(IDataReader dataReader, System.Func<IDataReader, T> converter)
+        private static List<T> ReadList<T>(IDataReader dataReader, global::System.Func<IDataReader, T> converter)
         {
             var result = new List<T>();
             while (dataReader.Read())

@@ -1,7 +1,7 @@
 namespace OBROVIK.DataAccess.Data.MapView.Converters
 {
-    using System.Collections.Generic;
-    using System.Data;
+    using global::System.Collections.Generic;
+    using global::System.Data;
     using Utility.DomainModel.MapView;
 
     internal class MapViewConverters

@@ -3,7 +3,7 @@ namespace OBROVIK.DataAccess.Data.MapView.Helpers
     using DbController.Common;
     using DbController.Controller;
     using DbController.Models;
-    using System.Data;
+    using global::System.Data;
     using Utility.DomainModel.MapView;
 
     internal class MapViewDbParamsHelper : BaseDbParamsHelper

@@ -5,7 +5,7 @@ namespace OBROVIK.DataAccess.Data.NotificationTemplates.Queries
 	/// <summary>
 	/// Provides queries for FireBird or SqlServer.
 	/// </summary>
-	public abstract class QueryProvider
+	public abstract class QueryProvider : IQueryProviderType
 	{
 		/// <summary>
 		/// Select per page templates` statement.

@@ -137,7 +137,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Converter
         /// Consumes the reader to its end; the reader is left exhausted and is not closed here.
         /// With no rows the result is an empty list.
         /// </summary>
-        private static List<T> ModelsFrom<T>(IDataReader dataReader, System.Func<IDataReader, T> convertOneRow)
+        private static List<T> ModelsFrom<T>(IDataReader dataReader, global::System.Func<IDataReader, T> convertOneRow)
         {
             var converted = new List<T>();
             while (dataReader.Read())

@@ -1,7 +1,6 @@
 using System;
 using OBROVIK.DataAccess.DbController.Abstract;
 using FirebirdSql.Data.FirebirdClient;
-using OBROVIK.DataAccess.Data.Reports.Repositories;
 using OBROVIK.Utility.DomainModel.Reports.Templates;
 using OBROVIK.Utility.DomainModel.Reports;
 

@@ -235,7 +235,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             query.Append(" CASE \"" + column + "\"");
             foreach (var i in order)
             {
-                var key = (int)System.Enum.Parse(typeof(T), i.Key.ToString(), true);
+                var key = (int)global::System.Enum.Parse(typeof(T), i.Key.ToString(), true);
                 query.Append(string.Format(" WHEN '{0}' THEN {1}", key, i.Value));
             }
             query.Append(" ELSE \"" + column + "\" END");

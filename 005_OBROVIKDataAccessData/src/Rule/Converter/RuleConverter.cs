@@ -15,7 +15,7 @@ namespace OBROVIK.DataAccess.Data.Rule.Converter
         /// Reads every remaining row in order and maps each one with fun. Returns an empty list if
         /// there are no rows.
         /// </summary>
-        private static List<T> CreateModels<T>(IDataReader reader, System.Func<IDataReader, T> fun)
+        private static List<T> CreateModels<T>(IDataReader reader, global::System.Func<IDataReader, T> fun)
         {
             var list = new List<T>();
             while (reader.Read())

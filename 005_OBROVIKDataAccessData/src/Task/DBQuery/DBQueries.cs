@@ -451,7 +451,7 @@ INNER JOIN (
 	GROUP BY task_id
 	) AS retryFlag ON tasks.task_id = retryFlag.task_id");
 
-        internal static readonly System.Collections.Generic.Dictionary<string, string> TaskListQueries = new System.Collections.Generic.Dictionary<string, string>()
+        internal static readonly global::System.Collections.Generic.Dictionary<string, string> TaskListQueries = new global::System.Collections.Generic.Dictionary<string, string>()
         {
             { string.Empty, AllTasksQuery },
             { OBROVIK.DataAccess.Data.Task.Models.TaskTypeConstant.Scheduled, ScheduledTasksQuery},

@@ -9,7 +9,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.Connection
         {
             return new ConnectionTestResult
             {
-                Status = Status.Success,
+                Status = Status.Succeeded,
                 Description = string.Empty,
             };
         }

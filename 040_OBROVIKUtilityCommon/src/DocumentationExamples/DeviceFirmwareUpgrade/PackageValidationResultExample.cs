@@ -26,7 +26,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.DeviceFirmwareUpgrade
                         // entry in the list.
                         Description = "description",
                         DeviceId = "test_device1",
-                        FirmwareComparisonStatus = FirmwareComparisonStatus.VersionMatch,
+                        FirmwareComparisonStatus = FirmwareComparisonStatus.SameVersion,
                         IpAddress = "192.168.50.120",
                         ModelName = "Jalrovik",
                         SerialNumber = "SPL8912038"

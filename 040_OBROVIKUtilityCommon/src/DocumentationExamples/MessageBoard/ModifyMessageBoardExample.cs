@@ -35,10 +35,10 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.MessageBoard
                                                                  Id = 4, 
                                                                  Title = "New title for id 4", 
                                                                  Body = "New body for id 4", 
-                                                                 PlaceToShow = PlaceToShow.Wizard, 
-                                                                 DeviceToShow = DeviceToShow.TcpFive, 
+                                                                 PlaceToShow = PlaceToShow.HomeScreenOnly, 
+                                                                 DeviceToShow = DeviceToShow.OperationPanel, 
                                                                  Priority  = 2,
-                                                                 MessageType = MessageType.Custom, 
+                                                                 MessageType = MessageType.Alert, 
                                                                  PriorityShow = true 
                                                              },
                                                              new MessageBoardModifiedItem
@@ -46,10 +46,10 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.MessageBoard
                                                                  Id = 0, 
                                                                  Title = "New message", 
                                                                  Body = "New message", 
-                                                                 PlaceToShow = PlaceToShow.Dashboard, 
-                                                                 DeviceToShow = DeviceToShow.Lpd, 
+                                                                 PlaceToShow = PlaceToShow.HomeScreenWithLogin, 
+                                                                 DeviceToShow = DeviceToShow.WebServer, 
                                                                  Priority  = 3,
-                                                                 MessageType = MessageType.Default, 
+                                                                 MessageType = MessageType.Normal, 
                                                                  PriorityShow = false 
                                                              }
                                                          }
@@ -58,7 +58,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.MessageBoard
                 TaskId = 0,
                 ReplicateDeviceId = "testId",
                 TaskName = "Task name",
-                Schedule = TaskTrigger.OnceOnly,
+                Schedule = TaskTrigger.Scheduled,
                 Description = "description",
                 Retries = 0,
                 RetryInterval = 0,
@@ -66,20 +66,20 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.MessageBoard
                 TriggerDefinition = new TriggerDefinition
                                     {
                                         PropertyName = 0,
-                                        TriggerEvent = TriggerEventType.NoOccurrence,
+                                        TriggerEvent = TriggerEventType.EmptyEvent,
                                         TriggerParams = new TriggerSettingsParams
                                                         {
                                                             time = new UnresolvedTime{time = 0},
                                                             occurence = new EventOccurence{occurrence = 0}
                                                         },
-                                        TriggerSetting = TriggerSettings.IndividualTrigger,
+                                        TriggerSetting = TriggerSettings.OnEveryOccurrence,
                                         TriggerValue = "string"
                                     },
                 RecurringTaskSettings = new RecurringTaskSettings()
                                         {
                                             DaysOfMonth = new[]{1}, 
                                             DaysOfWeek = new []{DayOfWeek.Friday}, 
-                                            Frequency = RecurringTaskScheduleType.Hourly
+                                            Frequency = RecurringTaskScheduleType.Daily
                                         },
                 DeviceIds = new string[]{}
             };

@@ -27,7 +27,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.Notifications
             notificationTemplateExample.Trigger = new TriggerDefinition()
                                                   {
                                                       PropertyName = TrackedProperty.Status,
-                                                      TriggerEvent = TriggerEventType.Staleness,
+                                                      TriggerEvent = TriggerEventType.StatusChanged,
                                                       TriggerParams = new TriggerSettingsParams()
                                                                       {
                                                                           time = new UnresolvedTime
@@ -35,7 +35,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.Notifications
                                                                                  time = 100
                                                                              }
                                                                       },
-                                                      TriggerSetting = TriggerSettings.Between,
+                                                      TriggerSetting = TriggerSettings.RemainsUnresolvedFor,
                                                       TriggerValue = 33.ToString()
                                                   };
             return notificationTemplateExample;

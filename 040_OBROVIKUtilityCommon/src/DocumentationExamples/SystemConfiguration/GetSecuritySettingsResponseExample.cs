@@ -10,7 +10,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.SystemConfiguration
         {
             return new GetSecuritySettingsResponse
             {
-                Https = HttpsMode.Disabled,
+                Https = HttpsMode.None,
             };
         }
     }

@@ -16,7 +16,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.TaskManager
             StringBuilder taskResultsCsvData = new StringBuilder();
             taskResultsCsvData.Append("TaskName,TaskStatus\r\n");
             taskResultsCsvData.AppendFormat("\"{0}\",", "example task");
-            Status status = Status.Success;
+            Status status = Status.Succeed;
             taskResultsCsvData.AppendFormat("\"{0}\"\r\n", status.ToString());
             taskResultsCsvData.AppendFormat("\r\n");
             List<DeviceInfoTaskResultDownload> records = new List<DeviceInfoTaskResultDownload>();
@@ -25,7 +25,7 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.TaskManager
                 IPAddress = "10.0.0.1",
                 ModelName = "ExampleModel",
                 SerialNumber = "SN0001",
-                Status = OperationStatus.Success
+                Status = OperationStatus.Succeed
             });
 
             if (records.ToList().Count() > 0)

@@ -31,8 +31,8 @@ namespace OBROVIK.Utility.Common.DocumentationExamples.TaskManager
                     RetriesAttempted = 0,
                     OperationId = 1,
                     ResultJson = "fake json",
-                    OperationType = OperationType.GetStatus,
-                    Progress = OperationProgress.CompletedWithError,
+                    OperationType = OperationType.GetDeviceStatus,
+                    Progress = OperationProgress.Hundred,
                     Status = OperationStatus.Failed
                 }
             };

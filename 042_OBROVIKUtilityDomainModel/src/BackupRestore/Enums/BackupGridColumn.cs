@@ -8,5 +8,6 @@ namespace OBROVIK.Utility.DomainModel.BackupRestore.Enums
         None = 0,
         Name = 1,
         DateCreated = 2,
+        FileSize = 3,
     }
 }

@@ -36,6 +36,7 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         SnmpV3IsEncryption =19,
         SnmpV3EncryptionType =20,
         CommandCenterPassword =21,
-        BaseModelName =22
+        BaseModelName =22,
+        SysDescription = 23
     }
 }

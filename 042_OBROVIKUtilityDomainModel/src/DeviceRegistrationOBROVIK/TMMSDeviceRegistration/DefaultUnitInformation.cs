@@ -1,4 +1,5 @@
 using OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.Enum;
+using DefaultUnitType = OBROVIK.Utility.DomainModel.Device.Enums.DefaultUnitType;
 using System.Xml.Serialization;
 
 namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration

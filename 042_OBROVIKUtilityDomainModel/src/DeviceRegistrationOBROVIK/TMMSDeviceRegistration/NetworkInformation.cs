@@ -1,4 +1,5 @@
 using OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.Enum;
+using NetworkInterfaceType = OBROVIK.Utility.DomainModel.Gateway.TMMSAgentRegister.Enum.NetworkInterfaceType;
 using System.Xml.Serialization;
 
 namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.Enum;
+using OBROVIK.Utility.DomainModel.Gateway.TMMSAgentRegister.Enum;
 
 namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration
 {

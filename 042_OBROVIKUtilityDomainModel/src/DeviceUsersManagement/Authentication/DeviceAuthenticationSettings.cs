@@ -1,4 +1,3 @@
-using OBROVIK.Utility.DomainModel.DeviceLogin.Enum;
 using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Enum;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -18,6 +18,9 @@ namespace OBROVIK.Utility.DomainModel.SystemConfiguration.Enums
         /// <summary>
         /// Certificate is uploaded by the user on the server
         /// </summary>
-        UploadedCertificate
+        UploadedCertificate,
+        Off = None,
+        OnWithSelfSignedCertificate = LocalCertificate,
+        OnWithCustomSignedCertificate = UploadedCertificate
     }
 }

@@ -1614,5 +1614,25 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Job_NoJobsFound,
 
         #endregion
+
+        Success = Empty,
+        Failed = UnknownError,
+        Certificate_Imported = Job_NoJobsFound + 1,
+
+        #region License server
+
+        NotAvailable,
+        NotFound,
+        NotRecognized,
+        AlreadyExists,
+        Expired,
+        TimeOut,
+        PoolIsEmpty,
+        OverMaxRecord,
+        Undefined,
+        UnsupportedNetworkAddress,
+        InvalidAccount,
+
+        #endregion
     }
 }

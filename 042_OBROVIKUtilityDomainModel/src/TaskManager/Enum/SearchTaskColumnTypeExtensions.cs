@@ -6,14 +6,14 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
     public static class SearchTaskColumnTypeExtensions
     {
         /// <summary>
-        /// All expands to task name, operation type, serial number and description only; every
+        /// AllColumns expands to task name, operation type, serial number and description only; every
         /// other value maps to one column through GetColumn.
         /// </summary>
         public static TaskColumnType[] GetColumns(this SearchTaskColumnType searchColumn)
         {
             switch (searchColumn)
             {
-                case SearchTaskColumnType.All:
+                case SearchTaskColumnType.AllColumns:
                     return new TaskColumnType[]
                            {
                                TaskColumnType.TaskName,

@@ -14,6 +14,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         View,
         File,
         Host,
-        List
+        List,
+        Device = DeviceId
     }
 }

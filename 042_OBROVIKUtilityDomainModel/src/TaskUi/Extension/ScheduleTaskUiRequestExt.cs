@@ -40,7 +40,7 @@ namespace OBROVIK.Utility.DomainModel.TaskUi.Extension
                 Description = request.Description,
                 Retries = request.Retries,
                 RetryInterval = request.RetryInterval,
-                Schedule = request.Schedule == 0 ? TaskTrigger.TriggerNow : request.Schedule,
+                Schedule = request.Schedule == 0 ? TaskTrigger.Immediate : request.Schedule,
                 ScheduleTime = request.ScheduleTime,
                 TriggerDefinition = request.TriggerDefinition,
                 SendNotification = request.IsNotified,

@@ -8,5 +8,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz.Abstract
         string Cron { get; set; }
 
         string ToCronString();
+
+        string ZoneId { get; }
     }
 }

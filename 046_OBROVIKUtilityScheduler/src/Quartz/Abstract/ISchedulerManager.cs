@@ -14,6 +14,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz.Abstract
         void Shutdown();
         void Clear();
         void TriggerJob(string jobKey);
+        void TriggerJob(JobKey jobKey);
         void TriggerJobs(IEnumerable<string> jobNames);
         /// <summary>
         /// Completes with a bool that reports whether unscheduling succeeded.
@@ -26,6 +27,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz.Abstract
         /// </summary>
         void UnscheduleJobTrigger(TriggerKey triggerKey);
         void DeleteJob(string jobKey);
+        void DeleteJobs(IEnumerable<string> jobNames);
         void PauseJobGroup(string jobGroup);
         void ResumeJobGroup(string jobGroup);
         Task<TriggerState> GetTriggerState(TriggerKey triggerKey);

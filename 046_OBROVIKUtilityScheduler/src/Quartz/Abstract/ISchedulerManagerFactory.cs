@@ -18,5 +18,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz.Abstract
         void Start();
 
         void Standby();
+
+        void Stop();
     }
 }

@@ -45,6 +45,13 @@ namespace OBROVIK.Utility.Scheduler.Quartz.Helpers
             return type;
         }
 
+        public Type ResolveType(string typeName, string? assemblyName, Assembly defaultAssembly)
+        {
+            var assembly = assemblyName == null ? defaultAssembly : Assembly.Load(assemblyName);
+
+            return Resolve(typeName, "{0}", assembly);
+        }
+
         internal static class TypeResolverHelper
         {
             /// <summary>

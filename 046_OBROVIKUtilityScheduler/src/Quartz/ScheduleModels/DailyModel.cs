@@ -13,10 +13,10 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
             : base(m, h, t)
         { }
 
-        protected override CronTriggerImpl GetSchedule()
+        protected override CronTriggerImpl GetCronTrigger()
         {
             // The trigger is built only to take its cron expression and time zone.
-            return CronScheduleBuilder.DailyAtHourAndMinute(hours, minutes)
+            return CronScheduleBuilder.DailyAtHourAndMinute(Hour, Minute)
                 .Build() as CronTriggerImpl;
         }
     }

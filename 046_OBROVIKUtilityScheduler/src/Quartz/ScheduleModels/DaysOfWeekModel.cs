@@ -18,10 +18,10 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
             Days = d;
         }
 
-        protected override CronTriggerImpl GetSchedule()
+        protected override CronTriggerImpl GetCronTrigger()
         {
             // Days must be non-empty, or the Quartz builder throws.
-            return CronScheduleBuilder.AtHourAndMinuteOnGivenDaysOfWeek(hours, minutes, Days)
+            return CronScheduleBuilder.AtHourAndMinuteOnGivenDaysOfWeek(Hour, Minute, Days)
                 .Build() as CronTriggerImpl;
         }
     }

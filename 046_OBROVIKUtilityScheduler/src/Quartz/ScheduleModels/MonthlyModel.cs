@@ -36,7 +36,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
             return new MonthlyModel(m, h, lastDay, md);
         }
 
-        protected override CronTriggerImpl GetSchedule()
+        protected override CronTriggerImpl GetCronTrigger()
         {
             bool isLastDay = (DayOfMonth == lastDay);
 
@@ -44,7 +44,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
             // replaced below.
             CronTriggerImpl x =
                 CronScheduleBuilder
-                    .MonthlyOnDayAndHourAndMinute(isLastDay ? 1 : DayOfMonth, hours, minutes)
+                    .MonthlyOnDayAndHourAndMinute(isLastDay ? 1 : DayOfMonth, Hour, Minute)
                     .Build() as CronTriggerImpl;
 
             // The fields are sec min hour day-of-month month day-of-week, so index 3 is the day of

@@ -334,5 +334,12 @@ namespace OBROVIK.Utility.FeatureSupport
         [RequiresFeatureSet(FeatureSet.Essential)]
         [RequiresFeatureSet(FeatureSet.Lite)]
         Job,
+
+        [RequiresFeatureSet(FeatureSet.Exstream)]
+        [RequiresFeatureSet(FeatureSet.Advanced)]
+        [RequiresFeatureSet(FeatureSet.Essential)]
+        [RequiresFeatureSet(FeatureSet.Lite)]
+        [RequiresFeatureSet(FeatureSet.UUG)]
+        Main,
     }
 }

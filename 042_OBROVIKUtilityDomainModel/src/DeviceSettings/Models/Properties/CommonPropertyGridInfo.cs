@@ -10,6 +10,12 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties
     /// </summary>
     public class CommonPropertyGridInfo : PropertyMapEntry, IMergeDeviceSettings<CommonPropertyGridInfo>
     {
+        public CommonPropertyGridInfo(DeviceSettingsGridId gridId, DeviceSettingsCategory apiCategory, DeviceSettingsUICategory uiCategory, DeviceSettingsUISection uiSection, int? supportId, List<CommonPropertyInfo> properties)
+            : base((int)gridId, supportId ?? (int)gridId, apiCategory, uiCategory, uiSection)
+        {
+            Properties = properties;
+        }
+
         public List<CommonPropertyInfo> Properties { get; private set; }
 
 

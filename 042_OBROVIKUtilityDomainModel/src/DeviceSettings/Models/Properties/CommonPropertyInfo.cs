@@ -1,5 +1,6 @@
 using System;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
+using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Abstract;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Constants;
 
@@ -7,6 +8,19 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties
 {
     public class CommonPropertyInfo : PropertyInfo, IMergeDeviceSettings<CommonPropertyInfo>
     {
+        /// <summary>
+        /// Without its own support id, the setting is asked of the device under its id.
+        /// </summary>
+        public CommonPropertyInfo(int id, int supportedParametersId, DeviceSettingsGridId gridId, DeviceSettingsCategory apiCategory, int maxMultipleValues, DeviceSettingsUICategory uiCategory, DeviceSettingsUISection uiSection, ConverterInfo converter, PasswordPropertyInfo passwordPropertyInfo, int? supportId, DeviceSettingsUnitType unitType)
+            : base(id, supportId ?? id, apiCategory, uiCategory, uiSection, converter)
+        {
+            SupportedParametersId = supportedParametersId;
+            GridId = gridId;
+            MaxMultipleValues = maxMultipleValues;
+            PasswordPropertyInfo = passwordPropertyInfo;
+            UnitType = unitType;
+        }
+
         public int SupportedParametersId { get; private set; }
 
         public int MaxMultipleValues { get; private set; }

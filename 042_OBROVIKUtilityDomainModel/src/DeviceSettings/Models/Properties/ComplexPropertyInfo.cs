@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
+using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters;
 
 namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties
 {
@@ -8,6 +10,12 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties
     /// </summary>
     public class ComplexPropertyInfo : PropertyInfo
     {
+        public ComplexPropertyInfo(int id, int supportId, DeviceSettingsCategory apiCategory, DeviceSettingsUICategory uiCategory, DeviceSettingsUISection uiSection, ConverterInfo converter, List<PropertyMapEntry> subproperties)
+            : base(id, supportId, apiCategory, uiCategory, uiSection, converter)
+        {
+            Subproperties = subproperties;
+        }
+
         public List<PropertyMapEntry> Subproperties { get; private set; }
 
         /// <summary>

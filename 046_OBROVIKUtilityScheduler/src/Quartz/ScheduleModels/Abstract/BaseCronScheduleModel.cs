@@ -38,7 +38,9 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels.Abstract
             set { _zoneId = value; }
         }
 
-        public string GetCronExpression()
+        public string Cron { get; set; }
+
+        public string ToCronString()
         {
             var cronExpression = GetCronTrigger();
 

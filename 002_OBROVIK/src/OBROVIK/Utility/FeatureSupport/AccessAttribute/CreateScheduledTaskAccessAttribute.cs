@@ -7,7 +7,7 @@ using OBROVIK.Utility.FeatureSupport.AccessAttribute.Abstract;
 namespace OBROVIK.Utility.FeatureSupport.AccessAttribute;
 
 /// <summary>
-/// Only requests whose trigger is CreateScheduledTask are checked; any other trigger passes
+/// Only requests whose trigger is Scheduled are checked; any other trigger passes
 /// through.
 /// </summary>
 public class CreateScheduledTaskAccessAttribute : ValueDependentFunctionAccessAttribute
@@ -24,7 +24,7 @@ public class CreateScheduledTaskAccessAttribute : ValueDependentFunctionAccessAt
 	/// </summary>
 	public override void OnActionExecuting(ActionExecutingContext context)
 	{
-		if (ExtractPropertyValue<TaskTrigger>(context) == TaskTrigger.CreateScheduledTask && !IsFunctionEnabled(Function.CreateScheduledTask))
+		if (ExtractPropertyValue<TaskTrigger>(context) == TaskTrigger.Scheduled && !IsFunctionEnabled(Function.CreateScheduledTask))
 		{
 			context.Result = new BadRequestObjectResult("Scheduled tasks are not supported in this configuration");
 		}

@@ -7,7 +7,7 @@ using OBROVIK.Utility.FeatureSupport.AccessAttribute.Abstract;
 namespace OBROVIK.Utility.FeatureSupport.AccessAttribute;
 
 /// <summary>
-/// Only requests whose trigger is CreateTriggeredTask are checked; any other trigger passes
+/// Only requests whose trigger is Trigerred are checked; any other trigger passes
 /// through.
 /// </summary>
 public class CreateTriggeredTaskAccessAttribute : ValueDependentFunctionAccessAttribute
@@ -24,7 +24,7 @@ public class CreateTriggeredTaskAccessAttribute : ValueDependentFunctionAccessAt
 	/// </summary>
 	public override void OnActionExecuting(ActionExecutingContext context)
 	{
-		if (ExtractPropertyValue<TaskTrigger>(context) == TaskTrigger.CreateTriggeredTask && !IsFunctionEnabled(Function.CreateTriggeredTask))
+		if (ExtractPropertyValue<TaskTrigger>(context) == TaskTrigger.Trigerred && !IsFunctionEnabled(Function.CreateTriggeredTask))
 		{
 			context.Result = new BadRequestObjectResult("Triggered tasks are not supported in this configuration");
 		}

@@ -14,5 +14,11 @@ namespace OBROVIK.Utility.FeatureSupport.PropertyAccessor.DeviceRegistration
 
         /// <inheritdoc cref="IModelPropertyAccessor.ExtractedPropertyType"/>
         public Type ExtractedPropertyType => typeof(TaskTrigger);
+
+        /// <inheritdoc cref="IModelPropertyAccessor.ExtractPropertyValue"/>
+        public object ExtractPropertyValue(object theModelObject)
+        {
+            return ((ScheduleTaskDeviceRegistrationRequest)theModelObject).Schedule;
+        }
     }
 }

@@ -15,5 +15,11 @@ namespace OBROVIK.Utility.FeatureSupport.PropertyAccessor.DeviceSettings
 
         /// <inheritdoc cref="IModelPropertyAccessor.ExtractedPropertyType"/>
         public Type ExtractedPropertyType => typeof(TaskTrigger);
+
+        /// <inheritdoc cref="IModelPropertyAccessor.ExtractPropertyValue"/>
+        public object ExtractPropertyValue(object theModelObject)
+        {
+            return ((ModifyMessageBoardRequest)theModelObject).Schedule;
+        }
     }
 }

@@ -15,5 +15,11 @@ namespace OBROVIK.Utility.FeatureSupport.PropertyAccessor.FirmwareUpgrade
 
         /// <inheritdoc cref="IModelPropertyAccessor.ExtractedPropertyType"/>
         public Type ExtractedPropertyType => typeof(TaskTrigger);
+
+        /// <inheritdoc cref="IModelPropertyAccessor.ExtractPropertyValue"/>
+        public object ExtractPropertyValue(object theModelObject)
+        {
+            return ((FirmwareUpgradeRequest)theModelObject).Schedule;
+        }
     }
 }

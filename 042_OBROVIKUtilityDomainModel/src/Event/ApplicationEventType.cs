@@ -1,0 +1,59 @@
+namespace OBROVIK.Utility.DomainModel.Event
+{
+    /// <summary>
+    /// Application-wide event sent between the services; NONE is 0.
+    /// </summary>
+    public enum ApplicationEventType
+    {
+        NONE = 0,
+        OBROVIKStarted,
+        Shutdown,
+        DataReset,
+        UserSessionBegin,
+        Maintenance,
+        CreateSystemStatus,
+        SystemStatusTimerEvent,
+        DevicesDiscovered,
+        NewDevicesDiscovered,
+        DevicesDeleted,
+        DevicePollingDone,
+        DeviceOfflineStatusChanged,
+        TaskFinished,
+        TaskFailed,
+        PersistentTaskStarted,
+        PersistentTaskFinished,
+        TempTaskStarted,
+        TempTaskFinished,
+        ReservedTaskStatusChanged,
+        GWDevicesDiscovered,
+        GWNewDevicesDiscovered,
+        GWManualDiscovery,
+        GWManualRegistered,
+        GWPollingCompleted,
+        GWMaintenanceRestart,
+        GWReset,
+        GatewayServicesDiscovered,
+        CertificateWillExpire,
+        CertificatePurged,
+        ScepCertificateExpired,
+        ScepCACertificateExpired,
+        ScepCertificateDeleted,
+
+        /// <summary>
+        /// Other spellings of the events above.
+        /// </summary>
+        ApplicationStarted = OBROVIKStarted,
+        MaintenanceStart = Maintenance,
+        DevicesDiscoveredEvent = DevicesDiscovered,
+        TaskFinishedEvent = TaskFinished,
+        PersisTaskStarted = PersistentTaskStarted,
+        PersisTaskFinished = PersistentTaskFinished,
+        TaskPersistentBegins = PersistentTaskStarted,
+        TaskPersistentFinished = PersistentTaskFinished,
+        TaskTemporaryBegins = TempTaskStarted,
+        TaskTemporaryFinished = TempTaskFinished,
+        GWManualRegisterd = GWManualRegistered,
+        GatewayPollingCompleted = GWPollingCompleted,
+        gw_polling_completed = GWPollingCompleted
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBROVIK.Utility.DomainModel.Gateway.TMMSAgentRegister
+{
+    /// <summary>
+    /// One command an agent supports.
+    /// </summary>
+    public class CommandInfo
+    {
+    }
+}

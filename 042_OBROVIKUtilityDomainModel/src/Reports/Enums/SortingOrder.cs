@@ -1,0 +1,13 @@
+namespace OBROVIK.Utility.DomainModel.Reports.Enums
+{
+    /// <summary>
+    /// Sort direction of a list; None sorts ascending.
+    /// </summary>
+    public enum SortingOrder
+    {
+        None,
+        Ascending,
+        Decreasing,
+        DESC = Decreasing
+    }
+}

@@ -1,0 +1,560 @@
+// Stand-in for a printer/MFP: a plain program that plays one network device on 127.0.0.1 so the
+// device access layer (parts 007-016) can run its jobs against this machine. It is not the device
+// firmware and not a library: it answers
+//   - SNMP v1/v2c get, getnext, getbulk and set over UDP (own small BER encoder/decoder), from the
+//     variables listed in device-state.xml; sysUpTime counts from the (re)start, and a set of
+//     prtGeneralReset (1.3.6.1.2.1.43.5.1.1.3.1) to 4 or 5 restarts it;
+//   - the SOAP 1.2 operations the SOAP proxies post to http://<address>:<port>/ws/km-wsdl/...:
+//     login_system/logout_system, restart_device/restart_network, the user_list operations
+//     (add/update/delete, enumeration, list, count), and for any other "get_X"/"set_X" pair the
+//     section X kept per service namespace (a set_X merges the given elements, get_X returns them).
+// State lives in memory, starting from device-state.xml; nothing is written back to the file.
+// Usage: DeviceHost [--address 127.0.0.1] [--snmp-port 161] [--soap-port 9090] [--state file]
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml.Linq;
+
+namespace DeviceHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string address = "127.0.0.1", statePath = Path.Combine(AppContext.BaseDirectory, "device-state.xml");
+            int snmpPort = 161, soapPort = 9090;
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--address": address = args[i + 1]; break;
+                    case "--snmp-port": snmpPort = int.Parse(args[i + 1]); break;
+                    case "--soap-port": soapPort = int.Parse(args[i + 1]); break;
+                    case "--state": statePath = args[i + 1]; break;
+                    default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+                }
+            }
+            var device = new Device(XDocument.Load(statePath).Root);
+            var snmp = new SnmpAgent(device, new IPEndPoint(IPAddress.Parse(address), snmpPort));
+            var soap = new SoapHost(device, address, soapPort);
+            Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/");
+            Task.WaitAll(snmp.RunAsync(), soap.RunAsync());
+            return 0;
+        }
+    }
+
+    /// <summary>The device's state: SNMP variables, SOAP sections, users and the boot time.</summary>
+    public sealed class Device
+    {
+        public readonly object Lock = new object();
+        public readonly SortedDictionary<Oid, SnmpVar> Vars = new SortedDictionary<Oid, SnmpVar>();
+        public readonly string Community;
+        public readonly XElement Soap;
+        public DateTime BootTime = DateTime.UtcNow;
+        public int RestartCount;
+
+        public Device(XElement root)
+        {
+            XElement snmp = root.Element("snmp");
+            Community = (string)snmp.Attribute("community") ?? "public";
+            foreach (XElement v in snmp.Elements("var"))
+            {
+                var oid = Oid.Parse((string)v.Attribute("oid"));
+                Vars[oid] = new SnmpVar((string)v.Attribute("type"), (string)v.Attribute("value") ?? "", (string)v.Attribute("access") == "rw");
+            }
+            Soap = root.Element("soap") ?? new XElement("soap");
+            // Section contents are kept in their service's namespace, as the operations send them.
+            foreach (XElement service in Soap.Elements("service"))
+            {
+                XNamespace ns = (string)service.Attribute("ns");
+                foreach (XElement section in service.Elements("section"))
+                    section.ReplaceNodes(section.Elements().Select(e => SoapHost.Requalify(e, ns)).ToList());
+            }
+        }
+
+        public string ModelName => Vars.TryGetValue(Oid.Parse("1.3.6.1.2.1.25.3.2.1.3.1"), out var v) ? v.Value : "?";
+
+        /// <summary>Hundredths of a second since the last (re)start.</summary>
+        public long UpTimeTicks => (long)((DateTime.UtcNow - BootTime).TotalMilliseconds / 10);
+
+        public void Restart()
+        {
+            BootTime = DateTime.UtcNow;
+            RestartCount++;
+            Console.WriteLine($"restart #{RestartCount}");
+        }
+    }
+
+    public sealed class SnmpVar
+    {
+        public string Type; // s, i, c (Counter32), g (Gauge32), t (TimeTicks), o (OID), a (IpAddress), x (hex octets), uptime
+        public string Value;
+        public bool Writable;
+        public SnmpVar(string type, string value, bool writable) { Type = type; Value = value; Writable = writable; }
+    }
+
+    /// <summary>An object identifier, ordered the SNMP way (arc by arc, shorter prefix first).</summary>
+    public sealed class Oid : IComparable<Oid>, IEquatable<Oid>
+    {
+        public readonly uint[] Arcs;
+        public Oid(uint[] arcs) { Arcs = arcs; }
+        public static Oid Parse(string s) => new Oid(s.Trim().TrimStart('.').Split('.').Select(uint.Parse).ToArray());
+        public int CompareTo(Oid other)
+        {
+            for (int i = 0; i < Math.Min(Arcs.Length, other.Arcs.Length); i++)
+                if (Arcs[i] != other.Arcs[i]) return Arcs[i].CompareTo(other.Arcs[i]);
+            return Arcs.Length.CompareTo(other.Arcs.Length);
+        }
+        public bool Equals(Oid other) => other != null && CompareTo(other) == 0;
+        public override bool Equals(object obj) => Equals(obj as Oid);
+        public override int GetHashCode() => Arcs.Aggregate(17, (h, a) => h * 31 + (int)a);
+        public override string ToString() => string.Join(".", Arcs);
+    }
+
+    /// <summary>Minimal BER: tag-length-value reading and writing for the SNMP types used here.</summary>
+    public static class Ber
+    {
+        public const byte Integer = 0x02, OctetString = 0x04, Null = 0x05, ObjectId = 0x06, Sequence = 0x30,
+            IpAddress = 0x40, Counter32 = 0x41, Gauge32 = 0x42, TimeTicks = 0x43,
+            NoSuchObject = 0x80, NoSuchInstance = 0x81, EndOfMibView = 0x82;
+
+        public sealed class Tlv
+        {
+            public byte Tag;
+            public byte[] Data;
+            public List<Tlv> Children() { var list = new List<Tlv>(); int p = 0; while (p < Data.Length) list.Add(Read(Data, ref p)); return list; }
+            public long Int() { long v = (Data.Length > 0 && (Data[0] & 0x80) != 0) ? -1 : 0; foreach (byte b in Data) v = (v << 8) | b; return v; }
+            public Oid Oid()
+            {
+                var arcs = new List<uint>();
+                if (Data.Length == 0) return new Oid(arcs.ToArray());
+                arcs.Add((uint)Math.Min(Data[0] / 40, 2)); arcs.Add((uint)(Data[0] - arcs[0] * 40));
+                uint cur = 0;
+                for (int i = 1; i < Data.Length; i++) { cur = (cur << 7) | (uint)(Data[i] & 0x7F); if ((Data[i] & 0x80) == 0) { arcs.Add(cur); cur = 0; } }
+                return new Oid(arcs.ToArray());
+            }
+        }
+
+        public static Tlv Read(byte[] buf, ref int pos)
+        {
+            byte tag = buf[pos++];
+            int len = buf[pos++];
+            if ((len & 0x80) != 0)
+            {
+                int n = len & 0x7F; len = 0;
+                for (int i = 0; i < n; i++) len = (len << 8) | buf[pos++];
+            }
+            var data = new byte[len];
+            Array.Copy(buf, pos, data, 0, len);
+            pos += len;
+            return new Tlv { Tag = tag, Data = data };
+        }
+
+        public static byte[] Encode(byte tag, byte[] content)
+        {
+            var ms = new MemoryStream();
+            ms.WriteByte(tag);
+            if (content.Length < 0x80) ms.WriteByte((byte)content.Length);
+            else
+            {
+                var len = BitConverter.GetBytes(content.Length).Reverse().SkipWhile(b => b == 0).ToArray();
+                ms.WriteByte((byte)(0x80 | len.Length)); ms.Write(len);
+            }
+            ms.Write(content);
+            return ms.ToArray();
+        }
+
+        public static byte[] Seq(byte tag, params byte[][] parts) => Encode(tag, parts.SelectMany(p => p).ToArray());
+
+        public static byte[] Int(long v)
+        {
+            var bytes = new List<byte>();
+            do { bytes.Insert(0, (byte)(v & 0xFF)); v >>= 8; }
+            while (!((v == 0 && (bytes[0] & 0x80) == 0) || (v == -1 && (bytes[0] & 0x80) != 0)));
+            return Encode(Integer, bytes.ToArray());
+        }
+
+        public static byte[] Unsigned(byte tag, ulong v)
+        {
+            var bytes = new List<byte>();
+            do { bytes.Insert(0, (byte)(v & 0xFF)); v >>= 8; } while (v != 0);
+            if ((bytes[0] & 0x80) != 0) bytes.Insert(0, 0);
+            return Encode(tag, bytes.ToArray());
+        }
+
+        public static byte[] OidValue(Oid oid)
+        {
+            var ms = new MemoryStream();
+            uint[] a = oid.Arcs;
+            ms.WriteByte((byte)(a[0] * 40 + (a.Length > 1 ? a[1] : 0)));
+            for (int i = 2; i < a.Length; i++)
+            {
+                var groups = new List<byte>();
+                uint v = a[i];
+                do { groups.Insert(0, (byte)(v & 0x7F)); v >>= 7; } while (v != 0);
+                for (int j = 0; j < groups.Count - 1; j++) groups[j] |= 0x80;
+                ms.Write(groups.ToArray());
+            }
+            return Encode(ObjectId, ms.ToArray());
+        }
+    }
+
+    /// <summary>SNMP v1/v2c agent over UDP.</summary>
+    public sealed class SnmpAgent
+    {
+        private const byte GetRequest = 0xA0, GetNextRequest = 0xA1, Response = 0xA2, SetRequest = 0xA3, GetBulkRequest = 0xA5;
+        private const int NoSuchName = 2, BadValue = 3, GenErr = 5, NotWritable = 17;
+        private static readonly Oid PrtGeneralReset = Oid.Parse("1.3.6.1.2.1.43.5.1.1.3.1");
+        private readonly Device _device;
+        private readonly IPEndPoint _endPoint;
+
+        public SnmpAgent(Device device, IPEndPoint endPoint) { _device = device; _endPoint = endPoint; }
+
+        public async Task RunAsync()
+        {
+            using var udp = new UdpClient(_endPoint);
+            while (true)
+            {
+                UdpReceiveResult r = await udp.ReceiveAsync();
+                byte[] answer;
+                try { answer = Handle(r.Buffer); }
+                catch (Exception ex) { Console.Error.WriteLine("snmp: bad request: " + ex.Message); continue; }
+                if (answer != null) await udp.SendAsync(answer, answer.Length, r.RemoteEndPoint);
+            }
+        }
+
+        public byte[] Handle(byte[] packet)
+        {
+            int pos = 0;
+            List<Ber.Tlv> msg = Ber.Read(packet, ref pos).Children();
+            long version = msg[0].Int();          // 0 = v1, 1 = v2c; v3 is not answered
+            if (version > 1) return null;
+            string community = Encoding.ASCII.GetString(msg[1].Data);
+            Ber.Tlv pdu = msg[2];
+            List<Ber.Tlv> f = pdu.Children();
+            long requestId = f[0].Int(), p1 = f[1].Int(), p2 = f[2].Int();
+            List<Ber.Tlv> binds = f[3].Children();
+            var oids = binds.Select(b => b.Children()[0].Oid()).ToList();
+            var values = binds.Select(b => b.Children()[1]).ToList();
+            if (community != _device.Community) return null; // a wrong community gets no answer, as on a real agent
+
+            var result = new List<(Oid, byte[])>();
+            int errorStatus = 0, errorIndex = 0;
+            lock (_device.Lock)
+            {
+                switch (pdu.Tag)
+                {
+                    case GetRequest:
+                        for (int i = 0; i < oids.Count && errorStatus == 0; i++)
+                        {
+                            if (_device.Vars.TryGetValue(oids[i], out SnmpVar v)) result.Add((oids[i], Encode(v)));
+                            else if (version == 0) { errorStatus = NoSuchName; errorIndex = i + 1; }
+                            else result.Add((oids[i], Ber.Encode(Ber.NoSuchObject, Array.Empty<byte>())));
+                        }
+                        break;
+                    case GetNextRequest:
+                        for (int i = 0; i < oids.Count && errorStatus == 0; i++)
+                        {
+                            var next = Next(oids[i]);
+                            if (next != null) result.Add((next, Encode(_device.Vars[next])));
+                            else if (version == 0) { errorStatus = NoSuchName; errorIndex = i + 1; }
+                            else result.Add((oids[i], Ber.Encode(Ber.EndOfMibView, Array.Empty<byte>())));
+                        }
+                        break;
+                    case GetBulkRequest:
+                        if (version == 0) return null;
+                        int nonRepeaters = (int)Math.Max(0, p1), maxRepetitions = (int)Math.Max(0, p2);
+                        for (int i = 0; i < Math.Min(nonRepeaters, oids.Count); i++)
+                        {
+                            var next = Next(oids[i]);
+                            result.Add(next != null ? (next, Encode(_device.Vars[next])) : (oids[i], Ber.Encode(Ber.EndOfMibView, Array.Empty<byte>())));
+                        }
+                        var cursors = oids.Skip(nonRepeaters).ToList();
+                        for (int rep = 0; rep < maxRepetitions && cursors.Count > 0 && result.Count < 1000; rep++)
+                        {
+                            bool any = false;
+                            for (int i = 0; i < cursors.Count; i++)
+                            {
+                                var next = cursors[i] == null ? null : Next(cursors[i]);
+                                if (next != null) { result.Add((next, Encode(_device.Vars[next]))); any = true; }
+                                else result.Add((cursors[i] ?? oids[nonRepeaters + i], Ber.Encode(Ber.EndOfMibView, Array.Empty<byte>())));
+                                cursors[i] = next;
+                            }
+                            if (!any) break;
+                        }
+                        break;
+                    case SetRequest:
+                        for (int i = 0; i < oids.Count && errorStatus == 0; i++)
+                        {
+                            if (!_device.Vars.TryGetValue(oids[i], out SnmpVar v)) { errorStatus = version == 0 ? NoSuchName : NotWritable; errorIndex = i + 1; }
+                            else if (!v.Writable) { errorStatus = version == 0 ? NoSuchName : NotWritable; errorIndex = i + 1; }
+                            else if (!TryDecode(v.Type, values[i], out string newValue)) { errorStatus = BadValue; errorIndex = i + 1; }
+                            else result.Add((oids[i], null));
+                        }
+                        if (errorStatus == 0)
+                        {
+                            for (int i = 0; i < oids.Count; i++)
+                            {
+                                SnmpVar v = _device.Vars[oids[i]];
+                                TryDecode(v.Type, values[i], out string newValue);
+                                // prtGeneralReset: powerCycleReset(4) and resetToNVRAM(5) restart the
+                                // device; the object itself always reads back notResetting(3).
+                                if (oids[i].Equals(PrtGeneralReset))
+                                {
+                                    if (newValue == "4" || newValue == "5") _device.Restart();
+                                }
+                                else v.Value = newValue;
+                                result[i] = (oids[i], Encode(v));
+                            }
+                        }
+                        break;
+                    default:
+                        errorStatus = GenErr;
+                        break;
+                }
+            }
+            if (errorStatus != 0)
+            {
+                // The error answer echoes the request's variable bindings.
+                result = oids.Select((o, i) => (o, Ber.Encode(values[i].Tag, values[i].Data))).ToList();
+            }
+            var bindList = result.Select(r => Ber.Seq(Ber.Sequence, Ber.OidValue(r.Item1), r.Item2)).ToArray();
+            byte[] responsePdu = Ber.Seq(Response, Ber.Int(requestId), Ber.Int(errorStatus), Ber.Int(errorIndex), Ber.Seq(Ber.Sequence, bindList));
+            return Ber.Seq(Ber.Sequence, Ber.Int(version), Ber.Encode(Ber.OctetString, Encoding.ASCII.GetBytes(community)), responsePdu);
+        }
+
+        private Oid Next(Oid oid)
+        {
+            foreach (Oid key in _device.Vars.Keys) if (key.CompareTo(oid) > 0) return key;
+            return null;
+        }
+
+        private byte[] Encode(SnmpVar v)
+        {
+            switch (v.Type)
+            {
+                case "i": return Ber.Int(long.Parse(v.Value));
+                case "c": return Ber.Unsigned(Ber.Counter32, ulong.Parse(v.Value));
+                case "g": return Ber.Unsigned(Ber.Gauge32, ulong.Parse(v.Value));
+                case "t": return Ber.Unsigned(Ber.TimeTicks, ulong.Parse(v.Value));
+                case "uptime": return Ber.Unsigned(Ber.TimeTicks, (ulong)_device.UpTimeTicks);
+                case "o": return Ber.OidValue(Oid.Parse(v.Value));
+                case "a": return Ber.Encode(Ber.IpAddress, IPAddress.Parse(v.Value).GetAddressBytes());
+                case "x": return Ber.Encode(Ber.OctetString, Convert.FromHexString(v.Value.Replace(":", "").Replace(" ", "")));
+                default: return Ber.Encode(Ber.OctetString, Encoding.UTF8.GetBytes(v.Value));
+            }
+        }
+
+        private static bool TryDecode(string type, Ber.Tlv value, out string text)
+        {
+            text = null;
+            switch (type)
+            {
+                case "i": if (value.Tag != Ber.Integer) return false; text = value.Int().ToString(); return true;
+                case "c": case "g": case "t":
+                    if (value.Tag != Ber.Counter32 && value.Tag != Ber.Gauge32 && value.Tag != Ber.TimeTicks && value.Tag != Ber.Integer) return false;
+                    ulong u = 0; foreach (byte b in value.Data) u = (u << 8) | b; text = u.ToString(); return true;
+                case "o": if (value.Tag != Ber.ObjectId) return false; text = value.Oid().ToString(); return true;
+                case "a": if (value.Tag != Ber.IpAddress || value.Data.Length != 4) return false; text = new IPAddress(value.Data).ToString(); return true;
+                case "x": if (value.Tag != Ber.OctetString) return false; text = Convert.ToHexString(value.Data); return true;
+                case "s": if (value.Tag != Ber.OctetString) return false; text = Encoding.UTF8.GetString(value.Data); return true;
+                default: return false;
+            }
+        }
+    }
+
+    /// <summary>The device's SOAP 1.2 web services over plain HTTP.</summary>
+    public sealed class SoapHost
+    {
+        private static readonly XNamespace Env = "http://www.w3.org/2003/05/soap-envelope";
+        private readonly Device _device;
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly HashSet<string> _tokens = new HashSet<string>();
+        private readonly Dictionary<string, Queue<XElement>> _enumerations = new Dictionary<string, Queue<XElement>>();
+        private int _lastEnumeration;
+
+        public SoapHost(Device device, string address, int port)
+        {
+            _device = device;
+            _listener.Prefixes.Add($"http://{address}:{port}/");
+        }
+
+        public async Task RunAsync()
+        {
+            _listener.Start();
+            while (true)
+            {
+                HttpListenerContext ctx = await _listener.GetContextAsync();
+                _ = Task.Run(() => Serve(ctx));
+            }
+        }
+
+        private void Serve(HttpListenerContext ctx)
+        {
+            string body;
+            int status = 200;
+            try
+            {
+                string text = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                XElement op = XDocument.Parse(text).Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
+                XElement answer;
+                lock (_device.Lock) answer = Handle(op);
+                body = Envelope(answer).ToString(SaveOptions.DisableFormatting);
+            }
+            catch (Exception ex)
+            {
+                status = 500;
+                body = Envelope(new XElement(Env + "Fault",
+                    new XElement(Env + "Code", new XElement(Env + "Value", "env:Receiver")),
+                    new XElement(Env + "Reason", new XElement(Env + "Text", ex.Message)))).ToString(SaveOptions.DisableFormatting);
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + body);
+            ctx.Response.StatusCode = status;
+            ctx.Response.ContentType = "application/soap+xml; charset=utf-8";
+            ctx.Response.ContentLength64 = bytes.Length;
+            ctx.Response.OutputStream.Write(bytes);
+            ctx.Response.Close();
+        }
+
+        private static XElement Envelope(XElement content) =>
+            new XElement(Env + "Envelope", new XAttribute(XNamespace.Xmlns + "env", Env.NamespaceName), new XElement(Env + "Body", content));
+
+        /// <summary>The state element of one service (by XML namespace), created on first use.</summary>
+        private XElement Service(XNamespace ns)
+        {
+            XElement service = _device.Soap.Elements("service").FirstOrDefault(s => (string)s.Attribute("ns") == ns.NamespaceName);
+            if (service == null) { service = new XElement("service", new XAttribute("ns", ns.NamespaceName)); _device.Soap.Add(service); }
+            return service;
+        }
+
+        private XElement Handle(XElement op)
+        {
+            XNamespace ns = op.Name.Namespace;
+            string name = op.Name.LocalName;
+            XElement service = Service(ns);
+            string success = (string)service.Attribute("success") ?? "SUCCESS";
+            XElement Answer(string result, params object[] content) =>
+                new XElement(ns + (name + "Response"), new XAttribute(XNamespace.Xmlns + "ns1", ns.NamespaceName), new XElement(ns + "result", result), content);
+            XElement Param(string local) => op.Elements().FirstOrDefault(e => e.Name.LocalName == local);
+
+            switch (name)
+            {
+                case "login_system":
+                {
+                    XElement account = _device.Soap.Elements("account").FirstOrDefault(a =>
+                        (string)a.Attribute("user") == (string)Param("userid") && (string)a.Attribute("password") == ((string)Param("password") ?? ""));
+                    if (account == null) return Answer((string)service.Attribute("failure") ?? "AUTHENTICATION_ERROR");
+                    string token = Guid.NewGuid().ToString("N");
+                    _tokens.Add(token);
+                    return Answer(success, new XElement(ns + "usertoken", new XElement(ns + "token", token)));
+                }
+                case "logout_system":
+                    _tokens.Remove((string)Param("usertoken")?.Elements().FirstOrDefault() ?? (string)Param("usertoken") ?? "");
+                    return Answer(success);
+                case "restart_device":
+                    _device.Restart();
+                    return Answer(success);
+                case "restart_network":
+                    return Answer(success);
+                case "add_user_information":
+                {
+                    XElement users = Section(service, "users");
+                    int nextId = users.Elements().Select(u => (int?)u.Elements().FirstOrDefault(e => e.Name.LocalName == "id") ?? 0).DefaultIfEmpty(0).Max() + 1;
+                    foreach (XElement user in op.Elements().Where(e => e.Name.LocalName == "user_information"))
+                    {
+                        var copy = Requalify(user, ns);
+                        if (copy.Element(ns + "id") == null) copy.AddFirst(new XElement(ns + "id", nextId++));
+                        users.Add(copy);
+                    }
+                    return Answer(success);
+                }
+                case "update_user_information":
+                {
+                    XElement users = Section(service, "users");
+                    foreach (XElement user in op.Elements().Where(e => e.Name.LocalName == "user_information"))
+                    {
+                        var copy = Requalify(user, ns);
+                        XElement old = users.Elements().FirstOrDefault(u => (string)u.Element(ns + "id") == (string)copy.Element(ns + "id"));
+                        if (old == null) return Answer((string)service.Attribute("not-found") ?? "INVALID_VALUE_ERROR");
+                        Merge(old, copy);
+                    }
+                    return Answer(success);
+                }
+                case "delete_user_information":
+                {
+                    XElement users = Section(service, "users");
+                    foreach (string id in op.Elements().Where(e => e.Name.LocalName == "id").Select(e => e.Value))
+                        users.Elements().Where(u => (string)u.Element(ns + "id") == id).Remove();
+                    return Answer(success);
+                }
+                case "get_user_information_count":
+                    return Answer(success, new XElement(ns + "count", Section(service, "users").Elements().Count()));
+                case "create_user_information_enumeration":
+                {
+                    string id = (++_lastEnumeration).ToString();
+                    _enumerations[id] = new Queue<XElement>(Section(service, "users").Elements().Select(u => new XElement(u)));
+                    int number = (int?)Param("number") ?? 0;
+                    _enumerations[id + ":n"] = new Queue<XElement>(new[] { new XElement("n", number) });
+                    return Answer(success, new XElement(ns + "enumeration", id));
+                }
+                case "get_user_information_list":
+                {
+                    string id = (string)Param("enumeration");
+                    if (id == null || !_enumerations.TryGetValue(id, out Queue<XElement> queue)) return Answer((string)service.Attribute("not-found") ?? "INVALID_VALUE_ERROR");
+                    int number = (int)_enumerations[id + ":n"].Peek();
+                    var page = new List<XElement>();
+                    while (queue.Count > 0 && (number <= 0 || page.Count < number)) page.Add(queue.Dequeue());
+                    return Answer(success, page.Select(u => new XElement(ns + "user_information", u.Elements())));
+                }
+                case "destroy_user_information_enumeration":
+                {
+                    string id = (string)Param("enumeration") ?? "";
+                    _enumerations.Remove(id); _enumerations.Remove(id + ":n");
+                    return Answer(success);
+                }
+            }
+
+            if (name.StartsWith("set_"))
+            {
+                XElement section = Section(service, name.Substring(4));
+                foreach (XElement given in op.Elements().Where(e => e.Name.LocalName != "type"))
+                {
+                    var copy = Requalify(given, ns);
+                    XElement old = section.Element(copy.Name);
+                    if (old == null) section.Add(copy); else Merge(old, copy);
+                }
+                return Answer(success);
+            }
+            if (name.StartsWith("get_"))
+            {
+                XElement section = service.Elements("section").FirstOrDefault(s => (string)s.Attribute("name") == name.Substring(4));
+                if (section == null) return Answer((string)service.Attribute("unsupported") ?? "NOT_SUPPORTED_ERROR");
+                return Answer(success, section.Elements().Select(e => Requalify(e, ns)));
+            }
+            throw new InvalidOperationException($"operation {name} ({ns.NamespaceName}) is not offered by this device");
+        }
+
+        private static XElement Section(XElement service, string name)
+        {
+            XElement section = service.Elements("section").FirstOrDefault(s => (string)s.Attribute("name") == name);
+            if (section == null) { section = new XElement("section", new XAttribute("name", name)); service.Add(section); }
+            return section;
+        }
+
+        /// <summary>Copies an element with every element name put into the service namespace.</summary>
+        internal static XElement Requalify(XElement e, XNamespace ns) =>
+            new XElement(ns + e.Name.LocalName, e.Attributes().Where(a => !a.IsNamespaceDeclaration),
+                e.HasElements ? (object)e.Elements().Select(c => Requalify(c, ns)) : e.Value);
+
+        /// <summary>Writes the given element's leaves over the kept one; elements not given stay.</summary>
+        private static void Merge(XElement kept, XElement given)
+        {
+            if (!given.HasElements) { kept.RemoveNodes(); kept.Value = given.Value; return; }
+            foreach (XElement child in given.Elements())
+            {
+                XElement old = kept.Element(child.Name);
+                if (old == null) kept.Add(new XElement(child)); else Merge(old, child);
+            }
+        }
+    }
+}
