@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Debug;
 using OBROVIK.Utility.Common.Log;
 using Serilog;
 using Serilog.Events;
@@ -28,7 +29,8 @@ namespace OBROVIK.Main.Launcher
         public static void Configure()
         {
             ConfigureSerilog();
-            Logger.LoggerFactory.AddDebug().AddSerilog();
+            Logger.LoggerFactory.AddProvider(new DebugLoggerProvider());
+            Logger.LoggerFactory.AddSerilog();
         }
 
         static IConfigurationRoot Configuration { get; set; }

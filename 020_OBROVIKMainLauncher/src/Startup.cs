@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Debug;
 using Swashbuckle.Swagger.Model;
 using System.Net;
 using Microsoft.AspNetCore.Cors.Infrastructure;
@@ -85,6 +86,8 @@ namespace OBROVIK.Main.Launcher
             });
 
             services.AddMemoryCache();
+            services.AddMvc();
+            services.ConfigureAuthentication();
             services.AddResponseCompression();
             services.Configure<GzipCompressionProviderOptions>(options =>
             {
@@ -95,14 +98,15 @@ namespace OBROVIK.Main.Launcher
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.
         public void Configure(IApplicationBuilder app, IHostingEnvironment env, ILoggerFactory loggerFactory)
         {                        
-            loggerFactory.AddDebug().AddSerilog();
+            loggerFactory.AddProvider(new DebugLoggerProvider());
+            loggerFactory.AddSerilog();
 
             // ResponseCompressionMiddleware
             app.UseResponseCompression();
 
             // The order of middleware sets which stage runs first; compression wraps everything
             // below it, and the access middlewares run before CORS and MVC.
-            app.UseMiddleware<RedirectMiddleware>();
+            app.UseMiddleware<AmazonRedirectMiddleware>();
             app.UseMiddleware<ReadmeModelsMiddleware>();
 
             // StaticFileMiddleware
@@ -118,7 +122,7 @@ namespace OBROVIK.Main.Launcher
             app.UseSystemAccess();
             app.UseRequestRoute();
             app.UseEulaAccess();
-            AuthenticationMiddleware.UseAuthentication(app);
+            AuthenticationMiddleware.UseAuthenticationMiddleware(app);
                     
             // MVC
             app.UseCors("OBROVIKPolicy");

@@ -15,7 +15,7 @@ namespace OBROVIK.Utility.Common
         /// <param name="enumerable"></param>
         /// <param name="chunkSize"></param>
         /// <returns>An enumerable of enumerables without modifications.</returns>
-        public static IEnumerable<IEnumerable<T>> Chunk<T>(this IEnumerable<T> enumerable, int chunkSize)
+        public static IEnumerable<IEnumerable<T>> Batch<T>(this IEnumerable<T> enumerable, int chunkSize)
         {
             if( chunkSize == 0) yield return new List<T>();
             

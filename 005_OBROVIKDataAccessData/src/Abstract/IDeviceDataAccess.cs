@@ -10,6 +10,7 @@ using System.Net;
 using OBROVIK.Utility.DomainModel.Device.Certificates;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.Device.OptionalFunctions;
+using OBROVIK.Utility.DomainModel.Gateway;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.DataAccess.DbController.Controller;
 

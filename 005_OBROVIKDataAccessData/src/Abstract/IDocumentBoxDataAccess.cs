@@ -5,6 +5,8 @@ using OBROVIK.Utility.DomainModel.DocumentBox.Enums;
 
 namespace OBROVIK.DataAccess.Data.Abstract
 {
+    using DocumentBox = OBROVIK.Utility.DomainModel.DocumentBox.DocumentBox;
+
     /// <summary>
     /// Document box storage per device. Boxes are addressed by number together with BoxType.
     /// </summary>

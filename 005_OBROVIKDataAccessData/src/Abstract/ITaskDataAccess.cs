@@ -130,7 +130,7 @@ namespace OBROVIK.DataAccess.Data.Abstract
         /// <param name="status">Operation Status</param>
         /// <param name="statusInfo">Operation Status Info</param>
         /// <returns>Status of the operation</returns>
-        int UpdateOperationStatus(int opId, OperationKind opKind, OperationStatus status, OperationProgress progress = OperationProgress.Continue, OperationStatusInfo statusInfo = OperationStatusInfo.None);
+        int UpdateOperationStatus(int opId, OperationKind opKind, OperationStatus status, OperationProgress progress = OperationProgress.None, OperationStatusInfo statusInfo = OperationStatusInfo.Empty);
 
         /// <summary>
         /// This API is used to update the running operation to queued during the app shutdown for pending and running, because the thread will be shutdown.

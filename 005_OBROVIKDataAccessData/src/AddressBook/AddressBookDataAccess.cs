@@ -303,7 +303,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
 
             // The parameter limit is per engine: Firebird uses its own constant, the other engine
             // uses 2000.
-            var maxParams = dbController.GetDatabaseName() == DatabaseName.Firebird
+            var maxParams = dbController.GetDatabaseName() == DatabaseName.FIREBIRD
                 ? BaseUnlimitedHelper.BatchInsertMaximumParametersNumberFirebird : 2000;
 
             // Batch size = maxParams / parameters per contact; with 2000 and 40 parameters each
@@ -354,7 +354,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
             // size.
             var numberOfParamsInQuery = AddressBookDbParamsHelper.GroupParameters(dbController, string.Empty, groupsList.FirstOrDefault()).Count();
 
-            var maxParams = dbController.GetDatabaseName() == DatabaseName.Firebird
+            var maxParams = dbController.GetDatabaseName() == DatabaseName.FIREBIRD
                 ? BaseUnlimitedHelper.BatchInsertMaximumParametersNumberFirebird : 2000;
 
             foreach (var batchGroups in groupsList.Batch(maxParams / numberOfParamsInQuery).Select(b => b.ToArray()))

@@ -32,7 +32,7 @@ namespace OBROVIK.DataAccess.Data.AuditLog
         {
             using (IDbController ctr = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                return ctr.Select(queryProvider._getAuditSettings, AuditLogConverter.GetAuditLogConfiguration);
+                return ctr.Select(queryProvider._getAuditSettings, AuditLogConverter.ToAuditLogSettings);
             }
         }
 
@@ -45,7 +45,7 @@ namespace OBROVIK.DataAccess.Data.AuditLog
             using (IDbController ctr = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = DbParamAuditLogHelper.GetSelectParameters(ctr, timeSpan);
-                return ctr.Select(queryProvider._getAllAuditLogs, parameters, AuditLogConverter.CreateAuditLogs);
+                return ctr.Select(queryProvider._getAllAuditLogs, parameters, AuditLogConverter.ToAuditLogModels);
             }
         }
 
@@ -57,7 +57,7 @@ namespace OBROVIK.DataAccess.Data.AuditLog
             using (IDbController ctr = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
                 var parameters = DbParamAuditLogHelper.GetSelectParameters(ctr, left, right);
-                return ctr.Select(queryProvider._getAllAuditLogsByTimeRange, parameters, AuditLogConverter.CreateAuditLogs);
+                return ctr.Select(queryProvider._getAllAuditLogsByTimeRange, parameters, AuditLogConverter.ToAuditLogModels);
             }
         }
 
@@ -144,7 +144,7 @@ namespace OBROVIK.DataAccess.Data.AuditLog
         {
             using (IDbController ctr = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                return ctr.Select(queryProvider.SelectAdminEmail, AuditLogConverter.CreateAdminAuditEmailsFromReader);
+                return ctr.Select(queryProvider.SelectAdminEmail, AuditLogConverter.ToAuditLogReportEmailRecipients);
 
             }
         }

@@ -237,21 +237,21 @@ WHERE ""task_id"" IN (
         {
             switch (period)
             {
-                case LogStoragePeriod.weekly:
+                case LogStoragePeriod.OneWeek:
                     return DateTime.UtcNow.AddDays(-7);
 
-                case LogStoragePeriod.monthly:
+                case LogStoragePeriod.OneMonth:
                     // AddMonths clamps to the month's last day, e.g. 31 March minus one month
                     // gives 28 or 29 February.
                     return DateTime.UtcNow.AddMonths(-1);
 
-                case LogStoragePeriod.biMonthly:
+                case LogStoragePeriod.TwoMonths:
                     return DateTime.UtcNow.AddMonths(-2);
 
-                case LogStoragePeriod.triMonthly:
+                case LogStoragePeriod.ThreeMonths:
                     return DateTime.UtcNow.AddMonths(-3);
 
-                case LogStoragePeriod.yearly:
+                case LogStoragePeriod.TwelveMonths:
                     return DateTime.UtcNow.AddYears(-1);
 
                 // 6 months

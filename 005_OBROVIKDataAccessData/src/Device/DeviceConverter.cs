@@ -15,6 +15,7 @@ namespace OBROVIK.DataAccess.Data.Device
     using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
     using OBROVIK.Utility.DomainModel.DeviceController.Enum;
     using OBROVIK.Utility.DomainModel.DeviceList;
+    using OBROVIK.Utility.DomainModel.Gateway;
     using OBROVIK.Utility.DomainModel.HyPASApplications;
     using OBROVIK.Utility.DomainModel.ImportKna;
     using OBROVIK.Utility.DomainModel.TonerReplacementPrediction.Enum;

@@ -2,7 +2,6 @@ using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Device.Helpers;
 using OBROVIK.DataAccess.Data.Device.Query;
 using OBROVIK.DataAccess.Data.Helpers;
-using OBROVIK.DataAccess.DbController.Commands;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.DataAccess.DbController.Models;
@@ -19,6 +18,7 @@ using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.DeviceList.RequestModels;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.Gateway;
 using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.Search;
 using OBROVIK.Utility.DomainModel.Service;
@@ -428,7 +428,7 @@ namespace OBROVIK.DataAccess.Data.Device
 
             using (var uow = DbController.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                if (range == DataRange.All)
+                if (range == DataRange.AllAvailableData)
                 {
                     var parameters = DbParamsHelper.CreateDeviceIdDbParams(uow, deviceId);
                     models = uow.Select(_queryProvider.SelectCounters, parameters, DeviceConverter.GetAllCountersFrom);
@@ -452,7 +452,7 @@ namespace OBROVIK.DataAccess.Data.Device
             {
                 // The total history always covers the last six months, whatever range other
                 // callers use.
-                var parameters = DbParamsHelper.CreateTonersSpecificPeriodParams(uow, deviceId, DataRange.Last6Months);
+                var parameters = DbParamsHelper.CreateTonersSpecificPeriodParams(uow, deviceId, DataRange.Past6Months);
                 models = uow.Select(_queryProvider.SelectHistoryCounters6Month, parameters, DeviceConverter.GetTotalHistoryCountersFrom);
             }
 
@@ -861,7 +861,7 @@ namespace OBROVIK.DataAccess.Data.Device
 
             using (var uow = DbController.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                if (range == DataRange.All)
+                if (range == DataRange.AllAvailableData)
                 {
                     var parameters = DbParamsHelper.CreateDeviceIdDbParams(uow, deviceId);
                     tonersList = uow.Select(_queryProvider.SelectHistoryTonersQuery, parameters,
@@ -893,7 +893,7 @@ namespace OBROVIK.DataAccess.Data.Device
                         "SELECT \"d\".\"device_id\" " + _queryProvider.FromTablesQueryPart + " " + CreateConstraintQuery(view);
                     viewParams = DeviceDbParamsHelper.CreateDynamicViewParams(uow
                         , (view as DynamicViewModel).Constraint.Filters, null);
-                    return uow.Select(query, viewParams, DeviceConverter.GetDeviceIds);
+                    return uow.Select(query, viewParams.ToArray(), DeviceConverter.GetDeviceIds);
                 }
                 else
                 {

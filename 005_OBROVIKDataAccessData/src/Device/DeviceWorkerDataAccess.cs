@@ -9,14 +9,12 @@ using OBROVIK.DataAccess.Data.Device.Models;
 using OBROVIK.DataAccess.Data.Device.Query;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
-using OBROVIK.DataAccess.DbController.Converters;
 using OBROVIK.DataAccess.DbController.Models;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Certificates;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
-using OBROVIK.Utility.DomainModel.Registration;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.DomainModel.Consumables.TMMSHttpInterface;
@@ -574,7 +572,7 @@ namespace OBROVIK.DataAccess.Data.Device
                 // from today's stored row; only an identical report on the same day updates the
                 // existing row.
                 if (countersFromDb is null || !DateTimeHelper.IsToday(countersFromDb.Added)
-                                           || !CountersComparer.AreEqual(counters, countersFromDb))
+                                           || !GeneralCountersComparer.AreEqual(counters, countersFromDb))
                 {
                     logger.LogDebug("Insert");
                     var insertCountersParams = DbParamsHelper.CreateInsertCountersParams(dbController, deviceId, counters);

@@ -33,7 +33,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
             {
                 var parameters = DbParamsHelper.CreateDeviceIdParams(controller, deviceId);
                 groups = controller.Select(this._provider.SelectNetworkGroups, parameters,
-                    converter: NetworkGroupConverter.GetNetworkGroups);
+                    convertor: NetworkGroupConverter.GetNetworkGroups);
             }
             return groups;
         }
@@ -94,13 +94,13 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
             {
                 var parameters = DbParamsHelper.CreateDeviceIdParams(controller, deviceId);
                 result = controller.Select(this._provider.SelectAuthenticationSetting, parameters,
-                        converter: DeviceAuthenticationSettingsConverter.GetSingleAuthenticationSetting);
+                        convertor: DeviceAuthenticationSettingsConverter.GetSingleAuthenticationSetting);
                 if (result != null)
                 {
                     // The same device-id parameters are reused for the second select, which fills
                     // DomainNames only on an existing settings object.
                     result.DomainNames = controller.Select(this._provider.SelectDeviceDomains, parameters,
-                        converter: DeviceAuthenticationSettingsConverter.GetMultipleDomains);
+                        convertor: DeviceAuthenticationSettingsConverter.GetMultipleDomains);
                 }
             }
             return result;
@@ -158,7 +158,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
             {
                 var parameters = DbParamsHelper.CreateDeviceIdParams(controller, deviceId);
                 result = controller.Select(this._provider.SelectNetworkGroupSetting, parameters,
-                    converter: NetworkGroupSettingConverter.GetSingleNetworkGroupSettings);
+                    convertor: NetworkGroupSettingConverter.GetSingleNetworkGroupSettings);
             }
             return result;
         }

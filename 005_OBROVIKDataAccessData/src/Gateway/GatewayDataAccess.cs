@@ -4,10 +4,6 @@ using System.Linq;
 using System.Data;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.DbController.Common;
-using OBROVIK.Utility.FeatureSupport.Generic;
-using OBROVIK.Utility.Common.Concretes;
-using OBROVIK.Utility.FeatureSupport.Common;
-using OBROVIK.Utility.Common.Helper;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.Utility.DomainModel.Alerts;
@@ -350,18 +346,18 @@ namespace OBROVIK.DataAccess.Data.Gateway
         #region Converters
         /// <summary>
         /// Keys are the exact display strings, matched case-sensitively by the default string
-        /// comparer. For example, "100-Base(Full)" maps to Base100_Full, while "100-base(full)"
+        /// comparer. For example, "100-Base(Full)" maps to Ether100BaseFull, while "100-base(full)"
         /// finds nothing. Indexer lookup of an unknown string throws KeyNotFoundException, whereas
         /// TryGetValue returns false.
         /// </summary>
         private static readonly Dictionary<string, EtherModeType> etherModeDict = new Dictionary<string, EtherModeType>()
         {
             {"Auto",EtherModeType.Auto },
-            {"10-Base(Half)" ,EtherModeType.Base_Half},
-            {"10-Base(Full)" ,EtherModeType.Base_Full},
-            {"100-Base(Half)",EtherModeType.Base100_Half},
-            {"100-Base(Full)",EtherModeType.Base100_Full},
-            {"1000-BASE-T",EtherModeType.GigaEther}
+            {"10-Base(Half)" ,EtherModeType.Ether10BaseHalf},
+            {"10-Base(Full)" ,EtherModeType.Ether10BaseFull},
+            {"100-Base(Half)",EtherModeType.Ether100BaseHalf},
+            {"100-Base(Full)",EtherModeType.Ether100BaseFull},
+            {"1000-BASE-T",EtherModeType.Ether1000}
         };
 
         
@@ -399,7 +395,7 @@ namespace OBROVIK.DataAccess.Data.Gateway
             { "Swedish",DisplayLanguage.Swedish },
             { "Norwegian",DisplayLanguage.Norwegian },
             { "German",DisplayLanguage.German },
-            { "Portuguese (Brazil)",DisplayLanguage.Portuguese_Brazil },
+            { "Portuguese (Brazil)",DisplayLanguage.PortugueseBrazil },
             { "Japanese",DisplayLanguage.Japanese },
             { "Romanian",DisplayLanguage.Romanian },
             { "Thai",DisplayLanguage.Thai },
@@ -412,8 +408,8 @@ namespace OBROVIK.DataAccess.Data.Gateway
             { "Lithuanian",DisplayLanguage.Lithuanian },
             { "Czech",DisplayLanguage.Czech },
             { "Korean",DisplayLanguage.Korean },
-            { "Simplified Chinese",DisplayLanguage.Simplified_Chinese },
-            { "Traditional Chinese",DisplayLanguage.Traditional_Chinese },
+            { "Simplified Chinese",DisplayLanguage.SimplifiedChinese },
+            { "Traditional Chinese",DisplayLanguage.TraditionalChinese },
             { "Arabic",DisplayLanguage.Arabic },
             { "Hebrew",DisplayLanguage.Hebrew },
             { "Catalonian(Catalan)",DisplayLanguage.Catalonian }

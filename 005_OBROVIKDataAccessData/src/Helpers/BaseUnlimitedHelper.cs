@@ -31,14 +31,14 @@ namespace OBROVIK.DataAccess.Data.Helpers
         public abstract string GetSelectUnlimitedQuery<T>(
             IEnumerable<T> parameters,
             string query,
-            string[] replaceableParameters = null) where T : class;
+            params string[] replaceableParameters) where T : class;
 
         /// <summary>
         /// Returns 200 for Firebird and 2000 for any other DatabaseName.
         /// </summary>
         internal static int MaximumParametersNumber(DatabaseName dbtype)
         {
-            return dbtype == DatabaseName.Firebird
+            return dbtype == DatabaseName.FIREBIRD
                 ? MaximumParametersNumberFirebird
                 : MaximumParametersNumberValue;
         }
@@ -51,7 +51,7 @@ namespace OBROVIK.DataAccess.Data.Helpers
         /// </summary>
         internal static bool IsQueryWithParametersAllowed(DatabaseName dbtype, int count, int division = 1, int addedParameters = 0)
         {
-            return dbtype == DatabaseName.Firebird
+            return dbtype == DatabaseName.FIREBIRD
                 ? count + addedParameters < (MaximumParametersNumberFirebird / division)
                 : count + addedParameters < (MaximumParametersNumberValue / division);
         }

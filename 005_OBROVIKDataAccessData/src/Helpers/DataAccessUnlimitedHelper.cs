@@ -22,13 +22,13 @@ namespace OBROVIK.DataAccess.Data.Helpers
         {
             return new ObjectDataReader<T>(data);
         }
-        public override string GetSelectUnlimitedQuery<T>(IEnumerable<T> parameters, string selectQuery, string[] replaceableParameters = null)
+        public override string GetSelectUnlimitedQuery<T>(IEnumerable<T> parameters, string selectQuery, params string[] replaceableParameters)
         {
             // Creates the table and sets propertyInfos, so it has to run before either load path
             // reads that field.
             string tempTable = GetTemporaryTable(parameters);
 
-            if (dbController.GetDatabaseName() == DatabaseName.SqlServer)
+            if (dbController.GetDatabaseName() == DatabaseName.MSSQL)
             {
                 // The cast assumes the controller hands back a SqlConnection whenever the database
                 // is SQL Server; the "#" temp table lives only on that connection, so the copy has
@@ -94,7 +94,7 @@ namespace OBROVIK.DataAccess.Data.Helpers
         {
             // Table names come from the clock ticks, so two calls in the same tick get the same
             // name. Only SQL Server gets the "#" prefix that makes the table temporary.
-            string tableName = dbController.GetDatabaseName() == DatabaseName.Firebird ? $"temp{DateTime.Now.Ticks}" : $"#temp{DateTime.Now.Ticks}";
+            string tableName = dbController.GetDatabaseName() == DatabaseName.FIREBIRD ? $"temp{DateTime.Now.Ticks}" : $"#temp{DateTime.Now.Ticks}";
             propertyInfos = typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public);
 
 
@@ -104,7 +104,7 @@ namespace OBROVIK.DataAccess.Data.Helpers
                 sb.Append(property.Name + " " + GetTableColumnType(property.PropertyType, dbController.GetDatabaseName()) + ",");
             }
             sb.Length -= 1;
-            string temporaryTableQuery = dbController.GetDatabaseName() == DatabaseName.Firebird ? $"CREATE GLOBAL TEMPORARY TABLE {tableName} ({sb}) ON COMMIT PRESERVE ROWS" : $"CREATE TABLE {tableName} ({sb})";
+            string temporaryTableQuery = dbController.GetDatabaseName() == DatabaseName.FIREBIRD ? $"CREATE GLOBAL TEMPORARY TABLE {tableName} ({sb}) ON COMMIT PRESERVE ROWS" : $"CREATE TABLE {tableName} ({sb})";
             dbController.ExecuteNonQuery(temporaryTableQuery);
 
             // A lone property is always indexed. With several, the one whose name contains "id" in
@@ -125,7 +125,7 @@ namespace OBROVIK.DataAccess.Data.Helpers
         {
             // Any type other than int falls back to a 64-character string column, so values are
             // converted and longer ones do not fit.
-            string columnType = databaseName == DatabaseName.Firebird ? "varchar(64)" : "nvarchar(64)";
+            string columnType = databaseName == DatabaseName.FIREBIRD ? "varchar(64)" : "nvarchar(64)";
 
             if (t == typeof(int))
             {

@@ -22,7 +22,7 @@ namespace OBROVIK.DataAccess.Data.Helpers
             return new ObjectDataReader<T>(data);
         }
 
-        public override string GetSelectUnlimitedQuery<T>(IEnumerable<T> parameters, string query, string[] replaceableParameters = null)
+        public override string GetSelectUnlimitedQuery<T>(IEnumerable<T> parameters, string query, params string[] replaceableParameters)
         {
             // Must run before the bulk copy and the column list below, because it fills
             // propertyInfos for this T.

@@ -169,7 +169,7 @@ namespace OBROVIK.DataAccess.Data.ImportKna
                 }
 
                 // Admin accounts are never imported. They count as skipped in UsersSkipped.
-                if (user.Role == UserRoles.ADMIN)
+                if (user.Role == UserRoles.Admin)
                 {
                     logger.SecureLogWarning($"ImportUser skip admin user {user.Login:secure}");
                     continue;
@@ -182,14 +182,14 @@ namespace OBROVIK.DataAccess.Data.ImportKna
                         var selectLoginParams = Users.UserHelpers.CreateLoginDbParams(dbController, user.Login);
 
                         // Logins that already exist are skipped without counting toward the limit.
-                        if (dbController.Select(_userProvider.SelectUserByLoginQuery, selectLoginParams, UserConverters.IsExistFrom))
+                        if (dbController.Select(_userProvider.IsObrovikUserExist, selectLoginParams, UserConverters.IsExistFrom))
                         {
                             logger.SecureLogWarning($"Skip importing user - already exists {user.Login:secure}");
                             continue;
                         }
 
                         var insertUserParams = Users.UserHelpers.CreateUserDbParams(dbController, user);
-                        dbController.ExecuteScalar(_userProvider.CreateNewQuery, insertUserParams);
+                        dbController.ExecuteScalar(_userProvider.CreateNew, insertUserParams);
                         usersImported++;
                     }
                    
@@ -219,7 +219,7 @@ namespace OBROVIK.DataAccess.Data.ImportKna
             int count = 0;
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                count = dbController.Select(_userProvider.GetUserCount, UserConverters.GetTotalUserCount);
+                count = dbController.Select(_userProvider.GetObrovikUserCount, UserConverters.GetTotalUserCount);
             }
 
             return count;

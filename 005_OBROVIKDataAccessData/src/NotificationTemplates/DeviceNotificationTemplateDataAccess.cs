@@ -128,14 +128,14 @@ namespace OBROVIK.DataAccess.Data.NotificationTemplates
                     // set it, since neither target table is queried.
                     switch (template.SourceType)
                     {
-                        case SourceType.Device:
+                        case SourceType.Devices:
                                template.SourceIds =
                                    controller.SelectMultiple(
                                        this._queries.SelectDeviceTemplateTargets,
                                        parameters,
                                        DeviceNotificationTemplateConverter.GetDeviceTargets).ToArray();
                             break;
-                        case SourceType.View:
+                        case SourceType.Groups:
                                template.SourceIds =
                                    controller.SelectMultiple(
                                        this._queries.SelectViewTemplateTargets,
@@ -221,7 +221,7 @@ namespace OBROVIK.DataAccess.Data.NotificationTemplates
                 }
 
                 // Any source type other than Device stores its targets as view targets.
-                if (template.SourceType == SourceType.Device)
+                if (template.SourceType == SourceType.Devices)
                 {
                     var templateTargetsParameter = controller.CreateParameter("deviceId", DBNull.Value);
                     var templateTargetsCommand = controller.CreateCommand(

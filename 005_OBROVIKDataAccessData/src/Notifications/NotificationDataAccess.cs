@@ -4,6 +4,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 	using global::System.Collections.Generic;
 	using global::System.Linq;
 	using OBROVIK.DataAccess.Data.Abstract;
+	using OBROVIK.DataAccess.Data.Notifications.Converters;
 	using OBROVIK.DataAccess.Data.Notifications.Helpers;
 	using OBROVIK.DataAccess.Data.Notifications.Queries;
 	using OBROVIK.DataAccess.DbController;
@@ -56,7 +57,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 					db.CreateParameter("userId", userId),
 					db.CreateParameter("count", count),
 				},
-				r => r.AsNotification());
+				r => NotificationConverter.GetNotification(r));
 		}
 
 		/// <inheritdoc/>
@@ -71,7 +72,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 				{
 					db.CreateParameter("userId", userId),
 				},
-				r => r.AsInt())[0];
+				r => NotificationConverter.GetCount(r))[0];
 		}
 
 		/// <inheritdoc/>
@@ -90,7 +91,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			var paramNotificationId = db.CreateParameter("id", DBNull.Value);
 
 			var command = db.CreateCommand(
-				commandText: this.QueryProvider.UpdateImportance,
+				query: this.QueryProvider.UpdateImportance,
 				parameters: new[]
 				{
 					db.CreateParameter("userId", userId),
@@ -121,7 +122,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			var paramNotificationId = db.CreateParameter("id", DBNull.Value);
 
 			var command = db.CreateCommand(
-				commandText: this.QueryProvider.UpdateIsReaden,
+				query: this.QueryProvider.UpdateIsReaden,
 				parameters: new[]
 				{
 					db.CreateParameter("userId", userId),
@@ -146,9 +147,9 @@ namespace OBROVIK.DataAccess.Data.Notifications
 		{
 			using var db = this.Settings.CreateController(this.ConnectionString);
 
-			var parameters = db.CreateSelectNotificationParameters(id, userId).ToArray();
+			var parameters = NotificationDbParamsHelper.CreateSelectNotificationParameters(db, id, userId).ToArray();
 
-			var notifications = db.SelectMultiple(this.QueryProvider.SelectNotification, parameters, r => r.AsNotification());
+			var notifications = db.SelectMultiple(this.QueryProvider.SelectNotification, parameters, r => NotificationConverter.GetNotification(r));
 
 			// Zero rows means the notification is not in this user's inbox; more than one row is
 			// also treated as not found, not as a match.
@@ -165,14 +166,14 @@ namespace OBROVIK.DataAccess.Data.Notifications
 		{
 			using var db = this.Settings.CreateController(this.ConnectionString);
 
-			var parameters = db.CreateSelectSystemNotificationsParams(userId, filter).ToArray();
+			var parameters = NotificationDbParamsHelper.CreateSelectSystemNotificationsParams(db, userId, filter).ToArray();
 
 			// The filter picks both the SQL text and the parameters, so the two helpers must agree
 			// on which parameter names the query uses.
 			return db.SelectMultiple(
 				this.QueryProvider.GetSelectSystemNotifications(filter),
 				parameters,
-				r => (SystemNotification)r.AsNotification());
+				r => (SystemNotification)NotificationConverter.GetNotification(r));
 		}
 
 		/// <inheritdoc/>
@@ -180,12 +181,12 @@ namespace OBROVIK.DataAccess.Data.Notifications
 		{
 			using var db = this.Settings.CreateController(this.ConnectionString);
 
-			var parameters = db.CreateSelectNotificationsParams(userId, filter).ToArray();
+			var parameters = NotificationDbParamsHelper.CreateSelectNotificationsParams(db, userId, filter).ToArray();
 
 			return db.SelectMultiple(
 				this.QueryProvider.GetSelectUserNotifications(filter),
 				parameters,
-				r => (UserNotification)r.AsNotification());
+				r => (UserNotification)NotificationConverter.GetNotification(r));
 		}
 
 		/// <inheritdoc/>
@@ -199,7 +200,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			var paramNotificationId = db.CreateParameter("id", DBNull.Value);
 
 			var command = db.CreateCommand(
-				commandText: this.QueryProvider.DeleteNotification,
+				query: this.QueryProvider.DeleteNotification,
 				parameters: new[]
 				{
 					db.CreateParameter("userId", userId),
@@ -228,16 +229,16 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			var notificationId = this.InsertNotification(db, notification);
 
 			db.ExecuteNonQuery(
-				commandText: this.QueryProvider.InsertSystemNotification,
-				parameters: db.CreateInsertSystemNotificationParameters(notificationId, notification).ToArray());
+				query: this.QueryProvider.InsertSystemNotification,
+				parameters: NotificationDbParamsHelper.CreateInsertSystemNotificationParameters(db, notificationId, notification).ToArray());
 
 			// The task row is written only when a task is linked; reads use a left join, so no
 			// task row gives a null TaskId.
 			if (notification.TaskId.HasValue)
 			{
 				db.ExecuteNonQuery(
-					commandText: this.QueryProvider.InsertTaskNotification,
-					parameters: db.CreateInsertTaskNotificationParameters(notificationId, notification).ToArray());
+					query: this.QueryProvider.InsertTaskNotification,
+					parameters: NotificationDbParamsHelper.CreateInsertTaskNotificationParameters(db, notificationId, notification).ToArray());
 			}
 
 			db.Commit();
@@ -254,8 +255,8 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			var notificationId = this.InsertNotification(db, notification);
 
 			db.ExecuteNonQuery(
-				commandText: this.QueryProvider.InsertUserNotification,
-				parameters: db.CreateInsertUserNotificationParameters(notificationId, notification).ToArray());
+				query: this.QueryProvider.InsertUserNotification,
+				parameters: NotificationDbParamsHelper.CreateInsertUserNotificationParameters(db, notificationId, notification).ToArray());
 
 			db.Commit();
 			return notificationId;
@@ -266,11 +267,11 @@ namespace OBROVIK.DataAccess.Data.Notifications
 		{
 			using var db = this.Settings.CreateController(this.ConnectionString);
 
-			var parameters = db.CreateSelectByUidParameters(key).ToArray();
+			var parameters = NotificationDbParamsHelper.CreateSelectByUidParameters(db, key).ToArray();
 
 			// Both dialects return exactly one row holding 0 or 1, so element zero is always
 			// present.
-			return db.SelectMultiple(this.QueryProvider.SelectDoesSystemNotificationExist, parameters, r => r.AsBool())[0];
+			return db.SelectMultiple(this.QueryProvider.SelectDoesSystemNotificationExist, parameters, r => NotificationConverter.GetExists(r))[0];
 		}
 
 		/// <summary>Inserts the notification.</summary>
@@ -279,8 +280,8 @@ namespace OBROVIK.DataAccess.Data.Notifications
 		{
 			// Insert into 'notifications'
 			var insertNotificationId = controller.ExecuteScalar(
-				commandText: this.QueryProvider.InserNotification,
-				parameters: controller.CreateInsertNotificationParameters(notification).ToArray());
+				query: this.QueryProvider.InserNotification,
+				parameters: NotificationDbParamsHelper.CreateInsertNotificationParameters(controller, notification).ToArray());
 
 			// Insert into inbox
 			var notificationId = Convert.ToInt32(insertNotificationId);
@@ -288,8 +289,8 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			// importance; users created later get it only through
 			// AddSystemNotificationsForCreatedUser.
 			controller.ExecuteNonQuery(
-				commandText: this.QueryProvider.InsertInboxNotifications,
-				parameters: controller.CreateInsertInboxNotificationsParameters(notificationId, notification.Importance).ToArray());
+				query: this.QueryProvider.InsertInboxNotifications,
+				parameters: NotificationDbParamsHelper.CreateInsertInboxNotificationsParameters(controller, notificationId, notification.Importance).ToArray());
 
 			// The id is the key returned by the insert, converted from the scalar the database
 			// returns.
@@ -303,7 +304,7 @@ namespace OBROVIK.DataAccess.Data.Notifications
 			// Runs on the caller's controller and transaction, so the inbox rows commit or roll
 			// back with the user creation.
 			var command = controller.CreateCommand(
-				commandText: this.QueryProvider.AddSystemNotificationsForCreatedUser,
+				query: this.QueryProvider.AddSystemNotificationsForCreatedUser,
 				parameters: new[] { controller.CreateParameter("userId", userId) });
 
 			// Returns false when no notifications of category 2 exist, which is not an error.

@@ -566,10 +566,10 @@ namespace OBROVIK.DataAccess.Data.Reports
 
             switch (sourceType)
             {
-                case ReportSourceType.Devices:
+                case ReportSourceType.Device:
                     target = dbController.Select(_provider.SelectReportTemplateDevices, parameters, ReportsConverter.GetReportTemplateDevices);
                     break;
-                case ReportSourceType.Views:
+                case ReportSourceType.View:
                     // View ids are read as numbers and turned into strings so both target kinds
                     // share one IEnumerable<string>.
                     target = dbController.Select(_provider.SelectReportTemplateViews, parameters, ReportsConverter.GetReportTemplateViews)
@@ -594,10 +594,10 @@ namespace OBROVIK.DataAccess.Data.Reports
         {
             switch (sourceType)
             {
-                case ReportSourceType.Devices:
+                case ReportSourceType.Device:
                     InsertTemplateDeviceTargets(dbController, templateId, targets);
                     break;
-                case ReportSourceType.Views:
+                case ReportSourceType.View:
                     InsertTemplateViewsTargets(dbController, templateId, targets);
                     break;
             }
@@ -786,8 +786,8 @@ namespace OBROVIK.DataAccess.Data.Reports
                    .IsQueryWithParametersAllowed(connection.GetDatabaseName(), reportIds.Count(), addedParameters: 1))
                 {
                     var dbParamsForList = BaseDbParamsHelper.CreateListParams(connection,
-                                            strings: reportIds.Select(x => x.ToString()).ToArray(),
-                                            parameterName: "@report_ids",
+                                            values: reportIds.Select(x => x.ToString()).ToArray(),
+                                            paramName: "@report_ids",
                                             query: _provider.DeleteReports);
 
                     deleted = connection.ExecuteNonQuery(dbParamsForList.Query, dbParamsForList.ParametersArray);

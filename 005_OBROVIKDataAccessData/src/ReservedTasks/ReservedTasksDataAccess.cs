@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using OBROVIK.DataAccess.DbController.Common;
-using OBROVIK.Utility.DomainModel.ReservedTasks;
 using OBROVIK.Utility.Communication;
 
 namespace OBROVIK.DataAccess.Data.ReservedTasks

@@ -8,7 +8,6 @@ using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
 using OBROVIK.DataAccess.DbController.Models;
-using OBROVIK.Utility.Common.Entity;
 using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.Communication;
 using OBROVIK.Utility.DomainModel.SCEPCertificates;
@@ -238,7 +237,7 @@ namespace OBROVIK.DataAccess.Data.Scep
                 // The device ids are expanded into one parameter per id in place of the @deviceIds
                 // placeholder. Very long arrays may exceed the engine's parameter limit, because
                 // no size check is made here, unlike GetCertificateCounters.
-                var query = dbController.CreateListParams(deviceIds, "@deviceIds", _queryProvider.SelectDevicesSlotsToBeEnrolled);
+                var query = ScepDbParamsHelper.CreateListParams(dbController, deviceIds, "@deviceIds", _queryProvider.SelectDevicesSlotsToBeEnrolled);
                 slotsToBeEnrolled = dbController.Select(query.Query, query.ParametersArray, ScepConverters.SlotsToBeEnrolledFrom);
 
                 // A separate helper is used for the count and the enroll statements, because these
@@ -312,7 +311,7 @@ namespace OBROVIK.DataAccess.Data.Scep
             {
                 if (BaseUnlimitedHelper.IsQueryWithParametersAllowed(dbController.GetDatabaseName(), deviceIds.Length, 1))
                 {
-                    var dataParameters = dbController.CreateListParams(deviceIds, "@deviceIds", _queryProvider.ScepCertificatesNumberUsedOnDevices);
+                    var dataParameters = ScepDbParamsHelper.CreateListParams(dbController, deviceIds, "@deviceIds", _queryProvider.ScepCertificatesNumberUsedOnDevices);
                     // The scalar is cast directly to int, so the count query must return an Int32.
                     // A 64-bit count or a DBNull result would throw an InvalidCastException.
                     return (int)dbController.ExecuteScalar(dataParameters.Query, dataParameters.ParametersArray) > 0;

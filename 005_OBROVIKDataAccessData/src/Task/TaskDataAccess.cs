@@ -12,26 +12,15 @@ using OBROVIK.DataAccess.Data.Task.Query;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
-using OBROVIK.Utility.DomainModel.Device.View;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskUi;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.Utility.Common.Regex;
-using OBROVIK.DataAccess.Data.Task.Query.AlertTask;
-using OBROVIK.Utility.DomainModel.AlertTask;
 using OBROVIK.Utility.DomainModel.Device;
-using OBROVIK.DataAccess.DbController.Controller.Interface;
-using OBROVIK.DataAccess.Data.Task.Helpers.Converters;
-using OBROVIK.DataAccess.Data.Task.Query.EnrollmentOperation;
-using OBROVIK.Utility.DomainModel.EnrollmentOperation;
-using OBROVIK.Utility.DomainModel.Action;
-using OBROVIK.Utility.DomainModel.Constants;
-using OBROVIK.Utility.DomainModel.Operation;
+using OBROVIK.DataAccess.Data.Task.Converter;
 using OBROVIK.Utility.DomainModel.Discovery;
-using OBROVIK.Utility.Common.DomainModelValidator;
 
 
 namespace OBROVIK.DataAccess.Data.Task;
@@ -60,7 +49,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         int taskId;
         using IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskDefinition).ToArray();
+        IDbDataParameter[] parameters = DbParamHelpers.GetCreateTaskParams(dbController, taskDefinition).ToArray();
         // The query's scalar result, the new task id, is cast straight to int, so the query must
         // return an int value.
         taskId = (int)dbController.ExecuteScalar(_queryProvider.CreateTask, parameters);
@@ -77,7 +66,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     public int CreateTaskViewMapping(int taskId, int viewId)
     {
         using IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, viewId).ToArray();
+        IDbDataParameter[] parameters = DbParamHelpers.GetTaskInfoByTaskIdParams(dbController, taskId, viewId).ToArray();
         return (int) dbController.ExecuteScalar(_queryProvider.CreateTaskViewMapping, parameters);
     }
 
@@ -92,7 +81,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             // Device view lists are limited to the given device ids, which are expanded into one
             // placeholder per id.
-            query = DbParamHelpers.ReplaceWithMultipleParams(query, "@deviceIds", deviceIds);
+            query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(query, "@deviceIds", deviceIds);
         }
 
         // Only "DESC" in any casing sorts descending; any other value, null included, sorts
@@ -110,7 +99,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             // The IP address column sorts on sortable_ip. Other columns map through
             // TaskSortColumnMappings, and unknown columns fall back to task_id. The chosen name is
             // then double-quoted as an identifier.
-            queryOrderClause = request.ColumnSortBy == TaskColumnType.IPAddress ? "sortable_ip" : DbParamHelpers.TaskSortColumnMappings.TryGetValue(request.ColumnSortBy, out queryOrderClause) ? queryOrderClause : "task_id";
+            queryOrderClause = request.ColumnSortBy == TaskColumnType.DeviceIpAddress ? "sortable_ip" : DbParamHelpers.PropertyColumnMap.TryGetValue(request.ColumnSortBy, out queryOrderClause) ? queryOrderClause : "task_id";
             queryOrderClause = "\"" + queryOrderClause + "\"";
         }
 
@@ -125,10 +114,10 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         IEnumerable<IDbDataParameter> parameters;
         // Which paging dialect is used depends on the concrete provider type: MsSqlQueryProvider
         // uses row-number ranges and anything else uses Firebird skip/count. The boolean passed to
-        // ParamPos differs between the two branches.
+        // GetCreateSearchQueryParams differs between the two branches.
         if (_queryProvider is MsSqlQueryProvider )
         {
-            parameters = DbParamHelpers.ParamPos(dbController,
+            parameters = DbParamHelpers.GetCreateSearchQueryParams(dbController,
                 constraints, request.MatchAllCriteria, false, ref queryComponent);
 
             // Start and End are 1-based inclusive row numbers for the requested page. Example:
@@ -137,7 +126,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
                 .Replace("{SearchColumns}", queryComponent ?? "1=1")
                 .Replace("{Start}", ((request.PageNumber - 1) * request.TasksPerPage + 1).ToString())
                 .Replace("{End}", (request.PageNumber * request.TasksPerPage).ToString()).ToString();
-            result.Tasks = dbController.Select(query, parameters.ToArray(), rd => rd.ReadList(row =>
+            result.Tasks = dbController.Select(query, parameters.ToArray(), rd => TaskConverter.ModelsFrom(rd, row =>
             {
                 // Only the first row sets TaskCount, because the SQL Server query carries the
                 // total on every row. When the page is empty no row is read and TaskCount keeps
@@ -146,12 +135,12 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
                 {
                     result.TaskCount = row.GetInt32(row.GetOrdinal("Total"));
                 }
-                return row.ReadTaskListRow();
+                return TaskConverter.OneTaskFrom(row);
             }));
         }
         else
         {
-            parameters = DbParamHelpers.ParamPos(dbController,
+            parameters = DbParamHelpers.GetCreateSearchQueryParams(dbController,
                 constraints, request.MatchAllCriteria, true, ref queryComponent);
 
             // Firebird pages by skip and count instead of a range. Example: page 3 with 20 per
@@ -163,7 +152,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
                 .Replace("{RowsSkip}", ((Int32)(request.PageNumber - 1) * request.TasksPerPage).ToString())
                 .Replace("{RowsCount}", ((Int32)(request.TasksPerPage)).ToString()).ToString();
 
-             result.Tasks = dbController.Select(query, parameters.ToArray(), l => l.ReadTaskListResult());
+             result.Tasks = dbController.Select(query, parameters.ToArray(), l => TaskConverter.TasksFrom(l));
 
             // On Firebird the total comes from a separate count query that reuses the same search
             // clause and parameters. The same constraints must therefore produce the same
@@ -171,7 +160,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             string query1 = _queryProvider.taskCountTypes[request.TaskType];
 
             query1 = query1.Replace("{SearchColumns}", queryComponent ?? "1=1");
-            result.TaskCount = (int) dbController.Select(query1, parameters.ToArray(), x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            result.TaskCount = (int) dbController.Select(query1, parameters.ToArray(), x => TaskConverter.TaskCount(x));
         }
 
         // A TaskCount of -1 counts as an invalid result. A list that is present but empty is
@@ -195,7 +184,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            taskIds = dbController.Select(query, l => l.GetIntList(l.GetOrdinal(DbParamHelpers.TaskIdColumn)));
+            taskIds = dbController.Select(query, l => TaskConverter.TaskIds(l));
         }
 
         return taskIds;
@@ -213,8 +202,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId).ToArray();
-                operationDetailsresult = dbController.Select(_queryProvider.SelectOperationsForDownload, parameters, rd => rd.ReadOperationDetails());                  
+                IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+                operationDetailsresult = dbController.Select(_queryProvider.SelectOperationsForDownload, parameters, rd => TaskConverter.OpertainDetailsForDownload(rd));                  
             }
         }
         catch (Exception ex)
@@ -236,8 +225,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId).ToArray();
-                operationDetailsresult = dbController.Select(_queryProvider.SelectModelInfoGroupByStatus, parameters, rd => rd.ReadDeviceInfoForTaskDownload());
+                IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+                operationDetailsresult = dbController.Select(_queryProvider.SelectModelInfoGroupByStatus, parameters, rd => TaskConverter.DeviceInfoForTaskDownload(rd));
             }
         }
         catch (Exception ex)
@@ -254,8 +243,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId).ToArray();
-                operationDetailsresult = dbController.Select(_queryProvider.SelectGatewayDiscoveryInfoGroupByStatus, parameters, rd => rd.ReadGatewayDiscoveryInfoForTaskDownload());
+                IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+                operationDetailsresult = dbController.Select(_queryProvider.SelectGatewayDiscoveryInfoGroupByStatus, parameters, rd => TaskConverter.DeviceInfoForTaskDownloadForGW(rd));
             }
         }
         catch (Exception ex)
@@ -272,8 +261,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, deviceId).ToArray();
-                operationDetailsresult = dbController.Select(_queryProvider.SelectModelInfoGroupByStatusByDeviceId, parameters, rd => rd.ReadDeviceInfoForTaskDownload());
+                IDbDataParameter[] parameters = DbParamHelpers.GetTaskIdAndDeviceIdParam(dbController, taskId, deviceId);
+                operationDetailsresult = dbController.Select(_queryProvider.SelectModelInfoGroupByStatusByDeviceId, parameters, rd => TaskConverter.DeviceInfoForTaskDownload(rd));
             }
         }
         catch (Exception ex)
@@ -294,9 +283,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
             task = dbController.Select(_queryProvider.SelectTaskByTaskId, parameters,
-                (rd) => rd.ReadSingleTaskListResult());
+                (rd) => TaskConverter.TaskFrom(rd));
         }
 
         return task;
@@ -311,16 +300,10 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
             return dbController.Select(_queryProvider.SelectJsonDefinition,
                                                parameters,
-                                               rd =>
-                                               {
-                                                   return rd.ReadEntityData((reader, sb) =>
-                                                       {
-                                                           sb.Append(reader.GetString(DbParamHelpers.AdditionalColumn));
-                                                       });
-                                               });
+                                               rd => TaskConverter.GetJsonDefinition(rd));
         }
     }
 
@@ -328,7 +311,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, triggerData).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetCreateTrigger(dbController, taskId, triggerData).ToArray();
             return (int)dbController.ExecuteScalar(_queryProvider.CreateTaskTriggerSettings, parameters);
         }
     }
@@ -339,7 +322,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, task).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetDuplicateTaskParams(dbController, taskId, task).ToArray();
             rows = dbController.ExecuteNonQuery(_queryProvider.UpdateTask, parameters);
         }
 
@@ -360,7 +343,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             {
                 // The task ids are expanded into individual placeholders in the SQL text. Returns
                 // true when at least one row was deleted.
-                var deleteQuery = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.DeleteTasks, "@taskIds", tasks);
+                var deleteQuery = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.DeleteTasks, "@taskIds", tasks);
                 count = dbController.ExecuteNonQuery(deleteQuery);
             }
         }
@@ -380,7 +363,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var updateQuery = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.UpdateTasktoCancelling, "@taskIds", taskIds);
+            var updateQuery = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.UpdateTasktoCancelling, "@taskIds", taskIds);
             int count = dbController.ExecuteNonQuery(updateQuery);
             return count;
         }
@@ -390,9 +373,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            // This uses Params, whereas nearby methods use ParamPos or NamedParams. The helper
-            // must match the placeholder style of its query.
-            IDbDataParameter[] parameters = DbParamHelpers.Params(dbController, taskId, statusId).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateFinishTimeParams(dbController, taskId, statusId).ToArray();
             int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTaskStatus, parameters);
             return count;
         }
@@ -402,7 +383,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.NamedParams(dbController, taskId, statusId).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateStartTimeParams(dbController, taskId, statusId).ToArray();
             int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTaskStatusOtherStatus, parameters);
             return count;
         }
@@ -417,11 +398,11 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, progress).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateProgessParam(dbController, progress).ToArray();
             // Regular operations update the main table; every other kind updates the temporary
             // operations table.
             int count = dbController.ExecuteNonQuery(
-                progress.OperationKind == OperationKind.Regular
+                progress.OperationKind == OperationKind.Persistant
                 ? _queryProvider.UpdateOperationProgress
                 : _queryProvider.UpdateTempOperationProgress,
                 parameters);
@@ -438,7 +419,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, operationStatus, progress).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationResultParams(dbController, operationStatus, progress).ToArray();
             int count = dbController.ExecuteNonQuery(_queryProvider.UpdateOperationStatus, parameters);
             return count;
         }
@@ -449,22 +430,22 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     /// </summary>
     /// <param name="progress"></param>
     /// <returns></returns>
-    public int UpdateOperationStatus(int opId, OperationKind opKind, OperationStatus status, OperationProgress progress = OperationProgress.Failed, OperationStatusInfo statusInfo = OperationStatusInfo.None)
+    public int UpdateOperationStatus(int opId, OperationKind opKind, OperationStatus status, OperationProgress progress = OperationProgress.None, OperationStatusInfo statusInfo = OperationStatusInfo.Empty)
     {
         int count = -1;
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, opId, status, progress, statusInfo).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationStatusParams(dbController, opId, status, progress, statusInfo).ToArray();
             // An opKind other than Regular or Temp leaves the query empty, and the empty query is
             // still executed.
             var query = string.Empty;
 
-            if (opKind == OperationKind.Regular)
+            if (opKind == OperationKind.Persistant)
             {
                 query = _queryProvider.UpdateOperationStatusWOResult;
             }
-            else if (opKind == OperationKind.Temp)
+            else if (opKind == OperationKind.Temporary)
             {
                 query = _queryProvider.UpdateTempOperationStatus;
             }
@@ -486,7 +467,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         int count = -1;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, status, statusInfo, progress).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateTaskOperationsStatusParams(dbController, taskId, status, statusInfo, progress).ToArray();
             count = dbController.ExecuteNonQuery(_queryProvider.UpdateOperationStatusByTaskId, parameters);
         }
         return count;
@@ -496,7 +477,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.Params(dbController, operationStatus, progress).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationParams(dbController, operationStatus, progress).ToArray();
             int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTempOperationResult, parameters);
             return count;
         }
@@ -506,7 +487,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, retryAttempts, operationId, progress, StatusInfo).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationParams(dbController, retryAttempts, operationId, progress, StatusInfo).ToArray();
             int count = dbController.ExecuteNonQuery(_queryProvider.UpdateOperationRetryAttempts, parameters);
             return count;
         }
@@ -515,7 +496,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.OperationParams(dbController, retryAttempts, operationId).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetupdateOperationsParam(dbController, retryAttempts, operationId).ToArray();
             int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTempOperationRetryAttempts, parameters);
             return count;
         }
@@ -526,12 +507,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.CheckAnyFailedOperation, parameters, (rd) =>
-            {
-                // Checks, if any operation failed
-                return rd.GetInt32(DbParamHelpers.CountValueColumn);
-            });
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.CheckAnyFailedOperation, parameters, (rd) => TaskConverter.FailedCount(rd));
         }
     }
 
@@ -539,11 +516,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.CheckAnySkippedSucceedOperation, parameters, (rd) =>
-            {
-                return rd.GetInt32(DbParamHelpers.CountValueColumn);
-            });
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.CheckAnySkippedSucceedOperation, parameters, (rd) => TaskConverter.FailedCount(rd));
         }
     }
     /// <summary>
@@ -557,11 +531,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            result = dbController.Select(_queryProvider.CheckAnyProcessingOperation, parameters, (rd) =>
-            {
-                return rd.GetInt32(DbParamHelpers.CountValueColumn);
-            });
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            result = dbController.Select(_queryProvider.CheckAnyProcessingOperation, parameters, (rd) => TaskConverter.FailedCount(rd));
         }
 
         // Any non-zero count means at least one operation is still pending or in progress.
@@ -585,12 +556,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
             result = dbController.Select(_queryProvider.CheckAnyProcessingOperationTempTask, parameters
-            , (rd) =>
-            {
-                return rd.GetInt32(DbParamHelpers.CountValueColumn); 
-            });
+            , (rd) => TaskConverter.FailedCount(rd));
         }
 
         if (result == 0)
@@ -606,13 +574,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
             return dbController.Select(_queryProvider.CheckAnyFailedTempOperation, parameters
-                , (rd) =>
-                {
-                    // Checks, if any operation failed
-                    return rd.GetInt32(DbParamHelpers.CountValueColumn);
-                });
+                , (rd) => TaskConverter.FailedCount(rd));
         }
     }
 
@@ -621,7 +585,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            result = dbController.Select(_queryProvider.ScheduledTasksCount, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            result = dbController.Select(_queryProvider.ScheduledTasksCount, x => TaskConverter.TaskCount(x));
         }
         return result;
     }
@@ -631,11 +595,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         var viewName = string.Empty;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.NamedParams(dbController, viewId);
-            viewName = dbController.Select(_queryProvider.SelectViewName, parameters, (rd) =>
-            {
-                return rd.GetString(DbParamHelpers.NameColumn);
-            });
+            var parameters = DbParamHelpers.GetViewIdParam(dbController, viewId);
+            viewName = dbController.Select(_queryProvider.SelectViewName, parameters, (rd) => TaskConverter.ViewName(rd));
         }
         return viewName;
     }
@@ -644,8 +605,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.ParamPos(dbController, deviceId);
-            return dbController.Select(_queryProvider.SelectBaseInfo, parameters, (rd) => rd.ReadDeviceBaseInfoLight());
+            var parameters = DbParamHelpers.GetDeviceIdParam(dbController, deviceId);
+            return dbController.Select(_queryProvider.SelectBaseInfo, parameters, (rd) => TaskConverter.DeviceBaseInfo(rd));
         }
     }
 
@@ -654,7 +615,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            result = dbController.Select(_queryProvider.TriggeredTasksCount, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            result = dbController.Select(_queryProvider.TriggeredTasksCount, x => TaskConverter.TaskCount(x));
         }
         return result;
     }
@@ -666,8 +627,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             // createTime must have a value; a null argument throws InvalidOperationException from
             // .Value. The same precondition holds for every count method that takes a DateTime?.
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.CreatedTaskTypeCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.CreatedTaskTypeCount, parameters, x => TaskConverter.TaskCount(x));
         }
         return result;
     }
@@ -676,8 +637,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.ImmediateCreatedTaskTypeCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.ImmediateCreatedTaskTypeCount, parameters, x => TaskConverter.TaskCount(x));
         }
 
         return result;
@@ -687,8 +648,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.ScheduledCreatedTaskTypeCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.ScheduledCreatedTaskTypeCount, parameters, x => TaskConverter.TaskCount(x));
         }
 
         return result;
@@ -698,8 +659,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.TriggeredCreatedTaskTypeCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.TriggeredCreatedTaskTypeCount, parameters, x => TaskConverter.TaskCount(x));
         }
 
         return result;
@@ -715,8 +676,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         OperationInfo result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.OperationParams(dbController, operationId);
-            result = dbController.Select(_queryProvider.TaskIdDeviceIdByOperationId, parameters, (rd) => rd.ReadTaskIdDeviceIdByOpId());
+            IDbDataParameter[] parameters = DbParamHelpers.GetOperationIdParam(dbController, operationId);
+            result = dbController.Select(_queryProvider.TaskIdDeviceIdByOperationId, parameters, (rd) => TaskConverter.OperationData(rd));
         }
         return result;
     }
@@ -730,8 +691,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         OperationInfo result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.OperationParams(dbController, operationId);
-            result = dbController.Select(_queryProvider.TempOperationInfo, parameters, (rd) => rd.ReadTaskIdDeviceIdByOpId());
+            var parameters = DbParamHelpers.GetOperationIdParam(dbController, operationId);
+            result = dbController.Select(_queryProvider.TempOperationInfo, parameters, (rd) => TaskConverter.OperationData(rd));
         }
         return result;
     }
@@ -747,7 +708,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, operation).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetInsertOperationParam(dbController, operation).ToArray();
             operationId = (int)dbController.ExecuteScalar(_queryProvider.CreateOperation, parameters);
         }
         return operationId;
@@ -759,7 +720,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, operation).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetCancelledOperationParam(dbController, operation).ToArray();
             operationId = (int)dbController.ExecuteScalar(_queryProvider.CreateCancelledOperation, parameters);
         }
         return operationId;
@@ -776,7 +737,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, operation).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetCreateTempOperationParam(dbController, operation).ToArray();
             operationId = (int)dbController.ExecuteScalar(_queryProvider.CreateTempOperation, parameters);
         }
         return operationId;
@@ -802,11 +763,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             {
                 throw new ApplicationException("str_lbl_TaskNotCreated_DbTransactionIsFull");
             }
-            query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.TaskStatus, "@taskIds", taskIds);
-            result = dbController.Select(query, (rd) =>
-            {
-                return rd.ReadTasksStatus();
-            });
+            query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.TaskStatus, "@taskIds", taskIds);
+            result = dbController.Select(query, (rd) => TaskConverter.TaskStatusesFrom(rd));
         }
 
         return result;
@@ -822,10 +780,10 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
             return includeResult
-                ? dbController.Select(_queryProvider.SelectOperationsByTaskIdIncludeResult, parameters, rd => rd.ReadOperationsIncludeResult())
-                : dbController.Select(_queryProvider.SelectOperationsByTaskIdNoResult, parameters, rd => rd.ReadOperationsExcludeResult());
+                ? dbController.Select(_queryProvider.SelectOperationsByTaskIdIncludeResult, parameters, rd => TaskConverter.OperationDetailsIncludeResult(rd))
+                : dbController.Select(_queryProvider.SelectOperationsByTaskIdNoResult, parameters, rd => TaskConverter.OperationDetailsNoResult(rd));
         }
     }
     /// <summary>
@@ -839,10 +797,10 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.Params(dbController, taskId, deviceId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetTaskIdAndDeviceIdParam(dbController, taskId, deviceId);
             return includeResult
-                ? dbController.Select(_queryProvider.SelectOperationsByDeviceIdAndTaskIdIncludeResult, parameters, rd => rd.ReadOperationsWithResult())
-                : dbController.Select(_queryProvider.SelectOperationsByDeviceIdAndTaskIdNoResult, parameters, rd => rd.ReadOperations());
+                ? dbController.Select(_queryProvider.SelectOperationsByDeviceIdAndTaskIdIncludeResult, parameters, rd => TaskConverter.OneDeviceOperationDetailsIncludeResult(rd))
+                : dbController.Select(_queryProvider.SelectOperationsByDeviceIdAndTaskIdNoResult, parameters, rd => TaskConverter.OneDeviceOperationDetailsNoResult(rd));
         }
     }
 
@@ -855,16 +813,16 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.SelectTempOperationType, parameters, rd => rd.ReadOperationType());
+            var parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.SelectTempOperationType, parameters, rd => TaskConverter.OperationsType(rd));
         }
     }
     public List<OperationType> GetOperationTypeByTaskId(int taskId)
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.SelectOperationTypeByTaskId, parameters, rd => rd.ReadOperationType());
+            var parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.SelectOperationTypeByTaskId, parameters, rd => TaskConverter.OperationsType(rd));
         }
     }
 
@@ -876,7 +834,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            return dbController.Select(_queryProvider.SelectDeviceCount, rd => rd.ReadDeviceCount());
+            return dbController.Select(_queryProvider.SelectDeviceCount, rd => TaskConverter.TaskDeviceCount(rd));
         }
     }
 
@@ -888,7 +846,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            return dbController.Select(_queryProvider.SelectOperationCount, rd => rd.ReadOperationCount());
+            return dbController.Select(_queryProvider.SelectOperationCount, rd => TaskConverter.OperationsCount(rd));
         }
     }
 
@@ -896,7 +854,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            return dbController.Select(_queryProvider.SelectPoolingTasks, rd => rd.ReadPollingRelatedTasks());
+            return dbController.Select(_queryProvider.SelectPoolingTasks, rd => TaskConverter.PoolingTaskInfo(rd));
         }
     }
     /// <summary>
@@ -908,8 +866,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.SelectOperationProgressByTaskId, parameters, rd => rd.ReadOperationProgress());
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.SelectOperationProgressByTaskId, parameters, rd => TaskConverter.OperationProgressFrom(rd));
         }
     }
 
@@ -917,8 +875,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.SelectTempOperationProgressByTaskId, parameters, rd => rd.ReadOperationProgress());
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.SelectTempOperationProgressByTaskId, parameters, rd => TaskConverter.OperationProgressFrom(rd));
         }
     }
 
@@ -927,16 +885,16 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
 
-            var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.SelectOperationProgressbyTaskIds, "@taskIds", taskIds.ToArray());
-            IEnumerable<OperationProgressAndEstTime> taskListOperations = dbController.Select(query, rd => rd.OperationProgressAndEstTime());
+            var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.SelectOperationProgressbyTaskIds, "@taskIds", taskIds.ToArray());
+            IEnumerable<OperationProgressAndEstTime> taskListOperations = dbController.Select(query, rd => TaskConverter.TasksOperationProgessFrom(rd));
 
             // The temporary operations table is queried only when the regular query returns no
             // rows and the caller asked for it. The non-short-circuit & makes no difference here
             // because both sides are plain bools.
             if (taskListOperations.Count() <= 0 & useTempOperations)
             {
-                query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.SelectTempOperationProgressbyTaskIds, "@taskIds", taskIds.ToArray());
-                taskListOperations = dbController.Select(query, rd => rd.OperationProgressAndEstTime());
+                query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.SelectTempOperationProgressbyTaskIds, "@taskIds", taskIds.ToArray());
+                taskListOperations = dbController.Select(query, rd => TaskConverter.TasksOperationProgessFrom(rd));
             }
 
             return taskListOperations;
@@ -963,7 +921,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             {
                 try
                 {
-                    IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, deviceId).ToArray();
+                    IDbDataParameter[] parameters = DbParamHelpers.GetAddTaskDeviceMappingParams(dbController, taskId, deviceId).ToArray();
                     queryResult = (int)dbController.ExecuteScalar(_queryProvider.CreateTaskDeviceMapping, parameters);
                 }
                 catch (Exception ex)
@@ -989,7 +947,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             // returns -1.
             foreach (string deviceId in targets)
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, deviceId).ToArray();
+                IDbDataParameter[] parameters = DbParamHelpers.GetAddTaskDeviceMappingParams(dbController, taskId, deviceId).ToArray();
                 queryResult = (int)dbController.ExecuteScalar(_queryProvider.CreateTriggerTaskDeviceMapping, parameters);
             }
             dbController.Commit();
@@ -1001,8 +959,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
-            return dbController.Select(_queryProvider.SelectTempOperationByTaskId, parameters, rd => rd.ReadOperationByTaskId());
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+            return dbController.Select(_queryProvider.SelectTempOperationByTaskId, parameters, rd => TaskConverter.TempOperationInfo(rd));
         }
     }
 
@@ -1010,9 +968,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
 
-        var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.EnableOrDisableTasks, "@taskIds", tasksIds);
+        var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.EnableOrDisableTasks, "@taskIds", tasksIds);
 
-        var parameters = DbParamHelpers.ParamPos(dbController, toggle);
+        var parameters = DbParamHelpers.GetOperationToggleParam(dbController, toggle);
         dbController.ExecuteNonQuery(query, parameters);
     }
 
@@ -1021,15 +979,15 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
 
-        var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.GetQuartzJobIdByTaskIds, "@taskIds", tasksIds);
+        var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.GetQuartzJobIdByTaskIds, "@taskIds", tasksIds);
 
-        return dbController.Select(query, rd => rd.ReadJobId());
+        return dbController.Select(query, rd => TaskConverter.QuartzJobIds(rd));
     }
 
     public void DeleteJobIdByTaskIds(int[] tasksIds)
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.DeleteQuartzJobIdByTaskIds, "@taskIds", tasksIds);
+        var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.DeleteQuartzJobIdByTaskIds, "@taskIds", tasksIds);
         dbController.ExecuteNonQuery(query);
     }
 
@@ -1037,7 +995,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
 
-        var parameters = DbParamHelpers.NamedParams(dbController, taskId, jobId);
+        var parameters = DbParamHelpers.GetTaskIdAndJobIdParam(dbController, taskId, jobId);
 
         var query = _queryProvider.UpdateQuartzJobIdByTaskId;
 
@@ -1048,9 +1006,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
 
-        var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.SelectTasksByTaskIds, "@taskIds", tasksIds);
+        var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.SelectTasksByTaskIds, "@taskIds", tasksIds);
 
-        return dbController.Select(query, rd => rd.ReadTaskListResult());
+        return dbController.Select(query, rd => TaskConverter.TasksFrom(rd));
     }
 
     /// <summary>
@@ -1060,43 +1018,35 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     public List<TaskListResult> GetAllPersistentTasks()
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        return dbController.Select(_queryProvider.SelectPersistentTasks, rd => rd.ReadTaskListResult());
+        return dbController.Select(_queryProvider.SelectPersistentTasks, rd => TaskConverter.TasksFrom(rd));
     }
 
     public OperationProgressResult GetOperationProgressByTaskId(int taskId)
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        var parameters = DbParamHelpers.ParamPos(dbController, taskId);
-        return dbController.Select(_queryProvider.SelectDeviceOperationProgressByTaskId, parameters, rd => rd.OperationProgressResult());
+        var parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+        return dbController.Select(_queryProvider.SelectDeviceOperationProgressByTaskId, parameters, rd => TaskConverter.DeviceOperationProgress(rd));
     }
 
     public IEnumerable<OperationResult> GetTempOperationsByTaskId(int taskId)
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        var parameters = DbParamHelpers.ParamPos(dbController, taskId);
-        return dbController.Select(_queryProvider.SelectTempOperationsByTaskId, parameters, rd => rd.TempOperationResult());
+        var parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
+        return dbController.Select(_queryProvider.SelectTempOperationsByTaskId, parameters, rd => TaskConverter.OneDeviceOperationDetailsNoResult(rd));
     }
 
     public int TryGetPersistentOperation(int taskId, OperationType operationType, string target)
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        var parameters = DbParamHelpers.ParamPos(dbController, taskId, operationType, target);
-        return dbController.Select(_queryProvider.TryGetPersistentOperation, parameters, rd =>
-        {
-            // Checks, if any operation exist
-            return rd.GetInt32(DbParamHelpers.CountValueColumn);
-        });
+        var parameters = DbParamHelpers.GetCreateTaskParams(dbController, taskId, operationType, target);
+        return dbController.Select(_queryProvider.TryGetPersistentOperation, parameters, rd => TaskConverter.TryGetOperation(rd));
     }
 
     public int TryGetTempOperation(int taskId, OperationType operationType, string target)
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
-        var parameters = DbParamHelpers.ParamPos(dbController, taskId, operationType, target);
-        return dbController.Select(_queryProvider.TryGetTempOperation, parameters, rd =>
-        {
-            // Checks, if any operation exist
-            return rd.GetInt32(DbParamHelpers.CountValueColumn);
-        });
+        var parameters = DbParamHelpers.GetCreateTaskParams(dbController, taskId, operationType, target);
+        return dbController.Select(_queryProvider.TryGetTempOperation, parameters, rd => TaskConverter.TryGetOperation(rd));
     }
 
     public List<TaskGeneralInfoCollector> GetTaskGeneralInfoDataCollector(DateTime? createTime)
@@ -1108,14 +1058,14 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             // The tasks and their operations are read on two separate connections, each filtered
             // by the same createTime.
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            taskList = dbController.Select(_queryProvider.TaskGeneralInfo, parameters, rd => rd.ReadTaskDataCollector());
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            taskList = dbController.Select(_queryProvider.TaskGeneralInfo, parameters, rd => TaskConverter.TasksGeneral(rd));
         }
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            operationList = dbController.Select(_queryProvider.OperationCollectorInfo, parameters, rd => rd.ReadOperationDataCollector());
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            operationList = dbController.Select(_queryProvider.OperationCollectorInfo, parameters, rd => TaskConverter.OperationGeneral(rd));
         }
 
         var operationListGroup = operationList.GroupBy(data => data.taskId).Select(res => new { taskId = res.Key, operationCollector = res.ToList() })
@@ -1166,8 +1116,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.SelectInstalledApplicationCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.SelectInstalledApplicationCount, parameters, x => TaskConverter.GetHypasAppCount(x));
         }
         return result;
     }
@@ -1177,8 +1127,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.SelectActivatedApplicationCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.SelectActivatedApplicationCount, parameters, x => TaskConverter.GetHypasAppCount(x));
         }
         return result;
     }
@@ -1189,8 +1139,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.SelectDeactivatedApplicationCount, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.SelectDeactivatedApplicationCount, parameters, x => TaskConverter.GetHypasAppCount(x));
         }
         return result;
     }
@@ -1199,8 +1149,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long result;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, createTime.Value);
-            result = dbController.Select(_queryProvider.SelectActivatedAndInstalled, parameters, x => x.GetInt64(x.GetOrdinal(DbParamHelpers.CountValueColumn)));
+            var parameters = DbParamHelpers.GetTaskEligible(dbController, createTime.Value);
+            result = dbController.Select(_queryProvider.SelectActivatedAndInstalled, parameters, x => TaskConverter.GetHypasAppCount(x));
         }
         return result;
     }
@@ -1213,8 +1163,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            // No values are passed, so the query must not contain any placeholders.
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController).ToArray();
+            IDbDataParameter[] parameters = DbParamHelpers.GetStatusInfoParam(dbController).ToArray();
             int deletedCount = dbController.ExecuteNonQuery(_queryProvider.DeleteImpersistentTasks, parameters);
             _log.Value.LogDebug($"{nameof(TaskDataAccess.CleanupTasks)}(): Deleted {deletedCount} temporary tasks");
         }
@@ -1231,8 +1180,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.SelectTaskDeviceMapping, "@taskIds", taskIds.ToArray());
-            result = dbController.Select(query, rd => rd.ReadTaskDeviceMapping()).ToList();
+            var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.SelectTaskDeviceMapping, "@taskIds", taskIds.ToArray());
+            result = dbController.Select(query, rd => TaskConverter.TaskDeviceMapping(rd)).ToList();
         }
 
         return result;
@@ -1244,7 +1193,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            result = dbController.Select(_queryProvider.GetCancellingTasks, rd => rd.GetIntList(rd.GetOrdinal(DbParamHelpers.TaskIdColumn))).ToList();
+            result = dbController.Select(_queryProvider.GetCancellingTasks, rd => TaskConverter.TaskIds(rd)).ToList();
         }
 
         return result;
@@ -1255,14 +1204,14 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.GetActiveConflictingTasksByDeviceIds, "@deviceIds", deviceIds.ToArray());
+            var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.GetActiveConflictingTasksByDeviceIds, "@deviceIds", deviceIds.ToArray());
             // The active conflict window is from local now to one minute ahead. It uses
             // DateTime.Now while other paths use UtcNow, so stored times must be in the same zone
             // for the window to match.
             var pastTime = DateTime.Now;
             var futureTime = DateTime.Now.Add(TimeSpan.FromMinutes(1));
-            var parameters = DbParamHelpers.ParamPos(dbController, pastTime, futureTime, taskId);
-            result = dbController.Select(query, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+            var parameters = DbParamHelpers.GetTasksOverlapQueryParams(dbController, pastTime, futureTime, taskId);
+            result = dbController.Select(query, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
         }
         return GroupTasks(result);
     }
@@ -1272,15 +1221,15 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.GetScheduledConflictingTasksByDeviceIds, "@deviceIds", deviceIds.ToArray());
+            var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.GetScheduledConflictingTasksByDeviceIds, "@deviceIds", deviceIds.ToArray());
 
             // Scheduled conflicts look for tasks within one minute on either side of the requested
             // time. Example: 10:00 checks 09:59 through 10:01.
             var pastTime = time.Add(-TimeSpan.FromMinutes(1));
             var futureTime = time.Add(TimeSpan.FromMinutes(1));
 
-            var parameters = DbParamHelpers.ParamPos(dbController, pastTime, futureTime, time, taskId);
-            result = dbController.Select(query, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+            var parameters = DbParamHelpers.GetTasksOverlapQueryParams(dbController, pastTime, futureTime, time, taskId);
+            result = dbController.Select(query, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
         }
         return GroupTasks(result);
     }
@@ -1293,9 +1242,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             var pastTime = time.Add(-TimeSpan.FromMinutes(1));
             var futureTime = time.Add(TimeSpan.FromMinutes(1));
-            var parameters = DbParamHelpers.ParamPos(dbController, pastTime, futureTime, viewId, taskId);
+            var parameters = DbParamHelpers.GetViewTasksOverlapQueryParams(dbController, pastTime, futureTime, viewId, taskId);
 
-            foreach (var item in dbController.Select(_queryProvider.GetScheduledConflictingByView, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList())
+            foreach (var item in dbController.Select(_queryProvider.GetScheduledConflictingByView, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList())
             {
                 // View id 1 marks the results as belonging to the default group. Any other view id
                 // marks them as not default.
@@ -1323,9 +1272,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             // The trigger definition is both bound as parameters and the device ids are expanded
             // into one placeholder per id. Both parts must stay in step with the query's
             // placeholders.
-            var parameters = DbParamHelpers.ParamPos(dbController, trigger, deviceIds.ToArray(), taskId);
-            var query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.GetTriggeredConflictingTasksByDeviceIds, "@deviceIds", deviceIds.ToArray());
-            result = dbController.Select(query, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+            var parameters = DbParamHelpers.GetUpdateTaskScheduleParams(dbController, trigger, deviceIds.ToArray(), taskId);
+            var query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.GetTriggeredConflictingTasksByDeviceIds, "@deviceIds", deviceIds.ToArray());
+            result = dbController.Select(query, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
         }
         return GroupTasks(result);
     }
@@ -1336,8 +1285,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.ParamPos(dbController, trigger, viewId, taskId);
-            conflictingByView = dbController.Select(_queryProvider.GetTriggeredConflictingTasksByView, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+            var parameters = DbParamHelpers.GetUpdateTaskScheduleParams(dbController, trigger, viewId, taskId);
+            conflictingByView = dbController.Select(_queryProvider.GetTriggeredConflictingTasksByView, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
         }
         return GroupTasks(conflictingByView);
     }
@@ -1348,52 +1297,52 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.Params(dbController, taskId);
+            var parameters = DbParamHelpers.GetTaskScheduleParams(dbController, taskId);
 
             // The stored task type selects which conflict query runs. Any type not matched below
             // falls through to the completed-task query.
-            var taskType = dbController.Select(_queryProvider.GetTaskType, parameters, (rd) => rd.ReadConflictingTaskType());
+            var taskType = dbController.Select(_queryProvider.GetTaskType, parameters, (rd) => TaskConverter.GetTaskType(rd));
 
-            if(taskType.Type is ConlictingTask.RecurringTask) 
+            if(taskType.Type is ConlictingTask.Recurring) 
             {
                 if (taskType.IsView)
                 {
-                    result = dbController.Select(_queryProvider.ConflictRecurringTasksForScheduleTaskListView, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                    result = dbController.Select(_queryProvider.ConflictRecurringTasksForScheduleTaskListView, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
                 }
                 else
                 {
-                    result = dbController.Select(_queryProvider.ConflictRecurringTasksForScheduleTaskListDevice, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                    result = dbController.Select(_queryProvider.ConflictRecurringTasksForScheduleTaskListDevice, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
                 }
             }
-            else if(taskType.Type is ConlictingTask.ScheduledTask)
+            else if(taskType.Type is ConlictingTask.Schedule)
             {
                 if (taskType.IsView)
                 {
-                    result = dbController.Select(_queryProvider.ConflictScheduleTasksForScheduleTaskListView, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                    result = dbController.Select(_queryProvider.ConflictScheduleTasksForScheduleTaskListView, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
                 }
                 else
                 {
-                    result = dbController.Select(_queryProvider.ConflictScheduleTasksForScheduleTaskListDevice, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                    result = dbController.Select(_queryProvider.ConflictScheduleTasksForScheduleTaskListDevice, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
                 }
             }
-            else if(taskType.Type is ConlictingTask.TriggerTask)
+            else if(taskType.Type is ConlictingTask.Trigger)
             {
                 if (taskType.IsView)
                 {
-                    result = dbController.Select(_queryProvider.ConflictTriggerTasksForScheduleTaskListView, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                    result = dbController.Select(_queryProvider.ConflictTriggerTasksForScheduleTaskListView, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
                 }
                 else
                 {
-                    result = dbController.Select(_queryProvider.ConflictTriggerTasksForScheduleTaskListDevice, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                    result = dbController.Select(_queryProvider.ConflictTriggerTasksForScheduleTaskListDevice, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
                 }
             }
-            else if(taskType.Type is ConlictingTask.ActiveTask)
+            else if(taskType.Type is ConlictingTask.Active)
             {
-                result = dbController.Select(_queryProvider.ConflictTasksForActiveTaskList, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                result = dbController.Select(_queryProvider.ConflictTasksForActiveTaskList, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
             }
             else 
             {
-                result = dbController.Select(_queryProvider.ConflictTasksForCompleteTaskList, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+                result = dbController.Select(_queryProvider.ConflictTasksForCompleteTaskList, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
             }
         }      
         
@@ -1404,22 +1353,16 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
             List<string> result = dbController.Select(_queryProvider._selectDeviceByTaskId, parameters, 
-                (rd) =>
-                {
-                    return rd.GetStringList(rd.GetOrdinal(DbParamHelpers.TargetColumn));
-                }).ToList();
+                (rd) => TaskConverter.DeviceIdsByTaskId(rd)).ToList();
 
             // When a task has no device mapping rows, its targets are read from the trigger task
             // mapping instead.
             if (result.Count == 0)
             {
                 result = dbController.Select(_queryProvider._selectDeviceByTriggerTaskId, parameters,
-                (rd) =>
-                {
-                    return rd.GetStringList(rd.GetOrdinal(DbParamHelpers.TargetColumn));
-                }).ToList();
+                (rd) => TaskConverter.DeviceIdsByTaskId(rd)).ToList();
             }
 
             return result;
@@ -1436,7 +1379,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             // count of the last insert decides the result. An empty list returns false.
             foreach (var item in scheduledDates) 
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, item).ToArray();
+                IDbDataParameter[] parameters = DbParamHelpers.GetStatusParams(dbController, taskId, item).ToArray();
                 result = dbController.ExecuteNonQuery(_queryProvider.CreateTaskTimeline, parameters);
             }
 
@@ -1452,7 +1395,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
             // Only Firebird gets the current UTC time as a literal timestamp in the SQL text. On
             // SQL Server the query is used with @utcDate unchanged and with no parameters bound.
-            if (Settings.DatabaseType == DatabaseType.Firebird)
+            if (_queryProvider is FirebirdQueryProvider)
             {
                 var sqlDateFormatted = DateTime.UtcNow.ToString("dd.MM.yyyy, HH:mm:ss.fff");
                 var firebirdDateString = $"timestamp '{sqlDateFormatted}'";
@@ -1469,9 +1412,9 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         {
             if (!day.HasValue)
             {
-                IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId);
+                IDbDataParameter[] parameters = DbParamHelpers.GetGetTaskAndGroupIdsParams(dbController, taskId);
                 // If the query returns no rows, FirstOrDefault yields DateTime.MinValue.
-                return dbController.Select(_queryProvider.GetLastTimelineDate, parameters, rd => rd.GetLastTimelineDate()).FirstOrDefault();
+                return dbController.Select(_queryProvider.GetLastTimelineDate, parameters, rd => TaskConverter.GetLastTimelineDate(rd)).FirstOrDefault();
             }
             else
             {
@@ -1481,13 +1424,13 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
                 // first-day setting.
                 if (_queryProvider is MsSqlQueryProvider)
                 {
-                    IDbDataParameter[] parameters = DbParamHelpers.ParamPosDayOfWeek(dbController, taskId, (int)day.Value + 1);
-                    return dbController.Select(_queryProvider.GetLastTimelineDateForWeek, parameters, rd => rd.GetLastTimelineDate()).FirstOrDefault();
+                    IDbDataParameter[] parameters = DbParamHelpers.GetTaskWeekScheduleParams(dbController, taskId, (int)day.Value);
+                    return dbController.Select(_queryProvider.GetLastTimelineDateForWeek, parameters, rd => TaskConverter.GetLastTimelineDate(rd)).FirstOrDefault();
                 }
                 else
                 {
-                    IDbDataParameter[] parameters = DbParamHelpers.ParamPosDayOfWeek(dbController, taskId, (int)day.Value);
-                    return dbController.Select(_queryProvider.GetLastTimelineDateForWeek, parameters, rd => rd.GetLastTimelineDate()).FirstOrDefault();
+                    IDbDataParameter[] parameters = DbParamHelpers.GetTaskWeekScheduleParams(dbController, taskId, (int)day.Value - 1);
+                    return dbController.Select(_queryProvider.GetLastTimelineDateForWeek, parameters, rd => TaskConverter.GetLastTimelineDate(rd)).FirstOrDefault();
                 }
             }
         }
@@ -1500,22 +1443,22 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.ParamPos(dbController, taskId, deviceIds.ToArray(), frequency, time, datetimes);
+            var parameters = DbParamHelpers.UpdateTaskOccurrencesParam(dbController, taskId, deviceIds.ToArray(), frequency, time, datetimes);
 
             // An empty datetimes array is replaced by a single empty string literal. This keeps an
             // IN list valid in the SQL, since an empty list would not parse.
             if (datetimes.Count() > 0)
             {
-                query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.GetRecurringConflictingTasksByDeviceIds, "@datetimes", datetimes);
+                query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.GetRecurringConflictingTasksByDeviceIds, "@datetimes", datetimes);
             }
             else
             {
                 query = _queryProvider.GetRecurringConflictingTasksByDeviceIds.Replace("@datetimes", "''");
             }
 
-            query = DbParamHelpers.ReplaceWithMultipleParams(query, "@deviceIds", deviceIds.ToArray());
+            query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(query, "@deviceIds", deviceIds.ToArray());
 
-            result = dbController.Select(query, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+            result = dbController.Select(query, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
         }
         return GroupTasks(result);
     }
@@ -1527,18 +1470,18 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
 
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            var parameters = DbParamHelpers.ParamPos(dbController, taskId, viewId, frequency, time, datetimes);
+            var parameters = DbParamHelpers.UpdateTaskOccurrencesParam(dbController, taskId, viewId, frequency, time, datetimes);
 
             if (datetimes.Count() > 0)
             {
-                query = DbParamHelpers.ReplaceWithMultipleParams(_queryProvider.GetRecurringConflictingTasksByViewId, "@datetimes", datetimes);
+                query = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.GetRecurringConflictingTasksByViewId, "@datetimes", datetimes);
             }
             else
             {
                 query = _queryProvider.GetRecurringConflictingTasksByViewId.Replace("@datetimes", "''");
             }
 
-            result = dbController.Select(query, parameters, (rd) => rd.ReadConflictingDevicesTasks()).ToList();
+            result = dbController.Select(query, parameters, (rd) => TaskConverter.GetConflictingTasks(rd)).ToList();
         }
         return GroupTasks(result);
     }
@@ -1547,7 +1490,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using var dbController = DatabaseFactory.CreateController(Settings, ConnectionString);
 
-        var parameters = DbParamHelpers.Params(dbController, taskId, DateTime.UtcNow);
+        var parameters = DbParamHelpers.GetTaskDateTimeParams(dbController, taskId, DateTime.UtcNow);
 
         dbController.ExecuteNonQuery(_queryProvider.UpdateScheduledTimeFromTimeline, parameters);
     }
@@ -1556,7 +1499,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
     {
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            return dbController.Select(_queryProvider.GetAllActiveTaskIds, rd => rd.ReadActiveTaskListResult());
+            return dbController.Select(_queryProvider.GetAllActiveTaskIds, rd => TaskConverter.TaskJson(rd));
         }
     }
 
@@ -1565,7 +1508,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         long count;
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
-            IDbDataParameter[] parameters = DbParamHelpers.ParamPos(dbController, taskId, operationType);
+            IDbDataParameter[] parameters = DbParamHelpers.GetGetOperationsByOperationTypeParams(dbController, taskId, operationType);
             // Convert.ToInt64 accepts whichever integer type the database driver returns for the
             // count.
             count = Convert.ToInt64(dbController.ExecuteScalar(_queryProvider.SelectOperationTargetsCount, parameters));
@@ -1600,7 +1543,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             // The parameter name "taskType" must match the placeholder in
             // SelectNotCompletedTasksByTaskType.
             IDbDataParameter[] parameters = new IDbDataParameter[] { dbController.CreateParameter("taskType", taskType) };
-            taskIds = dbController.Select(_queryProvider.SelectNotCompletedTasksByTaskType, parameters, rd => rd.GetIntList(rd.GetOrdinal(DbParamHelpers.TaskIdColumn)));
+            taskIds = dbController.Select(_queryProvider.SelectNotCompletedTasksByTaskType, parameters, rd => TaskConverter.TaskIds(rd));
         }
         return taskIds;
     }

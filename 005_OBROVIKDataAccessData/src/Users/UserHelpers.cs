@@ -12,7 +12,7 @@ namespace OBROVIK.DataAccess.Data.Users
     {
         /// <summary>
         /// The parameter names here must match the placeholders in the insert statement. A new user
-        /// is always created with PasswordChangeReason.PasswordChang, whatever the User holds.
+        /// is always created with PasswordChangeReason.InitialLogin, whatever the User holds.
         /// </summary>
         public static IDbDataParameter[] CreateUserDbParams(IDbController dbController, User user)
         {
@@ -32,7 +32,7 @@ namespace OBROVIK.DataAccess.Data.Users
                 dbController.CreateParameter("userRole", user.Role),
                 dbController.CreateParameter("isLocked", user.IsUserLocked),
                 dbController.CreateParameter("passwordExpiration", user.PasswordExpiration),
-                dbController.CreateParameter("passwordChangeReason", PasswordChangeReason.PasswordChang)
+                dbController.CreateParameter("passwordChangeReason", PasswordChangeReason.InitialLogin)
             };
 
             return result;
@@ -82,14 +82,14 @@ namespace OBROVIK.DataAccess.Data.Users
         }
 
         /// <summary>
-        /// On sign-in the change reason is always set to PasswordChangeReason.SignIn.
+        /// On sign-in the change reason is always set to PasswordChangeReason.None.
         /// </summary>
         public static IDbDataParameter[] CreateUpdateOnLoginParams(IDbController dbController, int userId)
         {
             var result = new[]
             {
                 dbController.CreateParameter("userId", userId),
-                dbController.CreateParameter("passwordChangeReason", PasswordChangeReason.SignIn)
+                dbController.CreateParameter("passwordChangeReason", PasswordChangeReason.None)
              };
 
             return result;
@@ -125,8 +125,8 @@ namespace OBROVIK.DataAccess.Data.Users
         {
             // Firebird is chosen when either the database type or the database name says Firebird,
             // so both settings are checked rather than one.
-            if (settings.DatabaseType == Utility.DomainModel.SystemConfiguration.Enums.DatabaseType.Firebird ||
-                Utility.DomainModel.SystemConfiguration.Enums.DatabaseName.Firebird == settings.DatabaseName)
+            if (settings.DatabaseType == Utility.DomainModel.SystemConfiguration.Enums.DatabaseType.INTERNAL ||
+                Utility.DomainModel.SystemConfiguration.Enums.DatabaseName.FIREBIRD == settings.DatabaseName)
             {
                 // The Firebird list helper takes strings plus a SQL type name ("INTEGER"), so each
                 // id is turned into text here and the type is given separately; for example, ids

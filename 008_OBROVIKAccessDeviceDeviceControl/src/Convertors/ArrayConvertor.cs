@@ -1,6 +1,6 @@
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {
-	using TorlelinDeviceController;
+	using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
 	using System;
 	using System.Collections;
@@ -61,14 +61,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 		/// </summary>
 		private IPropertyConvertor _convertor;
 
-		private TorlelinProperty _torlelinProperty;
+		private KmwsProperty _torlelinProperty;
 
 		/// <summary>
 		/// Initializes the converter. If the convertor name is specified in the property description, an additional converter is initiated.
 		/// </summary>
 		/// <param name="convertorData">List of child properties. Copied from convertor-data of device_settings.xml</param>
 		/// <param name="torlelinProperty">SMS parameter desription. Used to determine the parameter type</param>
-		public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+		public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
 		{
 			// A node with a convertor attribute sets the single element converter, so a later such
 			// node replaces an earlier one. The other nodes add property names. A bad node is

@@ -6,7 +6,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using System.Reflection;
     using System.Xml;
 
-    using TorlelinDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
     using Extensions;
 
@@ -58,7 +58,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">List of child properties. Copied from convertor-data of device_settings.xml</param>
         /// <param name="torlelinProperty">SMS parameter desription. Used to determine the parameter type</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
             // A node naming a convertor sets the single element converter. Any other node adds a
             // property name. A failing node is logged and skipped.

@@ -8,7 +8,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using System.Reflection;
     using System.Xml;
 
-    using TorlelinDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
     using Extensions;
 
@@ -41,7 +41,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">List of child properties. Copied from convertor-data of device_settings.xml</param>
         /// <param name="torlelinProperty">Parameter description. Used to determine the parameter type</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
             // A node without a property attribute throws, and that error is logged and the node
             // skipped.

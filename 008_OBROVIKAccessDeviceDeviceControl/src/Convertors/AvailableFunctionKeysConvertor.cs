@@ -10,7 +10,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
 	using OBROVIK.Utility.Common.Log;
 
-	using TorlelinDeviceController;
+	using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
 	using Microsoft.Extensions.Logging;
 
@@ -28,14 +28,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 		/// </summary>
 		private readonly Dictionary<string, string> _vo2UI = new Dictionary<string, string>();
 
-		private TorlelinProperty _torlelinProperty;
+		private KmwsProperty _torlelinProperty;
 		#region IPropertyConvertor Members
 		/// <summary>
 		/// Initializes the converter. Reads the mapping of core values to ui values.
 		/// </summary>
 		/// <param name="convertorData">List of child properties. Copied from convertor-data of device_settings.xml</param>
 		/// <param name="torlelinProperty">Parameter description. Used to determine the parameter type</param>
-		public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+		public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
 		{
 			for (int i = 0; i < convertorData.Count; i++)
 			{

@@ -3,7 +3,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using System.Collections;
     using System.Collections.Generic;
     using System.Xml;
-    using TorlelinDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
     using Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
     /// <summary>
@@ -21,7 +21,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">List of child properties. Copied from convertor-data of device_settings.xml</param>
         /// <param name="torlelinProperty">Parameter description. Used to determine the parameter type</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
 
         }

@@ -5,7 +5,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using System.Linq;
     using System.Xml;
 
-    using KmwsDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
     using Microsoft.Extensions.Logging;
 

@@ -5,7 +5,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using System.Reflection;
     using System.Xml;
 
-    using TorlelinDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
     /// <summary>
     /// Converter. Converts capital letters to lowercase when transmitting enumerated string values, excluding the first character. 
@@ -15,14 +15,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     {
         private readonly Assembly _coreServiceAssembly = typeof(CapitalizeEnumConvertor).GetTypeInfo().Assembly;
 
-        private TorlelinProperty _torlelinProperty;
+        private KmwsProperty _torlelinProperty;
         #region IPropertyConvertor Members
         /// <summary>
         /// Initializes the converter.
         /// </summary>
         /// <param name="convertorData">List of child properties. Copied from convertor-data of device_settings.xml</param>
         /// <param name="torlelinProperty">Parameter description. Used to determine the parameter type</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
             _torlelinProperty = torlelinProperty;
         }

@@ -7,7 +7,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using System.Reflection;
     using System.Xml;
 
-    using KmwsDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
     using Microsoft.Extensions.Logging;
 

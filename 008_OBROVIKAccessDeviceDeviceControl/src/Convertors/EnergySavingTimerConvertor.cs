@@ -18,7 +18,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     {
         private const string UIdateFormat = "H:mm";
 
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Logging;
 
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using OBROVIK.Utility.Common.Log;
 
 using System;
@@ -21,7 +22,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         private const string SPECIFIED = "Specified";
         private static readonly ILogger<ExtAddressBookConvertor> logger = Logger.Create<ExtAddressBookConvertor>();
 
-        private TorlelinDeviceController.TorlelinProperty _torlelinProperty;
+        private KmwsDeviceController.KmwsProperty _torlelinProperty;
         private Dictionary<string, string> _properties;
         private Dictionary<string, DeviceSettings.LDAP_ENCRYPTION_TYPE> _stringToEncryption;
         private Dictionary<string, DeviceSettings.LDAP_DISPLAY_MODE_TYPE> _stringToDysplayMode;
@@ -78,7 +79,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// Parses each "property" attribute of the form "Container.field" into _properties;
         /// malformed nodes are logged and skipped so one bad node does not stop the rest.
         /// </summary>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             this._stringToEncryption = new Dictionary<string, DeviceSettings.LDAP_ENCRYPTION_TYPE>();
             this._properties = new Dictionary<string, string>();

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using System.Collections.Generic;
-using KmwsDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation;
 using OBROVIK.Utility.Common.Log;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Reflection;
 using System.Xml;
 using System.Collections.Generic;
-using KmwsDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using OBROVIK.Utility.Common.Log;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TorlelinDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using OBROVIK.Utility.Common.Log;
@@ -74,7 +74,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
             return ret;
         }
 
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
             //nop
         }

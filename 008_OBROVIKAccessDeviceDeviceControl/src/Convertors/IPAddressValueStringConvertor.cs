@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Reflection;
 using System.Xml;
-using KmwsDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
 

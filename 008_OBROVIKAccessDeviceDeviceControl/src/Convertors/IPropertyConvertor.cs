@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using KmwsDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

@@ -23,11 +23,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
         private static readonly ILogger logger = Logger.Create<MapEnumConvertor>();
 
-        private TorlelinDeviceController.TorlelinProperty _torlelinProperty = null;
+        private KmwsDeviceController.KmwsProperty _torlelinProperty = null;
 
 
         /// <inheritdoc/>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             for (int i = 0; i < convertorData.Count; i++)
             {

@@ -23,7 +23,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
         #region Public methods
 
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             for (Int32 i = 0; i < convertorData.Count; i++)
             {

@@ -18,7 +18,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// Initializes the <code>MultiLineConverter</code> with the given convertor data
         /// </summary>
         /// <param name="convertorData">the data given from the <code>.xml</code> file</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             // no initialization is needed
         }

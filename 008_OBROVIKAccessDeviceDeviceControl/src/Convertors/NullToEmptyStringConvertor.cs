@@ -14,7 +14,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">the data given from the <code>.xml</code> file</param>
         /// <param name="torlelinProperty">Describing the property getting initialized with its name, browseType, accessMode, typeName and their values</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             // no initialization is needed
         }

@@ -26,7 +26,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         #region IPropertyConvertor implementation
 
         /// <inheritdoc/>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

@@ -1,4 +1,4 @@
-using TorlelinDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation;
@@ -55,7 +55,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">インポート定義</param>
         /// <param name="torlelinProperty">プロパティ表示やパーミッション設定するオブジェクト</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
             // Each node is handled in its own try block. A bad node is logged and skipped, and the
             // remaining nodes are still processed.

@@ -23,13 +23,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 		/// <summary>
 		/// Property this converter was initialized with
 		/// </summary>
-		private TorlelinDeviceController.TorlelinProperty torlelinProperty;
+		private KmwsDeviceController.KmwsProperty torlelinProperty;
 
 		/// <summary>
 		/// Initialize the converter
 		/// </summary>
 		/// <param name="convertorData">unused</param>
-		public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+		public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
 		{
 			this.torlelinProperty = torlelinProperty;
 		}

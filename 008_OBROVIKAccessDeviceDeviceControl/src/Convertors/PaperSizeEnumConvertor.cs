@@ -16,14 +16,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 		private static readonly ILogger<PaperSizeEnumConvertor> logger = Logger.Create<PaperSizeEnumConvertor>();
 
 		private readonly Dictionary<string, string> _vo2UI = new Dictionary<string, string>();
-		private TorlelinDeviceController.TorlelinProperty _torlelinProperty;
+		private KmwsDeviceController.KmwsProperty _torlelinProperty;
 
 		/// <summary>
 		/// Initialize the Converter and sets up the vo to UI dictionary
 		/// </summary>
 		/// <param name="convertorData">list of configuration settings read from the converter configuration file</param>
 		/// <param name="torlelinProperty">this property</param>
-		public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+		public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
 		{
 			// set up the VO/UI dictionary
 			for (int i = 0; i < convertorData.Count; i++)

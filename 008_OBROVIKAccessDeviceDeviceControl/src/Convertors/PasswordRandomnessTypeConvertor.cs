@@ -19,7 +19,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// Initialize the converter
         /// </summary>
         /// <param name="convertorData">unused</param>
-        public void Initialize(System.Collections.Generic.List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(System.Collections.Generic.List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

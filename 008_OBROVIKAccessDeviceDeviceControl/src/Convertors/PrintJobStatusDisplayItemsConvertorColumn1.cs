@@ -1,6 +1,6 @@
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {
-    using KmwsDeviceController;
+    using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 
     using Microsoft.Extensions.Logging;
 

@@ -1,4 +1,4 @@
-using TorlelinDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.ConfigurationManagement;

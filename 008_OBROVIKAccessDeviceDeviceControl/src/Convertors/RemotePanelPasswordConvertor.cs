@@ -1,4 +1,4 @@
-using TorlelinDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Convertors;
 using System;
 using System.Collections.Generic;
@@ -13,12 +13,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     internal class RemotePanelPasswordConvertor : IPropertyConvertor
     {
         private readonly Dictionary<string, string> _vo2UI = new Dictionary<string, string>();
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
 
         }
 
-        public void Initialize(XmlNodeList convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(XmlNodeList convertorData, KmwsProperty torlelinProperty)
         {
 
         }

@@ -1,4 +1,4 @@
-using TorlelinDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using System.Collections;
@@ -15,7 +15,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// <summary>
         /// Initializes the convertor
         /// </summary>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
         }
 

@@ -1,5 +1,5 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation;
-using TorlelinDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
@@ -14,7 +14,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// <summary>
         /// Initializes the convertor
         /// </summary>
-        public void Initialize(List<XmlNode> convertorData, TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsProperty torlelinProperty)
         {
         }
 

@@ -36,7 +36,7 @@ using OBROVIK.Utility.Common.Log;
         /// </summary>
         /// <param name="convertorData">custom convertor data stone in TorlelinPropertyData.xml</param>
         /// <param name="torlelinProperty">property belonging to the convertor</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             for (int i = 0; i < convertorData.Count; i++)
             {

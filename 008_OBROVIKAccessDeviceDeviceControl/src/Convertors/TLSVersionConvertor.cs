@@ -30,7 +30,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">custom convertor data stone in TorlelinPropertyData.xml</param>
         /// <param name="torlelinProperty">property belonging to the convertor</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
         }
 

@@ -35,14 +35,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// <summary>
         /// Property
         /// </summary>
-        private TorlelinDeviceController.TorlelinProperty _torlelinProperty;
+        private KmwsDeviceController.KmwsProperty _torlelinProperty;
 
         #region IPropertyConvertor interface methods
 
         /// <summary>
         /// The property is kept so that Ui2Vo can create its declared type by name.
         /// </summary>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             _torlelinProperty = torlelinProperty;
         }

@@ -37,7 +37,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         /// <param name="convertorData">custom convertor data stone in TorlelinPropertyData.xml</param>
         /// <param name="torlelinProperty">property belonging to the convertor</param>
-        public void Initialize(List<XmlNode> convertorData, TorlelinDeviceController.TorlelinProperty torlelinProperty)
+        public void Initialize(List<XmlNode> convertorData, KmwsDeviceController.KmwsProperty torlelinProperty)
         {
             // Each node gives one ui/vo pair. A later node with the same key overwrites the
             // earlier one in that direction, so the two maps can stop being exact inverses.

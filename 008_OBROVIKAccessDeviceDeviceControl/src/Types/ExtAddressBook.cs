@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using DeviceSettings = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
 namespace OBROVIK.AccessDevice.DeviceController.Types
 {

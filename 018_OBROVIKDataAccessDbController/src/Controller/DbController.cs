@@ -1,6 +1,5 @@
 using OBROVIK.DataAccess.DbController.Abstract;
 using OBROVIK.Utility.Common.Log;
-using OBROVIK.Utility.DomainModel.Types;
 using Microsoft.Extensions.Logging;
 using System.Data;
 using System.Diagnostics;
@@ -247,7 +246,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// <summary>
         /// Errors are logged, classified by SQL error number, then rethrown unchanged.
         /// </summary>
-        public virtual object ExecuteScalar(string query, IDbDataParameter[] parameters)
+        public virtual object ExecuteScalar(string query, params IDbDataParameter[] parameters)
         {
             try
             {

@@ -158,14 +158,14 @@ namespace OBROVIK.DataAccess.DbController.Controller
 
             if (localNames.Contains(serverName.ToLower()))
             {
-                return DatabaseLocation.Local;
+                return DatabaseLocation.LOCAL;
             }
-            return DatabaseLocation.Remote;
+            return DatabaseLocation.REMOTE;
         }
 
         public override DatabaseName GetDatabaseName()
         {
-            return DatabaseName.FireBird;
+            return DatabaseName.FIREBIRD;
         }
 
     }

@@ -93,7 +93,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// <param name="query"></param>
         /// <param name="parameters"></param>
         /// <returns></returns>
-        object ExecuteScalar(string query, IDbDataParameter[] parameters);
+        object ExecuteScalar(string query, params IDbDataParameter[] parameters);
 
         /// <summary>
         /// ExecuteNonQuery(string query)

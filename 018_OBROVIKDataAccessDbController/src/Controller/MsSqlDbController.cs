@@ -46,9 +46,9 @@ namespace OBROVIK.DataAccess.DbController.Controller
 
             if (localNames.Contains(serverName.ToLower()))
             {
-                return DatabaseLocation.Local;
+                return DatabaseLocation.LOCAL;
             }
-            return DatabaseLocation.Remote;
+            return DatabaseLocation.REMOTE;
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// <returns></returns>
         public override DatabaseName GetDatabaseName()
         {
-            return DatabaseName.SqlServer;
+            return DatabaseName.MSSQL;
         }
 
         private static string ValidateConnectionString(string connectionString)

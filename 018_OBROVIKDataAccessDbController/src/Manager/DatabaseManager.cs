@@ -282,7 +282,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
         public void ShutdownFirebirdDb()
         {
             // Has no effect for other database types.
-            if (DatabaseType.Firebird == this.dbSettings.DatabaseType)
+            if (this.dbSettings.IsFirebirdDatabaseEngine())
             {
                 try
                 {

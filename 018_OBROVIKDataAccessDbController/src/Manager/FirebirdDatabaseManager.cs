@@ -137,7 +137,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
             {
                 return new ConnectionTestResult()
                 {
-                    Status = Status.Ok
+                    Status = Status.Succeeded
                 };
             }
 
@@ -168,7 +168,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
 
             return new ConnectionTestResult()
             {
-                Status = Status.Ok
+                Status = Status.Succeeded
             };
 
         }

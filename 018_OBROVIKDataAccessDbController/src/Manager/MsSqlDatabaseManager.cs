@@ -3,7 +3,6 @@ using OBROVIK.DataAccess.DbController.Manager.Abstract;
 using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;
-using OBROVIK.Utility.Consts;
 using OBROVIK.Utility.DomainModel.Connection;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using System;
@@ -173,7 +172,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
                     {
                         return new ConnectionTestResult
                         {
-                            Status = Status.Fail,
+                            Status = Status.Failed,
                             ConnectionString = GetConnectionString(true, true),
                             Suggestion = "str_lbl_db_suggestion_user_role"
                         };
@@ -189,7 +188,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
 
                     return new ConnectionTestResult
                     {
-                        Status = Status.Fail,
+                        Status = Status.Failed,
                         Description = e.Message,
                         ConnectionString = GetConnectionString(true, true),
                         Suggestion = "str_lbl_db_suggestion_defaults"
@@ -197,7 +196,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
                 }
                 // A missing database still counts as OK here, since creating it is a separate
                 // step.
-                return new ConnectionTestResult { Status = Status.OK };
+                return new ConnectionTestResult { Status = Status.Succeeded };
             }
         }
 

@@ -5,5 +5,8 @@ namespace OBROVIK.Utility.DomainModel.Reports
     /// </summary>
     public class DeviceAgentInformation
     {
+        public string IpAddress { get; set; }
+
+        public bool IsLocalDeviceAgent { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook.Converters
         /// </summary>
         public static readonly Dictionary<OBROVIK.Utility.DomainModel.AddressBook.ContactProperties, string> Map = new Dictionary<OBROVIK.Utility.DomainModel.AddressBook.ContactProperties, string>
         {
-            { Id, "contact_id" },
+            { Number, "contact_id" },
             { Name, "display_name" },
             { Email, "mail_address" },
             { Ftp, "ftp_host_name" },

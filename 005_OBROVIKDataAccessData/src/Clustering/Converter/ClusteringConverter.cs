@@ -27,7 +27,7 @@ namespace OBROVIK.DataAccess.Data.Clustering.Converter
                 AttachTime = reader.GetDateTime(reader.GetOrdinal("attach_time")),
                 LastReportTime = reader.GetDateTime(reader.GetOrdinal("last_report_time")),
                 Protocol = reader.GetString(reader.GetOrdinal("protocol")),
-                Status = InstanceStatus.Connected
+                Status = InstanceStatus.Running
             };
         }
 

@@ -39,7 +39,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement.Converter
             {
                 GroupId = (uint) reader.GetInt32(reader.GetOrdinal("network_group_id")),
                 Name = reader.GetString(reader.GetOrdinal("name")),
-                AccessLevel = reader.GetBoolean(reader.GetOrdinal("access_level")) ? AccessLevel.AdministratorLevel : AccessLevel.Normal,
+                AccessLevel = reader.GetBoolean(reader.GetOrdinal("access_level")) ? AccessLevel.Administrator : AccessLevel.User,
                 JobAuthorizationSettings =
                 {
                     IsMonoPrintPermitted = reader.GetBoolean(reader.GetOrdinal("is_mono_print_permitted")),

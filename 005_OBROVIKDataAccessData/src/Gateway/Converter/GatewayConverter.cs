@@ -1,7 +1,6 @@
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.Gateway;
-using OBROVIK.Utility.DomainModel.Gateway.Delta;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +10,6 @@ using OBROVIK.DataAccess.Data.Gateway.Model;
 using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.DataAccess.Data.DeviceRegistration.Models;
 using OBROVIK.DataAccess.Data.Device.Models;
-using OBROVIK.Utility.Common.Util.Extensions;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
 using OBROVIK.Utility.DomainModel.Device.Alerts.Enum;
 using OBROVIK.Utility.DomainModel.HyPASApplications;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using Newtonsoft.Json;
 using OBROVIK.Utility.DomainModel.Notifications;
@@ -80,5 +81,19 @@ namespace OBROVIK.DataAccess.Data.Notifications.Converters
             return notif;
         }
 
+        /// <summary>
+        /// Reads every row into template names keyed by the template identifier.
+        /// </summary>
+        public static IDictionary<int, string> GetDeviceNotificationTemplateNames(IDataReader reader)
+        {
+            var names = new Dictionary<int, string>();
+
+            while (reader.Read())
+            {
+                names[Convert.ToInt32(reader["device_notification_template_id"])] = reader.GetStringNullable("name");
+            }
+
+            return names;
+        }
     }
 }

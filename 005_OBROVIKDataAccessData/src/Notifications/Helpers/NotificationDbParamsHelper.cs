@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using OBROVIK.DataAccess.DbController.Common;
 using OBROVIK.DataAccess.DbController.Controller;
+using OBROVIK.DataAccess.DbController.Models;
 using OBROVIK.Utility.DomainModel.Notifications;
 using OBROVIK.Utility.DomainModel.Notifications.Service;
 using Notification = OBROVIK.Utility.DomainModel.Notifications.Service.Notification;
@@ -125,5 +127,22 @@ public class NotificationDbParamsHelper : BaseDbParamsHelper
     public static IEnumerable<IDbDataParameter> CreateSelectByUidParameters(IDbController controller, string key)
     {
         yield return controller.CreateParameter("uid", key);
+    }
+
+    public static IDbDataParameter[] CreateUpdateNotificationTemplateName(IDbController controller, int templateId, string templateName)
+    {
+        return new[]
+        {
+            controller.CreateParameter("templateId", templateId),
+            controller.CreateParameter("templateName", templateName),
+        };
+    }
+
+    /// <summary>
+    /// Expands the @templateIds placeholder of the query into one parameter per template id.
+    /// </summary>
+    public static IDbDataParameterForList CreateGetDeviceNotificationTemplateNames(IDbController controller, IEnumerable<int> templateIds, string query)
+    {
+        return CreateListParams(controller, templateIds.Select(id => (object)id).ToArray(), "@templateIds", query);
     }
 }

@@ -99,11 +99,11 @@ namespace OBROVIK.DataAccess.Data.Polling.Models
         /// Weights each polling category by load users - appropriate weights should be based on average polling time for 2500 devices minus cloud calc time
         /// </summary>
         public static Dictionary<PollingCategory, int> CategoryWeight = new Dictionary<PollingCategory, int>() {
-            { PollingCategory.Consumable, 14 },
-            { PollingCategory.Counter, 4 },
-            { PollingCategory.DeviceInfo, 45 },
-            { PollingCategory.EmailSettings, 4 },
-            { PollingCategory.Certificate, 4 },
+            { PollingCategory.TonerLevel, 14 },
+            { PollingCategory.Counters, 4 },
+            { PollingCategory.DeviceInformation, 45 },
+            { PollingCategory.DeviceAlerts, 4 },
+            { PollingCategory.DeviceCertificates, 4 },
             { PollingCategory.UsbDeviceInfo, 4 }
         };
 

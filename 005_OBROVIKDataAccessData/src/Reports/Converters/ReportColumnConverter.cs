@@ -35,7 +35,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Converters
             Map.Add(ReportGridColumn.ReportName, ReportTableColumn.ReportName);
             Map.Add(ReportGridColumn.FileSize, ReportTableColumn.FileSize);
             Map.Add(ReportGridColumn.FileFormat, ReportTableColumn.FileFormat);
-            Map.Add(ReportGridColumn.CreationDate, ReportTableColumn.GeneratedDate);
+            Map.Add(ReportGridColumn.GeneratedDate, ReportTableColumn.GeneratedDate);
             Map.Add(ReportGridColumn.Source, ReportTableColumn.SourceType);
             Map.Add(ReportGridColumn.SourceCount, "source_count");
         }

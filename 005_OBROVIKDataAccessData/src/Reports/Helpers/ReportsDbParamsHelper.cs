@@ -364,7 +364,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Helpers
                             parameters.Add(dbController.CreateParameter($"searchFilter{parameterIterator}", BuildAndGetFilterValue(filter.Value, filter.Condition)));
                             ++parameterIterator;
                             break;
-                        case ReportGridColumn.Result:
+                        case ReportGridColumn.Results:
                             subQueryBuilder.Append($"CASE \"result\" WHEN 2 THEN 'successful' WHEN 3 THEN 'failed' END LIKE @searchFilter{parameterIterator} ");
                             parameters.Add(dbController.CreateParameter($"searchFilter{parameterIterator}", BuildAndGetFilterValue(filter.Value, filter.Condition)));
                             ++parameterIterator;

@@ -108,7 +108,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
 
                     return result.ToString();
                 }
-                case ReportGridColumn.SecurityNumber:
+                case ReportGridColumn.PriorityFlag:
                 {
                     AppendLikeExpression(result, "priority_flag");
 
@@ -116,7 +116,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                 }
                 // Source type is matched by translated name through its codes, or by the source
                 // count as text.
-                case ReportGridColumn.SourceType:
+                case ReportGridColumn.Source:
                 {
                     var typeIds = new EnumerationFilterHelper<ReportSourceType>(langLocalizer).GetSearchValues(value);
                     AppendEnum(result, "source_type", typeIds);
@@ -131,7 +131,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
 
                     return result.ToString();
                 }
-                case ReportGridColumn.GeneratedTime:
+                case ReportGridColumn.GeneratedDate:
                 {
                     AppendLikeExpression(result, "generated_time");
                     return result.ToString();
@@ -173,13 +173,13 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                     {
                         return "\"report_name\"";
                     }
-                    case ReportGridColumn.SecurityNumber:
+                    case ReportGridColumn.PriorityFlag:
                     {
                         return "\"priority_flag\"";
                     }
                     // The source count is sorted first in the chosen direction. The CASE rank for
                     // source_type follows, and the direction the caller appends applies to it.
-                    case ReportGridColumn.SourceType:
+                    case ReportGridColumn.Source:
                     {
                         var order = new EnumerationFilterHelper<ReportSourceType>(langLoc).GetOrders();
 
@@ -196,11 +196,11 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                     {
                         return "\"file_size\"";
                     }
-                    case ReportGridColumn.GeneratedTime:
+                    case ReportGridColumn.GeneratedDate:
                     {
                         return "\"generated_time\"";
                     }
-                    case ReportGridColumn.ReportResult:
+                    case ReportGridColumn.Results:
                     {
                         return "\"result\"";
                     }

@@ -82,7 +82,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             StringBuilder result = new StringBuilder();
             switch (column)
             {
-                case TemplateGridColumns.CreatedBy:
+                case TemplateGridColumns.CreateBy:
                     return "\"create_by\" LIKE @searchValue";
                 case TemplateGridColumns.Frequency:
                     {
@@ -91,9 +91,9 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                         AppendEnum(result, "report_frequency", list);
                         return result.ToString();
                     }
-                case TemplateGridColumns.TemplateName:
+                case TemplateGridColumns.ReportName:
                     return "\"report_name\" LIKE @searchValue";
-                case TemplateGridColumns.Status:
+                case TemplateGridColumns.Results:
                     {
                         List<int> list = new EnumerationFilterHelper<GenerationStatus>(langLoc).GetSearchValues(value);
 
@@ -102,7 +102,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                     }
                 // The source count cannot be read through the alias inside WHERE, so the same
                 // subquery CASE is repeated here and compared as text against @searchValue.
-                case TemplateGridColumns.ReportSource:
+                case TemplateGridColumns.SourceCount:
                     {
                         List<int> list = new EnumerationFilterHelper<ReportSourceType>(langLoc).GetSearchValues(value);
 
@@ -153,7 +153,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
 
             switch (column)
             {
-                case TemplateGridColumns.CreatedBy:
+                case TemplateGridColumns.CreateBy:
                     return "\"create_by\"";
                 case TemplateGridColumns.Frequency:
                     {
@@ -162,16 +162,16 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                         AppendOrderBy<ReportFrequency>(sortBy, "report_frequency", order);
                         return sortBy.ToString();
                     }
-                case TemplateGridColumns.TemplateName:
+                case TemplateGridColumns.ReportName:
                     return "\"report_name\"";
-                case TemplateGridColumns.Status:
+                case TemplateGridColumns.Results:
                     {
                         var order = new EnumerationFilterHelper<GenerationStatus>(langLoc).GetOrders();
 
                         AppendOrderBy<GenerationStatus>(sortBy, "latest_status", order);
                         return sortBy.ToString();
                     }
-                case TemplateGridColumns.ReportSource:
+                case TemplateGridColumns.SourceCount:
                     {
                         var order = new EnumerationFilterHelper<ReportSourceType>(langLoc).GetOrders();
 
@@ -182,7 +182,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                         AppendOrderBy<ReportSourceType>(sortBy, "source_type", order);
                         return sortBy.ToString();
                     }
-                case TemplateGridColumns.NextReportDate:
+                case TemplateGridColumns.NextReports:
                     {
                         return "\"next_report_date\"";
                     }

@@ -77,21 +77,21 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             var result = new StringBuilder();
             switch (column)
             {
-                case TemplateGridColumns.EmailCreateBy:
+                case TemplateGridColumns.CreateBy:
                     return "create_by LIKE @searchValue";
-                case TemplateGridColumns.ReportFrequency:
+                case TemplateGridColumns.Frequency:
                     // Turns the typed text into the numeric enum values whose localized names
                     // match it. The IN list below therefore holds only integers.
                     var reportFrequencies = new EnumerationFilterHelper<ReportFrequency>(langLoc).GetSearchValues(value);
                     AppendEnum(result, "report_frequency", reportFrequencies);
                     return result.ToString();
-                case TemplateGridColumns.ReportTemplateName:
+                case TemplateGridColumns.ReportName:
                     return "report_name LIKE @searchValue";
-                case TemplateGridColumns.Status:
+                case TemplateGridColumns.Results:
                     var generationStatuses = new EnumerationFilterHelper<GenerationStatus>(langLoc).GetSearchValues(value);
                     AppendEnum(result, "latest_status", generationStatuses);
                     return result.ToString();
-                case TemplateGridColumns.ReportSourceType:
+                case TemplateGridColumns.SourceCount:
                     var srcTypes = new EnumerationFilterHelper<ReportSourceType>(langLoc).GetSearchValues(value);
                     AppendEnum(result, "source_type", srcTypes);
                     // A source-type search also matches on the number of linked devices or views,
@@ -135,19 +135,19 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             var query = new StringBuilder("");
             switch (column)
             {
-                case TemplateGridColumns.EmailCreateBy:
+                case TemplateGridColumns.CreateBy:
                     return "[create_by]";
-                case TemplateGridColumns.ReportFrequency:
+                case TemplateGridColumns.Frequency:
                     var freqOrder = new EnumerationFilterHelper<ReportFrequency>(langLoc).GetOrders();
                     AppendOrderBy(query, "report_frequency", freqOrder);
                     return query.ToString();
-                case TemplateGridColumns.ReportTemplateName:
+                case TemplateGridColumns.ReportName:
                     return "[report_name]";
-                case TemplateGridColumns.Status:
+                case TemplateGridColumns.Results:
                     var statusOrder = new EnumerationFilterHelper<GenerationStatus>(langLoc).GetOrders();
                     AppendOrderBy(query, "latest_status", statusOrder);
                     return query.ToString();
-                case TemplateGridColumns.ReportSourceType:
+                case TemplateGridColumns.SourceCount:
                     var traceTypeOrder = new EnumerationFilterHelper<ReportSourceType>(langLoc).GetOrders();
                     // Inside ROW_NUMBER the alias source_count does not exist yet, so the subquery
                     // has to be repeated. Outside, the alias from the derived table can be used.
@@ -164,9 +164,9 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                     }
                     AppendOrderBy(query, "source_type", traceTypeOrder);
                     return query.ToString();
-                case TemplateGridColumns.NonModifiable:
+                case TemplateGridColumns.IsEnabled:
                     return "[is_enabled]";
-                case TemplateGridColumns.NextReportDate:
+                case TemplateGridColumns.NextReports:
                     return "[next_report_date]";
                 default:
                     return "[template_id]";

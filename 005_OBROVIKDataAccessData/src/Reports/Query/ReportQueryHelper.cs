@@ -101,20 +101,20 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                 case ReportGridColumn.ReportName:
                     AppendLikeExpression(result, "report_name");
                     return result.ToString();
-                case ReportGridColumn.EmailAddress:
+                case ReportGridColumn.PriorityFlag:
                     AppendLikeExpression(result, "priority_flag");
                     return result.ToString();
                 // Matches either the localized source type names or the source count.
-                case ReportGridColumn.TraceType:
+                case ReportGridColumn.Source:
                     var srcTypes = new EnumerationFilterHelper<ReportSourceType>(langLocalizer).GetSearchValues(value);
                     AppendEnum(result, "source_type", srcTypes);
                     result.Append(" OR ");
                     AppendLikeExpression(result, "source_count");
                     return result.ToString();
-                case ReportGridColumn.ReportFormat:
+                case ReportGridColumn.FileFormat:
                     AppendInRangeExpression<ReportFileFormat>(result, "file_format", value, langLocalizer);
                     return result.ToString();
-                case ReportGridColumn.Time:
+                case ReportGridColumn.GeneratedDate:
                     AppendLikeExpression(result, "generated_time");
                     return result.ToString();
                 // Covers every other column, searching all of the searchable columns with OR.
@@ -147,9 +147,9 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                 {
                     case ReportGridColumn.ReportName:
                         return "report_name";
-                    case ReportGridColumn.EmailAddress:
+                    case ReportGridColumn.PriorityFlag:
                         return "priority_flag";
-                    case ReportGridColumn.TraceType:
+                    case ReportGridColumn.Source:
                         var traceTypeOrder = new EnumerationFilterHelper<ReportSourceType>(localizer).GetOrders();
                         // Here source_type itself is sorted first by its raw value, then by
                         // source_count, and only then by the localized CASE. The localized order
@@ -157,15 +157,15 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                         query.Append(" [source_type],[source_count] " + ascOrDesc + ", ");
                         AppendOrderBy(query, "source_type", traceTypeOrder);
                         return query.ToString();
-                    case ReportGridColumn.ReportFormat:
+                    case ReportGridColumn.FileFormat:
                         var reportFormatOrder = new EnumerationFilterHelper<ReportFileFormat>(localizer).GetOrders();
                         AppendOrderBy(query, "file_format", reportFormatOrder);
                         return query.ToString();
-                    case ReportGridColumn.Size:
+                    case ReportGridColumn.FileSize:
                         return "file_size";
-                    case ReportGridColumn.Time:
+                    case ReportGridColumn.GeneratedDate:
                         return "generated_time";
-                    case ReportGridColumn.Status:
+                    case ReportGridColumn.Results:
                         return "result";
                 }
             }
@@ -184,7 +184,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                 IEnumerable<ReportGridColumn> searchColumns, IEnumerable<Condition> searchConditions, IEnumerable<string> searchValues,
                 bool matchAllCriteria, string userLanguage)
         {
-            if (searchColumns.IsNullOrEmpty())
+            if (BasicHelper.IsNullOrEmpty(searchColumns))
             {
                 return null;
             }
@@ -201,17 +201,17 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                 {
                     // None means "search everywhere": this adds one group that ORs a filter for
                     // every listed column.
-                    if (columns[i] == ReportGridColumn.None)
+                    if (columns[i] == ReportGridColumn.All)
                     {
                         var filters = new List<Filter<ReportGridColumn>>();
-                        foreach (var column in new[] { ReportGridColumn.ReportName, ReportGridColumn.EmailAddress, ReportGridColumn.TraceType, ReportGridColumn.ReportFormat, ReportGridColumn.Size, ReportGridColumn.Time, ReportGridColumn.FileName, ReportGridColumn.Status })
+                        foreach (var column in new[] { ReportGridColumn.ReportName, ReportGridColumn.PriorityFlag, ReportGridColumn.Source, ReportGridColumn.FileFormat, ReportGridColumn.FileSize, ReportGridColumn.GeneratedDate, ReportGridColumn.SourceCount, ReportGridColumn.Results })
                         {
-                            if (column == ReportGridColumn.ReportFormat)
+                            if (column == ReportGridColumn.FileFormat)
                             {
                                 // Report format is matched through the localized enum names rather
                                 // than the raw text, so it expands to enum filters.
                                 var convertor = new EnumerationFilterHelper<ReportFileFormat>(userLanguage);
-                                filters.AddRange(convertor.CreateEnumFilters(ReportGridColumn.ReportFormat, values[i]));
+                                filters.AddRange(convertor.CreateEnumFilters(ReportGridColumn.FileFormat, values[i]));
                             }
                             else
                             {
@@ -229,9 +229,9 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                         List<Filter<ReportGridColumn>> filters = null;
                         switch (columns[i])
                         {
-                            case ReportGridColumn.ReportFormat:
+                            case ReportGridColumn.FileFormat:
                                 var helper = new EnumerationFilterHelper<ReportFileFormat>(userLanguage);
-                                filters = helper.CreateEnumFilters(ReportGridColumn.ReportFormat, values[i]);
+                                filters = helper.CreateEnumFilters(ReportGridColumn.FileFormat, values[i]);
                                 break;
                             default:
                                 // Columns compared directly are collected into one shared group.

@@ -1,5 +1,3 @@
-using OBROVIK.Utility.DomainModel.Database;
-
 namespace OBROVIK.DataAccess.Data.Scep.Query
 {
     /// <summary>

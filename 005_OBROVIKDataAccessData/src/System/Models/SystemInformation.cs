@@ -28,13 +28,13 @@ namespace OBROVIK.DataAccess.Data.System.Models
         public bool ExpiryNotificationSet { get; set; }
 
         /// <summary>
-        /// Firebird is in use either as the configured server type or as the embedded engine.
+        /// Firebird is in use either as the internal database or as an external one named FIREBIRD.
         /// Queries must be chosen from this check, not from DatabaseType alone.
         /// </summary>
         public bool IsFirebirdDatabaseEngine()
         {
-            return (DatabaseType == DatabaseType.Firebird) ||
-                   (DatabaseType == DatabaseType.Embedded && DatabaseName == DatabaseName.Firebird);
+            return (DatabaseType == DatabaseType.INTERNAL) ||
+                   (DatabaseType == DatabaseType.EXTERNAL && DatabaseName == DatabaseName.FIREBIRD);
         }
 
         public bool GDPRPolicyAccepted { get; set; }

@@ -266,7 +266,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
 
         /// <summary>
         /// Only the last row's values are kept. With no rows, status stays -1, which matches no
-        /// Status branch, so the result is ConlictingTask.None with IsView false.
+        /// Status branch, so the result is ConlictingTask.Complete with IsView false.
         /// </summary>
         internal static ConflictingTaskType GetTaskType(IDataReader dataReader)
         {
@@ -311,24 +311,24 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
         /// </summary>
         private static ConlictingTask GetConflictingTaskType(int status,bool isTrigger, bool isRecurreing)
         {
-            if (status == (int)Status.Pending && isRecurreing )
+            if (status == (int)Status.OnHold && isRecurreing )
             {
-                return ConlictingTask.ConflictingRecurring;
+                return ConlictingTask.Recurring;
             }
-            if(status == (int)Status.Pending && isTrigger)
+            if(status == (int)Status.OnHold && isTrigger)
             {
-                return ConlictingTask.ConflictingTriggerEvent;
+                return ConlictingTask.Trigger;
             }
-            else if(status == (int)Status.Pending && !isTrigger)
+            else if(status == (int)Status.OnHold && !isTrigger)
             {
-                return ConlictingTask.ConflictingOnace;
+                return ConlictingTask.Schedule;
             }
-            else if(status == (int)Status.Executing || status == (int)Status.PausedByUser)
+            else if(status == (int)Status.Processing || status == (int)Status.Cancelling)
             {
-                return ConlictingTask.RunningTask;
+                return ConlictingTask.Active;
             }
 
-            return ConlictingTask.None;
+            return ConlictingTask.Complete;
             
         }
 
@@ -715,7 +715,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
                 Progress = (OperationProgress)dataReader.GetInt32(dataReader.GetOrdinal("operation_progress")),
                 Status = (OperationStatus)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_id")),
                 StatusInfo = dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_info"))
-                    ? OperationStatusInfo.None
+                    ? OperationStatusInfo.Empty
                     : (OperationStatusInfo)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_info")),
                 RetriesAttempted = dataReader.GetInt32(dataReader.GetOrdinal("retry_attempts")),
                 ResultJson = isNull ? string.Empty : dataReader.GetString(dataReader.GetOrdinal("jsonResult"))
@@ -735,7 +735,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
                 Progress = (OperationProgress)dataReader.GetInt32(dataReader.GetOrdinal("operation_progress")),
                 Status = (OperationStatus)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_id")),
                 StatusInfo = dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_info"))
-                    ? OperationStatusInfo.None
+                    ? OperationStatusInfo.Empty
                     : (OperationStatusInfo)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_info")),
                 RetriesAttempted = dataReader.GetInt32(dataReader.GetOrdinal("retry_attempts")),
                 ResultJson = isNull ? string.Empty : dataReader.GetString(dataReader.GetOrdinal("jsonResult"))
@@ -757,7 +757,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
                 Progress = (OperationProgress)dataReader.GetInt32(dataReader.GetOrdinal("operation_progress")),
                 Status = (OperationStatus)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_id")),
                 StatusInfo = dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_info"))
-                    ? OperationStatusInfo.None
+                    ? OperationStatusInfo.Empty
                     : (OperationStatusInfo)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_info")),
                 RetriesAttempted = dataReader.GetInt32(dataReader.GetOrdinal("retry_attempts"))
             };
@@ -774,7 +774,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
                 Progress = (OperationProgress)dataReader.GetInt32(dataReader.GetOrdinal("operation_progress")),
                 Status = (OperationStatus)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_id")),
                 StatusInfo = dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_info"))
-                    ? OperationStatusInfo.None
+                    ? OperationStatusInfo.Empty
                     : (OperationStatusInfo)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_info")),
                 RetriesAttempted = dataReader.GetInt32(dataReader.GetOrdinal("retry_attempts"))
             };
@@ -858,7 +858,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
 
         /// <summary>
         /// Built for rows from an outer join where a device may have no operation. Null operation
-        /// columns fall back to 0, OperationStatus.Idle and 0 for progress. device_id,
+        /// columns fall back to 0, OperationStatus.NotStarted and 0 for progress. device_id,
         /// serial_number and ip_address must be non-null.
         /// </summary>
         private static DeviceOperationProgress OneDeviceOperationProgressFrom(IDataReader dataReader) =>
@@ -870,7 +870,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
                 DeviceIp = dataReader.GetString(dataReader.GetOrdinal("ip_address")),
                 InRetryMode = dataReader.GetIntNullable("InRetryMode") == 1,
                 DetailedStatus = dataReader.IsDBNull(dataReader.GetOrdinal("operation_type"))? 0: (OperationType)dataReader.GetInt32(dataReader.GetOrdinal("operation_type")),
-                Status = dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_id")) ? OperationStatus.Idle: (OperationStatus)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_id")),
+                Status = dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_id")) ? OperationStatus.NotStarted: (OperationStatus)dataReader.GetInt32(dataReader.GetOrdinal("operation_status_id")),
                 StatusInfo = (OperationStatusInfo)(dataReader.IsDBNull(dataReader.GetOrdinal("operation_status_info")) ? 0 : dataReader.GetInt32(dataReader.GetOrdinal("operation_status_info"))),
                 Progress = (OperationProgress)(dataReader.IsDBNull(dataReader.GetOrdinal("operation_progress")) ? 0 : dataReader.GetInt32(dataReader.GetOrdinal("operation_progress"))),
             };

@@ -11,10 +11,10 @@ namespace OBROVIK.DataAccess.Data.Task.Helpers
     {
         public static TaskColumnType[] SupportedCustomSortColumns =
         {
-            TaskColumnType.OPERATIONTYPE,
-            TaskColumnType.STATUS,
-            TaskColumnType.TASKTYPE,
-            TaskColumnType.TRIGGERTYPE
+            TaskColumnType.OperationType,
+            TaskColumnType.Status,
+            TaskColumnType.TaskType,
+            TaskColumnType.TriggerType
         };
         /// <summary>
         /// Returns null for a column not listed as supported; throws when the column has no
@@ -22,7 +22,7 @@ namespace OBROVIK.DataAccess.Data.Task.Helpers
         /// </summary>
         public static string GetCustomSortQueryPart(TaskColumnType sortColumn, string sortOrder, string userLanguage)
         {
-            if (!DbParamHelpers.Select.TryGetValue(sortColumn, out var sortColumnDb))
+            if (!DbParamHelpers.PropertyColumnMap.TryGetValue(sortColumn, out var sortColumnDb))
             {
                 throw new ArgumentException($"Mapping for sort column {sortColumn} does not exists.");
             }
@@ -36,19 +36,19 @@ namespace OBROVIK.DataAccess.Data.Task.Helpers
 
             switch (sortColumn)
             {
-                case TaskColumnType.OPERATIONTYPE:
+                case TaskColumnType.OperationType:
                     // Direction applies to the localized label only; ties are then broken by
                     // operations_count.
-                    return sorter.GetLocalizedSortQueryPart(sortColumnDb, TaskType.NOTIFICATION) + " " + sortOrder + ", \"operations_count\" ";
-                case TaskColumnType.STATUS:
-                    return sorter.GetLocalizedSortQueryPart(sortColumnDb, Status.NONE);
-                case TaskColumnType.TASKTYPE:
+                    return sorter.GetLocalizedSortQueryPart(sortColumnDb, TaskType.Notifications) + " " + sortOrder + ", \"operations_count\" ";
+                case TaskColumnType.Status:
+                    return sorter.GetLocalizedSortQueryPart(sortColumnDb, Status.OnHold);
+                case TaskColumnType.TaskType:
                     // Task type sorts by the raw column name, with no localization.
                     return sortColumnDb;
-                case TaskColumnType.TRIGGERTYPE:
+                case TaskColumnType.TriggerType:
                     // First orders by the column in the given direction, then by the localized
                     // trigger_type label.
-                    return $" \"{sortColumnDb}\" {sortOrder}, " + sorter.GetLocalizedSortQueryPart("trigger_type", TriggerEventType.DEVICEPROPERTYUPDATION);
+                    return $" \"{sortColumnDb}\" {sortOrder}, " + sorter.GetLocalizedSortQueryPart("trigger_type", TriggerEventType.DevciePropertyChanged);
                 default:
                     return null;
             }

@@ -20,17 +20,17 @@ public class DbParamHelpers
     internal static Dictionary<TaskColumnType, string> PropertyColumnMap = new()
     {
         { TaskColumnType.TaskName, "task_name" },
-        { TaskColumnType.TaskStatus, "status_id" },
+        { TaskColumnType.Status, "status_id" },
         { TaskColumnType.StartTime, "start_time" },
         { TaskColumnType.ScheduledTime, "scheduled_time" },
         { TaskColumnType.CreateTime, "create_time" },
         { TaskColumnType.FinishTime, "finish_time" },
         { TaskColumnType.CreatedBy, "created_by" },
-        { TaskColumnType.TaskDescription, "task_description" },
-        { TaskColumnType.TaskType, "ui_task_type" },
-        { TaskColumnType.DeviceSerialNumber, "serial_number" },
-        { TaskColumnType.DeviceModelName, "model_name" },
-        { TaskColumnType.DeviceAddress, "device_ip" },
+        { TaskColumnType.Description, "task_description" },
+        { TaskColumnType.OperationType, "ui_task_type" },
+        { TaskColumnType.SerialNumber, "serial_number" },
+        { TaskColumnType.ModelName, "model_name" },
+        { TaskColumnType.DeviceIpAddress, "device_ip" },
         { TaskColumnType.Progress, "progress" },
         { TaskColumnType.TimeRemaining, "time_remaining" },
         { TaskColumnType.IsEnabled, "isEnable" },
@@ -46,7 +46,7 @@ public class DbParamHelpers
             dbController.CreateParameter("taskName", createTask.taskName),
             dbController.CreateParameter("taskDescription", createTask.taskDescription),
             dbController.CreateParameter("isPersistent", Convert.ToInt32(createTask.isPersistent)),
-            dbController.CreateParameter("status", Status.PENDING),
+            dbController.CreateParameter("status", Status.OnHold),
             createTask.schedule != TaskTrigger.Immediate ?  dbController.CreateParameter("scheduledTime", createTask.scheduledTime) :
             dbController.CreateParameter("scheduledTime", null),
             dbController.CreateParameter("createTime", DateTime.UtcNow),
@@ -109,7 +109,7 @@ public class DbParamHelpers
             dbController.CreateParameter("taskId", taskId),
             dbController.CreateParameter("taskName", createTask.taskName),
             dbController.CreateParameter("taskDescription", createTask.taskDescription),
-            dbController.CreateParameter("status", Status.PENDING),
+            dbController.CreateParameter("status", Status.OnHold),
             createTask.schedule == TaskTrigger.Scheduled ? dbController.CreateParameter("scheduledTime", createTask.scheduledTime) : dbController.CreateParameter("scheduledTime", DateTime.UtcNow),
             dbController.CreateParameter("createTime", DateTime.UtcNow),
             dbController.CreateParameter("taskJsonDef", createTask.jsonDefinition),
@@ -247,7 +247,7 @@ public class DbParamHelpers
     /// Progress defaults to Unknown and the status info to the enum's zero value when the caller
     /// does not give them.
     /// </summary>
-    internal static List<IDbDataParameter> GetUpdateOperationStatusParams(IDbController dbController, int operationId, OperationStatus status, OperationProgress progress = OperationProgress.Unknown, OperationStatusInfo operationStatusInfo = default)
+    internal static List<IDbDataParameter> GetUpdateOperationStatusParams(IDbController dbController, int operationId, OperationStatus status, OperationProgress progress = OperationProgress.None, OperationStatusInfo operationStatusInfo = default)
     {
         return new List<IDbDataParameter>()
         {
@@ -658,7 +658,7 @@ public class DbParamHelpers
                     // Serial numbers live on devices, not tasks, so the match goes through the
                     // task-to-device mappings. Both the direct mapping and the trigger mapping
                     // count, and UNION removes duplicate pairs.
-                    case TaskColumnType.DeviceSerialNumber: // "serial_number"
+                    case TaskColumnType.SerialNumber: // "serial_number"
                         predicate = $"EXISTS(\r\n" +
                             $"                                SELECT tDeviceMapping.\"device_id\"\r\n" +
                             $"                                FROM(\r\n" +

@@ -1,6 +1,7 @@
 #region Using Directive
 
 using System;
+using OBROVIK.DataAccess.Data.Task.Converter;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -39,7 +40,7 @@ namespace OBROVIK.DataAccess.Data.Task.Models
 
             // Trigger fields stay at their defaults unless the task is triggered and has a
             // definition.
-            if (request.Schedule == TaskTrigger.TASKTRIGGER && request.TriggerDefinition != null)
+            if (request.Schedule == TaskTrigger.Trigerred && request.TriggerDefinition != null)
             {
                 TriggerType = request.TriggerDefinition.TriggerEvent;
                 DevicePropertyId = request.TriggerDefinition.PropertyName;
@@ -48,7 +49,7 @@ namespace OBROVIK.DataAccess.Data.Task.Models
                 TriggerParams = request.TriggerDefinition.TriggerParams;
             }
 
-            if (request.Schedule == TaskTrigger.TASKRECURRING)
+            if (request.Schedule == TaskTrigger.Recurring)
             {
                 RecurringScheduleType = request.RecurringTaskSettings.Frequency;
             }
@@ -61,8 +62,8 @@ namespace OBROVIK.DataAccess.Data.Task.Models
             UiTaskType = TaskType;
 
             // A management task with exactly one operation is shown as that operation's own task
-            // type, when it maps to one; otherwise it stays MANAGEMENT.
-            if (TaskType == TaskType.MANAGEMENT && OperationsCount == 1)
+            // type, when it maps to one; otherwise it stays AutomaticConfiguration.
+            if (TaskType == TaskType.AutomaticConfiguration && OperationsCount == 1)
             {
                 var uiTaskType = request.Operations[0].Type.ToTaskType();
                 UiTaskType = uiTaskType ?? TaskType;

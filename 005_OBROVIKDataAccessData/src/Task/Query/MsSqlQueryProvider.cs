@@ -1,14 +1,14 @@
 using OBROVIK.DataAccess.DbController.Abstract;
 using System.Collections.Generic;
 using System;
-using OBROVIK.UtilityModel.Constants;
+using OBROVIK.DataAccess.Data.Task.DBQuery;
 
 namespace OBROVIK.DataAccess.Data.Task.Query
 {
 
     public class MsSqlQueryProvider : QueryProvider, IMsSqlQueryProviderType
     {
-        public override Dictionary<string, string> taskTypes => QueryConstants.TaskTypeQuery;
+        public override Dictionary<string, string> taskTypes => DBQueries.TaskListQueries;
         /// <summary>
         /// This property has no SQL statement behind it and throws on every read.
         /// </summary>
@@ -71,15 +71,15 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         public override string SelectPersistentTasks =>
             $@"select * from tasks where isPersistent=1";
 
-        public override string SelectTasksAll => QueryConstants.SelectTasksAll;
+        public override string SelectTasksAll => DBQueries.AllTasksQuery;
 
-        public override string SelectActiveTasks => QueryConstants.SelectActiveTasks;
+        public override string SelectActiveTasks => DBQueries.ActiveTasksQuery;
 
-        public override string SelectActiveDiscoveryTaskIds => QueryConstants.SelectActiveDiscoveryTaskIds;
+        public override string SelectActiveDiscoveryTaskIds => DBQueries.SelectActiveType4TaskIdsQuery;
 
-        public override string SelectScheduledTasks => QueryConstants.SelectScheduledTasks;
+        public override string SelectScheduledTasks => DBQueries.ScheduledTasksQuery;
 
-        public override string SelectCompletedTasks => QueryConstants.SelectCompletedTasks;
+        public override string SelectCompletedTasks => DBQueries.CompletedTasksQuery;
 
         /// <summary>
         /// A task appears once even when it shares several devices, because IN does not multiply
@@ -744,20 +744,20 @@ and Operations.operation_type in (8,9) and Operations.target_type=0 and Operatio
                 LEFT JOIN TaskViewMapping AS TVM ON TD.task_id = TVM.task_id
                 WHERE t.task_id = @taskId
             ";
-        public override string ConflictTasksForCompleteTaskList => QueryConstants.ConflictTasksForCompleteTaskList;
-        public override string ConflictTasksForActiveTaskList => QueryConstants.ConflictTasksForActiveTaskList;
-        public override string ConflictScheduleTasksForScheduleTaskListDevice => QueryConstants.ConflictScheduleTasksForScheduleTaskListDevice;
-        public override string ConflictScheduleTasksForScheduleTaskListView => QueryConstants.ConflictScheduleTasksForScheduleTaskListView;
-        public override string ConflictTriggerTasksForScheduleTaskListDevice => QueryConstants.ConflictTriggerTasksForScheduleTaskListDevice;
-        public override string ConflictTriggerTasksForScheduleTaskListView => QueryConstants.ConflictTriggerTasksForScheduleTaskListView;
+        public override string ConflictTasksForCompleteTaskList => DBQueries.SelectDeviceFinishedOverlapsByTaskQuery;
+        public override string ConflictTasksForActiveTaskList => DBQueries.SelectDeviceActiveTasksByTaskQuery;
+        public override string ConflictScheduleTasksForScheduleTaskListDevice => DBQueries.SelectDeviceScheduleConflictsByTaskQuery;
+        public override string ConflictScheduleTasksForScheduleTaskListView => DBQueries.SelectViewScheduleConflictsByTaskQuery;
+        public override string ConflictTriggerTasksForScheduleTaskListDevice => DBQueries.SelectDeviceTriggerConflictsByTaskQuery;
+        public override string ConflictTriggerTasksForScheduleTaskListView => DBQueries.SelectViewTriggerConflictsByTaskQuery;
         public override string _selectDeviceByTaskId =>
              $@"SELECT device_id from TaskDeviceMapping where task_id=@taskId";
         public override string _selectDeviceByTriggerTaskId =>
             $@"SELECT device_id from TriggerTaskDeviceMapping where task_id=@taskId";
 
-        public override string SelectJsonDefinition => QueryConstants.SelectJsonDefinition;
+        public override string SelectJsonDefinition => DBQueries.SelectTaskJsonDefinitionQuery;
 
-        public override string CleanDeadActiveTasks => QueryConstants.CleanDeadActiveTasks;
+        public override string CleanDeadActiveTasks => DBQueries.DeleteStaleActiveTasksQuery;
 
         public override string CreateTaskTimeline =>
         $@"INSERT INTO [TasksTimeline]
@@ -950,9 +950,9 @@ and Operations.operation_type in (8,9) and Operations.target_type=0 and Operatio
                     ORDER BY [schedule_time])
             WHERE [task_id] = @taskId";
 
-        public override string GetAllActiveTaskIds => QueryConstants.GetAllActiveTaskIds;
-        public override string UpdateOperationStatusByTaskId => QueryConstants.UpdateOperationStatusByTaskId;
-        public override string SelectOperationTargetsCount => QueryConstants.SelectOperationTargetsCount;
+        public override string GetAllActiveTaskIds => DBQueries.SelectActiveTaskDefinitionsQuery;
+        public override string UpdateOperationStatusByTaskId => DBQueries.FinishProcessingOperationsQuery;
+        public override string SelectOperationTargetsCount => DBQueries.SelectOperationCountByTypeQuery;
         public override string SelectNotCompletedTasksByTaskType =>
         $@"SELECT  task_id
             FROM Tasks

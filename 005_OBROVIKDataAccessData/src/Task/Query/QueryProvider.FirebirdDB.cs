@@ -4,8 +4,8 @@ namespace OBROVIK.DataAccess.Data.Task.Query
 {
     public class FirebirdQueryProvider : QueryProvider, DataAccess.DbController.Abstract.IFirebirdQueryProviderType
     {
-        public override Dictionary<string, string> taskTypes { get { return DbControllerConstants.taskType; } }
-        public override Dictionary<string, string> taskCountTypes { get { return DbControllerConstants.taskCountType; } }
+        public override Dictionary<string, string> taskTypes { get { return SQLConstants.PaginationSQLs; } }
+        public override Dictionary<string, string> taskCountTypes { get { return SQLConstants.PaginationSQLsForAllCount; } }
         public override string TryGetPersistentOperation { get { return @"SELECT ""operation_id"" FROM ""Operations"" WHERE ""task_id"" = @taskId AND ""operation_type"" = @operationType AND ""target"" = @target";} }
         public override string SelectViewName { get { return "SELECT \"name\" AS \"view_name\" FROM \"ViewTree\" WHERE \"view_id\"=@viewId"; } }
         /// <summary>
@@ -29,11 +29,11 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         public override string UpdateQuartzJobIdByTaskId { get { return @"Update ""Tasks"" Set ""job_id"" = @jobId WHERE ""task_id"" = @taskId"; } }
         public override string SelectTasksByTaskIds { get { return @"SELECT * FROM ""Tasks"" WHERE ""task_id"" IN (@taskIds)"; } }
         public override string SelectPersistentTasks { get { return @"select * from ""Tasks"" where ""isPersistent"" = 1"; } }
-        public override string SelectTasksAll { get { return DbControllerConstants.SELECT_TASKS_ALL; } }
-        public override string SelectActiveTasks { get { return DbControllerConstants.SELECT_TASKS_ACTIVE; } }
-        public override string SelectActiveDiscoveryTaskIds { get { return DbControllerConstants.SELECT_ACTIVE_DISCOVERY_TASK_IDS; } }
-        public override string SelectScheduledTasks { get { return DbControllerConstants.SELECT_TASKS_SCHEDULED; } }
-        public override string SelectCompletedTasks { get { return DbControllerConstants.SELECT_TASKS_COMPLETED; } }
+        public override string SelectTasksAll { get { return SQLConstants.PageStringAll; } }
+        public override string SelectActiveTasks { get { return SQLConstants.PageStringActive; } }
+        public override string SelectActiveDiscoveryTaskIds { get { return DBQuery.DBQueries.SelectActiveType4TaskIdsQuery; } }
+        public override string SelectScheduledTasks { get { return SQLConstants.PageStringScheduled; } }
+        public override string SelectCompletedTasks { get { return SQLConstants.PageStringCompleted; } }
         public override string SelectDevicesTasks { get { return @"SELECT tasks.""task_id"", ""task_name"", ""created_by"", ""status_id"", ""create_time"", ""scheduled_time"", ""taskJsonDefinition"",""start_time"", ""isPersistent"" FROM ""Tasks"" as tasks WHERE tasks.""task_id"" IN (SELECT ""task_id"" FROM ""TaskDeviceMapping"" WHERE ""device_id"" IN (@deviceIds))"; } }
         public override string SelectTaskByTaskId { get { return "SELECT * FROM \"Tasks\" WHERE \"task_id\" =@taskId"; } }
         public override string SelectOperationsByTaskIdNoResult { get { return @"SELECT ""operation_id"", ""operation_type"", ""retry_attempts"", ""operation_status_id"", ""operation_status_info"",""operation_progress"", ""target"" FROM ""Operations"" WHERE ""task_id"" = @taskId"; } }
@@ -288,16 +288,16 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         /// </summary>
         public override string GetTaskType { get { return @"SELECT t.""status_id"", t.""schedule_type"", TD.""task_id"",TD.""trigger_data_id"",TVM.""task_view_mapping_id"" FROM ""Tasks"" AS t LEFT JOIN ""TriggerData"" AS TD ON TD.""task_id"" = t.""task_id"" LEFT JOIN ""TaskViewMapping"" AS TVM ON TD.""task_id"" = TVM.""task_id"" WHERE t.""task_id"" = @taskId";
         } }
-        public override string ConflictTasksForCompleteTaskList { get { return DbControllerConstants.CONFLICT_TASK_FOR_COMPLETE_TASK_LIST; } }
-        public override string ConflictTasksForActiveTaskList { get { return DbControllerConstants.CONFLICT_TASK_FOR_ACTIVE_TASK_LIST; } }
-        public override string ConflictScheduleTasksForScheduleTaskListDevice { get { return DbControllerConstants.CONFLICT_TASK_SCHEDULED_FOR_SCHEDULED_TASK_LIST_DEVICE; } }
-        public override string ConflictScheduleTasksForScheduleTaskListView { get { return DbControllerConstants.CONFLICT_TASK_SCHEDULED_FOR_SCHEDULED_TASK_LIST_VIEW; } }
-        public override string ConflictTriggerTasksForScheduleTaskListDevice { get { return DbControllerConstants.CONFLICT_TASK_TRIGGERED_FOR_SCHEDULED_TASK_LIST_DEVICE; } }
-        public override string ConflictTriggerTasksForScheduleTaskListView { get { return DbControllerConstants.CONFLICT_TASK_TRIGGERED_FOR_SCHEDULED_TASK_LIST_VIEW; } }
+        public override string ConflictTasksForCompleteTaskList { get { return SQLConstants.RefreshTempTasksForDevice; } }
+        public override string ConflictTasksForActiveTaskList { get { return SQLConstants.GetTasksBetweenTaskStartAndEndTime; } }
+        public override string ConflictScheduleTasksForScheduleTaskListDevice { get { return SQLConstants.GetTasksFromTimelineAndTaskTimeForDevices; } }
+        public override string ConflictScheduleTasksForScheduleTaskListView { get { return SQLConstants.GetTasksFromTimelineAndTaskTimeForView; } }
+        public override string ConflictTriggerTasksForScheduleTaskListDevice { get { return SQLConstants.GetConflictingEnabledMultiDeviceTriggersByDevice; } }
+        public override string ConflictTriggerTasksForScheduleTaskListView { get { return SQLConstants.GetConflictingEnabledMultiDeviceTriggersByView; } }
         public override string _selectDeviceByTaskId { get { return "SELECT \"device_id\" from \"TaskDeviceMapping\" where \"task_id\"=@taskId"; } }
         public override string _selectDeviceByTriggerTaskId { get { return "SELECT \"device_id\" from \"TriggerTaskDeviceMapping\" where \"task_id\"=@taskId"; } }
-        public override string SelectJsonDefinition { get { return DbControllerConstants.SELECT_JSON_DEFINITION;  } }
-        public override string CleanDeadActiveTasks { get { return DbControllerConstants.CLEAN_DEAD_ACTIVE_TASKS;  } }
+        public override string SelectJsonDefinition { get { return SQLConstants.GetTaskJsonDefinitionById;  } }
+        public override string CleanDeadActiveTasks { get { return SQLConstants.DeleteCancelledTasksPriorToFiveDays;  } }
         /// <summary>
         /// One row per planned occurrence. The conflict and next-run queries read these rows, not
         /// Tasks.scheduled_time.
@@ -326,10 +326,10 @@ namespace OBROVIK.DataAccess.Data.Task.Query
                     ORDER BY ""schedule_time"")
             WHERE ""task_id"" = @taskId";
         } }
-        public override string GetAllActiveTaskIds { get { return DbControllerConstants.GET_ALL_ACTIVE_TASK_IDS; }  }
+        public override string GetAllActiveTaskIds { get { return SQLConstants.SelectIDsFromTaskWherePersistantAndCanceled; }  }
         
-        public override string UpdateOperationStatusByTaskId { get { return DbControllerConstants.UPDATE_OPERATION_STATUS_BY_TASK_ID; } }
-        public override string SelectOperationTargetsCount { get { return DbControllerConstants.SELECT_OPERATION_TARGETS_COUNT; } }
-        public override string SelectNotCompletedTasksByTaskType { get { return DbControllerConstants.SELECT_NOT_COMPLETED_TASKS_BY_TASK_TYPE; } }
+        public override string UpdateOperationStatusByTaskId { get { return SQLConstants.GetTargetDevicesAndTaskIdFromTime; } }
+        public override string SelectOperationTargetsCount { get { return SQLConstants.GetOperationCount; } }
+        public override string SelectNotCompletedTasksByTaskType { get { return SQLConstants.GetDuplicateEmbeddedTasks; } }
     }
 }

@@ -23,6 +23,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         TimeRemaining,
         IsEnabled,
         ModelName,
-        DeviceIpAddress
+        DeviceIpAddress,
+        TaskType,
+        TriggerType
     }
 }

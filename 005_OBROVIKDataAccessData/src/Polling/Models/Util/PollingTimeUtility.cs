@@ -52,7 +52,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Models.Util
             
             //Select the appropriate dictionary based on the Category offset
             //Get the device count threshold closest to the device count
-            var thresholds = category == PollingCategory.Counter ? PollingConstants.DeviceCountIntervalLong : PollingConstants.DeviceCountIntervalShort;
+            var thresholds = category == PollingCategory.Counters ? PollingConstants.DeviceCountIntervalLong : PollingConstants.DeviceCountIntervalShort;
             // Thresholds are read in insertion order, so the dictionaries must stay sorted by
             // ascending device count.
             int interval = -1;

@@ -9,6 +9,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp
         Error,
         ConnectionProblem,
         AuthenticationFailed,
-        BadProtocol
+        BadProtocol,
+        NoSuchObject,
+        NoSuchInstance,
+        SnmpSetFailure,
+        NoError = Success
     }
 }

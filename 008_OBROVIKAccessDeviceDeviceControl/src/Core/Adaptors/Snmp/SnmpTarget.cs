@@ -1,5 +1,4 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Dns;
-using OBROVIK.AccessDevice.DeviceController.Core.Migration;
 using OBROVIK.Utility.DomainModel.DeviceController.Enum;
 using System;
 using System.Collections;

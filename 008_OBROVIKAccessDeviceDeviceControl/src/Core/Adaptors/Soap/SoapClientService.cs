@@ -16,6 +16,7 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Security.Protection;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Messaging;
 using OBROVIK.Utility.Common.Log;
+using OBROVIK.Utility.Common.Security;
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
 {

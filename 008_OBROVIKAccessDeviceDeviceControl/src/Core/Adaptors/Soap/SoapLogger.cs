@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Security.Protection;
 using OBROVIK.Utility.Common.Log;
+using OBROVIK.Utility.Common.Security;
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
 {

@@ -1,0 +1,609 @@
+#pragma warning disable 1591
+
+namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement {
+    using System.CodeDom.Compiler;
+    using System.Xml.Serialization;
+
+    public interface IHypasApplicationManagementService {
+        
+        get_service_informationResponse get_service_information(get_service_informationRequest get_service_informationRequest);
+        
+        install_hypas_applicationResponse install_hypas_application(install_hypas_applicationRequest install_hypas_applicationRequest);
+        
+        check_hypas_application_install_statusResponse check_hypas_application_install_status(check_hypas_application_install_statusRequest check_hypas_application_install_statusRequest);
+        
+        get_hypas_application_countResponse get_hypas_application_count(get_hypas_application_countRequest get_hypas_application_countRequest);
+        
+        create_hypas_application_enumerationResponse create_hypas_application_enumeration(create_hypas_application_enumerationRequest create_hypas_application_enumerationRequest);
+        
+        get_hypas_application_listResponse get_hypas_application_list(get_hypas_application_listRequest get_hypas_application_listRequest);
+        
+        destroy_hypas_application_enumerationResponse destroy_hypas_application_enumeration(destroy_hypas_application_enumerationRequest destroy_hypas_application_enumerationRequest);
+        
+        activate_hypas_applicationResponse activate_hypas_application(activate_hypas_applicationRequest activate_hypas_applicationRequest);
+        
+        deactivate_hypas_applicationResponse deactivate_hypas_application(deactivate_hypas_applicationRequest deactivate_hypas_applicationRequest);
+        
+        uninstall_hypas_applicationResponse uninstall_hypas_application(uninstall_hypas_applicationRequest uninstall_hypas_applicationRequest);
+        
+        search_hypas_application_by_idResponse search_hypas_application_by_id(search_hypas_application_by_idRequest search_hypas_application_by_idRequest);
+        
+        get_hypas_application_maximum_numberResponse get_hypas_application_maximum_number(get_hypas_application_maximum_numberRequest get_hypas_application_maximum_numberRequest);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum IMAGE_FILE_FORMAT_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum INSTALL_STATUS_TYPE {
+        
+        INSTALL_STATUS_COMPLETED,
+    }
+    
+    [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
+    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum RESULT_CODE_TYPE
+    {
+      SUCCESS,
+      INTERNAL_ERROR,
+      NOT_SUPPORTED_ERROR,
+      DEEP_SLEEP_NOW_ERROR,
+      OVERLAPPED_REGISTRATION_ERROR,
+      NON_REGISTRATION_ERROR,
+      INVALID_DATA_TYPE_ERROR,
+      INDIVIDUAL_ERROR,
+      CAPABILITY_ERROR,
+      HTTP_INVALID_PARAM_ERROR,
+      HTTP_OUT_OF_RESOURCE_ERROR,
+      HTTP_COMMUNICATION_ERROR,
+      HTTP_PROCESSING_ERROR,
+      HTTP_XMPP_LOGIN_ERROR,
+      HTTP_INTERNAL_ERROR,
+      HTTP_AUTHENTICATION_ERROR,
+      HTTP_REQUEST_ERROR,
+      HTTP_SERVER_ERROR,
+      HTTP_RESET_ERROR,
+      HTTP_ABORTED_ERROR,
+      HTTP_OTHER_ERROR,
+      XMPP_INVALID_PARAM_ERROR,
+      XMPP_OUT_OF_RESOURCE_ERROR,
+      XMPP_COMMUNICATION_ERROR,
+      XMPP_LOGIN_ERROR,
+      XMPP_INTERNAL_ERROR,
+      XMPP_OTHER_ERROR,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class activate_hypas_applicationRequest {
+        
+        private string activation_keyField;
+        
+        private int application_numberField;
+        
+        private string license_typeField;
+        
+        public string activation_key {
+            get {
+                return this.activation_keyField;
+            }
+            set {
+                this.activation_keyField = value;
+            }
+        }
+        
+        public int application_number {
+            get {
+                return this.application_numberField;
+            }
+            set {
+                this.application_numberField = value;
+            }
+        }
+        
+        public string license_type {
+            get {
+                return this.license_typeField;
+            }
+            set {
+                this.license_typeField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class activate_hypas_applicationResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class check_hypas_application_install_statusRequest {
+        
+        private int idField;
+        
+        public int id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class check_hypas_application_install_statusResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class create_hypas_application_enumerationRequest {
+        
+        private int numberField;
+        
+        public int number {
+            get {
+                return this.numberField;
+            }
+            set {
+                this.numberField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class create_hypas_application_enumerationResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        private int enumerationField;
+        
+        private bool enumerationSpecifiedField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+        
+        public int enumeration {
+            get {
+                return this.enumerationField;
+            }
+            set {
+                this.enumerationField = value;
+            }
+        }
+        
+        public bool enumerationSpecified {
+            get {
+                return this.enumerationSpecifiedField;
+            }
+            set {
+                this.enumerationSpecifiedField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class deactivate_hypas_applicationRequest {
+        
+        private int application_numberField;
+        
+        public int application_number {
+            get {
+                return this.application_numberField;
+            }
+            set {
+                this.application_numberField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class deactivate_hypas_applicationResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class destroy_hypas_application_enumerationRequest {
+        
+        private int enumerationField;
+        
+        public int enumeration {
+            get {
+                return this.enumerationField;
+            }
+            set {
+                this.enumerationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class destroy_hypas_application_enumerationResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class get_hypas_application_countRequest {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_hypas_application_countResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        private int countField;
+        
+        private bool countSpecifiedField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+        
+        public int count {
+            get {
+                return this.countField;
+            }
+            set {
+                this.countField = value;
+            }
+        }
+        
+        public bool countSpecified {
+            get {
+                return this.countSpecifiedField;
+            }
+            set {
+                this.countSpecifiedField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class get_hypas_application_listRequest {
+        
+        private int enumerationField;
+        
+        private int numberField;
+        
+        public int enumeration {
+            get {
+                return this.enumerationField;
+            }
+            set {
+                this.enumerationField = value;
+            }
+        }
+        
+        public int number {
+            get {
+                return this.numberField;
+            }
+            set {
+                this.numberField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_hypas_application_listResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        private string[] informationField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+        
+        public string[] information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class get_hypas_application_maximum_numberRequest {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_hypas_application_maximum_numberResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_service_informationResponse {
+
+        private RESULT_CODE_TYPE resultField;
+
+        private string informationField;
+
+        private string versionField;
+
+        private string release_dateField;
+
+        private string model_nameField;
+
+        /// <remarks/>
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+
+        /// <remarks/>
+        public string information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+
+        /// <remarks/>
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+
+        /// <remarks/>
+        public string release_date {
+            get {
+                return this.release_dateField;
+            }
+            set {
+                this.release_dateField = value;
+            }
+        }
+
+        /// <remarks/>
+        public string model_name {
+            get {
+                return this.model_nameField;
+            }
+            set {
+                this.model_nameField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class install_hypas_applicationRequest {
+        
+        private string application_dataField;
+        
+        public string application_data {
+            get {
+                return this.application_dataField;
+            }
+            set {
+                this.application_dataField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class install_hypas_applicationResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class search_hypas_application_by_idRequest {
+        
+        private int application_numberField;
+        
+        public int application_number {
+            get {
+                return this.application_numberField;
+            }
+            set {
+                this.application_numberField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class search_hypas_application_by_idResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
+    public partial class uninstall_hypas_applicationRequest {
+        
+        private int application_numberField;
+        
+        public int application_number {
+            get {
+                return this.application_numberField;
+            }
+            set {
+                this.application_numberField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class uninstall_hypas_applicationResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+}
