@@ -73,8 +73,8 @@ namespace OBROVIK.DataAccess.Data.Device
                                  licenseType: GetOptionalFunctionLicenseType(dataReader),
                                  remainingCounts: dataReader.GetIntNullable("remaining_counts"),
                                  expirationDate: dataReader.GetDateTimeNullable("expiration_date"),
-                                 isKnaChange: false,
-                                 isKnaOrder: false);
+                                 isKeyRequiredForActivation: false,
+                                 isTrialActivationSupported: false);
 
         /// <summary>
         ///     list of Devices from Data Set

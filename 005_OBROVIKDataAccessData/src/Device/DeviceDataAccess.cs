@@ -12,7 +12,6 @@ using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Certificates;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.Device.Filtter;
-using OBROVIK.Utility.DomainModel.Device.HomePage;
 using OBROVIK.Utility.DomainModel.Device.OptionalFunctions;
 using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
 using OBROVIK.Utility.DomainModel.DeviceList;
@@ -502,9 +501,7 @@ namespace OBROVIK.DataAccess.Data.Device
             if (affectedRows == 0)
             {
                 logger.SecureLogWarning(
-                    $"{nameof(UpdateStatusByIpAddress)}(): " +
-                        $"Unable to set status [{deviceStatus}] " +
-                        $"for device with IP = {ipAddress:secure}");
+                    $"{nameof(UpdateStatusByIpAddress)}(): Unable to set status [{deviceStatus}] for device with IP = {ipAddress:secure}");
                 return false;
             }
 
@@ -513,17 +510,12 @@ namespace OBROVIK.DataAccess.Data.Device
             if (affectedRows == 1)
             {
                 logger.SecureLogWarning(
-                    $"{nameof(UpdateStatusByIpAddress)}(): " +
-                        $"Set status [{deviceStatus}] " +
-                        $"for device with IP = {ipAddress:secure}");
+                    $"{nameof(UpdateStatusByIpAddress)}(): Set status [{deviceStatus}] for device with IP = {ipAddress:secure}");
                 return true;
             }
 
             logger.SecureLogError(
-                $"{nameof(UpdateStatusByIpAddress)}(): " +
-                    $"Unexpected behavior during changing status [{deviceStatus}] " +
-                    $"for device with IP = {ipAddress:secure}: " +
-                    $"affectedRows = {affectedRows}");
+                $"{nameof(UpdateStatusByIpAddress)}(): Unexpected behavior during changing status [{deviceStatus}] for device with IP = {ipAddress:secure}: affectedRows = {affectedRows}");
 
             return true;
         }
@@ -798,8 +790,7 @@ namespace OBROVIK.DataAccess.Data.Device
                         : _queryProvider.UpdateDeviceQuery;
                     uow.ExecuteNonQuery(query, parametersForInsert);
                     logger.SecureLogDebug(
-                        $"{nameof(InsertOrUpdate)}(): " +
-                        $"Updated device with ID = {device.DeviceId:hash}, IP = {device.IpAddress:secure}");
+                        $"{nameof(InsertOrUpdate)}(): Updated device with ID = {device.DeviceId:hash}, IP = {device.IpAddress:secure}");
                 }
                 else
                 {
@@ -813,12 +804,9 @@ namespace OBROVIK.DataAccess.Data.Device
                             if (IsGwDiscoveredDevicesLimitReached(uow))
                             {
                                 logger.SecureLogWarning(
-                                $"{nameof(InsertOrUpdate)}(): " +
-                                $"Adding new device with ID = {device.DeviceId:hash} " +
-                                $"(IP = {device.IpAddress:secure}) failed: " +
-                                $"limit of discovered devices has been reached");
+                                $"{nameof(InsertOrUpdate)}(): Adding new device with ID = {device.DeviceId:hash} (IP = {device.IpAddress:secure}) failed: limit of discovered devices has been reached");
 
-                                errorOperationResult = OperationStatusInfo.AddDevicesFailedBecauseLimitReached;
+                                errorOperationResult = OperationStatusInfo.DiscoveredDevicesLimitReached;
                                 // Returns from inside the using block without Commit, so the
                                 // transaction opened above is discarded with the controller.
                                 return false;
@@ -833,8 +821,7 @@ namespace OBROVIK.DataAccess.Data.Device
 
 
                     logger.SecureLogDebug(
-                        $"{nameof(InsertOrUpdate)}(): " +
-                        $"Added device with ID = {device.DeviceId:hash}, IP = {device.IpAddress:secure}");
+                        $"{nameof(InsertOrUpdate)}(): Added device with ID = {device.DeviceId:hash}, IP = {device.IpAddress:secure}");
                     // Connection settings are inserted only for new devices. Existing devices keep
                     // their stored connection settings here.
                     uow.ExecuteNonQuery(_queryProvider.InsertConnSettings, parametersForUpdateConnection);
@@ -851,7 +838,7 @@ namespace OBROVIK.DataAccess.Data.Device
                 uow.Commit();
             }
 
-            errorOperationResult = OperationStatusInfo.None;
+            errorOperationResult = OperationStatusInfo.Empty;
             return true;
         }
 
@@ -1722,11 +1709,11 @@ namespace OBROVIK.DataAccess.Data.Device
             // NOTE: Do not modify the device status for devices in which the settings are modifying at the time
             if (IsUpgrading(deviceId))
             {
-                status = DeviceStatus.DeviceUpgrade;
+                status = DeviceStatus.Upgrading;
             }
             else if (IsConfiguring(deviceId))
             {
-                status = DeviceStatus.DeviceConfigure;
+                status = DeviceStatus.Configuring;
             }
 
             int affectedRows;
@@ -1773,11 +1760,11 @@ namespace OBROVIK.DataAccess.Data.Device
             // NOTE: Do not modify the device status for devices in which the settings are modifying at the time
             if (IsUpgrading(deviceId))
             {
-                status = DeviceStatus.DeviceUpgrade;
+                status = DeviceStatus.Upgrading;
             }
             else if (IsConfiguring(deviceId))
             {
-                status = DeviceStatus.DeviceConfigure;
+                status = DeviceStatus.Configuring;
             }
 
             // Skips the write when the effective status already matches the caller's prior status.
@@ -2010,8 +1997,8 @@ namespace OBROVIK.DataAccess.Data.Device
         {
             using (var uow = DbController.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var operationInfo = OperationType.LocalCardUpgrade;
-                var parameters = DbParamsHelper.CreateOperationsDbParams(uow, deviceId, OperationStatus.InProgress);
+                var operationInfo = OperationType.DevicesFirmwareUpgrade;
+                var parameters = DbParamsHelper.CreateOperationsDbParams(uow, deviceId, OperationStatus.Processing);
                 var param = BaseDbParamsHelper.CreateListParams(uow, new object[] { operationInfo },
                     "@operationTypes", _queryProvider.SelectDeviceOperationsByTypeAndStatus, parameters);
 
@@ -2029,8 +2016,8 @@ namespace OBROVIK.DataAccess.Data.Device
         {
             using (var uow = DbController.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var operationsInfo = new object[] { OperationType.SnmpConfiguration, OperationType.IpConfiguration };
-                var parameters = DbParamsHelper.CreateOperationsDbParams(uow, deviceId, OperationStatus.InProgress);
+                var operationsInfo = new object[] { OperationType.SetDeviceSettings, OperationType.UpdateCommunicationSettings };
+                var parameters = DbParamsHelper.CreateOperationsDbParams(uow, deviceId, OperationStatus.Processing);
                 var param = BaseDbParamsHelper.CreateListParams(uow, operationsInfo,
                     "@operationTypes", _queryProvider.SelectDeviceOperationsByTypeAndStatus, parameters);
 
@@ -2345,11 +2332,11 @@ namespace OBROVIK.DataAccess.Data.Device
                 // NOTE: Do not modify the device status for devices in which the settings are modifying at the time
                 if (IsUpgrading(deviceId))
                 {
-                    status = DeviceStatus.DeviceUpgrade;
+                    status = DeviceStatus.Upgrading;
                 }
                 else if (IsConfiguring(deviceId))
                 {
-                    status = DeviceStatus.DeviceConfigure;
+                    status = DeviceStatus.Configuring;
                 }
 
                 newStatus = status;
@@ -2589,11 +2576,11 @@ namespace OBROVIK.DataAccess.Data.Device
             dbColumnNames.Add(dbColumn);
             switch (request.SortColumn)
             {
-                case ColumnsTypes.IpAddress:
+                case ColumnsTypes.IPAddress:
                     dbColumnNames.Add("sortable_ip");
                     return "ORDER BY "
                         + $"\"sortable_ip\" " + order;
-                case ColumnsTypes.JalrovikConnect:
+                case ColumnsTypes.ManagementStatus:
                     dbColumnNames.Add("registered_to_dordalix");
                     return "ORDER BY " + "\"registered_to_dordalix\" " + order;
                 case ColumnsTypes.Status:
@@ -2601,7 +2588,7 @@ namespace OBROVIK.DataAccess.Data.Device
                     // Status is ordered by a localized expression for the user's language, so the
                     // sort follows displayed text rather than stored codes.
                     return "ORDER BY " + customSorter.GetLocalizedSortQueryPart("status", DeviceStatus.OfflineManually) + " " + order;
-                case ColumnsTypes.BlackToner:
+                case ColumnsTypes.TonerlevelBlack:
                     dbColumnNames.Add("color_mono");
                     // Toner rows are bucketed first: values >= 0 or -2 come first, then other
                     // negatives, then nulls. Inside the bucket GetTonerValueSql ranks -2 as 5. For
@@ -2612,9 +2599,9 @@ namespace OBROVIK.DataAccess.Data.Device
                                             $"                                            ELSE 2 END, \r\n" +
                                             $"                                       {GetTonerValueSql(dbColumn)} {order}, \r\n" +
                                             $"                                       \"color_mono\" ";
-                case ColumnsTypes.CyanToner:
-                case ColumnsTypes.YellowToner:
-                case ColumnsTypes.MagentaToner:
+                case ColumnsTypes.TonerlevelCyan:
+                case ColumnsTypes.TonerlevelYellow:
+                case ColumnsTypes.TonerlevelMagenta:
                     dbColumnNames.Add("color_mono");
                     dbColumnNames.Add("toner_level_black");
                     // Colour toners also fall back on mono devices and then on black toner levels.
@@ -2634,7 +2621,7 @@ namespace OBROVIK.DataAccess.Data.Device
                     return "ORDER BY " + $"CASE WHEN \"{dbColumn}\" IS NOT NULL THEN 0 ELSE 1 END, \r\n" +
                                           $"                                       \"{dbColumn}\" {order}, \r\n" +
                                           $"                                       \"color_mono\" ";
-                case ColumnsTypes.LifeCounts:
+                case ColumnsTypes.TonerPrediction:
                 case ColumnsTypes.LifeCountsLastReplacementAtCount:
                 case ColumnsTypes.LifeCountsRemainingLife:
                     dbColumnNames.Add("color_mono");
@@ -2747,7 +2734,7 @@ namespace OBROVIK.DataAccess.Data.Device
             {
                 {
                     ColumnIdToDbNameConverter
-                        .Map[ColumnsTypes.LifeCounts],
+                        .Map[ColumnsTypes.TonerPrediction],
                     new List<string>{
                         "toner_exch_perd_black",
                         "toner_exch_perd_cyan",

@@ -216,7 +216,7 @@ namespace OBROVIK.DataAccess.Data.Device
                                 value = filter.Value.Equals("Yes", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
                             }
 
-                            if (filter.Property == ColumnsTypes.IsMangedState)
+                            if (filter.Property == ColumnsTypes.ManagementStatus)
                             {
                                 // Status names are matched case-insensitively to the enum and sent
                                 // as its integer. An unknown name falls back to "0" instead of
@@ -224,7 +224,7 @@ namespace OBROVIK.DataAccess.Data.Device
                                 value = Enum.TryParse(filter.Value, true, out ManagementStatus status) ? ((int)status).ToString() : "0";
                             }
 
-                            if (filter.Property == ColumnsTypes.DeviceStatus)
+                            if (filter.Property == ColumnsTypes.Status)
                             {
                                 value = Enum.TryParse(filter.Value, true, out DeviceStatus status) ? ((int)status).ToString() : "0";
                             }
@@ -243,7 +243,7 @@ namespace OBROVIK.DataAccess.Data.Device
                         case Condition.NumberGreaterThan:
                             // Address columns keep the lower-cased text and compare as strings.
                             // All other columns must parse as a 64-bit integer.
-                            if (filter.Property == ColumnsTypes.IPAddress || filter.Property == ColumnsTypes.MACAddress)
+                            if (filter.Property == ColumnsTypes.IPAddress || filter.Property == ColumnsTypes.MACaddress)
                             {
                                 paramList.Add(dbController.CreateParameter(string.Format("filter{0}", index), value));
                             }
@@ -264,7 +264,7 @@ namespace OBROVIK.DataAccess.Data.Device
                                 value = filter.Value + ":6%";
                                 paramList.Add(dbController.CreateParameter(string.Format("filter{0}", index), value));
                             }
-                            else if (filter.Property == ColumnsTypes.MACAddress)
+                            else if (filter.Property == ColumnsTypes.MACaddress)
                             {
                                 paramList.Add(dbController.CreateParameter(string.Format("filter{0}", index), value));
                             }
@@ -380,7 +380,7 @@ namespace OBROVIK.DataAccess.Data.Device
                                 value = filter.Value.Equals("Yes", StringComparison.OrdinalIgnoreCase) ? "1" : "0";
                             }
 
-                            if (filter.Property.GetColumn() == ColumnsTypes.IsMangedState)
+                            if (filter.Property.GetColumn() == ColumnsTypes.ManagementStatus)
                             {
                                 // An unknown management status name falls back to "0".
                                 value = Enum.TryParse(filter.Value, true, out ManagementStatus status) ? ((int)status).ToString() : "0";
@@ -396,7 +396,7 @@ namespace OBROVIK.DataAccess.Data.Device
                             paramList.Add(dbController.CreateParameter(string.Format("searchFilter{0}", index), value));
                             break;
                         case Condition.NumberGreaterThan:
-                            if (filter.Property.GetColumn() == ColumnsTypes.IPAddress || filter.Property.GetColumn() == ColumnsTypes.MACAddress)
+                            if (filter.Property.GetColumn() == ColumnsTypes.IPAddress || filter.Property.GetColumn() == ColumnsTypes.MACaddress)
                             {
                                 paramList.Add(dbController.CreateParameter(string.Format("searchFilter{0}", index), value));
                             }
@@ -416,7 +416,7 @@ namespace OBROVIK.DataAccess.Data.Device
                                 value = filter.Value + ":6%";
                                 paramList.Add(dbController.CreateParameter(string.Format("searchFilter{0}", index), value));
                             }
-                            else if (filter.Property.GetColumn() == ColumnsTypes.MACAddress)
+                            else if (filter.Property.GetColumn() == ColumnsTypes.MACaddress)
                             {
                                 paramList.Add(dbController.CreateParameter(string.Format("searchFilter{0}", index), value));
                             }

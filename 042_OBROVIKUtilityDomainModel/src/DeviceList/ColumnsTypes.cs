@@ -120,5 +120,15 @@ namespace OBROVIK.Utility.DomainModel.DeviceList
         Magenta2TonerRemainingDays = 83,
         Toner2Prediction = 84,
         AverageToner2Level = 85,
+        EnrolledCertificates = 86,
+        CentralAdministrationUrl = 87,
+        SoftwareUpgradeDate = 88,
+        LastVisit = 89,
+        FirstAccessDate = 90,
+        LastAccessDate = 91,
+        LastUpdateDate = 92,
+        LifeCountsLastReplacementDate = 93,
+        LifeCountsLastReplacementAtCount = 94,
+        LifeCountsRemainingLife = 95,
     }
 }

@@ -59,7 +59,7 @@ namespace OBROVIK.Worker.Base.Controllers
         {
             this.logger.LogDebug("New operation requested: {0}", operationType);
 
-            if (operationType == OperationType.None)
+            if (operationType == OperationType.NoOperation)
             {
                 return new BadRequestObjectResult("No reason to notify if no operation is requested.");
             }
@@ -234,7 +234,7 @@ namespace OBROVIK.Worker.Base.Controllers
 
                 ReportH2TResponseTime(replyTimer.Elapsed, stateCallback);
 
-                if (result != null && result.Type != OperationType.None
+                if (result != null && result.Type != OperationType.NoOperation
                         && result.Target != null)
                 {
                     var operationDetails = new OperationDetails()

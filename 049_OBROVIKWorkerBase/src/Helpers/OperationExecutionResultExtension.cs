@@ -14,7 +14,7 @@ namespace OBROVIK.Worker.Base.Helpers
         {
             // Sets the status and clears StatusInfo to None, which MergeWith treats as success.
             model.Status = OBROVIK.Worker.Base.Models.OperationExecutionStatus.Succeed;
-            model.StatusInfo = OperationStatusInfo.None;
+            model.StatusInfo = OperationStatusInfo.Empty;
         }
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace OBROVIK.Worker.Base.Helpers
         public static void NotConnectedError(this OBROVIK.Worker.Base.Models.OperationExecutionResult model)
         {
             model.Status = OBROVIK.Worker.Base.Models.OperationExecutionStatus.Failed;
-            model.StatusInfo = OperationStatusInfo.OperationNotConnected;
+            model.StatusInfo = OperationStatusInfo.DeviceIsNotConnected;
         }
     }
 }

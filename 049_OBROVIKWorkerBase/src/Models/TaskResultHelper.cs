@@ -25,7 +25,7 @@ namespace OBROVIK.Worker.Base.Models
                             // The additional-parameters key is subType.ToString(), matching the
                             // key the error builders use by default.
                             Type = subType,
-                            Result = OperationStatus.Suceess
+                            Result = OperationStatus.Succeed
                         }
                     },
                     AdditionalParams = new Dictionary<string, string>()
@@ -42,7 +42,7 @@ namespace OBROVIK.Worker.Base.Models
         /// Uses the sub-operation type's name as its id; retryAllowed false sets
         /// IgnoreRetrySettings.
         /// </summary>
-        public static OperationExecutionResult GetErrorResult(SubOperationType subType, OperationStatusInfo status = OperationStatusInfo.None, string result = null, string name = null, string value = null, bool retryAllowed = true)
+        public static OperationExecutionResult GetErrorResult(SubOperationType subType, OperationStatusInfo status = OperationStatusInfo.Empty, string result = null, string name = null, string value = null, bool retryAllowed = true)
         {
             return GetErrorResult(status, result, subType, subType.ToString(), name, value, retryAllowed);
         }
@@ -70,7 +70,7 @@ namespace OBROVIK.Worker.Base.Models
                         new SubOperationDetailedJSONResult()
                         {
                             Type = subOperationType,
-                            Result = OperationStatus.Error,
+                            Result = OperationStatus.Failed,
                             Reason = info,
                             Name = name,
                             Value = value
@@ -110,7 +110,7 @@ namespace OBROVIK.Worker.Base.Models
                 opers.Add(new SubOperationDetailedJSONResult()
                 {
                     Type = subType,
-                    Result = OperationStatus.Error,
+                    Result = OperationStatus.Failed,
                     Reason = info
                 });
 
@@ -158,7 +158,7 @@ namespace OBROVIK.Worker.Base.Models
         /// </summary>
         public static OperationExecutionResult CreateAuthError(SubOperationType type)
         {
-            return GetErrorResult(type, OperationStatusInfo.MissingAuthentication);
+            return GetErrorResult(type, OperationStatusInfo.AuthenticationError);
         }
 
         public static OperationExecutionResult CreateInternalError(SubOperationType subType, string result = null)
@@ -168,7 +168,7 @@ namespace OBROVIK.Worker.Base.Models
 
         public static OperationExecutionResult GetUnknownError(SubOperationType subType, string result = null, bool retryAllowed = true)
         {
-            return GetErrorResult(subType, OperationStatusInfo.Unknown, result, retryAllowed: retryAllowed);
+            return GetErrorResult(subType, OperationStatusInfo.UnknownError, result, retryAllowed: retryAllowed);
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace OBROVIK.Worker.Base.Models
             return new OperationExecutionResult()
             {
                 Status = OperationExecutionStatus.Failed,
-                StatusInfo = OperationStatusInfo.Unknown,
+                StatusInfo = OperationStatusInfo.UnknownError,
                 IgnoreRetrySettings = true
             };
         }
@@ -192,12 +192,12 @@ namespace OBROVIK.Worker.Base.Models
         /// </summary>
         public static void MergeWith(this OperationExecutionResult result, OperationExecutionResult resultToMergeWith)
         {
-            result.StatusInfo = result.StatusInfo == OperationStatusInfo.None ? resultToMergeWith.StatusInfo :
-                result.StatusInfo == OperationStatusInfo.CredentialsMissing && resultToMergeWith.StatusInfo != OperationStatusInfo.None ? resultToMergeWith.StatusInfo : result.StatusInfo;
+            result.StatusInfo = result.StatusInfo == OperationStatusInfo.Empty ? resultToMergeWith.StatusInfo :
+                result.StatusInfo == OperationStatusInfo.CredentialsMissing && resultToMergeWith.StatusInfo != OperationStatusInfo.Empty ? resultToMergeWith.StatusInfo : result.StatusInfo;
 
             // Status is worked out again from the merged info alone, so any Status set earlier on
             // either result is overwritten.
-            result.Status = result.StatusInfo == OperationStatusInfo.None ? OperationExecutionStatus.Succeed :
+            result.Status = result.StatusInfo == OperationStatusInfo.Empty ? OperationExecutionStatus.Succeed :
                 result.StatusInfo == OperationStatusInfo.CredentialsMissing ? OperationExecutionStatus.CredentialsMissing : OperationExecutionStatus.Failed;
 
             if (resultToMergeWith.OperationOutputResult != null)

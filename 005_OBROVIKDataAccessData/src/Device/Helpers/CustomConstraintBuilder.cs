@@ -28,7 +28,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
             ColumnsTypes.LastVisit,
             ColumnsTypes.FirstAccessDate,
             ColumnsTypes.LastAccessDate,
-            ColumnsTypes.EnrolledCertificatesCount,
+            ColumnsTypes.CertificateEnrolled,
             ColumnsTypes.Tags
         };
 
@@ -101,7 +101,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
                             break;
                     }
                     break;
-                case ColumnsTypes.EnrolledCertificatesCount:
+                case ColumnsTypes.CertificateEnrolled:
                     // Only "Enrolled" gives "> 0"; any other value, including null, gives "= 0".
                     // The 0 is inlined, so the parameter added for this column is never referenced
                     // by the SQL.
@@ -214,7 +214,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
                         }
                     }
                     break;
-                case ColumnsTypes.EnrolledCertificatesCount:
+                case ColumnsTypes.CertificateEnrolled:
                     // Keeps the index sequence aligned with the SQL side even though the 0 is
                     // inlined in the SQL.
                     parameterList.Add(dbController.CreateParameter(String.Format("{0}{1}", filterName, index), 0));

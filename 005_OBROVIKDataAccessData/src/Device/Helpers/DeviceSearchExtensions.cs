@@ -20,7 +20,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
         /// <returns></returns>
         public static bool IsStatusAnyErrorFilter(this Filter<ColumnsTypes> filter)
         {
-            if (filter.Property == ColumnsTypes.DeviceStatus &&
+            if (filter.Property == ColumnsTypes.Status &&
                 filter.Condition == Condition.Equal)
             {
                 return filter.Value == ((int)DeviceStatus.AnyError).ToString();
@@ -66,7 +66,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
         /// <returns></returns>
         public static bool IsAllColumnsFilter(this Filter<SearchColumnTypes> filter)
         {
-            return filter.Property == SearchColumnTypes.All;
+            return filter.Property == SearchColumnTypes.AllColumns;
         }
 
         /// <summary>

@@ -15,6 +15,8 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [EnumMember]
         LocalAuthentication = 0,       
         [EnumMember]
-        DeviceSetting = 1
+        DeviceSetting = 1,
+        [EnumMember]
+        None = -1
     }
 }

@@ -38,10 +38,12 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [LocalizationKey("str_lbl_Configuring")]
         Configuring = 15,
         /// <summary>
-        /// AnyError is the highest value and is named as a catch-all rather than one specific
+        /// AnyError is named as a catch-all rather than one specific
         /// device condition.
         /// </summary>
         [LocalizationKey("str_lbl_AnyError")]
-        AnyError = 16
+        AnyError = 16,
+        [LocalizationKey("str_lbl_OfflineManually")]
+        OfflineManually = 17
     }
 }

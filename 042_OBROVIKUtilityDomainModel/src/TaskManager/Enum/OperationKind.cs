@@ -6,6 +6,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
     public enum OperationKind
     {
         Persistant = 1,
-        Temporary = 2
+        Temporary = 2,
+        Validator = 3
     }
 }

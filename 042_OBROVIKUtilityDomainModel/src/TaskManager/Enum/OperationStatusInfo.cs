@@ -1634,5 +1634,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         InvalidAccount,
 
         #endregion
+
+        CredentialsMissing,
     }
 }

@@ -98,6 +98,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum LDAP_AUTHENTICATION_MODE_TYPE {
+        
+        Simple,
+        
+        SASL,
+        
+        NORMAL,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -112,6 +118,16 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum LDAP_ENCRYPTION_TYPE {
+        
+        OFF,
+        
+        LDAPoverSSL,
+        
+        LDAPv3TLS,
+        
+        LDAP_OVER_SSL,
+        
+        LDAP_V3_TLS,
     }
     
     [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -169,6 +185,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum SECURE_PROTOCOLS_TLS_VERSION_TYPE {
+        
+        SSL3_0_TLS1_0,
+        
+        TLS1_1,
+        
+        TLS1_2,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
