@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.DataAccess.DbController.Manager;
 using OBROVIK.Main.Bootstrapper;
 using OBROVIK.Main.Bootstrapper.Types;
 using OBROVIK.Main.ProcessController;
@@ -14,6 +15,8 @@ using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
@@ -32,6 +35,11 @@ namespace OBROVIK.Main.Launcher
     {
         private const string MainProcessId = "proc_main";
 
+        /// <summary>
+        /// The internal database: Firebird on this machine, with the manager's defaults for address and account.
+        /// </summary>
+        private static readonly DatabaseSettings DatabaseSettings = new DatabaseSettings { DatabaseType = DatabaseType.INTERNAL };
+
         public static void Main(string[] args)
         {
             Directory.CreateDirectory("log");
@@ -45,8 +53,13 @@ namespace OBROVIK.Main.Launcher
             var hostRestarter = new HostRestarter();
             var activators = CreateActivators(configuration.GetProcess(processId));
             var requestContainer = new RequestContainer(new RequestPrioritySelector());
+            var databaseManager = new FirebirdDatabaseManager(DatabaseSettings);
+            if (isMaster && !databaseManager.CheckDatabaseExist())
+            {
+                databaseManager.CreateDatabase();
+            }
 
-            using (var host = BuildHost(configuration.Profile, configuration.GetProcess(processId), selfHostUrl, registryUrl, hostRestarter, requestContainer, activators))
+            using (var host = BuildHost(configuration.Profile, configuration.GetProcess(processId), selfHostUrl, registryUrl, hostRestarter, requestContainer, activators, databaseManager.GetConnectionString()))
             {
                 host.Start();
 
@@ -106,7 +119,7 @@ namespace OBROVIK.Main.Launcher
             return activators;
         }
 
-        private static IWebHost BuildHost(ProfileMain profile, HostProcess process, string selfHostUrl, string registryUrl, IHostRestarter hostRestarter, IRequestContainer requestContainer, IEnumerable<ServiceActivator> activators)
+        private static IWebHost BuildHost(ProfileMain profile, HostProcess process, string selfHostUrl, string registryUrl, IHostRestarter hostRestarter, IRequestContainer requestContainer, IEnumerable<ServiceActivator> activators, string connectionString)
         {
             var featureSet = Enum.Parse<FeatureSet>(profile.startupConfiguration.featureSet, true);
             var branding = Enum.Parse<Brand>(profile.startupConfiguration.branding, true);
@@ -139,6 +152,8 @@ namespace OBROVIK.Main.Launcher
                         settings.DisableWindowsAuthentication = profile.disableWindowsAuthentication;
                         settings.LDACustomPort = profile.LDACustomPort;
                         settings.ObrovikStartTime = startTime;
+                        settings.DatabaseSettings = DatabaseSettings;
+                        settings.ConnectionString = connectionString;
                     });
 
                     foreach (var activator in activators)

@@ -11,8 +11,7 @@ namespace OBROVIK.Tests;
 public class CoreTests {
     [Fact]
     public void IoC_resolves_registered_services_and_refuses_missing_ones() {
-        var provider = new ServiceCollection().AddSingleton<IList<string>>(new List<string> { "a" }).BuildServiceProvider();
-        IoC.CreateIoC(InversionOfControl.Instance(provider));
+        _ = TestHost.Database;
 
         Assert.Equal("a", IoC.Instance().Get<IList<string>>()![0]);
         Assert.Null(IoC.Instance().Get<IDisposable>());

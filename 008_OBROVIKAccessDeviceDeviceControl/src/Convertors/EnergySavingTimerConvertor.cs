@@ -46,11 +46,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 timerEntry.DayOfTheWeek = timerVOEntry.day_of_the_week.ToString();
                 // The "on" timer is the sleep-out (wake) time and the "off" timer is the sleep-in
                 // time.
-                timerEntry.OnTimerEnabled = timerVOEntry.sleep_out_timer_enable == DeviceSettings.ON_OFF_TYPE.ON;
+                timerEntry.OnTimerEnabled = timerVOEntry.sleep_out_timer_enable == Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON;
                 // Only the time of day is kept, formatted as hour without a leading zero, e.g.
                 // 07:05 becomes "7:05", which matches UIdateFormat "H:mm" used on the way back.
                 timerEntry.OnTimerTime = timerVOEntry.sleep_out_timer.TimeOfDay.ToString("h\\:mm");
-                timerEntry.OffTimerEnabled = timerVOEntry.sleep_in_timer_enable == DeviceSettings.ON_OFF_TYPE.ON;
+                timerEntry.OffTimerEnabled = timerVOEntry.sleep_in_timer_enable == Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON;
                 timerEntry.OffTimerTime = timerVOEntry.sleep_in_timer.TimeOfDay.ToString("h\\:mm");
 
                 timerEntries.Add(timerEntry);
@@ -81,7 +81,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 timerEntry.day_of_the_week = (DeviceSettings.WEEK_TYPE)Enum.Parse(typeof(DeviceSettings.WEEK_TYPE), timerUiEntry.DayOfTheWeek);
                 timerEntry.day_of_the_weekSpecified = true;
                 // A null enable flag from the screen is sent as OFF.
-                timerEntry.sleep_in_timer_enable = castTimerStateToBool(timerUiEntry.OffTimerEnabled) ? DeviceSettings.ON_OFF_TYPE.ON : DeviceSettings.ON_OFF_TYPE.OFF;
+                timerEntry.sleep_in_timer_enable = castTimerStateToBool(timerUiEntry.OffTimerEnabled) ? Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON : Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF;
                 timerEntry.sleep_in_timer_enableSpecified = true;
                 DateTime time;
                 // A time that does not parse as "H:mm" (such as "25:00", "7.05" or empty) leaves
@@ -95,7 +95,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     timerEntry.sleep_in_timerSpecified = true;
                 }
 
-                timerEntry.sleep_out_timer_enable = castTimerStateToBool(timerUiEntry.OnTimerEnabled) ? DeviceSettings.ON_OFF_TYPE.ON : DeviceSettings.ON_OFF_TYPE.OFF;
+                timerEntry.sleep_out_timer_enable = castTimerStateToBool(timerUiEntry.OnTimerEnabled) ? Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON : Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF;
                 timerEntry.sleep_out_timer_enableSpecified = true;
                 if(DateTime.TryParseExact(timerUiEntry.OnTimerTime, UIdateFormat, new CultureInfo("en"), DateTimeStyles.None, out time))
                 {

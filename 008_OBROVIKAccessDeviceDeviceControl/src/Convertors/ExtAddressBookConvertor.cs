@@ -226,7 +226,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                         {
                             // Parsing ignores case, so "on" and "ON" both work; unknown text
                             // throws.
-                            var enable = (DeviceSettings.ON_OFF_TYPE)Enum.Parse(typeof(DeviceSettings.ON_OFF_TYPE), val.ToString(), true);
+                            var enable = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)Enum.Parse(typeof(Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE), val.ToString(), true);
                             ldapSetting.GetType().GetTypeInfo().GetProperty(propertyName).SetValue(ldapSetting, enable, null);
                             ldapSetting.GetType().GetTypeInfo().GetProperty(propertyName + SPECIFIED).SetValue(ldapSetting, true, null);
                         }
@@ -234,7 +234,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     case 10420:
                         if(val != null && !String.IsNullOrEmpty(val.ToString()))
                         {
-                            var enable = (DeviceSettings.ON_OFF_TYPE)Enum.Parse(typeof(DeviceSettings.ON_OFF_TYPE), val.ToString(), true);
+                            var enable = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)Enum.Parse(typeof(Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE), val.ToString(), true);
                             generalSetting.GetType().GetTypeInfo().GetProperty(propertyName).SetValue(generalSetting, enable, null);
                             generalSetting.GetType().GetTypeInfo().GetProperty(propertyName + SPECIFIED).SetValue(generalSetting, true, null);
                         }

@@ -744,13 +744,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
                             if (ipSecRule.IkePhase2.ESN != null)
                             {
-                                ikeAdvancedPhase2.esn = (DeviceSettings.ON_OFF_TYPE)Enum.Parse(typeof(DeviceSettings.ON_OFF_TYPE), ipSecRule.IkePhase2.ESN);
+                                ikeAdvancedPhase2.esn = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)Enum.Parse(typeof(Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE), ipSecRule.IkePhase2.ESN);
                                 ikeAdvancedPhase2.esnSpecified = true;
                             }
 
                             if (ipSecRule.IkePhase2.PFSMode != null)
                             {
-                                ikeAdvancedPhase2.pfs_mod = (DeviceSettings.ON_OFF_TYPE)Enum.Parse(typeof(DeviceSettings.ON_OFF_TYPE), ipSecRule.IkePhase2.PFSMode);
+                                ikeAdvancedPhase2.pfs_mod = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)Enum.Parse(typeof(Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE), ipSecRule.IkePhase2.PFSMode);
                                 ikeAdvancedPhase2.pfs_modSpecified = true;
                             }
 
@@ -758,7 +758,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                             {
                                 // Diffie-Hellman: This field is set to 'None' if PFS is 'Off'. It is mandatory if PFS is On
                                 // QA added this requirement..so setting it null if PFS is off
-                                if (readOneRecord || (!readOneRecord && ipSecRule.IkePhase2.PFSMode != null && ikeAdvancedPhase2.pfs_mod.Equals(DeviceSettings.ON_OFF_TYPE.ON)))
+                                if (readOneRecord || (!readOneRecord && ipSecRule.IkePhase2.PFSMode != null && ikeAdvancedPhase2.pfs_mod.Equals(Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON)))
                                 {
                                     ikeAdvancedPhase2.diffie_hellman_mode = (DeviceSettings.IPSEC_IKE_DIFFIE_HELLMAN_TYPE)Enum.
                                         Parse(typeof(DeviceSettings.IPSEC_IKE_DIFFIE_HELLMAN_TYPE), ipSecRule.IkePhase2.DiffieHellmanMode);
@@ -810,7 +810,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     var policy = IPSecRule.policy = new DeviceSettings.IPSEC_POLICY_ENTRY();
                     if (ipSecRule.EnableMode != null)
                     {
-                        policy.enable_mode = (DeviceSettings.ON_OFF_TYPE)Enum.Parse(typeof(DeviceSettings.ON_OFF_TYPE), ipSecRule.EnableMode);
+                        policy.enable_mode = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)Enum.Parse(typeof(Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE), ipSecRule.EnableMode);
                         policy.enable_modeSpecified = true;
                     }
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Xml;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

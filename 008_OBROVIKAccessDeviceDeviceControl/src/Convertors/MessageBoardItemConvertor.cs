@@ -3,6 +3,7 @@ using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {
@@ -50,7 +51,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 if (value.showing_information_boardSpecified)
                 {
                     // Any value other than ON, including OFF, maps to false.
-                    item.PriorityShow = value.showing_information_board == Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.ON ? true : false;
+                    item.PriorityShow = value.showing_information_board == Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON ? true : false;
                 }
                 if (value.message_information != null)
                 {
@@ -107,7 +108,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     value.panel_display_target = MessageBoardPlaceToShowConvertor.Instance.ToEnum(item.PlaceToShow);
                     value.data_type = MessageBoardTypeConvertor.Instance.ToEnum(item.Type);
                     value.data_typeSpecified = true;
-                    value.showing_information_board = item.PriorityShow ? Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.ON : Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.OFF;
+                    value.showing_information_board = item.PriorityShow ? Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON : Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF;
                     value.showing_information_boardSpecified = true;
                     if (item.Body != null)
                     {

@@ -39,11 +39,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
             {
                 // A value that is not this service's ON_OFF_TYPE makes the cast throw, and there
                 // is no catch here. An enum value other than ON or OFF returns null.
-                var onOffType = (Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.ON_OFF_TYPE)value;
+                var onOffType = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)value;
                 switch (onOffType)
                 {
-                    case Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.ON_OFF_TYPE.OFF: ret = OFF; break;
-                    case Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.ON_OFF_TYPE.ON: ret = ON; break;
+                    case Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF: ret = OFF; break;
+                    case Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON: ret = ON; break;
                 }
             }
 
@@ -60,8 +60,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 // The match is exact and case-sensitive, so "on" or a non-string value gives null.
                 switch (value as string)
                 {
-                    case ON:  ret = Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.ON_OFF_TYPE.ON;    break;
-                    case OFF: ret = Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.ON_OFF_TYPE.OFF;   break;
+                    case ON:  ret = Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON;    break;
+                    case OFF: ret = Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF;   break;
                 }
             }
 

@@ -41,20 +41,20 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
             if (value != null)
             {
-                Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE onOffType;
+                Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE onOffType;
                 // A failed parse is only logged, and execution still falls through to the direct
                 // cast below, which throws if value is not this enum type.
-                if (!Enum.TryParse<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE>(value.ToString(), out onOffType))
+                if (!Enum.TryParse<Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE>(value.ToString(), out onOffType))
                 {
                     logger.LogError("Vo2Ui cannot convert to OnOffType={0}", value);
                 }
 
-                onOffType = (Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE)value;
+                onOffType = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)value;
                 // A defined value other than ON or OFF returns null.
                 switch (onOffType)
                 {
-                    case Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.OFF: ret = OFF; break;
-                    case Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON: ret = ON; break;
+                    case Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF: ret = OFF; break;
+                    case Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON: ret = ON; break;
                 }
             }
 
@@ -74,11 +74,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 // null.
                 if (ON.Equals(valueAsString, StringComparison.OrdinalIgnoreCase))
                 {
-                    ret = Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON;
+                    ret = Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON;
                 }
                 else if (OFF.Equals(valueAsString, StringComparison.OrdinalIgnoreCase))
                 {
-                    ret = Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.OFF;
+                    ret = Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF;
                 }
             }
 

@@ -39,11 +39,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
             {
                 // The value must be the panel-settings ON_OFF_TYPE. Any other type makes the
                 // unguarded cast throw to the caller.
-                var onOffType = (Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE)value;
+                var onOffType = (Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE)value;
                 switch (onOffType)
                 {
-                    case Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.OFF: ret = OFF; break;
-                    case Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.ON:  ret = ON;  break;
+                    case Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF: ret = OFF; break;
+                    case Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON:  ret = ON;  break;
                 }
             }
 
@@ -61,8 +61,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 // null.
                 switch (value as string)
                 {
-                    case ON:  ret = Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.ON;  break;
-                    case OFF: ret = Core.Services.Soap.DeviceSettingManagement.PanelSettings.ON_OFF_TYPE.OFF; break;
+                    case ON:  ret = Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON;  break;
+                    case OFF: ret = Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.OFF; break;
                 }
             }
 

@@ -3,6 +3,7 @@ using System.Xml;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement;
 using OBROVIK.Utility.Common.Log;
 using Microsoft.Extensions.Logging;
+using PASSWORD_RANDOMNESS_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PASSWORD_RANDOMNESS_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

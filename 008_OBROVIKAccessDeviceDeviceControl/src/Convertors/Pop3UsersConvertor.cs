@@ -7,6 +7,7 @@ using OBROVIK.AccessDevice.DeviceController.Types;
 using System.Collections.Generic;
 using OBROVIK.Utility.Common.Log;
 using Microsoft.Extensions.Logging;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

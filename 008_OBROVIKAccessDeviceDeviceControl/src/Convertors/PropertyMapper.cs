@@ -16,6 +16,7 @@ using OBROVIK.AccessDevice.DeviceController.Exceptions;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.Utility.Logging;
 using System;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

@@ -11,7 +11,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
     using OBROVIK.AccessDevice.DeviceController.Types;
 
-    using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE;
+    using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
     using TrapRecipient = OBROVIK.AccessDevice.DeviceController.Types.TrapRecipient;
 
     /// <summary>
@@ -64,59 +64,59 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 // specified stay null in the UI object, which is different from "Off".
                 if (entry.selected_errors.add_paperSpecified)
                 {
-                    recipient.AddPaper = ((entry.selected_errors.add_paper == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.AddPaper = ((entry.selected_errors.add_paper == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.add_tonerSpecified)
                 {
-                    recipient.AddToner = ((entry.selected_errors.add_toner == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.AddToner = ((entry.selected_errors.add_toner == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.cover_openSpecified)
                 {
-                    recipient.CoverOpen = ((entry.selected_errors.cover_open == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.CoverOpen = ((entry.selected_errors.cover_open == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.low_tonerSpecified)
                 {
-                    recipient.LowToner = ((entry.selected_errors.low_toner == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.LowToner = ((entry.selected_errors.low_toner == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.all_other_errorsSpecified)
                 {
-                    recipient.Other = ((entry.selected_errors.all_other_errors == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.Other = ((entry.selected_errors.all_other_errors == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.near_full_waste_tonerSpecified)
                 {
-                    recipient.AlmostFullTonerBox = ((entry.selected_errors.near_full_waste_toner == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.AlmostFullTonerBox = ((entry.selected_errors.near_full_waste_toner == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.full_waste_tonerSpecified)
                 {
-                    recipient.FullTonerBox = ((entry.selected_errors.full_waste_toner == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.FullTonerBox = ((entry.selected_errors.full_waste_toner == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.selected_errors.paper_jamSpecified)
                 {
-                    recipient.PaperJam = ((entry.selected_errors.paper_jam == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.PaperJam = ((entry.selected_errors.paper_jam == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 // Like the error flags, each enable mode is copied only when its Specified flag is
                 // set.
                 if (entry.trap_ipv4_enable_modeSpecified)
                 {
-                    recipient.IsIPv4 = ((entry.trap_ipv4_enable_mode == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.IsIPv4 = ((entry.trap_ipv4_enable_mode == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.trap_ipv6_enable_modeSpecified)
                 {
-                    recipient.IsIPv6 = ((entry.trap_ipv6_enable_mode == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.IsIPv6 = ((entry.trap_ipv6_enable_mode == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 if (entry.trap_ipx_enable_modeSpecified)
                 {
-                    recipient.IsIpx = ((entry.trap_ipx_enable_mode == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.ON_OFF_TYPE.ON) ? "On" : "Off");
+                    recipient.IsIpx = ((entry.trap_ipx_enable_mode == OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE.ON) ? "On" : "Off");
                 }
 
                 recipient.TrapCommunity = entry.trap_community;

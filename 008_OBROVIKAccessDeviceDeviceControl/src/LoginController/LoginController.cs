@@ -113,7 +113,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                     authStatusResponse = soapClient.get_authentication_status(authStatusRequest);
                 }
 
-                if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     logger.LogError($"Login: Error Status Response result: {authStatusResponse.result}");
                     return new LoginResult()
@@ -161,7 +161,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                     loginResponse = soapClient.login_system(loginRequest);
                 }
 
-                if (loginResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                if (loginResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     logger.LogError($"Login: Error Login Response result: {loginResponse.result}");
                     return new LoginResult()
@@ -896,7 +896,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                 {
                     throw new DeviceControllerException("Connection error");
                 }
-                else if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                else if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     logger.LogError("LoginController.LoginByBRAVALIA(): statusResponse.result = {0}", authStatusResponse.result);
                     return DirectLoginResult.Failed;
@@ -959,7 +959,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                     throw new DeviceControllerException("Connection error");
                 }
 
-                if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
 
                     logger.LogError("LoginController.LoginByBRAVALIA(): statusResponse.result = {0}", authStatusResponse.result);
@@ -1071,7 +1071,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
 
                     var userInformationResponse = authenticationAuthorizationService.get_user_information(userInformationRequest);
 
-                    if (userInformationResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                    if (userInformationResponse.result != RESULT_CODE_TYPE.SUCCESS)
                     {
                         logger.LogError("LoginController.LoginByBRAVALIA(): statusResponse.result = {0}", userInformationResponse.result);
                         return false;
@@ -1240,7 +1240,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                 }
 
 
-                if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                if (authStatusResponse.result != RESULT_CODE_TYPE.SUCCESS)
                 {
                     logger.LogError("LoginController.GetAuthenticationTypeByWSDL(): statusResponse.result = {0}", authStatusResponse.result);
                     throw new Exception("Unexpected response");
@@ -1802,7 +1802,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
 
                     var userInformationResponse = authenticationAuthorizationService.get_user_information(userInformationRequest);
 
-                    if (userInformationResponse.result != RESULT_CODE_TYPE.SUCCESSFUL)
+                    if (userInformationResponse.result != RESULT_CODE_TYPE.SUCCESS)
                     {
                         logger.LogError("LoginController.LoginByBRAVALIA(): statusResponse.result = {0}", userInformationResponse.result);
                         return null;
@@ -1939,7 +1939,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
 
         private void FillLoginErrors(RESULT_CODE_TYPE result)
         {
-            if (result == RESULT_CODE_TYPE.SUCCESSFUL)
+            if (result == RESULT_CODE_TYPE.SUCCESS)
             {
                 return;
             }

@@ -84,7 +84,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 
 				create_digital_note_enumerationResponse setMessageEnumerationResponse = service.create_digital_note_enumeration(setMessageEnumerationRequest);
 
-				if (setMessageEnumerationResponse.result != Core.Services.Soap.DeviceSettingManagement.PanelSettings.RESULT_CODE_TYPE.SUCCESS)
+				if (setMessageEnumerationResponse.result != Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.SUCCESS)
 				{
 					logger.LogError("MessageBoardSettingAdapter.GetMessageBoards(): Get message boards failed. EnumerationResponse.Result == '{0}'", setMessageEnumerationResponse.result);
 					throw new DeviceControllerException("UNEXPECTED_RESPONSE");
@@ -499,7 +499,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 					response.Information = messageBoards.ToArray();
 				}
 
-				response.result = DeviceSettings.RESULT_CODE_TYPE.SUCCESS;
+				response.result = Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.SUCCESS;
 
 				return response;
 			}
@@ -526,7 +526,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 			{
 				// The result is set to SUCCESS before the work starts; a failure escapes as an
 				// exception, not as a result code.
-				response.result = DeviceSettings.RESULT_CODE_TYPE.SUCCESS;
+				response.result = Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.SUCCESS;
 
 				// The request may carry either a MessageBoard array or an ArrayList; any other
 				// shape, including null, is silently accepted and nothing is written.

@@ -2,6 +2,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMana
 using OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using System.Xml.Serialization;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 {
@@ -39,6 +40,6 @@ namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 		/// <summary>
 		/// Result of the customized operation panel configuration
 		/// </summary>
-		public DeviceSettings.RESULT_CODE_TYPE result { get; set; }
+		public Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE result { get; set; }
 	}
 }

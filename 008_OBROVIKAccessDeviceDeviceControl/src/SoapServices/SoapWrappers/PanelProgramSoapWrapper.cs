@@ -3,6 +3,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMana
 using OBROVIK.Utility.Common.Log;
 using System.Collections.Generic;
 using System.Threading;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
 {

@@ -2,6 +2,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMana
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
 {

@@ -34,6 +34,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInforma
     XMPP_LOGIN_ERROR,
     XMPP_INTERNAL_ERROR,
     XMPP_OTHER_ERROR,
+    ALL_GET_COMPLETE,
+    PREPARING_NOW,
+    ACCESS_ERROR,
   }
   [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
   [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/information/maintenance")]

@@ -1,22 +1,19 @@
+using ACCESS_LEVEL_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ACCESS_LEVEL_TYPE;
+using COMBINE_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.COMBINE_PERMIT_PROHIBIT_TYPE;
+using DUPLEX_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.DUPLEX_PERMIT_PROHIBIT_TYPE;
+using ECOPRINT_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ECOPRINT_PERMIT_PROHIBIT_TYPE;
+using LDAP_AUTHENTICATION_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.LDAP_AUTHENTICATION_MODE_TYPE;
+using LDAP_ENCRYPTION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.LDAP_ENCRYPTION_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using PASSWORD_RANDOMNESS_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PASSWORD_RANDOMNESS_TYPE;
+using PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PERMIT_PROHIBIT_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement {
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
 
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum ACCESS_LEVEL_TYPE {
-
-        DEFAULT_ADMINISTRATOR,
-
-        ADMINISTRATOR,
-
-        USER,
-
-        SERVICE_MASTER,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
     public enum ACCOUNT_LOCK_USER_TYPE {
@@ -35,35 +32,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         ON_local,
         
         ON_network,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum COMBINE_PERMIT_PROHIBIT_TYPE {
-
-        NO_LIMITATION,
-
-        ONLY_USE_2_IN_1_AND_4_IN_1,
-
-        ONLY_USE_4_IN_1,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum DUPLEX_PERMIT_PROHIBIT_TYPE {
-
-        NO_LIMITATION,
-
-        ONLY_USE_DUPLEX,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum ECOPRINT_PERMIT_PROHIBIT_TYPE {
-
-        NO_LIMITATION,
-
-        ONLY_USE_ECOPRINT,
     }
     
     public interface IAuthenticationAuthorizationSettingService {
@@ -114,32 +82,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum LDAP_AUTHENTICATION_MODE_TYPE {
-        
-        Simple,
-        
-        SASL,
-        
-        NORMAL,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum LDAP_ENCRYPTION_TYPE {
-        
-        OFF,
-        
-        LDAPoverSSL,
-        
-        LDAPv3TLS,
-        
-        LDAP_OVER_SSL,
-        
-        LDAP_V3_TLS,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
     public enum NETWORK_AUTHENTICATION_SERVER_TYPE {
         
         NTLM,
@@ -147,66 +89,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         Kerberos,
         
         AccountServer,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum ON_OFF_TYPE {
-
-        OFF,
-
-        ON,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum PASSWORD_RANDOMNESS_TYPE {
-
-        NO_LIMITATION,
-
-        ONE_LETTER_OR_HIGHER,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum PERMIT_PROHIBIT_TYPE {
-
-        PERMIT,
-
-        PROHIBIT,
-    }
-    
-    [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
-    public enum RESULT_CODE_TYPE
-    {
-      SUCCESS,
-      INTERNAL_ERROR,
-      NOT_SUPPORTED_ERROR,
-      DEEP_SLEEP_NOW_ERROR,
-      OVERLAPPED_REGISTRATION_ERROR,
-      NON_REGISTRATION_ERROR,
-      INVALID_DATA_TYPE_ERROR,
-      INDIVIDUAL_ERROR,
-      CAPABILITY_ERROR,
-      HTTP_INVALID_PARAM_ERROR,
-      HTTP_OUT_OF_RESOURCE_ERROR,
-      HTTP_COMMUNICATION_ERROR,
-      HTTP_PROCESSING_ERROR,
-      HTTP_XMPP_LOGIN_ERROR,
-      HTTP_INTERNAL_ERROR,
-      HTTP_AUTHENTICATION_ERROR,
-      HTTP_REQUEST_ERROR,
-      HTTP_SERVER_ERROR,
-      HTTP_RESET_ERROR,
-      HTTP_ABORTED_ERROR,
-      HTTP_OTHER_ERROR,
-      XMPP_INVALID_PARAM_ERROR,
-      XMPP_OUT_OF_RESOURCE_ERROR,
-      XMPP_COMMUNICATION_ERROR,
-      XMPP_LOGIN_ERROR,
-      XMPP_INTERNAL_ERROR,
-      XMPP_OTHER_ERROR,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -1,3 +1,7 @@
+using FILE_FORMAT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.FILE_FORMAT_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
+using STAMP_ADDITIONAL_INFORMATION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.ScanOperation.STAMP_ADDITIONAL_INFORMATION_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings {
@@ -6,17 +10,235 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum TIME_ZONE_TYPE {
+        
+        DATELINE,
+        
+        UTC_M11,
+        
+        HAWAII,
+        
+        ALASKA,
+        
+        PFIC_MEXICO,
+        
+        PFIC_TIME,
+        
+        ARIZONA,
+        
+        CHIHUAHUA,
+        
+        MTAIN_TIM,
+        
+        MEXICO_CI,
+        
+        SASKATCHE,
+        
+        CTL_AMERI,
+        
+        CTL_TIME,
+        
+        INDIANA,
+        
+        CHETUMAL,
+        
+        BOGOT,
+        
+        ESTN_TIME,
+        
+        CARACAS,
+        
+        PARAGUAY,
+        
+        CTL_BRAZIL,
+        
+        SANTIAGO,
+        
+        LA_PAZ,
+        
+        ATLN_TIME,
+        
+        NEWFOUND,
+        
+        SA_EAST,
+        
+        GREENLAND,
+        
+        SALVADOR,
+        
+        BUENOS_AI,
+        
+        BRASILIA,
+        
+        MONTEVIDEO,
+        
+        UTC_M02,
+        
+        MID_ATLAN,
+        
+        AZORES,
+        
+        CAPE_VERD,
+        
+        CASABLANC,
+        
+        GMT,
+        
+        GREENWICH,
+        
+        UTC,
+        
+        AMSTERDAM,
+        
+        SARAJEVO,
+        
+        BRUSSELS,
+        
+        BELGRADE,
+        
+        WST_C_AFR,
+        
+        WINDHOEK,
+        
+        ATHENS,
+        
+        ISTANBUL,
+        
+        JERUSALEM,
+        
+        CAIRO,
+        
+        RTM01,
+        
+        DAMASCUS,
+        
+        TRIPOLI,
+        
+        HARARE,
+        
+        BEIRUT,
+        
+        HELSINKI,
+        
+        EST_EU,
+        
+        MINSK,
+        
+        KALININGRAD,
+        
+        KUWAIT,
+        
+        NAIROBI,
+        
+        BAGHDAD,
+        
+        AMMAN,
+        
+        TEHRAN,
+        
+        ABU_DHABI,
+        
+        RTM03,
+        
+        YEREVAN,
+        
+        TBILISI,
+        
+        BAKU,
+        
+        MAURITIUS,
+        
+        MOSCOW,
+        
+        KABUL,
+        
+        ISLAMABAD,
+        
+        WEST_ASIA,
+        
+        SRI_JAYAW,
+        
+        KOLKATA,
+        
+        KATHMANDU,
+        
+        ASTANA,
+        
+        BANGLADESH,
+        
+        EKATERINB,
+        
+        RANGOON,
+        
+        BANGKOK,
+        
+        N_CTL_ASIA,
+        
+        BEIJING,
+        
+        KUALA_LUM,
+        
+        PERTH,
+        
+        TAIPEI,
+        
+        ULANBTR,
+        
+        KRASNOYAR,
+        
+        SEOUL,
+        
+        TOKYO,
+        
+        IRKUTSK,
+        
+        ADELAIDE,
+        
+        DARWIN,
+        
+        CANBERRA,
+        
+        GUAM,
+        
+        BRISBANE,
+        
+        HOBART,
+        
+        YAKUTSK,
+        
+        SOLOMON,
+        
+        RTM10,
+        
+        RTM11,
+        
+        VLADIVOST,
+        
+        AUCKLAND,
+        
+        FIJI,
+        
+        KAMCHATKA,
+        
+        MAGADAN,
+        
+        UTC_P12,
+        
+        NUKUALOF,
+        
+        SAMOA,
+        
+        KIRITIMATI,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum EMAIL_DOMAIN_RESTRICTION_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum FAX_SERVER_ADDRESS_BOOK_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
-    public enum FILE_FORMAT_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -130,15 +352,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         LDAP_V3_TLS,
     }
     
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
-    public enum ON_OFF_TYPE {
-
-        OFF,
-
-        ON,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum PJL_JOB_NAME_DISPLAY_TYPE {
@@ -147,39 +360,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum PRIORITY_NETWORK_TYPE {
-    }
-    
-    [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
-    public enum RESULT_CODE_TYPE
-    {
-      SUCCESS,
-      INTERNAL_ERROR,
-      NOT_SUPPORTED_ERROR,
-      DEEP_SLEEP_NOW_ERROR,
-      OVERLAPPED_REGISTRATION_ERROR,
-      NON_REGISTRATION_ERROR,
-      INVALID_DATA_TYPE_ERROR,
-      INDIVIDUAL_ERROR,
-      CAPABILITY_ERROR,
-      HTTP_INVALID_PARAM_ERROR,
-      HTTP_OUT_OF_RESOURCE_ERROR,
-      HTTP_COMMUNICATION_ERROR,
-      HTTP_PROCESSING_ERROR,
-      HTTP_XMPP_LOGIN_ERROR,
-      HTTP_INTERNAL_ERROR,
-      HTTP_AUTHENTICATION_ERROR,
-      HTTP_REQUEST_ERROR,
-      HTTP_SERVER_ERROR,
-      HTTP_RESET_ERROR,
-      HTTP_ABORTED_ERROR,
-      HTTP_OTHER_ERROR,
-      XMPP_INVALID_PARAM_ERROR,
-      XMPP_OUT_OF_RESOURCE_ERROR,
-      XMPP_COMMUNICATION_ERROR,
-      XMPP_LOGIN_ERROR,
-      XMPP_INTERNAL_ERROR,
-      XMPP_OTHER_ERROR,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -231,11 +411,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         OVER_SSL,
         
         TLS,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
-    public enum STAMP_ADDITIONAL_INFORMATION_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -1,3 +1,5 @@
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using STAMP_ADDITIONAL_INFORMATION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.ScanOperation.STAMP_ADDITIONAL_INFORMATION_TYPE;
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,3 +1,10 @@
+using ENCRYPT_PDF_CHANGES_ALLOWED_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ENCRYPT_PDF_CHANGES_ALLOWED_TYPE;
+using ENCRYPT_PDF_PRINTING_ALLOWED_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ENCRYPT_PDF_PRINTING_ALLOWED_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using OUTPUT_BIN_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.OUTPUT_BIN_TYPE;
+using READ_WRITE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation.READ_WRITE_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
+using SENDING_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.SENDING_MODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings {
@@ -52,17 +59,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum ENCRYPT_PDF_CHANGES_ALLOWED_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
     public enum ENCRYPT_PDF_LEVEL_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum ENCRYPT_PDF_PRINTING_ALLOWED_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -197,61 +194,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     public enum NUMBER_DISPLAY_SETTING_TYPE {
     }
     
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum ON_OFF_TYPE {
-
-        OFF,
-
-        ON,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum OUTPUT_BIN_TYPE
-    {
-      TOP_TRAY_FACE_DOWN,
-      LEFT_TRAY_FACE_DOWN,
-      LEFT_TRAY_FACE_UP,
-      JOB_SEPARATOR_FACE_DOWN,
-      FINISHER_TRAY_FACE_UP,
-      FINISHER_TRAY_FACE_DOWN,
-      TRAY_A_FACE_DOWN,
-      TRAY_B_FACE_UP,
-      TRAY_B_FACE_DOWN,
-      TRAY_C_FACE_UP,
-      TRAY_C_FACE_DOWN,
-      MAILBOX_TRAY_1_FACE_UP,
-      MAILBOX_TRAY_1_FACE_DOWN,
-      MAILBOX_TRAY_2_FACE_UP,
-      MAILBOX_TRAY_2_FACE_DOWN,
-      MAILBOX_TRAY_3_FACE_UP,
-      MAILBOX_TRAY_3_FACE_DOWN,
-      MAILBOX_TRAY_4_FACE_UP,
-      MAILBOX_TRAY_4_FACE_DOWN,
-      MAILBOX_TRAY_5_FACE_UP,
-      MAILBOX_TRAY_5_FACE_DOWN,
-      MAILBOX_TRAY_6_FACE_UP,
-      MAILBOX_TRAY_6_FACE_DOWN,
-      MAILBOX_TRAY_7_FACE_UP,
-      MAILBOX_TRAY_7_FACE_DOWN,
-      INNER_FINISHER_FACE_DOWN,
-      UPPER_LEFT_FACE_DOWN,
-      JOB_SEPARATOR_RIGHT_FACE_DOWN,
-      LOWER_LEFT_TRAY_FACE_DOWN,
-      FINISHER_TRAY_UPPER_LEFT_FACE_DOWN,
-      FINISHER_TRAY_LEFT_FACE_DOWN,
-      REAR_TRAY_FACE_UP,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
     public enum PDF_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum READ_WRITE_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -274,39 +219,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     public enum REQUIREMENT_TYPE {
     }
     
-    [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum RESULT_CODE_TYPE
-    {
-      SUCCESS,
-      INTERNAL_ERROR,
-      NOT_SUPPORTED_ERROR,
-      DEEP_SLEEP_NOW_ERROR,
-      OVERLAPPED_REGISTRATION_ERROR,
-      NON_REGISTRATION_ERROR,
-      INVALID_DATA_TYPE_ERROR,
-      INDIVIDUAL_ERROR,
-      CAPABILITY_ERROR,
-      HTTP_INVALID_PARAM_ERROR,
-      HTTP_OUT_OF_RESOURCE_ERROR,
-      HTTP_COMMUNICATION_ERROR,
-      HTTP_PROCESSING_ERROR,
-      HTTP_XMPP_LOGIN_ERROR,
-      HTTP_INTERNAL_ERROR,
-      HTTP_AUTHENTICATION_ERROR,
-      HTTP_REQUEST_ERROR,
-      HTTP_SERVER_ERROR,
-      HTTP_RESET_ERROR,
-      HTTP_ABORTED_ERROR,
-      HTTP_OTHER_ERROR,
-      XMPP_INVALID_PARAM_ERROR,
-      XMPP_OUT_OF_RESOURCE_ERROR,
-      XMPP_COMMUNICATION_ERROR,
-      XMPP_LOGIN_ERROR,
-      XMPP_INTERNAL_ERROR,
-      XMPP_OTHER_ERROR,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
@@ -316,11 +228,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
     public enum SEARCH_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/fax_setting")]
-    public enum SENDING_MODE_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

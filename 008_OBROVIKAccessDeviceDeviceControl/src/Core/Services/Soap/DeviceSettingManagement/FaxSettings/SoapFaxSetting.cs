@@ -5,6 +5,7 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.ServiceModel;
 using System.Xml.Serialization;
+using SENDING_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.SENDING_MODE_TYPE;
 
 // このソース コードは wsdl によって自動生成されました。Version=4.0.30319.1。
 

@@ -1,3 +1,8 @@
+using ENCRYPT_PDF_CHANGES_ALLOWED_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ENCRYPT_PDF_CHANGES_ALLOWED_TYPE;
+using ENCRYPT_PDF_PRINTING_ALLOWED_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.ENCRYPT_PDF_PRINTING_ALLOWED_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using READ_WRITE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation.READ_WRITE_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings
 {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -1,3 +1,5 @@
+using COLOR_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.JobStatusManagement.COLOR_MODE_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings
 {
     using System.Xml.Serialization;

@@ -1,33 +1,17 @@
+using ACCESS_LEVEL_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ACCESS_LEVEL_TYPE;
+using COMBINE_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.COMBINE_PERMIT_PROHIBIT_TYPE;
+using DUPLEX_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.DUPLEX_PERMIT_PROHIBIT_TYPE;
+using ECOPRINT_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ECOPRINT_PERMIT_PROHIBIT_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PERMIT_PROHIBIT_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
+using SHORTCUT_FUNCTION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.SHORTCUT_FUNCTION_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList {
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
 
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum ACCESS_LEVEL_TYPE {
-
-        DEFAULT_ADMINISTRATOR,
-
-        ADMINISTRATOR,
-
-        USER,
-
-        SERVICE_MASTER,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum COMBINE_PERMIT_PROHIBIT_TYPE {
-
-        NO_LIMITATION,
-
-        ONLY_USE_2_IN_1_AND_4_IN_1,
-
-        ONLY_USE_4_IN_1,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
     public enum DEFAULT_ADDRESS_BOOK_TYPE {
@@ -168,24 +152,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         HEBREW,
     }
     
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum DUPLEX_PERMIT_PROHIBIT_TYPE {
-
-        NO_LIMITATION,
-
-        ONLY_USE_DUPLEX,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum ECOPRINT_PERMIT_PROHIBIT_TYPE {
-
-        NO_LIMITATION,
-
-        ONLY_USE_ECOPRINT,
-    }
-    
     public interface IUserListService {
         
         get_service_informationResponse get_service_information(get_service_informationRequest get_service_informationRequest);
@@ -217,57 +183,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         unlock_accountResponse unlock_account(unlock_accountRequest unlock_accountRequest);
     }
     
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum ON_OFF_TYPE {
-
-        OFF,
-
-        ON,
-    }
-    
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum PERMIT_PROHIBIT_TYPE {
-
-        PERMIT,
-
-        PROHIBIT,
-    }
-    
-    [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum RESULT_CODE_TYPE
-    {
-      SUCCESS,
-      INTERNAL_ERROR,
-      NOT_SUPPORTED_ERROR,
-      DEEP_SLEEP_NOW_ERROR,
-      OVERLAPPED_REGISTRATION_ERROR,
-      NON_REGISTRATION_ERROR,
-      INVALID_DATA_TYPE_ERROR,
-      INDIVIDUAL_ERROR,
-      CAPABILITY_ERROR,
-      HTTP_INVALID_PARAM_ERROR,
-      HTTP_OUT_OF_RESOURCE_ERROR,
-      HTTP_COMMUNICATION_ERROR,
-      HTTP_PROCESSING_ERROR,
-      HTTP_XMPP_LOGIN_ERROR,
-      HTTP_INTERNAL_ERROR,
-      HTTP_AUTHENTICATION_ERROR,
-      HTTP_REQUEST_ERROR,
-      HTTP_SERVER_ERROR,
-      HTTP_RESET_ERROR,
-      HTTP_ABORTED_ERROR,
-      HTTP_OTHER_ERROR,
-      XMPP_INVALID_PARAM_ERROR,
-      XMPP_OUT_OF_RESOURCE_ERROR,
-      XMPP_COMMUNICATION_ERROR,
-      XMPP_LOGIN_ERROR,
-      XMPP_INTERNAL_ERROR,
-      XMPP_OTHER_ERROR,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
     public enum SEND_DEFAULT_SCREEN_TYPE {
@@ -279,11 +194,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         ADDRESSBOOK_EXTERNAL,
         
         ONE_TOUCH,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
-    public enum SHORTCUT_FUNCTION_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

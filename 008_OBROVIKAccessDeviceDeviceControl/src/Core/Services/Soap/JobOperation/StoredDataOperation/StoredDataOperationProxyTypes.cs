@@ -1,3 +1,11 @@
+using CHARACTER_INPUT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CHARACTER_INPUT_TYPE;
+using FILE_SEPARATION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.FILE_SEPARATION_TYPE;
+using IFAX_IMAGE_FILE_FORMAT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.IFAX_IMAGE_FILE_FORMAT_TYPE;
+using IFAX_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.IFAX_MODE_TYPE;
+using IFAX_SENDING_SIZE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.IFAX_SENDING_SIZE_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
+using SENDING_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.SENDING_MODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation {
@@ -77,11 +85,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum CHARACTER_INPUT_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum COLOR_SELECTION_TYPE {
         
         COLOR,
@@ -91,15 +94,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
         MONOCHROME,
         
         MIXED_CM,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum FILE_SEPARATION_TYPE {
-        
-        SINGLE,
-        
-        MULTI,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -154,21 +148,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
                 this.ipv6_addressField = value;
             }
         }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum IFAX_IMAGE_FILE_FORMAT_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum IFAX_MODE_TYPE {
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum IFAX_SENDING_SIZE_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -243,56 +222,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
         get_sending_data_capabilityResponse get_sending_data_capability([XmlElement(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")] get_sending_data_capabilityRequest get_sending_data_capabilityRequest);
     }
     
-    [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum ON_OFF_TYPE {
-
-        OFF,
-
-        ON,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public enum READ_WRITE_TYPE {
-    }
-    
-    [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
-    [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum RESULT_CODE_TYPE
-    {
-      SUCCESS,
-      INTERNAL_ERROR,
-      NOT_SUPPORTED_ERROR,
-      DEEP_SLEEP_NOW_ERROR,
-      OVERLAPPED_REGISTRATION_ERROR,
-      NON_REGISTRATION_ERROR,
-      INVALID_DATA_TYPE_ERROR,
-      INDIVIDUAL_ERROR,
-      CAPABILITY_ERROR,
-      HTTP_INVALID_PARAM_ERROR,
-      HTTP_OUT_OF_RESOURCE_ERROR,
-      HTTP_COMMUNICATION_ERROR,
-      HTTP_PROCESSING_ERROR,
-      HTTP_XMPP_LOGIN_ERROR,
-      HTTP_INTERNAL_ERROR,
-      HTTP_AUTHENTICATION_ERROR,
-      HTTP_REQUEST_ERROR,
-      HTTP_SERVER_ERROR,
-      HTTP_RESET_ERROR,
-      HTTP_ABORTED_ERROR,
-      HTTP_OTHER_ERROR,
-      XMPP_INVALID_PARAM_ERROR,
-      XMPP_OUT_OF_RESOURCE_ERROR,
-      XMPP_COMMUNICATION_ERROR,
-      XMPP_LOGIN_ERROR,
-      XMPP_INTERNAL_ERROR,
-      XMPP_OTHER_ERROR,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
-    public enum SENDING_MODE_TYPE {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -1,3 +1,4 @@
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.LogManagement.CouterInformation {
     
     

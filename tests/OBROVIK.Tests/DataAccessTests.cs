@@ -1,0 +1,57 @@
+using OBROVIK.DataAccess.Data.Device;
+using OBROVIK.DataAccess.Data.DeviceListView;
+using OBROVIK.DataAccess.Data.Users;
+using OBROVIK.Utility.DomainModel.Device;
+using OBROVIK.Utility.DomainModel.Device.Enums;
+using OBROVIK.Utility.DomainModel.DeviceList;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.Users;
+using OBROVIK.Utility.DomainModel.Users.Enums;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+public class DataAccessTests {
+    public DataAccessTests() => _ = TestHost.Database;
+
+    [Fact]
+    public void Database_is_created_from_the_shipped_schema() {
+        Assert.True(TestHost.Database.CheckDatabaseExist());
+        Assert.Equal("10", TestHost.Database.GetDatabaseVersion());
+    }
+
+    [Fact]
+    public void A_user_is_stored_with_a_hashed_password_and_read_by_login() {
+        var users = new UsersDataAccess();
+        var id = users.Create(new User { Login = "jdoe", Pass = "Secret-1", FirstName = "John", Role = UserRoles.Admin, Language = "en" });
+
+        var stored = users.Get("jdoe");
+        Assert.True(id > 0);
+        Assert.Equal(id, stored.UserId);
+        Assert.Equal("John", stored.FirstName);
+        Assert.NotEqual("Secret-1", users.GetPasswordHash(id));
+    }
+
+    [Fact]
+    public void A_view_is_stored_in_its_folder_and_read_back() {
+        var views = new ViewDataAccess();
+        var folderId = views.AddFolder("Floor 2", null);
+        var viewId = views.AddView(new DefaultViewModel { Name = "Printers", Columns = new[] { ColumnsTypes.IPAddress } }, folderId);
+
+        var view = views.GetView(viewId!.Value, FeatureSet.Advanced);
+        Assert.Equal("Printers", view.Name);
+        Assert.Equal(ViewType.Default, view.ViewType);
+        Assert.Equal(folderId, view.FolderId);
+    }
+
+    [Fact]
+    public void A_device_is_inserted_and_its_base_info_read_back() {
+        var devices = new DeviceDataAccess();
+        devices.InsertOrUpdate(new DeviceModel { DeviceId = "dev-1", IpAddress = "127.0.0.1", SerialNumber = "SN100", ModelName = "Standin MFP 1000", Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
+
+        var info = devices.GetDeviceBaseInfo("dev-1");
+        Assert.Equal("SN100", info.SerialNumber);
+        Assert.Equal("127.0.0.1", info.IpAddress);
+        Assert.True(devices.IsDeviceExist("dev-1"));
+    }
+}

@@ -1,0 +1,47 @@
+using FirebirdSql.Data.FirebirdClient;
+using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.DocumentBox;
+using OBROVIK.DataAccess.Data.Notifications;
+using OBROVIK.DataAccess.DbController.Manager;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.FeatureSupport.Models.Internal;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.Ioc;
+
+namespace OBROVIK.Tests;
+
+/// <summary>
+/// One container for the whole test run, as the program has one (InversionOfControl keeps the first provider),
+/// and a fresh internal database made by the program's own manager from the shipped schema.
+/// </summary>
+public static class TestHost {
+    public static readonly FirebirdDatabaseManager Database;
+
+    static TestHost() {
+        var root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "OBROVIK.Main.Launcher.csproj"))) {
+            root = Path.GetDirectoryName(root)!;
+        }
+        Directory.SetCurrentDirectory(root);
+
+        var settings = new DatabaseSettings { DatabaseType = DatabaseType.INTERNAL };
+        Database = new FirebirdDatabaseManager(settings);
+        var services = new ServiceCollection().AddLogging()
+            .AddSingleton<IList<string>>(new List<string> { "a" })
+            .AddSingleton<INotificationDataAccess, NotificationDataAccess>()
+            .AddSingleton<IDocumentBoxDataAccess, DocumentBoxDataAccess>()
+            .AddSingleton<IFeatureStateProvider>(new FeatureManager("test", FeatureSet.Advanced, Brand.VigilOBROVIK, Enumerable.Empty<SysCapability>()))
+            .Configure<AppSettings>(a => { a.DatabaseSettings = settings; a.ConnectionString = Database.GetConnectionString(); });
+        IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));
+
+        if (Database.CheckDatabaseExist()) {
+            FbConnection.ClearAllPools();
+            FbConnection.DropDatabase(Database.GetConnectionString());
+        }
+        Database.CreateDatabase();
+    }
+}
