@@ -26,6 +26,7 @@ using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.AccessDevice.DeviceController.Types.LogicalPrinter;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.Common.Security;
 using AuthResultCode = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE;
 using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings.RESULT_CODE_TYPE;
 

@@ -7,6 +7,7 @@ using System.Xml;
 
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
 using OBROVIK.AccessDevice.DeviceController.Types;
+using DeviceSettings = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

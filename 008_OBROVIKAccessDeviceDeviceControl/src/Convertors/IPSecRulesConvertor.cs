@@ -8,6 +8,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMana
 using OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.Utility.Common.Log;
+using DeviceSettings = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {

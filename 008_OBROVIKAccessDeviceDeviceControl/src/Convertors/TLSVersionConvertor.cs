@@ -1,3 +1,4 @@
+using DeviceSettings = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {
     using System;

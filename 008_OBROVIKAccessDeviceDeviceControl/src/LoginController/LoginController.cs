@@ -20,6 +20,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
     using OBROVIK.AccessDevice.DeviceController.Session;
     using OBROVIK.Utility.Common.Log;
+    using OBROVIK.Utility.Common.Security;
     using OBROVIK.AccessDevice.DeviceController.LoginController.HttpLogin;
 
     using Microsoft.Extensions.Logging;

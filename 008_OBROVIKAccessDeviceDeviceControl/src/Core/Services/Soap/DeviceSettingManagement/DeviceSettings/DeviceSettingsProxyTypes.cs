@@ -10,6 +10,154 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum WEEK_TYPE {
+        
+        SUNDAY,
+        
+        MONDAY,
+        
+        TUESDAY,
+        
+        WEDNESDAY,
+        
+        THURSDAY,
+        
+        FRIDAY,
+        
+        SATURDAY,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IP_TYPE {
+        
+        IPV4,
+        
+        IPV6,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_KEY_MANAGEMENT_TYPE {
+        
+        IKE_V1,
+        
+        IKE_V2,
+        
+        MANUAL,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_SPI_FORMAT_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_PROTOCOL_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_PHASE_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_MANUAL_KEY_FORMAT_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_HASH_TYPE {
+        
+        SHA1,
+        
+        MD5,
+        
+        SHA256,
+        
+        SHA384,
+        
+        SHA512,
+        
+        AES_XCBC,
+        
+        AES_GCM_128,
+        
+        AES_GCM_192,
+        
+        AES_GCM_256,
+        
+        AES_GMAC_128,
+        
+        AES_GMAC_192,
+        
+        AES_GMAC_256,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_ENCRYPTION_TYPE {
+        
+        _3DES,
+        
+        AES,
+        
+        AES_CBC_192,
+        
+        AES_CBC_256,
+        
+        AES_GCM_128,
+        
+        AES_GCM_192,
+        
+        AES_GCM_256,
+        
+        AES_CTR,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_ENCRYPTION_MANUAL_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_DIFFIE_HELLMAN_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_AUTHENTICATION_TYPE {
+        
+        PRE_SHARED,
+        
+        CERTIFICATE,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_IKE_AUTHENTICATION_ID_TYPE {
+        
+        DISTINGUISHED_NAME,
+        
+        IP_ADDRESS,
+        
+        FQDN,
+        
+        EMAIL,
+        
+        KEY_ID,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IPSEC_CAPSULATION_MODE_TYPE {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public enum TIME_ZONE_TYPE {
         
         DATELINE,

@@ -1,0 +1,70 @@
+using System.Diagnostics;
+using System.Net;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+/// <summary>
+/// Runs the program as the README starts it (the master from the repository root), and calls it over HTTP.
+/// </summary>
+public class StartTests {
+    private static readonly HttpClient Client = new() { Timeout = TimeSpan.FromSeconds(10) };
+    private const string Master = "http://127.0.0.1:9595";
+    private const string Replica = "http://127.0.0.1:9597";
+
+    [Fact]
+    public async Task Master_and_replica_start_and_the_gate_refuses_docs_until_the_eula_is_accepted() {
+        using var master = await StartProgram();
+        try {
+            Assert.Equal(HttpStatusCode.OK, (await Client.GetAsync(Replica + "/service-registry/check-alive")).StatusCode);
+            Assert.Equal("[]", await Client.GetStringAsync(Master + "/service-registry/services"));
+
+            var docs = await Client.GetAsync(Master + "/apidocs/v1.0/ndmapi.json");
+            Assert.Equal(HttpStatusCode.Forbidden, docs.StatusCode);
+            Assert.Contains("licence agreement", await docs.Content.ReadAsStringAsync());
+            Assert.True(docs.Headers.TryGetValues("Set-Cookie", out var cookies) && cookies.Any(c => c.StartsWith("eula_redirect_call=")));
+        } finally {
+            await Client.PostAsync(Master + "/service-registry/shutdown", new StringContent(""));
+            master.WaitForExit(20000);
+        }
+    }
+
+    [Fact]
+    public async Task Restart_starts_the_master_again_and_shutdown_ends_every_process() {
+        using var master = await StartProgram();
+
+        Assert.Equal(HttpStatusCode.OK, (await Client.PostAsync(Master + "/service-registry/restart", new StringContent(""))).StatusCode);
+        Assert.True(master.WaitForExit(20000));
+        await WaitAlive(Master);
+        await WaitAlive(Replica);
+
+        Assert.Equal(HttpStatusCode.OK, (await Client.PostAsync(Master + "/service-registry/shutdown", new StringContent(""))).StatusCode);
+        await Task.Delay(5000);
+        await Assert.ThrowsAnyAsync<HttpRequestException>(() => Client.GetAsync(Master + "/service-registry/check-alive"));
+        await Assert.ThrowsAnyAsync<HttpRequestException>(() => Client.GetAsync(Replica + "/service-registry/check-alive"));
+    }
+
+    private static async Task<Process> StartProgram() {
+        _ = TestHost.Database;
+        var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{typeof(OBROVIK.Main.Launcher.Program).Assembly.Location}\"") {
+            WorkingDirectory = Directory.GetCurrentDirectory(),
+            UseShellExecute = false,
+        })!;
+        await WaitAlive(Master);
+        await WaitAlive(Replica);
+        return process;
+    }
+
+    private static async Task WaitAlive(string host) {
+        for (var i = 0; i < 120; i++) {
+            try {
+                if ((await Client.GetAsync(host + "/service-registry/check-alive")).IsSuccessStatusCode) {
+                    return;
+                }
+            } catch (HttpRequestException) {
+            }
+            await Task.Delay(500);
+        }
+        throw new TimeoutException(host + " did not start");
+    }
+}
