@@ -7,7 +7,7 @@ namespace OBROVIK.Service.FileStorage
 {
     public class FileStorageServiceDescriptor : ApplicationServiceDescriptor
     {
-        public override ServiceName Name => ServiceName.FileStorage;
+        public override ServiceName Name => ServiceName.FileStorageService;
 
         /// <summary>
         /// No operation types are declared, so the service is described by name and URI only.

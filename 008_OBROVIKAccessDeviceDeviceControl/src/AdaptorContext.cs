@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
-using Fenvevo.Device.Controllers.Common.Transport;
-using Fenvevo.Device.Controllers.DeviceController.Operators;
 using OBROVIK.AccessDevice.DeviceController;
 
 namespace OBROVIK.AccessDevice.DeviceController

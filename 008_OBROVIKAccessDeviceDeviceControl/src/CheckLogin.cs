@@ -7,6 +7,7 @@ using OBROVIK.Utility.Common.Log;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Ftp;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
+using OperationStatus = OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
 namespace OBROVIK.AccessDevice.DeviceController
 {
@@ -241,7 +242,7 @@ namespace OBROVIK.AccessDevice.DeviceController
             DeviceControllerException dcex = null;
             if (exType.Name.Equals("DeviceControllerAuthenticationException"))
             {
-                dcex = new DeviceControllerAuthenticationException(message, OperationStatusInfo.LoginError);
+                dcex = new DeviceControllerAuthenticationException(message, OperationStatusInfo.AuthenticationError);
             }
             else if (exType.Name.Equals("DeviceControllerSystemErrorException"))
             {

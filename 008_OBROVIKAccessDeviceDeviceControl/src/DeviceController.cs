@@ -10,12 +10,7 @@ namespace OBROVIK.AccessDevice.DeviceController
 
     using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
     using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
-    using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Kmws;
-    using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Kmws.Models;
     using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
-    using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp.Models;
-    using OBROVIK.AccessDevice.DeviceController.Core.Models;
-    using OBROVIK.AccessDevice.DeviceController.Core.Models.PropertyModels;
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Messaging;
     using OBROVIK.Utility.Common;
     using OBROVIK.Utility.Common.Log;

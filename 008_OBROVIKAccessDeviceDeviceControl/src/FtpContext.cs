@@ -1,5 +1,4 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
-using OBROVIK.AccessDevice.DeviceController.Core.Messages;
 
 namespace OBROVIK.AccessDevice.DeviceController
 {

@@ -1,4 +1,3 @@
-using OBROVIK.AccessDevice.DeviceController.Core.Messages;
 
 namespace OBROVIK.AccessDevice.DeviceController
 {

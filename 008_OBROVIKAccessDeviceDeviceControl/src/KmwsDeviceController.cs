@@ -1345,7 +1345,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                 // can tell it apart from a plain login failure.
                 if (res.result == AuthResultCode.PASSWORD_POLICY_ERROR)
                 {
-                    throw new DeviceControllerAuthenticationException(OperationStatusInfo.KMWS_PASSWORD_POLICY_ERROR);
+                    throw new DeviceControllerAuthenticationException(OperationStatusInfo.AuthenticationPasswordPolicyError);
                 }
 
                 _userToken = res.usertoken;
@@ -1424,7 +1424,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                     throw new DeviceControllerException("Unknown error", ex);
                 }
 
-                throw new DeviceControllerAuthenticationException("Authentication failed", ex, OperationStatusInfo.KMWS_LOGIN_FAILURE);
+                throw new DeviceControllerAuthenticationException("Authentication failed", ex, OperationStatusInfo.AuthenticationError);
             }
         }
 
@@ -1706,7 +1706,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                             }
                         }
 
-                        List<XmlNode> propertySections = sectionList[j].SelectNodes("section");
+                        List<XmlNode> propertySections = sectionList[j].SelectNodes("section").Cast<XmlNode>().ToList();
 
                         if (propertySections == null)
                         {
@@ -1732,7 +1732,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                                 }
                             }
 
-                            List<XmlNode> properties = propertySections[k].SelectNodes("property");
+                            List<XmlNode> properties = propertySections[k].SelectNodes("property").Cast<XmlNode>().ToList();
 
                             if (properties == null)
                             {
@@ -1844,7 +1844,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                 return null;
             }
 
-            List<XmlNode> parameterValidatorNode = node.SelectNodes("supported-parameters-validator");
+            List<XmlNode> parameterValidatorNode = node.SelectNodes("supported-parameters-validator").Cast<XmlNode>().ToList();
 
             if (parameterValidatorNode != null && parameterValidatorNode.Count > 0)
             {
@@ -1879,7 +1879,7 @@ namespace OBROVIK.AccessDevice.DeviceController
 
                 List<int> supportedParametersIds = new List<int>();
 
-                List<XmlNode> supportedParameters = parameterValidatorNode[0].SelectNodes("supported-parameters-id");
+                List<XmlNode> supportedParameters = parameterValidatorNode[0].SelectNodes("supported-parameters-id").Cast<XmlNode>().ToList();
 
                 for (int i = 0; i < supportedParameters.Count; i++)
                 {
@@ -2734,7 +2734,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                 return null;
             }
 
-            conv.Initialize(node.SelectNodes("convertor-data"), kmwsProperty);
+            conv.Initialize(node.SelectNodes("convertor-data").Cast<XmlNode>().ToList(), kmwsProperty);
             return conv;
         }
 

@@ -123,11 +123,11 @@ namespace OBROVIK.AccessDevice.DeviceController
 			SnmpValue sv = null;
 			if (value_Renamed == null)
 			{
-				sv = new SnmpValue(SnmpValue.SNMP_T_NULL);
+				sv = new SnmpValue(SnmpValue.NULL);
 			}
 			else if (value_Renamed is int)
 			{
-				sv = new SnmpValue(SnmpValue.SNMP_T_INT, (long) ((System.Int32) value_Renamed));
+				sv = new SnmpValue(SnmpValue.INTEGER, (long) ((System.Int32) value_Renamed));
 			}
 			else if (value_Renamed is string)
 			{
@@ -135,11 +135,11 @@ namespace OBROVIK.AccessDevice.DeviceController
 				// than zero; later positions pick the string octet type.
 				if (((string) value_Renamed).IndexOf((char) ZERO_VAL_BYTE) > 0 || ((string) value_Renamed).IndexOf((char) FF_VAL_BYTE) > 0)
 				{
-					sv = new SnmpValue(SnmpValue.SNMP_T_OCTSTR_STRING);
+					sv = new SnmpValue(SnmpValue.OCTET_STRING);
 				}
 				else
 				{
-					sv = new SnmpValue(SnmpValue.SNMP_T_OCTSTR);
+					sv = new SnmpValue(SnmpValue.OCTET_STRING);
 				}
 				sv.SetValue((string) value_Renamed);
 			}
@@ -159,17 +159,17 @@ namespace OBROVIK.AccessDevice.DeviceController
 
 				if (isText)
 				{
-					sv = new SnmpValue(SnmpValue.SNMP_T_OCTSTR_STRING);
+					sv = new SnmpValue(SnmpValue.OCTET_STRING);
 				}
 				else
 				{
-					sv = new SnmpValue(SnmpValue.SNMP_T_OCTSTR);
+					sv = new SnmpValue(SnmpValue.OCTET_STRING);
 				}
 				sv.SetValue((byte[]) value_Renamed);
 			}
 		    else if (value_Renamed is System.Net.IPAddress)
 		    {
-		        sv = new SnmpValue(SnmpValue.SNMP_T_IPADDR);
+		        sv = new SnmpValue(SnmpValue.IPADDRESS);
                 sv.SetValue(value_Renamed.ToString());
             }
             return sv;

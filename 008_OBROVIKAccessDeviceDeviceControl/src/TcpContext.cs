@@ -18,7 +18,7 @@ namespace OBROVIK.AccessDevice.DeviceController
             }
         }
 
-        public virtual ContextData sendMessage(Adaptor adaptor, Target target, AdaptorMessage message)
+        public override ContextData sendMessage(Adaptor adaptor, Target target, AdaptorMessage message)
 		{
 			// The casts throw unless the caller passes the TCP variants of the target, adaptor and
 			// message.

@@ -221,13 +221,13 @@ namespace OBROVIK.AccessDevice.DeviceController
 
        /// <summary>
        /// Status 5001 goes through the normal GetProperty checks. A blank value or a
-       /// non-RequestResult reply gives DeviceStatus.Unknown.
+       /// non-RequestResult reply gives DeviceStatus.NotConnected.
        /// </summary>
        public DeviceStatus GetDeviceStatus()
        {
             var responce = GetProperty(5001) as RequestResult;
             var result = responce != null && !string.IsNullOrWhiteSpace(responce.StringValue)
-                ? DeviceStatuses.Map(responce.StringValue) : DeviceStatus.Unknown;
+                ? DeviceStatuses.Map(responce.StringValue) : DeviceStatus.NotConnected;
                 
             logger.LogDebug("GetDeviceStatus() result = " + result);
             return result;

@@ -19,46 +19,46 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
     {
       switch (code)
       {
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_PASSWORD:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_PASSWORD_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InvalidPassword;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_CREDENTIALS:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_PASSWORD_OR_USERID_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InvalidCredentials;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_LOGIN:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_USERID_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InvalidLogin;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.USER_LOCKED:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.ACCOUNT_LOCKOUT_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_UserLocked;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.DEVICE_IN_DEEP_SLEEP:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.DEEP_SLEEP_NOW_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_DeviceInDeepSleep;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_DOMAIN:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.DOMAIN_NAME_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InvalidDomain;
 
         case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INTERNAL_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InternalError;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_AUTHENTICATION_TYPE:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_AUTHENTICATION_TYPE_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InvalidAuthenticationType;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_TOKEN:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.INVALID_TOKEN_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_InvalidToken;
 
         case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.KERBEROS_SKEW_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_KerberosSkew;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.NOT_SUPPORTED:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.NOT_SUPPORTED_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_NotSupported;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.OUT_OF_SESSION:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.OUT_OF_LOGIN_SESSION_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_LoginOutOfSession;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.PASSWORD_EXPIRED:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.PASSWORD_EXPIRED_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_PasswordExpired;
 
-        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.PASSWORD_POLICY_VALIDATION_FAILED:
+        case Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.PASSWORD_POLICY_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Authorization_PasswordPolicyFailed;
 
 
@@ -72,9 +72,7 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
     }
 
     /// <summary>
-    /// Maps codes from the maintenance service one to one onto the Wsdl_Maintenance_ errors. The
-    /// enum member spellings, such as INDIVIDUAL_ERRROR, NON_REGISTERD_ERROR and
-    /// OVERLOPPED_REGISTRATION, are kept as the service type declares them.
+    /// Maps codes from the maintenance service one to one onto the Wsdl_Maintenance_ errors.
     /// </summary>
     public static Models.DeviceRegistrationError Convert(Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE code)
     {
@@ -83,13 +81,13 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.CAPABILITY_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_CapabilityError;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.DEVICE_IN_DEEP_SLEEP_ERROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.DEEP_SLEEP_NOW_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_DeviceInDeepSleep;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_ABORTED:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_ABORTED_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_HttpAborted;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_AUTHENTIFICATION_ERROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_AUTHENTICATION_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_HttpAuthentificationError;
 
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_COMMUNICATION_ERROR:
@@ -98,7 +96,7 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_INTERNAL_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_HttpInternalError;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_INVALID_PARAMETERS_ERROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_INVALID_PARAM_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_HttpInvalidParameters;
 
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_OTHER_ERROR:
@@ -122,18 +120,18 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.HTTP_XMPP_LOGIN_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_HttpXmppLoginError;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.INDIVIDUAL_ERRROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.INDIVIDUAL_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_IndividualError;
 
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.INTERNAL_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_InternalError;
 
-        // INVALID_PARAMETERS_ERROR maps to InvalidDataType rather than to an error named after
+        // INVALID_DATA_TYPE_ERROR maps to InvalidDataType rather than to an error named after
         // invalid parameters. The settings overload uses the same target.
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.INVALID_PARAMETERS_ERROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.INVALID_DATA_TYPE_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_InvalidDataType;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.NON_REGISTERD_ERROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.NON_REGISTRATION_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_NonRegistrationError;
 
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.NOT_SUPPORTED_ERROR:
@@ -145,7 +143,7 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.XMPP_INTERNAL_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_XmppInternalError;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.XMPP_INVALID_PARAMETERS_ERROR:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.XMPP_INVALID_PARAM_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_XmppInvalidParametersError;
 
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.XMPP_LOGIN_ERROR:
@@ -157,7 +155,7 @@ namespace OBROVIK.AccessDevice.DeviceRegistration
         case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.XMPP_OUT_OF_RESOURCE_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_XmppOutOfResourceError;
 
-        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.OVERLOPPED_REGISTRATION:
+        case Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE.OVERLAPPED_REGISTRATION_ERROR:
           return Models.DeviceRegistrationError.Wsdl_Maintenance_OverlappedRegistration;
 
 

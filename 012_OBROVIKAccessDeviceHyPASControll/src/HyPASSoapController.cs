@@ -385,7 +385,7 @@ namespace OBROVIK.AccessDevice.HyPASController
 
                 // Deactivating an app that is already deactivated is reported as success, though
                 // logged as an error.
-                if (app.ApplicationState == ApplicationValue.EState.eDeactivated)
+                if (app.ApplicationState == ApplicationValue.EState.eNotActivated)
                 {
                     Logger.LogError($"{nameof(Deactivate)}() operation has failed. \"{app.ApplicationName}\" application has not been activated");
                     result.Success();
@@ -526,7 +526,7 @@ namespace OBROVIK.AccessDevice.HyPASController
                             continue;
                         }
 
-                        if (app.ApplicationState == ApplicationValue.EState.eDeactivated)
+                        if (app.ApplicationState == ApplicationValue.EState.eNotActivated)
                         {
                             //if doing through API and we are OK with that - say so in log.
                             Logger.LogError($"{nameof(Uninstall)}() succeed for \"{app.ApplicationName}\" application with \"{app.ApplicationID}\" ID which is not activated on the device.");
@@ -947,21 +947,19 @@ namespace OBROVIK.AccessDevice.HyPASController
 
                 switch (loginResponse.ResultCode)
                 {
-                    case LoginResult.LoginResultCodeType.RES_SUCCESS:
+                    case LoginResult.LoginResultCodeType.Success:
                         _managementService.UserToken = loginResponse.UserToken;
                         break;
 
-                    case LoginResult.LoginResultCodeType.RES_INVALID_USER: //login
-                    case LoginResult.LoginResultCodeType.RES_NO_ADMIN: //login
-                    case LoginResult.LoginResultCodeType.RES_GROUP_LIMIT:
-                    case LoginResult.LoginResultCodeType.RES_SEQURITY_LIMIT:
-                    case LoginResult.LoginResultCodeType.RES_OVER_LIMIT:
-                    case LoginResult.LoginResultCodeType.RES_LOST_TOKEN:
-                    case LoginResult.LoginResultCodeType.RES_NO_MEANS: //login
-                    case LoginResult.LoginResultCodeType.RES_FAILURE:
-                    case LoginResult.LoginResultCodeType.RES_INVALID_PASS: //login
-                    case LoginResult.LoginResultCodeType.RES_INVALID_VALUE:
-                    case LoginResult.LoginResultCodeType.RES_UNKNOWN:
+                    case LoginResult.LoginResultCodeType.InvalidUserIdError: //login
+                    case LoginResult.LoginResultCodeType.AuthenticationError: //login
+                    case LoginResult.LoginResultCodeType.OutOfLoginSessionError:
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
+                    case LoginResult.LoginResultCodeType.InvalidTokenError:
+                    case LoginResult.LoginResultCodeType.NotSupportedError: //login
+                    case LoginResult.LoginResultCodeType.InternalError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordError: //login
+                    case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
                         // This throw is itself caught below and becomes auth_fail, so these codes
                         // end up reported as authentication failures.
                         throw new HyPASControllerException("exc_unexpected");

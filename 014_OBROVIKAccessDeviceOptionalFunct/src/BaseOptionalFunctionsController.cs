@@ -4,7 +4,7 @@ using System.Threading;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
-using OBROVIK.AccessDevice.OptionalFunctionsController.Snmp;
+using OBROVIK.AccessDevice.HyPASController.Operators;
 using OBROVIK.AccessDevice.OptionalFunctionsController.Data;
 using OBROVIK.AccessDevice.OptionalFunctionsController.Exceptions;
 using OBROVIK.AccessDevice.OptionalFunctionsController.Soap;

@@ -44,27 +44,27 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController
                 var loginResult = _loginController.Login(true);
                 switch (loginResult.ResultCode)
                 {
-                    case LoginResult.LoginResultCodeType.SUCCESS:
+                    case LoginResult.LoginResultCodeType.Success:
                         result = loginResult.UserToken;
                         break;
-                    case LoginResult.LoginResultCodeType.BAD_ERROR:
-                    case LoginResult.LoginResultCodeType.TRANSACTION_ID_CREATION_FAIL:
-                    case LoginResult.LoginResultCodeType.SET_RANDOM_KEY_FAIL:
-                    case LoginResult.LoginResultCodeType.SET_ENCRYPTED_PC_CHALLENGE_FAIL:
-                    case LoginResult.LoginResultCodeType.GET_ENCRYPTED_DEVICE_CHALLENGE_FAIL:
-                    case LoginResult.LoginResultCodeType.DEVICE_CHALLENGE_IS_NOT_PROPERLY:
-                    case LoginResult.LoginResultCodeType.SET_RANDOM_PC_KEY_FAIL:
-                    case LoginResult.LoginResultCodeType.SET_ENCRYPTED_PC_CHALLENGE_FOR_PASSWORD_FAIL:
-                    case LoginResult.LoginResultCodeType.GET_ENCRYPTED_DEVICE_CHALLENGE_FOR_PASSWORD_FAIL:
-                    case LoginResult.LoginResultCodeType.DEVICE_CHALLENGE_FOR_PASSWORD_IS_NOT_PROPERLY:
+                    case LoginResult.LoginResultCodeType.InternalError:
+                    case LoginResult.LoginResultCodeType.InvalidTokenError:
+                    case LoginResult.LoginResultCodeType.InvalidAuthenticationTypeError:
+                    case LoginResult.LoginResultCodeType.KerberosSkewError:
+                    case LoginResult.LoginResultCodeType.OutOfLoginSessionError:
+                    case LoginResult.LoginResultCodeType.NotSupportedError:
                         Log.LogError("LoginHelper.Login(): GetAuthenticationStatus is failed with {0} result", loginResult.ResultCode);
                         throw new OptionalFunctionException("exc_unexpected");
 
-                    case LoginResult.LoginResultCodeType.LOCKOUT_START: // SetAuthentication is failed
-                    case LoginResult.LoginResultCodeType.LOCKOUT:
-                    case LoginResult.LoginResultCodeType.PASSWORD_ERROR:
-                    case LoginResult.LoginResultCodeType.USER_NAME_ERROR:
-                    case LoginResult.LoginResultCodeType.TEMPORARILY_CAN_NOT_BE_USED:
+                    case LoginResult.LoginResultCodeType.AuthenticationError: // SetAuthentication is failed
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordError:
+                    case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
+                    case LoginResult.LoginResultCodeType.InvalidUserIdError:
+                    case LoginResult.LoginResultCodeType.PasswordPolicyError:
+                    case LoginResult.LoginResultCodeType.PasswordExpiredError:
+                    case LoginResult.LoginResultCodeType.DomainNameError:
+                    case LoginResult.LoginResultCodeType.DeepSleepNowError:
                         Log.LogError("LoginHelper.Login(): GetUserToken is failed with {0} result", loginResult.ResultCode);
                         throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_AUTH_ERROR");
 

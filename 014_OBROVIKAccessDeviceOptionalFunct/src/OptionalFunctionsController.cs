@@ -173,7 +173,7 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController
       var ret = new List<OptionalFunctionType>();
       var response = _deviceInformationService.get_device_functionality_information(
         new get_device_functionality_informationRequest());
-      if (response.result == InformationResultCode.ok)
+      if (response.result == InformationResultCode.SUCCESS)
       {
         if (response.information != null && response.information.option_kit_information != null)
         {
@@ -262,7 +262,7 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController
           var request = new get_option_kit_informationRequest { type = MapperHelper.OptionKitTypeMapper.ToSoapData(type) };
 
           var soapResponse = _deviceControlService.get_option_kit_information(request);
-        if (soapResponse.result == ControlResultCode.ok)
+        if (soapResponse.result == ControlResultCode.SUCCESS)
         {
           var response = MapperHelper.OptionKitInformationEntryMapper.ToDataObject(soapResponse.information);
           // The mapped entry has its type set from the request, not taken from the response.
@@ -297,7 +297,7 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController
       // A failed precondition or a pending cancellation returns at once, before anything is sent
       // to the device.
       var resultObject = CheckPreconditions();
-      if (resultObject.Result != ActionStatus.Success)
+      if (resultObject.Result != Result.Success)
         return resultObject;
 
       if (IsCancelationPending)
@@ -312,10 +312,10 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController
       {
         // A null, empty or whitespace-only code means trial mode; any other code means license
         // activation.
-        var activateMode = ACTIVATE_MODE_TYPE.trial;
+        var activateMode = ACTIVATE_MODE_TYPE.TRIAL;
         if (!string.IsNullOrWhiteSpace(code))
         {
-          activateMode = ACTIVATE_MODE_TYPE.activate;
+          activateMode = ACTIVATE_MODE_TYPE.OFFICIAL;
           // Hyphens are stripped from the code before sending. For example, "AB12-CD34" is sent as
           // "AB12CD34".
           code = code.Replace("-", string.Empty);

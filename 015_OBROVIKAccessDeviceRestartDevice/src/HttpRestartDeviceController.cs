@@ -177,7 +177,7 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
         {
             int result = -1;
             SnmpData snmpData = AdaptorFactory.Instance.GetSnmpAdaptor().SendGet(target, oid);
-            if (snmpData.OpStatus == OperationStatus.EvTimeout)
+            if (snmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new DeviceController.DeviceControllerTimeoutException("Timeout was expired.");
             }

@@ -9,6 +9,7 @@ using System.Net;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceControl.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.RestartDeviceController
 {
@@ -149,7 +150,7 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
                 log.LogError("KmwsRestartDeviceController.login(): service == null.");
                 // A missing service is reported as an authentication error with the key
                 // "exc_timeout".
-                throw new DeviceControllerAuthenticationException("exc_timeout", OperationStatusInfo.ERROR_AUTHENTICATION);
+                throw new DeviceControllerAuthenticationException("exc_timeout", OperationStatusInfo.AuthenticationError);
             }
 
             try
@@ -160,19 +161,19 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
 
                 switch (loginResult.ResultCode)
                 {
-                    case LoginResult.LoginResultCodeType.SUCCESS:
+                    case LoginResult.LoginResultCodeType.Success:
                         _service.UserToken = loginResult.UserToken;
                         break;
-                    case LoginResult.LoginResultCodeType.ERROR:
-                        throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.ERROR_AUTHENTICATION);
-                    case LoginResult.LoginResultCodeType.BAD_CREDENTIALS:
-                    case LoginResult.LoginResultCodeType.MAX_LOGGED_IN_USERS_REACHED:
-                    case LoginResult.LoginResultCodeType.NEED_TO_CHANGE_PASSWORD_FOR_STATION_MANAGER:
-                    case LoginResult.LoginResultCodeType.PASSWORD_LIMIT_EXCEEDED:
-                    case LoginResult.LoginResultCodeType.SESSION_INVALIDATED:
-                        throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.ERROR_AUTHENTICATION);
+                    case LoginResult.LoginResultCodeType.InternalError:
+                        throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.AuthenticationError);
+                    case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
+                    case LoginResult.LoginResultCodeType.OutOfLoginSessionError:
+                    case LoginResult.LoginResultCodeType.PasswordExpiredError:
+                    case LoginResult.LoginResultCodeType.AccountLockoutError:
+                    case LoginResult.LoginResultCodeType.InvalidTokenError:
+                        throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.AuthenticationError);
                     default:
-                        throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.ERROR_AUTHENTICATION);
+                        throw new DeviceControllerAuthenticationException("UNEXPECTED_RESPONSE", OperationStatusInfo.AuthenticationError);
                 }
             }
             catch (Exception e)
@@ -195,7 +196,7 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
                 {
                     throw new DeviceControllerException("connection_error");
                 }
-                throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.ERROR_AUTHENTICATION);
+                throw new DeviceControllerAuthenticationException("auth_fail", OperationStatusInfo.AuthenticationError);
             }
 
             log.LogDebug("KmwsRestartDeviceController.login(): Finished");

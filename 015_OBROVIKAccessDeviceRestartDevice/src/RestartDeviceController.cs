@@ -50,7 +50,7 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
         public static IRestartDeviceController GetRestartDeviceController(string modelName, AdaptorParams adaptorParams)
         {
             log.LogDebug("GetRestartDeviceController(): Started");
-            DeviceGeneration deviceGeneration = DeviceGeneration.NONE;
+            DeviceGeneration deviceGeneration = DeviceGeneration.Unknown;
             // A null model or null parameters yield no controller, the same as an unsupported
             // model; callers must check for null.
             if (modelName == null || adaptorParams == null)
@@ -75,11 +75,11 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
 
             // The web service is preferred whenever the device supports it; SNMP is used only for
             // the two older generations.
-            if (adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.DeviceInformationManagementService))
+            if (adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.RestartDevice))
             {
                 return KmwsRestartDeviceController.GetController(modelName, adaptorParams);
             }
-            else if (deviceGeneration == DeviceGeneration.HTML1_HTTP_QUERY || deviceGeneration == DeviceGeneration.HTML5_UI)
+            else if (deviceGeneration == DeviceGeneration.SF || deviceGeneration == DeviceGeneration.WC1)
             {
                 return new SnmpRestartDeviceController(modelName, adaptorParams);
             }
@@ -177,7 +177,7 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
 
                 if (deviceVersionInfo.VectorValue != null && deviceVersionInfo.VectorValue.Count > 0)
                 {
-                    soapParams.SetRequestVersion(SoapParams.FeatureList.DeviceInformationManagementService, (string)deviceVersionInfo.VectorValue[0]);
+                    soapParams.SetRequestVersion(SoapParams.FeatureList.RestartDevice, (string)deviceVersionInfo.VectorValue[0]);
                 }
             }
             return soapParams;
@@ -196,7 +196,7 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
             // no ".0" suffix.
             SnmpData snmpData = GetSnmpAdaptor().SendGetNext(snmpTarget, SYS_UP_TIME);
 
-            if (snmpData != null && snmpData.OpStatus == OperationStatus.None)
+            if (snmpData != null && snmpData.OpStatus == OperationStatus.NoError)
             {
                 // Any status other than None returns null, which the poll loop counts as the
                 // device being unreachable.

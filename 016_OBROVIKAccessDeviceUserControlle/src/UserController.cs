@@ -26,6 +26,7 @@ using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.Utility.Ioc;
 
 using UserValue = OBROVIK.AccessDevice.UserController.ValueObjects.UserValue;
+using ModelHandler = OBROVIK.AccessDevice.UserController.ModelHandling.ModelHandler;
 
 #pragma warning disable 1591
 
@@ -151,7 +152,7 @@ namespace OBROVIK.AccessDevice.UserController
         /// <param name="deviceAdaptorParams">The adaptor params.</param>
         /// <returns>Return user controller</returns>
         /// <exception cref="System.ArgumentNullException">adminValue</exception>
-        /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserControllerException">OperationStatusInfo.USERCONTROLLER_WRONG_CONFIG</exception>
+        /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserControllerException">OperationStatusInfo.CannotCreateUserController</exception>
         /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserAuthenticationException">Will be thrown when admin password is wrong</exception>
         public static IUserController GetControllerForSimpleLogin(DeviceAdaptorParams deviceAdaptorParams)
         {
@@ -166,7 +167,7 @@ namespace OBROVIK.AccessDevice.UserController
         /// <param name="deviceAdaptorParams">The adaptor params.</param>
         /// <returns>Return user controller</returns>
         /// <exception cref="System.ArgumentNullException">adminValue</exception>
-        /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserControllerException">OperationStatusInfo.USERCONTROLLER_WRONG_CONFIG</exception>
+        /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserControllerException">OperationStatusInfo.CannotCreateUserController</exception>
         /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserAuthenticationException">Will be thrown when admin password is wrong</exception>
         public static IUserController GetController(DeviceAdaptorParams deviceAdaptorParams, string deviceId)
         {
@@ -183,7 +184,7 @@ namespace OBROVIK.AccessDevice.UserController
         /// Возвращает контроллер пользователей
         /// </returns>
         /// <exception cref="ArgumentNullException">adminValue</exception>
-        /// <exception cref="UserControllerException"> OperationStatusInfo.USERCONTROLLER_WRONG_CONFIG</exception>
+        /// <exception cref="UserControllerException"> OperationStatusInfo.CannotCreateUserController</exception>
         /// <exception cref="UserAuthenticationException">Will be thrown when admin password is wrong</exception>
         private static IUserController GetController(DeviceAdaptorParams deviceAdaptorParams, bool isSimpleLogin, string deviceId)
         {
@@ -212,7 +213,7 @@ namespace OBROVIK.AccessDevice.UserController
         /// Return user controller
         /// </returns>
         /// <exception cref="System.ArgumentNullException">adminValue</exception>
-        /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserControllerException"> OperationStatusInfo.USERCONTROLLER_WRONG_CONFIG</exception>
+        /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserControllerException"> OperationStatusInfo.CannotCreateUserController</exception>
         /// <exception cref="OBROVIK.AccessDevice.UserController.Exceptions.UserAuthenticationException">Will be thrown when admin password is wrong</exception>
         private static IUserController GetController(UserValue adminValue, AdaptorParams adaptorParams, string modelName, bool isSimpleLogin, string deviceId)
         {
@@ -232,7 +233,7 @@ namespace OBROVIK.AccessDevice.UserController
             //check values
             if (modelName == null || modelName.Equals(string.Empty))
             {
-                throw new UserControllerException(OperationStatusInfo.USERCONTROLLER_WRONG_CONFIG);
+                throw new UserControllerException(OperationStatusInfo.CannotCreateUserController);
             }
 
             Log.LogInformation("UserController.GetController(): Model name = {0}, Login={1}", modelName, adminValue.UserLogin);
@@ -240,7 +241,7 @@ namespace OBROVIK.AccessDevice.UserController
             IUserController userController = null;
 
             //check if SOAP is usable
-            bool isKmSoapVersionsOk = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.UserControlWSDL);
+            bool isKmSoapVersionsOk = adaptorParams.AdaptorSoapParams.CheckSystemVersion(SoapParams.FeatureList.UserList);
 
             try
             {
@@ -435,7 +436,7 @@ namespace OBROVIK.AccessDevice.UserController
             if (userModel == null)
             {
                 Log.LogWarning("UserController.UserController(): User model is null. Device does not support users");
-                throw new UsupportedDeviceModelException(OperationStatusInfo.USERCONTROLLER_UNSUPPORTED_MODEL);
+                throw new UsupportedDeviceModelException(OperationStatusInfo.OperationIsNotSupported);
             }
 
             // After this early return, AllApplications and the model's default settings are left

@@ -72,13 +72,13 @@ namespace OBROVIK.Service.Users.Service
             // the user.
             switch (passwordPolicySettings.PasswordValidityTime)
             {
-                case (PasswordValidityTime.Month):
+                case (PasswordValidityTime.OneMonth):
                     user.PasswordExpiration = DateTime.Now.AddMonths(1);
                     break;
                 case (PasswordValidityTime.ThreeMonths):
                     user.PasswordExpiration = DateTime.Now.AddMonths(3);
                     break;
-                case (PasswordValidityTime.Year):
+                case (PasswordValidityTime.OneYear):
                     user.PasswordExpiration = DateTime.Now.AddYears(1);
                     break;
             }
@@ -172,10 +172,10 @@ namespace OBROVIK.Service.Users.Service
                 {
                     switch (passwordPolicySettings.PasswordValidityTime)
                     {
-                        case (PasswordValidityTime.Never):
+                        case (PasswordValidityTime.NoExpiration):
                             user.PasswordExpiration = null;
                             break;
-                        case (PasswordValidityTime.Month):
+                        case (PasswordValidityTime.OneMonth):
                             // AddMonths clamps to the month's last day: 31 January plus one month
                             // gives 28 or 29 February. Expiries are in local time from
                             // DateTime.Now.
@@ -184,7 +184,7 @@ namespace OBROVIK.Service.Users.Service
                         case (PasswordValidityTime.ThreeMonths):
                             user.PasswordExpiration = DateTime.Now.AddMonths(3);
                             break;
-                        case (PasswordValidityTime.Year):
+                        case (PasswordValidityTime.OneYear):
                             user.PasswordExpiration = DateTime.Now.AddYears(1);
                             break;
                     }

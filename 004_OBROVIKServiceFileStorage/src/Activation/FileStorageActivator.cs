@@ -29,7 +29,7 @@ namespace OBROVIK.Service.FileStorage.Activation
         {
             // This URI name must stay equal to FileStorageServiceDescriptor.UriName so both
             // describe the same service.
-            this.RegisterService("file-storage-service", ServiceName.FileStorage);
+            this.RegisterService("file-storage-service", ServiceName.FileStorageService);
         }
 
         /// <summary>

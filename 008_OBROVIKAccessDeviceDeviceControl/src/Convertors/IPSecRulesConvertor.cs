@@ -5,7 +5,7 @@ using System.Linq;
 using System.Xml;
 using OBROVIK.AccessDevice.DeviceController.Core;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
-using OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
+using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.Utility.Common.Log;
 using DeviceSettings = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;

@@ -56,7 +56,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
             List<TrapRecipient> returnValue = new List<TrapRecipient>();
             // Each item is cast to SNMP_TRAP_RECIPIENT_ENTRY. Any other element type throws, and
             // nothing here catches it.
-            foreach (DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY entry in recipientList)
+            foreach (Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY entry in recipientList)
             {
                 TrapRecipient recipient = new TrapRecipient();
 
@@ -189,18 +189,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 return null;
             }
 
-            List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY> returnValue = new List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY>();
+            List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY> returnValue = new List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY>();
             // Each item is cast to TrapRecipient. Any other element type throws, and nothing here
             // catches it.
             foreach (TrapRecipient recipient in recipientList)
             {
-                DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY entry = new DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY();
+                Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY entry = new Core.Services.Soap.DeviceSettingManagement.DeviceSettings.SNMP_TRAP_RECIPIENT_ENTRY();
                 // The error item and the three address objects are always created, so the device
                 // always gets these elements, even when the UI values are null.
-                entry.selected_errors = new DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.EVENT_ERROR_TRAP_ITEM_ENTRY();
-                entry.trap_ipv4_address = new DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.IPV4_ADDRESS_TYPE();
-                entry.trap_ipv6_address = new DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.IPV6_ADDRESS_TYPE();
-                entry.trap_ipx_address = new DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.IPX_ADDRESS_TYPE();
+                entry.selected_errors = new Core.Services.Soap.DeviceSettingManagement.DeviceSettings.EVENT_ERROR_TRAP_ITEM_ENTRY();
+                entry.trap_ipv4_address = new Core.Services.Soap.DeviceSettingManagement.DeviceSettings.IPV4_ADDRESS_TYPE();
+                entry.trap_ipv6_address = new Core.Services.Soap.DeviceSettingManagement.DeviceSettings.IPV6_ADDRESS_TYPE();
+                entry.trap_ipx_address = new Core.Services.Soap.DeviceSettingManagement.DeviceSettings.IPX_ADDRESS_TYPE();
 
                 // A null or empty UI flag leaves the field unspecified. Only the exact text "On"
                 // maps to ON, and any other non-empty text maps to OFF.

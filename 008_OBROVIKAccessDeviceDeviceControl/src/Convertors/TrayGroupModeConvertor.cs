@@ -78,7 +78,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 }
 
                 // fail-safe casting
-                var cassetteGroups = value as DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_GROUP_SETTING_ENTRY[];
+                var cassetteGroups = value as Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_GROUP_SETTING_ENTRY[];
                 if (cassetteGroups == null)
                 {
                     logger.LogError("Vo2Ui(): Entry is null");
@@ -151,7 +151,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     return null;
                 }
 
-                var cassetGroup = new List<DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_GROUP_SETTING_ENTRY>();
+                var cassetGroup = new List<Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_GROUP_SETTING_ENTRY>();
                 // The UI value must be an ArrayList of ArrayLists, the same shape that Vo2Ui
                 // builds.
                 var cassetGroups = value as System.Collections.ArrayList;
@@ -173,7 +173,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                         return null;
                     }
 
-                    var cs_entry = new DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_GROUP_SETTING_ENTRY();
+                    var cs_entry = new Core.Services.Soap.DeviceSettingManagement.DeviceSettings.CASSETTE_GROUP_SETTING_ENTRY();
                     var cassType = new List<string>();
 
                     foreach (object casss in casses)

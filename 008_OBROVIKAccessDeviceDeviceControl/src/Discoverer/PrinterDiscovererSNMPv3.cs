@@ -128,42 +128,42 @@ namespace OBROVIK.AccessDevice.DeviceController.Discoverer
                         IPrivacyProvider privacyProvider = null;
                         // noAuthNoPriv uses no authentication and no encryption; any other level
                         // not listed leaves both providers null.
-                        if (snmpParams.Level == Utility.DomainModel.DeviceController.Enum.SecLevel.noAuthNoPriv)
+                        if (snmpParams.Level == global::OBROVIK.Utility.DomainModel.DeviceController.Enum.SecLevel.noAuthNoPriv)
                         {
                             authenticationProvider = DefaultAuthenticationProvider.Instance;
                             privacyProvider = new DefaultPrivacyProvider(authenticationProvider);
                         }
-                        else if (snmpParams.Level == Utility.DomainModel.DeviceController.Enum.SecLevel.authNoPriv ||
-                            snmpParams.Level == Utility.DomainModel.DeviceController.Enum.SecLevel.authPriv)
+                        else if (snmpParams.Level == global::OBROVIK.Utility.DomainModel.DeviceController.Enum.SecLevel.authNoPriv ||
+                            snmpParams.Level == global::OBROVIK.Utility.DomainModel.DeviceController.Enum.SecLevel.authPriv)
                         {
                             // An unrecognised hash falls back to no authentication even when the
                             // level asks for it.
                             switch (snmpParams.Hash)
                             {
-                                case Utility.DomainModel.DeviceController.Enum.AuthProtocol.md5:
+                                case global::OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.md5:
                                     authenticationProvider = new MD5AuthenticationProvider(new OctetString(snmpParams.Password));
                                     break;
-                                case Utility.DomainModel.DeviceController.Enum.AuthProtocol.sha1:
+                                case global::OBROVIK.Utility.DomainModel.DeviceController.Enum.AuthProtocol.sha1:
                                     authenticationProvider = new SHA1AuthenticationProvider(new OctetString(snmpParams.Password));
                                     break;
                                 default:
                                     authenticationProvider = DefaultAuthenticationProvider.Instance;
                                     break;
                             }
-                            if (snmpParams.Level == Utility.DomainModel.DeviceController.Enum.SecLevel.authNoPriv)
+                            if (snmpParams.Level == global::OBROVIK.Utility.DomainModel.DeviceController.Enum.SecLevel.authNoPriv)
                             {
                                 privacyProvider = new DefaultPrivacyProvider(authenticationProvider);
                             }
-                            else if (snmpParams.Level == Utility.DomainModel.DeviceController.Enum.SecLevel.authPriv)
+                            else if (snmpParams.Level == global::OBROVIK.Utility.DomainModel.DeviceController.Enum.SecLevel.authPriv)
                             {
                                 switch (snmpParams.Encryption)
                                 {
-                                    case Utility.DomainModel.DeviceController.Enum.PrivProtocol.des:
+                                    case global::OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.des:
                                         // The same password serves as both the authentication and
                                         // the privacy secret.
                                         privacyProvider = new DESPrivacyProvider(new OctetString(snmpParams.Password), authenticationProvider);
                                         break;
-                                    case Utility.DomainModel.DeviceController.Enum.PrivProtocol.aes:
+                                    case global::OBROVIK.Utility.DomainModel.DeviceController.Enum.PrivProtocol.aes:
                                         privacyProvider = new AESPrivacyProvider(new OctetString(snmpParams.Password), authenticationProvider);
                                         break;
                                     // An unrecognised encryption setting falls back to no privacy

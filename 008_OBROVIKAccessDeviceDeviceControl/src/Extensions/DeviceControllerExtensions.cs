@@ -209,11 +209,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Extensions
         }
 
         /// <summary>
-        /// Any status except Error_Unreachable counts as connected.
+        /// Any status except NotConnected counts as connected.
         /// </summary>
         public static bool IsDeviceConnected(this IDeviceController controller, ILogger logger)
         {
-            if (controller.GetDeviceStatus() == DeviceStatus.Error_Unreachable)
+            if (controller.GetDeviceStatus() == DeviceStatus.NotConnected)
             {
                 return false;
             }

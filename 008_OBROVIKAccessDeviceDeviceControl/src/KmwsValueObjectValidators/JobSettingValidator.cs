@@ -6,7 +6,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Properties.JobSettingManagement
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using OBROVIK.AccessDevice.DeviceController.Core.Types;
 using OBROVIK.AccessDevice.DeviceController.Core.Types.JobSettingManagement;
-using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.KmwsValueObjectValidators;
+using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
 using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TypeSettingFactories;
 using OBROVIK.Utility.Common.Log;
 

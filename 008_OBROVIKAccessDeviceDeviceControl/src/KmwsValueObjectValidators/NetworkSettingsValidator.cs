@@ -4,7 +4,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Enums;
 using OBROVIK.AccessDevice.DeviceController.Core.Properties.NetworkSettingManagement;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AdvancedSecuritySettings;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.KmwsValueObjectValidators;
+using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
 using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TypeSettingFactories;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.AccessDevice.DeviceController.Types.Exceptions.SoapExceptions;

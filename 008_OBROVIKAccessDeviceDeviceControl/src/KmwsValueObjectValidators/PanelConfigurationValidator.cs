@@ -4,7 +4,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Enums;
 using OBROVIK.AccessDevice.DeviceController.Core.Properties.PanelSettingManagement.PanelConfiguration;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using OBROVIK.AccessDevice.DeviceController.Core.Types.PanelSettingManagement;
-using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.KmwsValueObjectValidators;
+using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
 
 namespace OBROVIK.AccessDevice.DeviceController.KmwsValueObjectValidators
 {

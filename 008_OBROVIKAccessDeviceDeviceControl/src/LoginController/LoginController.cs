@@ -229,7 +229,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
         {
             int    orgSnmpTimeout = this._adaptorParams.AdaptorSnmpParams.Timeout;
             int    orgSoapTimeout = this._adaptorParams.AdaptorSoapParams.SoapTimeout;
-            long   orgFtpTimeout  = this._adaptorParams.AdaptorFtpParams.Timeout;
+            int    orgFtpTimeout  = this._adaptorParams.AdaptorFtpParams.Timeout;
             int    orgTcpTimeout  = this._adaptorParams.AdaptorTcpParams.Timeout;
             try
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using OBROVIK.AccessDevice.DeviceController.Core.Error;
 using OBROVIK.Utility.Common.Log;
 using Microsoft.Extensions.Logging;
 

@@ -6,6 +6,7 @@ using OBROVIK.AccessDevice.DeviceController.SoapDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Log;
+using Log = OBROVIK.Utility.Common.Log;
 
 namespace OBROVIK.AccessDevice.DeviceController.SupportedParametersValidators
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.KmwsValueObjectValidators;
+using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
 using OBROVIK.Utility.Common;
 using Microsoft.Extensions.Logging;
 

@@ -4,6 +4,7 @@ namespace OBROVIK.AccessDevice.DeviceController.TorlelinValueObjectValidators
     using System.Collections.Generic;
 
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+    using OBROVIK.AccessDevice.DeviceController.KmwsValueObjectValidators;
     using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
 
     /// <summary>

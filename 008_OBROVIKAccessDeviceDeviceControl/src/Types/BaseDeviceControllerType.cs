@@ -330,6 +330,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
         }
 
         /// <summary>
+        /// Name of the property the expression reads, e.g. NameOf(() => this.Cassette) gives "Cassette"
+        /// </summary>
+        protected static string NameOf<T>(System.Linq.Expressions.Expression<Func<T>> property)
+        {
+            return ((System.Linq.Expressions.MemberExpression)property.Body).Member.Name;
+        }
+
+        /// <summary>
         /// Clone
         /// </summary>
         /// <returns></returns>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using OBROVIK.AccessDevice.DeviceController.Common;
 
 namespace OBROVIK.AccessDevice.DeviceController.Types
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
+using DeviceGenerations = OBROVIK.AccessDevice.DocumentBoxController.DocumentBoxController.DeviceGenerations;
 
 namespace OBROVIK.AccessDevice.DocumentBoxController.ModelHandling
 {

@@ -37,6 +37,6 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController
 		/// <summary>
 		/// Event fired to report the progress of the upgrade.
 		/// </summary>
-		event ProgressEventHandler ProgressReport;
+		event FirmwareController.ProgressEventHandler ProgressReport;
 	}
 }

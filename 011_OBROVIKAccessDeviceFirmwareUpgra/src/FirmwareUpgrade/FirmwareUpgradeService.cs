@@ -3,6 +3,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling;
+using ModelHandler = OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling.ModelHandler;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models.Exceptions;
 using System;

@@ -8,7 +8,7 @@ using OBROVIK.AccessDevice.HyPASController.Exceptions;
 
 namespace OBROVIK.AccessDevice.HyPASController.Operators
 {
-    internal class BaseOperator
+    public class BaseOperator
     {
         protected const string PRINTER_DETECTED_ERROR_STATE = "hrPrinterDetectedErrorState";
         protected const string PRINTER_STATUS = "hrPrinterStatus";
@@ -57,7 +57,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             value.SetValue(message);
             string oid = GetOid(key);
             SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, oid, value);
-            if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (setData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -83,7 +83,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             try
             {
                 SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, oid, value);
-                if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+                if (setData.OpStatus == OperationStatus.ConnectionProblem)
                 {
                     throw new HyPASControllerException("exc_timeout");
                 }
@@ -109,7 +109,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             value.SetValue(message);
             string oid = GetOid(key);
             SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, string.Concat(oid, ".", index), value);
-            if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (setData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -129,7 +129,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             value.SetValue(message);
             string oid = GetOid(key);
             SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, oid, value);
-            if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (setData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -151,7 +151,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             value.SetValue(message);
             string oid = GetOid(key);
             SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, string.Concat(oid, ".", index), value);
-            if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (setData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -171,7 +171,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             value.SetValue((long)message);
             string oid = GetOid(key);
             SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, oid, value);
-            if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (setData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -192,7 +192,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             value.SetValue((long)message);
             string oid = GetOid(key);
             SnmpData setData = GetSnmpAdaptor().SendSet((SnmpTarget)target, string.Concat(oid, ".", index), value);
-            if (setData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (setData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -237,7 +237,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             UTF8Encoding encode = new UTF8Encoding();
             string oid = string.Concat(GetOid(key), ".", index); ;
             SnmpData parsedResultSnmpData = GetSnmpAdaptor().SendGet((SnmpTarget)target, oid);
-            if (parsedResultSnmpData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -273,7 +273,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             }
 
             var parsedResultSnmpData = GetSnmpAdaptor().SendGet((SnmpTarget)target, snmpOID.ToArray());
-            if (parsedResultSnmpData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -317,7 +317,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             int msgReturn = -1;
             string oid = mibDictionary[key];
             SnmpData parsedResultSnmpData = GetSnmpAdaptor().SendGet((SnmpTarget)target, oid);
-            if (parsedResultSnmpData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -342,7 +342,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             int msgReturn = -1;
             string oid = mibDictionary[key];
             SnmpData parsedResultSnmpData = GetSnmpAdaptor().SendGetNext((SnmpTarget)target, oid);
-            if (parsedResultSnmpData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -367,7 +367,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             int msgReturn = -1;
             string oid = mibDictionary[key];
             SnmpData parsedResultSnmpData = GetSnmpAdaptor().SendGetNext((SnmpTarget)target, oid);
-            if (parsedResultSnmpData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }
@@ -412,7 +412,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             int msgReturn = -1;
             string oid = string.Concat(mibDictionary[key], ".", index);
             SnmpData parsedResultSnmpData = GetSnmpAdaptor().SendGet((SnmpTarget)target, oid);
-            if (parsedResultSnmpData.OpStatus == OperationStatus.ROMPaaSTimeout)
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
             {
                 throw new HyPASControllerException("exc_timeout");
             }

@@ -25,10 +25,10 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
 
         public string GetStatus()
         {
-            int detectedErrorState = SendGetNextIntMessageHEX(this.PRINTER_DETECTED_ERROR_STATE);
-            int printerStatus = this.SendGetNextIntMessage(this.PRINTER_STATUS);
+            int detectedErrorState = SendGetNextIntMessageHEX(PRINTER_DETECTED_ERROR_STATE);
+            int printerStatus = this.SendGetNextIntMessage(PRINTER_STATUS);
 
-            int deviceStatus = this.SendGetNextIntMessage(this.DEVICE_STATUS);
+            int deviceStatus = this.SendGetNextIntMessage(DEVICE_STATUS);
 
             // printerStatus is narrowed to sbyte, so values outside -128..127 wrap. For example,
             // 260 becomes 4 and reads as Printing.

@@ -27,7 +27,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             // This fixed 15-byte value is sent with the default timeout, unlike the unlock
             // requests.
             byte[] data = { 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70, 70 };
-            return SendSetMessage(this.USER_LIST_SECURITY_LOCK, data);
+            return SendSetMessage(USER_LIST_SECURITY_LOCK, data);
         }
 
         public bool UnLockSecurity()
@@ -35,11 +35,11 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             byte[] data = GenerateSecurityMessage(this.adminValue, false);
             // The first attempt omits the local-authentication byte. If the read-back is not
             // unlocked, a second attempt appends it, and the result is that of the last set only.
-            bool result = this.SendSetMessage(30000, this.USER_LIST_SECURITY_LOCK, data);
+            bool result = this.SendSetMessage(30000, USER_LIST_SECURITY_LOCK, data);
             if (!IsSecurityUnlocked())
             {
                 data = GenerateSecurityMessage(this.adminValue, true);
-                result = this.SendSetMessage(30000, this.USER_LIST_SECURITY_LOCK, data);
+                result = this.SendSetMessage(30000, USER_LIST_SECURITY_LOCK, data);
             }
             return result;
         }
@@ -47,7 +47,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
         public bool IsSecurityUnlocked()
         {
             bool securityUnLocked = false;
-            String securityCode = SendGetMessage(this.USER_LIST_SECURITY_LOCK);
+            String securityCode = SendGetMessage(USER_LIST_SECURITY_LOCK);
             // Unlocked only when the value read equals "F" exactly, case-sensitive.
             if (securityCode.Equals(SECURITY_UNLOCKED_MASK))
             {

@@ -15,7 +15,7 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController.Soap
     /// </summary>
     public static void ToResultObject(RESULT_CODE_TYPE resultCodeType, ResultObject resultObject)
     {
-      ToResultObject(resultCodeType, ACTIVATE_MODE_TYPE.activate, resultObject);
+      ToResultObject(resultCodeType, ACTIVATE_MODE_TYPE.OFFICIAL, resultObject);
     }
 
     public static void ToResultObject(RESULT_CODE_TYPE resultCodeType, ACTIVATE_MODE_TYPE activateMode, ResultObject resultObject)
@@ -23,29 +23,29 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController.Soap
 
       switch (resultCodeType)
       {
-        case RESULT_CODE_TYPE.ok:
+        case RESULT_CODE_TYPE.SUCCESS:
           resultObject.SetSuccess();
           break;
-        case RESULT_CODE_TYPE.already_activated:
+        case RESULT_CODE_TYPE.ALREADY_ACTIVATED_ERROR:
           resultObject.SetAlreadyActivated();
           break;
-        case RESULT_CODE_TYPE.trial_disable:
+        case RESULT_CODE_TYPE.TRIAL_MODE_NOT_SUPPORTED_ERROR:
           resultObject.SetTrialModeNotSupportedError();
           break;
-        case RESULT_CODE_TYPE.invalid_parameter:
+        case RESULT_CODE_TYPE.INVALID_VALUE_ERROR:
           // Mode decides the meaning of invalid_parameter. Any mode other than activate or trial
           // leaves the result object unchanged.
           switch (activateMode)
           {
-            case ACTIVATE_MODE_TYPE.activate:
+            case ACTIVATE_MODE_TYPE.OFFICIAL:
               resultObject.SetInvalidLicenseKeyError();
               break;
-            case ACTIVATE_MODE_TYPE.trial:
+            case ACTIVATE_MODE_TYPE.TRIAL:
               resultObject.SetNoMoreTrialIsRemained();
               break;
           }
           break;
-        case RESULT_CODE_TYPE.ng_invalid_menu:
+        case RESULT_CODE_TYPE.NOT_SUPPORTED_ERROR:
           resultObject.SetNotSupportedError();
           break;
         // Every result code not listed here, including ones added later, is reported as unknown.

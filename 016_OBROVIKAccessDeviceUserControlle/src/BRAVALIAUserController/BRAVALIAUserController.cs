@@ -23,6 +23,8 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.RESULT_CODE_TYPE;
 using SL_RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.RESULT_CODE_TYPE;
+using USER_INFORMATION_ENTRY = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.USER_INFORMATION_ENTRY;
+using JOB_AUTHORIZATION_ENTRY = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.JOB_AUTHORIZATION_ENTRY;
 
 
 namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
@@ -339,13 +341,13 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			AddToDefaulExternalAddressBookString(DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE.ADDRESS_BOOK_EXTERNAL_2, "External address book 2");
 			AddToDefaulExternalAddressBookString(DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE.ADDRESS_BOOK_EXTERNAL_3, "External address book 3");
 			AddToDefaulExternalAddressBookString(DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE.ADDRESS_BOOK_EXTERNAL_4, "External address book 4");
-			AddToDuplexRestrictionString(DUPLEX_PERMIT_PROHIBIT_TYPE.OFF, "Off");
-			AddToDuplexRestrictionString(DUPLEX_PERMIT_PROHIBIT_TYPE.PERMIT_2SIDED_ONLY, "Permit 2-sided only");
-			AddToCombineRestrictionString(COMBINE_PERMIT_PROHIBIT_TYPE.OFF, "Off");
-			AddToCombineRestrictionString(COMBINE_PERMIT_PROHIBIT_TYPE.PERMIT_2IN1_AND_4IN1_ONLY, "Permit 2 in 1 and 4 in 1 only");
-			AddToCombineRestrictionString(COMBINE_PERMIT_PROHIBIT_TYPE.PERMIT_4IN1_ONLY, "Permit 4 in 1 only");
-			AddToEcoPrintRestrictionString(ECOPRINT_PERMIT_PROHIBIT_TYPE.OFF, "Off");
-			AddToEcoPrintRestrictionString(ECOPRINT_PERMIT_PROHIBIT_TYPE.PERMIT_ECOPRINT_ONLY, "Permit EcoPrint only");
+			AddToDuplexRestrictionString(DUPLEX_PERMIT_PROHIBIT_TYPE.NO_LIMITATION, "Off");
+			AddToDuplexRestrictionString(DUPLEX_PERMIT_PROHIBIT_TYPE.ONLY_USE_DUPLEX, "Permit 2-sided only");
+			AddToCombineRestrictionString(COMBINE_PERMIT_PROHIBIT_TYPE.NO_LIMITATION, "Off");
+			AddToCombineRestrictionString(COMBINE_PERMIT_PROHIBIT_TYPE.ONLY_USE_2_IN_1_AND_4_IN_1, "Permit 2 in 1 and 4 in 1 only");
+			AddToCombineRestrictionString(COMBINE_PERMIT_PROHIBIT_TYPE.ONLY_USE_4_IN_1, "Permit 4 in 1 only");
+			AddToEcoPrintRestrictionString(ECOPRINT_PERMIT_PROHIBIT_TYPE.NO_LIMITATION, "Off");
+			AddToEcoPrintRestrictionString(ECOPRINT_PERMIT_PROHIBIT_TYPE.ONLY_USE_ECOPRINT, "Permit EcoPrint only");
 			AddToSendScreenString(SEND_DEFAULT_SCREEN_TYPE.SINGLE_DESTINATION, "Destination");
 			AddToSendScreenString(SEND_DEFAULT_SCREEN_TYPE.ADDRESSBOOK, "Address Book");
 			AddToSendScreenString(SEND_DEFAULT_SCREEN_TYPE.ADDRESSBOOK_EXTERNAL, "Ext Address Book");
@@ -396,14 +398,14 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 
 			// The admin credentials are checked once up front, and SSL is required when
 			// configured. Either failure stops construction.
-			if (!_loginController.Login(LoginController.LoginLevel.Admin, LoginController.LoginLevel.Admin))
+			if (!_loginController.Login(LoginController.LoginLevel.Level2, LoginController.LoginLevel.Level2))
 			{
-				throw new UserControllerException(OperationStatusInfo.AdmUserValuePasswordNotCorrect);
+				throw new UserControllerException(OperationStatusInfo.AuthenticationError);
 			}
 
 			if (adaptorParams.AdaptorSoapParams.IsUseSSL && !_deviceController.IsSecuredProtocolEnabled(null))
 			{
-				throw new UserControllerException(OperationStatusInfo.Ssla806);
+				throw new UserControllerException(OperationStatusInfo.Certificate_FailedToSendDataWithHTTPS);
 			}
 
 			Log.LogDebug("BRAVALIAUserController.BRAVALIAUserController(): Started");
@@ -597,7 +599,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
 				{
 					Log.LogError("BRAVALIAUserController.GetUserList(): enumerationResponse.result = {0}", enumerationResponse.result);
-					throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+					throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 				}
 
 				Log.LogDebug("BRAVALIAUserController.GetUserList(): Get getListResponse");
@@ -615,7 +617,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					if (getListResponse.result != RESULT_CODE_TYPE.OK && getListResponse.result != RESULT_CODE_TYPE.END_OF_LIST)
 					{
 						Log.LogError("BRAVALIAUserController.GetUserList(): getListResponse.result = {0}", getListResponse.result);
-						throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+						throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 					}
 
 					_userListCache = getListResponse.user_information;
@@ -667,7 +669,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					throw e;
 				}
 
-				throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+				throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 			finally
 			{
@@ -716,7 +718,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							if (item.login_user_name == user.UserLogin)
 							{
 								userExist = true;
-								UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.DuplicatedUsers, user.UserLogin);
+								UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.UserAlreadyExists, user.UserLogin);
 								operationResults.Add(addUserOperationResult);
 								break;
 							}
@@ -737,7 +739,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						{
 							if (GetUserEntry(user.UserLogin) != null)
 							{
-								var addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.DuplicatedUsers, user.UserLogin);
+								var addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.UserAlreadyExists, user.UserLogin);
 								operationResults.Add(addUserOperationResult);
 							}
 							else
@@ -749,7 +751,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						{
 							// GetUserEntry reports "not found" as FailedToRetrieveUserInformation,
 							// so that exception means the login is free to add.
-							if (e is UserOperatorException && e.Error == OperationStatusInfo.FailedToRetrieveUserInformation)
+							if (e is UserOperatorException && e.Error == OperationStatusInfo.CannotFindUser)
 							{
 								newUsers.Add(UserValueToUserEntry(user));
 							}
@@ -772,7 +774,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			catch (Exception e)
 			{
 				Log.LogError("BRAVALIAUserController.AddUsers(): Exception caught: {0}", e);
-				UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.ScanAuthenticationServiceErrorSkipped, string.Empty);
+				UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.UnexpectedDeviceResponse, string.Empty);
 				if (e is UserControllerException)
 				{
 					// The exception message must be an OperationStatusInfo name, or Enum.Parse
@@ -861,7 +863,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						Log.LogInformation("BRAVALIAUserController.SetUsers(): user skipped = {0} as max number of users on device (1) is reached",
 							users[i].UserLogin);
 
-						UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.MaximumNoOfRegisteredUsersReached, users[i].UserLogin);
+						UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.MaxUsersOnDevice, users[i].UserLogin);
 						operationResults.Add(addUserOperationResult);
 					}
 				}
@@ -939,7 +941,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						}
 						catch (UserControllerException e)
 						{
-							if (e is UserOperatorException && e.Error == OperationStatusInfo.FailedToRetrieveUserInformation)
+							if (e is UserOperatorException && e.Error == OperationStatusInfo.CannotFindUser)
 							{
 								newUsers.Add(UserValueToUserEntry(user));
 							}
@@ -972,7 +974,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					newEditUsers.Add(editUsers[i]);
 					if (newEditUsers.Count == OperationStep || i == editUsers.Count - 1)
 					{
-						var tempResult = new UserOperationResult(true, OperationStatusInfo.Ok, string.Empty, true);
+						var tempResult = new UserOperationResult(true, OperationStatusInfo.Success, string.Empty, true);
 						var response = _service.update_user_information(newEditUsers.ToArray());
 						if (response.result != RESULT_CODE_TYPE.OK)
 						{
@@ -996,7 +998,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			catch (Exception e)
 			{
 				Log.LogError("BRAVALIAUserController.SetUsers(): Exception caught: {0}", e);
-				var addUserOperationRes = new UserOperationResult(false, OperationStatusInfo.ScanAuthenticationServiceErrorSkipped, string.Empty);
+				var addUserOperationRes = new UserOperationResult(false, OperationStatusInfo.UnexpectedDeviceResponse, string.Empty);
 				if (e is UserControllerException)
 				{
 					addUserOperationRes.Reason = (OperationStatusInfo)Enum.Parse(typeof(OperationStatusInfo), e.Message);
@@ -1040,18 +1042,18 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					if (userEntry == null)
 					{
 						Log.LogError("BRAVALIAUserController.RemoveUser(): userEntry == null");
-						return OperationStatusInfo.FailedToRetrieveUserInformation;
+						return OperationStatusInfo.CannotFindUser;
 					}
 
 					if (userEntry.user_type == USER_TYPE.DEVICE_ADMIN)
 					{
-						return OperationStatusInfo.CannotDeleteDeviceAdmin;
+						return OperationStatusInfo.CannotRemoveDefaultUser;
 					}
 
 					// A privileged account cannot delete itself.
-					if (userEntry.access_level == ACCESS_LEVEL_TYPE.PRIVILEGED && userEntry.login_user_name == currentLoginUser.UserLogin)
+					if (userEntry.access_level == ACCESS_LEVEL_TYPE.ADMINISTRATOR && userEntry.login_user_name == currentLoginUser.UserLogin)
 					{
-						return OperationStatusInfo.SelfDefaultAdminCannotBeDeleted;
+						return OperationStatusInfo.CannotRemoveCurrentLoginUser;
 					}
 				}
 				catch (Exception e)
@@ -1063,7 +1065,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					}
 
 					Log.LogError("BRAVALIAUserController.RemoveUser(): Exception caught: {0}", e);
-					return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+					return OperationStatusInfo.UnexpectedDeviceResponse;
 				}
 
 				Log.LogInformation("BRAVALIAUserController.RemoveUser(): User has found. Try to remove user.");
@@ -1071,7 +1073,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				if (response.result != RESULT_CODE_TYPE.OK)
 				{
 					Log.LogError("BRAVALIAUserController.RemoveUser(): deleteResponse.result = {0}", response.result);
-					return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+					return OperationStatusInfo.UnexpectedDeviceResponse;
 				}
 
 				Log.LogDebug("BRAVALIAUserController.RemoveUser(): Finished");
@@ -1084,14 +1086,14 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					return (e as UserControllerException).Error;
 				}
 
-				return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+				return OperationStatusInfo.UnexpectedDeviceResponse;
 			}
 			finally
 			{
 				Logout();
 			}
 
-			return OperationStatusInfo.Ok;
+			return OperationStatusInfo.Success;
 		}
 
 		/// <summary>
@@ -1120,7 +1122,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					if (userEntry == null)
 					{
 						Log.LogError("BRAVALIAUserController.EditUser(): userEntry == null");
-						return OperationStatusInfo.FailedToRetrieveUserInformation;
+						return OperationStatusInfo.CannotFindUser;
 					}
 				}
 				catch (Exception e)
@@ -1131,7 +1133,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						return (e as UserControllerException).Error;
 					}
 
-					return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+					return OperationStatusInfo.UnexpectedDeviceResponse;
 				}
 
 				Log.LogInformation("BRAVALIAUserController.EditUser(): User has found. Check is new login available.");
@@ -1145,12 +1147,12 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						if (tempUserEntry != null)
 						{
 							Log.LogError("BRAVALIAUserController.EditUser(): tempUserEntry != null");
-							return OperationStatusInfo.DuplicatedUsers;
+							return OperationStatusInfo.UserAlreadyExists;
 						}
 					}
 					catch (UserControllerException e)
 					{
-						if (e is UserOperatorException && e.Error == OperationStatusInfo.FailedToRetrieveUserInformation)
+						if (e is UserOperatorException && e.Error == OperationStatusInfo.CannotFindUser)
 						{
 							Log.LogError("BRAVALIAUserController.EditUser(): UserOperatorException caught: {0}", e);
 						}
@@ -1183,10 +1185,10 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							return GetStatusByErrorInformation(response.error_information);
 
 						case RESULT_CODE_TYPE.CANNOT_EDIT_AT_THE_SAME_TIME:
-							return OperationStatusInfo.UserListIsPossiblyEditedByMoreThanOneUser;
+							return OperationStatusInfo.ModifiedByOther;
 
 						default:
-							return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+							return OperationStatusInfo.UnexpectedDeviceResponse;
 					}
 				}
 
@@ -1200,14 +1202,14 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					return (e as UserControllerException).Error;
 				}
 
-				return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+				return OperationStatusInfo.UnexpectedDeviceResponse;
 			}
 			finally
 			{
 				Logout();
 			}
 
-			return OperationStatusInfo.Ok;
+			return OperationStatusInfo.Success;
 		}
 		#endregion
 
@@ -1330,7 +1332,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
 				{
 					Log.LogError("BRAVALIAUserController.ClearUsers(): enumerationResponse.result = {0}", enumerationResponse.result);
-					throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+					throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 				}
 
 				Log.LogDebug("BRAVALIAUserController.ClearUsers(): Get getListResponse");
@@ -1346,7 +1348,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					if (getListResponse.result != RESULT_CODE_TYPE.OK && getListResponse.result != RESULT_CODE_TYPE.END_OF_LIST)
 					{
 						Log.LogError("BRAVALIAUserController.ClearUsers(): getListResponse.result = {0}", getListResponse.result);
-						throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+						throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 					}
 
 					// The device admin, the default group and the logged-in user are never
@@ -1393,7 +1395,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					throw e;
 				}
 
-				throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+				throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 
 			try
@@ -1528,7 +1530,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				if (enumerationResponse.result != SL_RESULT_CODE_TYPE.OK)
 				{
 					Log.LogError("BRAVALIAUserController.GetSimpleLoginList(): enumerationResponse.result = {0}", enumerationResponse.result);
-					throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+					throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 				}
 
 				Log.LogDebug("BRAVALIAUserController.GetSimpleLoginList(): Get getListResponse");
@@ -1550,7 +1552,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					Log.LogInformation("BRAVALIAUserController.GetSimpleLoginList(): getListResponse.result = {0}", getListResponse.result);
 					if (getListResponse.result != SL_RESULT_CODE_TYPE.OK && getListResponse.result != SL_RESULT_CODE_TYPE.END_OF_LIST)
 					{
-						throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+						throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 					}
 
 					if (_cancelCurrentOperationFlag)
@@ -1574,7 +1576,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 									Log.LogError("BRAVALIAUserController.GetSimpleLoginList(): could not find user with id = {0}", entry.local_user_setting.id);
 									// A local key that refers to a user id not in the list aborts
 									// the whole listing.
-									throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+									throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 								}
 
 								if (userEntry.access_level == ACCESS_LEVEL_TYPE.ADMINISTRATOR)
@@ -1625,7 +1627,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					throw;
 				}
 
-				throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+				throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 			finally
 			{
@@ -1675,7 +1677,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					throw;
 				}
 
-				throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+				throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 			Log.LogDebug("BRAVALIAUserController.ClearSimpleLogins(): Finished");
 		}
@@ -1765,7 +1767,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						{
 							if (response.result != SL_RESULT_CODE_TYPE.OK)
 							{
-								throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+								throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 							}
 						}
 						else
@@ -1773,7 +1775,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							bool isSuccess = response.result == SL_RESULT_CODE_TYPE.OK;
 							// The reason goes through a string round-trip with Enum.Parse; it is
 							// always one of the two values named here.
-							string faildReason = (isSuccess ? OperationStatusInfo.Ok : OperationStatusInfo.ScanAuthenticationServiceErrorSkipped).ToString();
+							string faildReason = (isSuccess ? OperationStatusInfo.Success : OperationStatusInfo.UnexpectedDeviceResponse).ToString();
 							if (response.error_information != null)
 							{
 								foreach (var entry in response.error_information)
@@ -1782,7 +1784,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 									if (entry.result == SL_RESULT_CODE_TYPE.OK)
 									{
 										res.Result = true;
-										res.Reason = OperationStatusInfo.Ok;
+										res.Reason = OperationStatusInfo.Success;
 									}
 									else
 									{
@@ -1813,7 +1815,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					catch (Exception e)
 					{
 						Log.LogError("BRAVALIAUserController.RemoveSingleLogins(): Exception caught: {0}", e);
-						OperationStatusInfo reason = OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+						OperationStatusInfo reason = OperationStatusInfo.UnexpectedDeviceResponse;
 						if (e is UserControllerException)
 						{
 							// UserControllerException messages are parsed as OperationStatusInfo
@@ -1843,7 +1845,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			{
 				Log.LogError("BRAVALIAUserController.RemoveSingleLogins(): Exception caught: {0}", e);
 
-				OperationStatusInfo reason = OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+				OperationStatusInfo reason = OperationStatusInfo.UnexpectedDeviceResponse;
 				if (e is UserControllerException)
 				{
 					reason = (OperationStatusInfo)Enum.Parse(typeof(OperationStatusInfo), e.Message);
@@ -1920,7 +1922,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							sle.authentication_modeSpecified = true;
 							sle.authentication_mode = GetAuthenticationModeTypeByAuthenticationTypes(simpleLogin.AuthenticationMode);
 
-							if (simpleLogin.AuthenticationMode == OBROVIK.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys.AuthenticationType.Device)
+							if (simpleLogin.AuthenticationMode == OBROVIK.Utility.DomainModel.DeviceUsersManagement.SimpleLoginKeys.AuthenticationType.Local)
 							{
 								sle.local_user_setting = new LOCAL_USER_SIMPLE_LOGIN_SETTING_ENTRY();
 								try
@@ -1934,7 +1936,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 								catch (Exception e)
 								{
 									Log.LogError("BRAVALIAUserController.AddEditSimpleLogins(): Exception caught: {0}", e);
-									var reason = OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+									var reason = OperationStatusInfo.UnexpectedDeviceResponse;
 									if (e is UserControllerException)
 									{
 										reason = (OperationStatusInfo)Enum.Parse(typeof(OperationStatusInfo), e.Message);
@@ -2018,7 +2020,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							Log.LogError("BRAVALIAUserController.AddEditSimpleLogins(): callback = null");
 							if (operationResult != SL_RESULT_CODE_TYPE.OK)
 							{
-								throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+								throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 							}
 						}
 						else
@@ -2027,7 +2029,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							// then decide which keys failed, and every key without an entry is
 							// reported as OK.
 							bool isSuccess = operationResult == SL_RESULT_CODE_TYPE.OK || operationResult == SL_RESULT_CODE_TYPE.ERROR;
-							OperationStatusInfo faildReason = isSuccess ? OperationStatusInfo.Ok : OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+							OperationStatusInfo faildReason = isSuccess ? OperationStatusInfo.Success : OperationStatusInfo.UnexpectedDeviceResponse;
 							if (entries != null && operationResult == SL_RESULT_CODE_TYPE.ERROR)
 							{
 								foreach (var entry in entries)
@@ -2036,7 +2038,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 									if (entry.result == SL_RESULT_CODE_TYPE.OK)
 									{
 										res.Result = true;
-										res.Reason = OperationStatusInfo.Ok;
+										res.Reason = OperationStatusInfo.Success;
 									}
 									else
 									{
@@ -2075,7 +2077,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					catch (Exception e)
 					{
 						Log.LogError("BRAVALIAUserController.AddEditSimpleLogins(): Exception caught: {0}", e);
-						var reason = OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+						var reason = OperationStatusInfo.UnexpectedDeviceResponse;
 						if (e is UserControllerException)
 						{
 							reason = (OperationStatusInfo)Enum.Parse(typeof(OperationStatusInfo), e.Message);
@@ -2102,7 +2104,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			catch (Exception e)
 			{
 				Log.LogError("BRAVALIAUserController.AddEditSimpleLogins(): Exception caught: {0}", e);
-				var reason = OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+				var reason = OperationStatusInfo.UnexpectedDeviceResponse;
 				if (e is UserControllerException)
 				{
 					reason = (OperationStatusInfo)Enum.Parse(typeof(OperationStatusInfo), e.Message);
@@ -2177,7 +2179,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			if (_service == null)
 			{
 				Log.LogError("BRAVALIAUserController.Login(): service = null");
-				throw new UserAuthenticationException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+				throw new UserAuthenticationException(OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 
 			try
@@ -2193,7 +2195,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				else
 				{
 					Log.LogError("BRAVALIAUserController.Login(): loginResponse.result = {0}", res.ResultCode);
-					throw new UserAuthenticationException(OperationStatusInfo.AdmUserValuePasswordNotCorrect);
+					throw new UserAuthenticationException(OperationStatusInfo.AuthenticationError);
 				}
 
 				if (_serviceSl != null)
@@ -2217,11 +2219,11 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					if (((WebException)e).Status == WebExceptionStatus.Timeout 
 						|| ((WebException)e).Status == WebExceptionStatus.ConnectFailure)
 					{
-						throw new UserAuthenticationException(OperationStatusInfo.NoConnectionScanAuthenticationService);
+						throw new UserAuthenticationException(OperationStatusInfo.ConnectionError);
 					}
 				}
 
-				throw new UserAuthenticationException(OperationStatusInfo.AdmUserValuePasswordNotCorrect);
+				throw new UserAuthenticationException(OperationStatusInfo.AuthenticationError);
 			}
 		}
 
@@ -2322,8 +2324,8 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			}
 
 			userEntry.access_levelSpecified = true;
-			// Authority 0 maps to GENERAL; any other value maps to PRIVILEGED.
-			userEntry.access_level = userValue.UserAuthority == 0 ? ACCESS_LEVEL_TYPE.GENERAL : ACCESS_LEVEL_TYPE.PRIVILEGED;
+			// Authority 0 maps to USER; any other value maps to ADMINISTRATOR.
+			userEntry.access_level = userValue.UserAuthority == 0 ? ACCESS_LEVEL_TYPE.USER : ACCESS_LEVEL_TYPE.ADMINISTRATOR;
 			if (userModel.IsJobAuthorizationSettingsSupported())
 			{
 				JOB_AUTHORIZATION_ENTRY jA = userEntry.job_authorization = new JOB_AUTHORIZATION_ENTRY();
@@ -2735,7 +2737,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			Log.LogInformation("BRAVALIAUserController.GetUserEntry(): User not found: User login = {0}", userLogin);
 			// "Not found" is signalled by this exception rather than by null, so callers treat
 			// FailedToRetrieveUserInformation as "absent".
-			throw new UserOperatorException(OperationStatusInfo.FailedToRetrieveUserInformation);
+			throw new UserOperatorException(OperationStatusInfo.CannotFindUser);
 		}
 
 		/// <summary>
@@ -2767,7 +2769,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						if (removeRespounse.result != RESULT_CODE_TYPE.OK)
 						{
 							Log.LogError("BRAVALIAUserController.RemoveUsersByIDs(): deleteResponse.result = {0}", removeRespounse.result);
-							throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+							throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 						}
 
 						usersIDPackToRemove = new List<int>();
@@ -2806,7 +2808,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				if (enumerationResponse.result != RESULT_CODE_TYPE.OK)
 				{
 					Log.LogError("BRAVALIAUserController.GetUserListNoResult(): enumerationResponse.result = {0}", enumerationResponse.result);
-					throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+					throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 				}
 
 				Log.LogDebug("BRAVALIAUserController.GetUserListNoResult(): Get getListResponse");
@@ -2822,7 +2824,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					if (getListResponse.result != RESULT_CODE_TYPE.OK && getListResponse.result != RESULT_CODE_TYPE.END_OF_LIST)
 					{
 						Log.LogError("BRAVALIAUserController.GetUserListNoResult(): getListResponse.result = {0}", getListResponse.result);
-						throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+						throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 					}
 
 					// Each page overwrites _userListCache, and the field is replaced at the end by
@@ -2875,7 +2877,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					throw e;
 				}
 
-				throw new UserOperatorException(OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+				throw new UserOperatorException(OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 		}
 
@@ -2893,16 +2895,16 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 			switch (error)
 			{
 				case SL_RESULT_CODE_TYPE.DUPLICATED_USER_NAME:
-					return OperationStatusInfo.DuplicatedSimpleLoginName;
+					return OperationStatusInfo.SimpleLoginKeyExists;
 
 				case SL_RESULT_CODE_TYPE.DUPLICATED_ID_IN_FUNCTION_KEY:
-					return OperationStatusInfo.DuplicatedSimpleLoginNumberInTouchpanel;
+					return OperationStatusInfo.SimpleLoginKeyExists;
 
 				case SL_RESULT_CODE_TYPE.AUTHENTICATION_INFO_ALREADY_REGISTERED_IN_DEVICE:
-					return OperationStatusInfo.SimpleLoginExistedAsSingleLogin;
+					return OperationStatusInfo.SimpleLoginKeyExists;
 
 				default:
-					return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+					return OperationStatusInfo.UnexpectedDeviceResponse;
 			}
 		}
 
@@ -2954,7 +2956,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 				// and the device decides.
 				if (existUsersCount == userModel.MaxUsers)
 				{
-					UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.MaximumNoOfRegisteredUsersReached, newUsers[i].login_user_name);
+					UserOperationResult addUserOperationResult = new UserOperationResult(false, OperationStatusInfo.MaxUsersOnDevice, newUsers[i].login_user_name);
 					operationResults.Add(addUserOperationResult);
 				}
 				else
@@ -2975,7 +2977,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 
 						if (app)
 						{
-							var addUserRes = new UserOperationResult(false, OperationStatusInfo.CannotUseTheApplication, newUsers[i].login_user_name);
+							var addUserRes = new UserOperationResult(false, OperationStatusInfo.InvalidApplication, newUsers[i].login_user_name);
 							operationResults.Add(addUserRes);
 							continue;
 						}
@@ -3007,7 +3009,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 
 							foreach (var item in newUsers1)
 							{
-								UserOperationResult addUserOperationResult = new UserOperationResult(true, OperationStatusInfo.Ok, item.login_user_name);
+								UserOperationResult addUserOperationResult = new UserOperationResult(true, OperationStatusInfo.Success, item.login_user_name);
 								foreach (var erIn in response.error_information)
 								{
 									// Per-user errors are matched by login name, so two entries
@@ -3063,10 +3065,10 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 
 				Log.LogInformation("GetStatusByErrorInformation(): Individual error handler did not find appropriate exception message "
 					+ "for '{0}' result code type. Following default message is used: '{1}'",
-					errorInformation[0].result, OperationStatusInfo.ScanAuthenticationServiceErrorSkipped);
+					errorInformation[0].result, OperationStatusInfo.UnexpectedDeviceResponse);
 			}
 
-			return OperationStatusInfo.ScanAuthenticationServiceErrorSkipped;
+			return OperationStatusInfo.UnexpectedDeviceResponse;
 		}
 	
 		#endregion
@@ -3131,17 +3133,17 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 		{
 			if (mode == AUTHENTICATION_MODE_TYPE.LOCAL)
 			{
-				return AuthenticationType.Device;
+				return AuthenticationType.Local;
 			}
 
 			if (mode == AUTHENTICATION_MODE_TYPE.NETWORK)
 			{
-				return AuthenticationType.Workflow;
+				return AuthenticationType.Network;
 			}
 
 			// Unknown modes fall back to Device with a warning, not an exception.
 			Log.LogWarning("BRAVALIAUserControllerGetAuthenticationTypesByAuthenticationModeType(): Unexpected mode: {0}", mode);
-			return AuthenticationType.Device;
+			return AuthenticationType.Local;
 		}
 
 		/// <summary>
@@ -3155,12 +3157,12 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 		/// </returns>
 		public static AUTHENTICATION_MODE_TYPE GetAuthenticationModeTypeByAuthenticationTypes(AuthenticationType mode)
 		{
-			if (mode == AuthenticationType.Device)
+			if (mode == AuthenticationType.Local)
 			{
 				return AUTHENTICATION_MODE_TYPE.LOCAL;
 			}
 
-			if (mode == AuthenticationType.Workflow)
+			if (mode == AuthenticationType.Network)
 			{
 				return AUTHENTICATION_MODE_TYPE.NETWORK;
 			}

@@ -19,7 +19,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 		internal static OperationStatusInfo GetFaildReason(update_user_informationResponse response)
         {
             // A missing response maps to Unknown.
-            if (response == null) return OperationStatusInfo.Unknown;
+            if (response == null) return OperationStatusInfo.UnknownError;
 
             // Per-item errors are consulted only when the overall result is OTHER_ERROR. The first
             // item whose code maps to something other than Unknown wins, so list order decides.
@@ -29,7 +29,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
                 {
                     var result = GetFaildReason(errorInfo.result);
 
-                    if (result != OperationStatusInfo.Unknown)
+                    if (result != OperationStatusInfo.UnknownError)
                     {
                         return result;
                     }
@@ -37,7 +37,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 
                 // No item gave a specific status, and OTHER_ERROR itself would also map to
                 // Unknown.
-                return OperationStatusInfo.Unknown;
+                return OperationStatusInfo.UnknownError;
             }
 
             return GetFaildReason(response.result);
@@ -47,13 +47,13 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 		{
             switch(error)
             {
-                case RESULT_CODE_TYPE.INVALID_PARAMETER:                  return OperationStatusInfo.ValueIsIncorrect;
-                case RESULT_CODE_TYPE.AREADY_EXIST:                       return OperationStatusInfo.UserIsExist;
-                case RESULT_CODE_TYPE.NOT_EXIST:                          return OperationStatusInfo.UserIsNotExist;
-                case RESULT_CODE_TYPE.UNKNOWN_ERROR:case RESULT_CODE_TYPE.OTHER_ERROR:  return OperationStatusInfo.Unknown;
-                case RESULT_CODE_TYPE.INTER_ERROR:                        return OperationStatusInfo.NotAllProperiesApсessibleForEdit;
+                case RESULT_CODE_TYPE.INVALID_PARAMETER:                  return OperationStatusInfo.InvalidParameter;
+                case RESULT_CODE_TYPE.AREADY_EXIST:                       return OperationStatusInfo.UserAlreadyExists;
+                case RESULT_CODE_TYPE.NOT_EXIST:                          return OperationStatusInfo.CannotFindUser;
+                case RESULT_CODE_TYPE.UNKNOWN_ERROR:case RESULT_CODE_TYPE.OTHER_ERROR:  return OperationStatusInfo.UnknownError;
+                case RESULT_CODE_TYPE.INTER_ERROR:                        return OperationStatusInfo.InternalError;
                 // Every code not listed above maps to Unknown.
-                default: return OperationStatusInfo.Unknown;
+                default: return OperationStatusInfo.UnknownError;
             }
         }
 	}

@@ -106,7 +106,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             else
             {
                 Log.LogWarning("SNMPUserController.SNMPUserController(): Cannot unlock user's table. Authentication failed");
-                throw new UserAuthenticationException(OperationStatusInfo.Account_Not_Authorised);
+                throw new UserAuthenticationException(OperationStatusInfo.AuthenticationError);
             }
 
             Log.LogDebug("SNMPUserController.SNMPUserController(): Finished");
@@ -214,7 +214,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                         if (currentUserCount == userModel.MaxUsers)
                         {
                             Log.LogWarning("SNMPUserController.AddUser(): Cannot add '{0}' user. Maximum number of users is exceeded.", user.UserLogin);
-                            return OperationStatusInfo.Maximum_Users_Reached;
+                            return OperationStatusInfo.MaxUsersOnDevice;
                         }
 
                         // The elapsed ticks are wrapped in a DateTime only to format seconds and
@@ -249,10 +249,10 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
 
                             if (_userListOperator.CheckIfUserExsistsOnDevice(user))
                             {
-                                return OperationStatusInfo.Account_Already_Exists;
+                                return OperationStatusInfo.UserAlreadyExists;
                             }
 
-                            return OperationStatusInfo.Database_Operation_Error;
+                            return OperationStatusInfo.DeviceCommunicationError;
                         }
 
                         dt6 = new DateTime(DateTime.Now.Ticks - dt1.Ticks);
@@ -288,7 +288,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                         if (userIndex < 1)
                         {
                             Log.LogInformation("SNMPUserController.AddUser(): '{0}' user wasn't added to device", user.UserLogin);
-                            return OperationStatusInfo.Database_Operation_Error;
+                            return OperationStatusInfo.DeviceCommunicationError;
                         }
                         Log.LogInformation("SNMPUserController.AddUser(): '{0}' user successfully added to device, set other properties...", user.UserLogin);
 
@@ -340,7 +340,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                                     Log.LogError("SNMPUserController.AddUser(): Cannot perform add operation. Unexpected error was occurred:", exRemove);
                                     // If the rollback also fails, the added user may be left
                                     // half-configured on the device.
-                                    return OperationStatusInfo.Database_Operation_Error;
+                                    return OperationStatusInfo.DeviceCommunicationError;
                                 }
                             }
 
@@ -360,7 +360,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 else
                 {
                     Log.LogWarning("SNMPUserController.AddUser(): User table cannot be unlocked. Authentication fail or execute method Unlock() before using this method");
-                    return OperationStatusInfo.Account_Not_Authorised;
+                    return OperationStatusInfo.AuthenticationError;
                 }
             }
             finally
@@ -398,7 +398,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                     // reported as that status. Any other exception becomes
                     // Database_Operation_Error.
                     bool parseOp = Enum.TryParse(ex.Message, out res);
-                    result.Reason = parseOp ? res : OperationStatusInfo.Database_Operation_Error;
+                    result.Reason = parseOp ? res : OperationStatusInfo.DeviceCommunicationError;
                     result.Result = false;
                 }
 
@@ -430,7 +430,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 for (var i = 1; i < users.Length; i++)
                 {
                     Log.LogInformation("SNMPUserController.SetUsers(): user skipped = {0} as max number of users on device (1) is reached", users[i].UserLogin);
-                    UserOperationResult result = new UserOperationResult(false, OperationStatusInfo.Maximum_Users_Reached, users[i].UserLogin, false);
+                    UserOperationResult result = new UserOperationResult(false, OperationStatusInfo.MaxUsersOnDevice, users[i].UserLogin, false);
                     results.Add(result);
                 }
             }
@@ -449,12 +449,12 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                     catch (UserControllerException uex)
                     {
                         bool isUpdateUser = false;
-                        if (uex.Error == OperationStatusInfo.Account_Already_Exists)
+                        if (uex.Error == OperationStatusInfo.UserAlreadyExists)
                         {
                             // An existing login is turned into an update instead of a failure.
                             result.IsUpdateUser = isUpdateUser = true;
                         }
-                        else if (uex.Error == OperationStatusInfo.Maximum_Users_Reached)
+                        else if (uex.Error == OperationStatusInfo.MaxUsersOnDevice)
                         {
                             // When the device is full, the user may still already exist. The table
                             // is unlocked just to check this, and the lock is always released
@@ -519,14 +519,14 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                         }
                         catch (Exception)
                         {
-                            result.Reason = OperationStatusInfo.Database_Operation_Error;
+                            result.Reason = OperationStatusInfo.DeviceCommunicationError;
                             result.Result = false;
                             continue;
                         }
                     }
                     catch (Exception)
                     {
-                        result.Reason = OperationStatusInfo.Database_Operation_Error;
+                        result.Reason = OperationStatusInfo.DeviceCommunicationError;
                         result.Result = false;
                         continue;
                     }
@@ -556,7 +556,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 }
                 catch (Exception)
                 {
-                    result.Reason = OperationStatusInfo.Database_Operation_Error;
+                    result.Reason = OperationStatusInfo.DeviceCommunicationError;
                     result.Result = false;
                 }
 
@@ -575,7 +575,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             // The account used for this session can never be removed.
             if (login.Equals(currentLoginUser.UserLogin))
             {
-                return OperationStatusInfo.Cannot_Remove_Current_Account;
+                return OperationStatusInfo.CannotRemoveCurrentLoginUser;
             }
 
             try
@@ -591,7 +591,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                     if (userIndex < 1)
                     {
                         Log.LogDebug("Cannot remove user {0}. Cannot find user on the device.", login);
-                        return OperationStatusInfo.Account_Not_Exist;
+                        return OperationStatusInfo.CannotFindUser;
                     }
                     Log.LogInformation("SNMPUserController.RemoveUser(): User index = {0}", userIndex);
 
@@ -611,7 +611,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 else
                 {
                     Log.LogWarning("SNMPUserController.RemoveUser(): User table cannot be unlocked. Authentication fail or execute method Unlock() before using this method.");
-                    return OperationStatusInfo.Account_Not_Authorised;
+                    return OperationStatusInfo.AuthenticationError;
                 }
             }
             catch (Exception ex)
@@ -619,7 +619,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 // Any failure, including Table_Already_Used, is turned into
                 // Database_Operation_Error here instead of being thrown.
                 Log.LogError("RemoveUser ex: {0}", ex);
-                return OperationStatusInfo.Database_Operation_Error;
+                return OperationStatusInfo.DeviceCommunicationError;
             }
             finally
             {
@@ -655,7 +655,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                         if (userIndex < 1)
                         {
                             Log.LogWarning("SNMPUserController.EditUser(): User index not found. Cannot find user on the device.");
-                            return OperationStatusInfo.Account_Not_Exist;
+                            return OperationStatusInfo.CannotFindUser;
                         }
 
                         Log.LogDebug("SNMPUserController.EditUser(): Check is user already exists on the device...");
@@ -667,7 +667,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                             {
                                 String logToExeptionMessage = String.IsNullOrEmpty(user.UserNewLogin) ? user.UserLogin : user.UserNewLogin;
                                 Log.LogInformation("SNMPUserController.EditUser(): User with login '{0}' already exists on the device.", logToExeptionMessage);
-                                return OperationStatusInfo.Account_Already_Exists;
+                                return OperationStatusInfo.UserAlreadyExists;
                             }
                         }
 
@@ -710,7 +710,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                                 userIndex = _userListOperator.GetUserIndex(user.UserLogin);
                                 if (userIndex == -1)
                                 {
-                                    return OperationStatusInfo.Account_Not_Exist;
+                                    return OperationStatusInfo.CannotFindUser;
                                 }
 
                                 Log.LogInformation("SNMPUserController.EditUser(): User index = {0}", userIndex);
@@ -726,7 +726,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                             catch (UserOperatorException exRoll)
                             {
                                 Log.LogError("SNMPUserController.EditUser(): Cannot perform edit operation. UserOperatorException caught:", exRoll);
-                                return OperationStatusInfo.Database_Operation_Error;
+                                return OperationStatusInfo.DeviceCommunicationError;
                             }
                             
                             return exEdit.Error;
@@ -743,7 +743,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 else
                 {
                     Log.LogWarning("SNMPUserController.EditUser(): User table cannot be unlocked. Authentication fail or execute method Unlock() before using this method.");
-                    return OperationStatusInfo.Account_Not_Authorised;
+                    return OperationStatusInfo.AuthenticationError;
                 }
             }
             catch (Exception ex)
@@ -751,7 +751,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 // Exceptions other than UserOperatorException, including the table-in-use check,
                 // end as Database_Operation_Error.
                 Log.LogError("SNMPUserController.EditUser(): Exception caught: {0}", ex);
-                return OperationStatusInfo.Database_Operation_Error;
+                return OperationStatusInfo.DeviceCommunicationError;
             }
             finally
             {
@@ -900,7 +900,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                     }
                     catch (Exception)
                     {
-                        result.Reason = OperationStatusInfo.Database_Operation_Error;
+                        result.Reason = OperationStatusInfo.DeviceCommunicationError;
                         result.Result = false;
                     }
 
@@ -910,7 +910,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             else
             {
                 Log.LogWarning("SNMPUserController.ClearUsers(): User table cannot be unlocked. Authentication fail or execute method Unlock() before using this method.");
-                throw new UserAuthenticationException(OperationStatusInfo.Account_Not_Authorised);
+                throw new UserAuthenticationException(OperationStatusInfo.AuthenticationError);
             }
         }
         private void LockSecurity()
@@ -954,7 +954,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             if (factory == null)
             {
                 Log.LogError("SNMPUserController.InitOperator(): Adaptor factory is null");
-                throw new UserControllerException(OperationStatusInfo.Device_Connect_Error);
+                throw new UserControllerException(OperationStatusInfo.DeviceIsNotConnected);
             }
 
             String name = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
@@ -975,7 +975,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             if (IsSecurityUnlocked())
             {
                 Log.LogInformation("SNMPUserController.IsUsersAlreadyUsing(): User's table already used by other user");
-                throw new UserControllerException(OperationStatusInfo.Table_Already_Used);
+                throw new UserControllerException(OperationStatusInfo.UserListSystemIsBusy);
             }
             else
             {

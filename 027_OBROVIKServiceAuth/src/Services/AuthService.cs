@@ -196,7 +196,7 @@ namespace OBROVIK.Service.Auth.Services
                 {
                     switch (passwordPolicySettings.PasswordValidityTime)
                     {
-                        case PasswordValidityTime.Eternal:
+                        case PasswordValidityTime.NoExpiration:
                             user.PasswordExpiration = null;
                             break;
                         case PasswordValidityTime.OneMonth:
@@ -493,7 +493,7 @@ namespace OBROVIK.Service.Auth.Services
             {
                 switch (passwordPolicySettings.PasswordValidityTime)
                 {
-                    case PasswordValidityTime.Eternal:
+                    case PasswordValidityTime.NoExpiration:
                         passwordExpiration = null;
                         break;
                     case PasswordValidityTime.OneMonth:

@@ -5,7 +5,6 @@ using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using DomainEmun = OBROVIK.Utility.DomainModel.DeviceController.Enum;
 using DomainDevice = OBROVIK.Utility.DomainModel.Device;
-using DomainEquipment = OBROVIK.Utility.DomainModel.Equipment;
 
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using OBROVIK.AccessDevice.DeviceController.Tools;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 
 namespace OBROVIK.AccessDevice.DeviceController.Operators.Search

@@ -43,8 +43,8 @@ namespace OBROVIK.AccessDevice.DeviceRegistration.Strategies.Maintenance
 			{
 				this.EnableMaintenanceMode();
 				return RetryInvoker.InvokeOperation<bool>
-				(() => this.IsMaintenanceModeEnabled(), System.TimeSpan.FromSeconds(2.0), maxRetryCount: 15,
-				retryCondition: (result => true));
+				(() => this.IsMaintenanceModeEnabled(), System.TimeSpan.FromSeconds(2.0), retryCount: 15,
+				condition: (result => true));
 			}
 			catch (DeviceRegistrationException)
 			{

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling;
+using ModelHandler = OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.ModelHandling.ModelHandler;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Interfaces;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp;
@@ -129,7 +130,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
                 {
                     return data.ToValue(0).ToString();
                 }
-                else if (data.OpStatus != OperationStatus.Timeout)
+                else if (data.OpStatus != OperationStatus.ConnectionProblem)
                 {
                     return "";
                 }
@@ -158,7 +159,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
                 {
                     return data.ToValue(0).ToString();
                 }
-                else if (data.OpStatus != OperationStatus.Timeout)
+                else if (data.OpStatus != OperationStatus.ConnectionProblem)
                 {
                     return "";
                 }
@@ -803,7 +804,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
                         return description;
                     }
                 }
-                else if (data.OpStatus == OperationStatus.Timeout)
+                else if (data.OpStatus == OperationStatus.ConnectionProblem)
                 {
                     return null;
                 }

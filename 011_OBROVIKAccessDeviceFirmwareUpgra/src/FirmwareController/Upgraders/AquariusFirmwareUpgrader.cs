@@ -636,7 +636,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         WriteLog(target, "checkResult: This is NOT Reset case!", false);
                     }
                 }
-                else if (FirmwareController.Firmware.OTHER_FIRMWARES.Contains(firmwareType))
+                else if (Firmware.OTHER_FIRMWARES.Contains(firmwareType))
                 {
                     result.Result = OperationStatusInfo.SUCCESSFUL;
                     result.Message = " ";

@@ -10,6 +10,8 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
     using DeviceController;
     using DeviceCommunicator;
     using ModelHandling;
+    using ModelHandler = ModelHandling.ModelHandler;
+    using OperationStatus = DeviceController.Core.Adaptors.Snmp.OperationStatus;
 
     using Utility.DomainModel.FirmwareUpgrade;
     using Utility.DomainModel.TaskManager.Enum;
@@ -174,7 +176,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 string sysTimeResponse = null;
                 SnmpData snmpData = deviceCommunicator.SnmpGetSysUpTimeSnmpData(sysUptimeSnmpParams);
 
-                if (snmpData.OpStatus == OperationStatus.Successful)
+                if (snmpData.OpStatus == OperationStatus.Success)
                 {
                     sysTimeResponse = snmpData.ToValue(0).ToString();
                 }

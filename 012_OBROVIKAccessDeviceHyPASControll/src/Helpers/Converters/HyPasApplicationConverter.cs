@@ -121,7 +121,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers.Converters
         System.Collections.Generic.IList<APPLICATION_CATEGORY_TYPE> list = new System.Collections.Generic.List<APPLICATION_CATEGORY_TYPE>();
         foreach (Category item in value.Category)
         {
-          if (item != Category.UNDEFINED)
+          if (item != Category.Unknown)
           {
             APPLICATION_CATEGORY_TYPE category = ConverterUtil.SoapCategoryConverter.Value.Convert(item);
             list.Add(category);
@@ -132,7 +132,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers.Converters
       }
 
       // UNKNOWN omits program_type, and program_typeSpecified stays false.
-      if (value.Type != ProgramType.UNKNOWN)
+      if (value.Type != ProgramType.Unknown)
       {
         entry.program_type = ConverterUtil.SoapProgramTypeConverter.Value.Convert(value.Type);
         entry.program_typeSpecified = true;

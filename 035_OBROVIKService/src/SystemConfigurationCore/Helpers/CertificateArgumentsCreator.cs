@@ -12,7 +12,7 @@ namespace OBROVIK.Service.SystemConfigurationCore.Helpers
         private static Dictionary<CertificateAlgorithm, string> mapping =
             new()
             {
-                { CertificateAlgorithm.SHA256, "sha256" },
+                { CertificateAlgorithm.SHA2, "sha256" },
             };
 
         public static string CreateGenerationArguments(GenerateCertificateSettings settings, string certificateName, string pemFilename, string crtFilename)

@@ -23,7 +23,7 @@ namespace OBROVIK.Service.SystemConfigurationCore.Services
         private static Dictionary<CertificateAlgorithm, string> _algorithmNames =
             new()
             {
-                { CertificateAlgorithm.Sha256, "sha256" }
+                { CertificateAlgorithm.SHA2, "sha256" }
             };
 
         private static string GetAlgorithmName(CertificateAlgorithm algorithm)

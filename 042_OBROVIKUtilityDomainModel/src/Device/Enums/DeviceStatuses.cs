@@ -43,5 +43,20 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         {
             return Names.TryGetValue(status, out var name) ? name : status.ToString();
         }
+
+        /// <summary>
+        /// Status of a display name or enum name; a name that is neither gives NeedsAttention.
+        /// </summary>
+        public static DeviceStatus Map(string name)
+        {
+            foreach (var pair in Names)
+            {
+                if (pair.Value == name)
+                {
+                    return pair.Key;
+                }
+            }
+            return System.Enum.TryParse(name, true, out DeviceStatus status) ? status : DeviceStatus.NeedsAttention;
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Net;
 using OBROVIK.AccessDevice.DeviceController.Utility;
-using OBROVIK.AccessDevice.DeviceController.Log;
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
 {
@@ -605,7 +604,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
             // returns false.
             if (this.IsUseSoap)
             {
-                var controller = (IDeviceController)DeviceController.DeviceController.GetController(modelName);
+                var controller = (IDeviceController)DeviceController.GetController(modelName);
 
                 // k.mwsdl要求バージョン
                 var result = (RequestResult)controller.GetProperty(FunctionCode.NETWORK_SETTINGS);

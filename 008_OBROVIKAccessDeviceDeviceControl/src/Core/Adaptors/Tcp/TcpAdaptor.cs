@@ -10,8 +10,6 @@ using OBROVIK.Utility.Common.Log;
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp
 {
-    using Configuration;
-    using Exceptions;
 
     /// <summary>
     /// Adaptor for for using Tcp/IP to communicate with DI

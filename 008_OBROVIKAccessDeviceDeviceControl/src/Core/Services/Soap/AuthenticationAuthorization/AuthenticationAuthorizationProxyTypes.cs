@@ -19,12 +19,23 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
         
         private RESULT_CODE_TYPE resultField;
         
+        private AUTHENTICATION_STATUS_TYPE authentication_methodField;
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        public AUTHENTICATION_STATUS_TYPE authentication_method {
+            get {
+                return this.authentication_methodField;
+            }
+            set {
+                this.authentication_methodField = value;
             }
         }
     }
@@ -124,6 +135,17 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
         
         private RESULT_CODE_TYPE resultField;
         
+        private USER_INFORMATION_ENTRY user_informationField;
+        
+        public USER_INFORMATION_ENTRY user_information {
+            get {
+                return this.user_informationField;
+            }
+            set {
+                this.user_informationField = value;
+            }
+        }
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
@@ -140,18 +162,30 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/security/authentication_authorization", IsNullable=false)]
     public partial class login_systemRequest {
         
-        private string authentication_methodField;
+        private AUTHENTICATION_TYPE authentication_methodField;
+        
+        private bool authentication_methodFieldSpecified;
         
         private string passwordField;
         
         private string useridField;
         
-        public string authentication_method {
+        public AUTHENTICATION_TYPE authentication_method {
             get {
                 return this.authentication_methodField;
             }
             set {
                 this.authentication_methodField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool authentication_methodSpecified {
+            get {
+                return this.authentication_methodFieldSpecified;
+            }
+            set {
+                this.authentication_methodFieldSpecified = value;
             }
         }
         
@@ -181,6 +215,17 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
     public partial class login_systemResponse {
         
         private RESULT_CODE_TYPE resultField;
+        
+        private USERTOKEN_ENTRY usertokenField;
+        
+        public USERTOKEN_ENTRY usertoken {
+            get {
+                return this.usertokenField;
+            }
+            set {
+                this.usertokenField = value;
+            }
+        }
         
         public RESULT_CODE_TYPE result {
             get {

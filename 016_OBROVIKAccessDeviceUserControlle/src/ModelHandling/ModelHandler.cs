@@ -1,0 +1,33 @@
+namespace OBROVIK.AccessDevice.UserController.ModelHandling
+{
+    /// <summary>
+    /// Process-wide holder of the user model configuration, loaded on first use. If loading throws,
+    /// no instance is kept and the next call tries again.
+    /// </summary>
+    internal sealed class ModelHandler
+    {
+        private static ModelHandler theOnlyOneInstance;
+        private UserModelGroupHandler userModelGroupHandler;
+
+        private ModelHandler()
+        {
+            userModelGroupHandler = new UserModelGroupHandler();
+            userModelGroupHandler.Init();
+        }
+
+        public static ModelHandler GetModelHandler()
+        {
+            if (theOnlyOneInstance == null)
+            {
+                theOnlyOneInstance = new ModelHandler();
+            }
+
+            return theOnlyOneInstance;
+        }
+
+        public UserModelGroupHandler GetUserModelGroupHandler()
+        {
+            return userModelGroupHandler;
+        }
+    }
+}
