@@ -73,7 +73,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                         string convertorName = convertorNameNode.Value;
                         Type convertorType = Type.GetType("OBROVIK.AccessDevice.DeviceController.Convertors." + convertorName);
                         _convertor = (IPropertyConvertor)Activator.CreateInstance(convertorType);
-                        _convertor.Initialize(convertorNode.SelectNodes("convertor-data"), torlelinProperty);
+                        _convertor.Initialize(convertorNode.SelectNodes("convertor-data").Cast<XmlNode>().ToList(), torlelinProperty);
                     }
                     else // means this is convertor-data item
                     {

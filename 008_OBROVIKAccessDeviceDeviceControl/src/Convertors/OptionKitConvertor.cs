@@ -79,7 +79,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                         // If several nodes name a convertor, each one replaces the last, and only
                         // the final one is kept.
                         _convertor = (IPropertyConvertor)Activator.CreateInstance(type);
-                        _convertor.Initialize(currentData.SelectNodes("convertor-data"), torlelinProperty);
+                        _convertor.Initialize(currentData.SelectNodes("convertor-data").Cast<XmlNode>().ToList(), torlelinProperty);
                     }
                     else if (convertorTypeNode == null)
                     {

@@ -9,7 +9,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
     using Microsoft.Extensions.Logging;
 
-    using TorlelinDeviceConstances = TorlelinDeviceController.Resources.TorlelinDeviceConstances;
 
     /// <summary>
     /// A simple Converter for changing between VO value, and UI custom object.

@@ -9,7 +9,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
     using Microsoft.Extensions.Logging;
 
-    using TorlelinDeviceConstances = TorlelinDeviceController.Resources.TorlelinDeviceConstances;
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
 
     /// <summary>

@@ -32,7 +32,7 @@ namespace OBROVIK.Service.Auth.Activation
     {
       // Runs after InitializeInternal, so the registrations above are in place before the service
       // is published.
-      RegisterService("authentication-service", ServiceName.AuthService);
+      RegisterService("authentication-service", ServiceName.AuthenticationService);
     }
 
     protected override void ShutdownInternal()

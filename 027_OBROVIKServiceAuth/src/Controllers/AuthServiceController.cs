@@ -11,7 +11,6 @@ using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Common.Security;
-using OBROVIK.Utility.Common.Util;
 using OBROVIK.Utility.Common.Validation;
 using OBROVIK.Utility.DomainModel.Auth;
 using OBROVIK.Utility.DomainModel.Auth.Enums;
@@ -44,6 +43,8 @@ namespace OBROVIK.Service.Auth.Controllers
                 ErrorDetails = errorDetails;
             }
         }
+
+        private enum Users { Administrator = 1 }
 
         private const int _minimumFeatureSet = 1;
         private IAuthService _authService;
@@ -113,7 +114,7 @@ namespace OBROVIK.Service.Auth.Controllers
                 }
 
                 LogLoginResult(request.Login, authResult.LoginResult);
-                WriteToAuditLog(request.Login, AuditEventType.UIUserLogin, authResult.LoginResult == UILoginResult.Succeeded ? AuditOutcome.Success : AuditOutcome.Failure, new string[] { request.Login });
+                WriteToAuditLog(request.Login, AuditEventType.UserAuthentication, authResult.LoginResult == UILoginResult.SUCCESS ? AuditOutcome.Success : AuditOutcome.Fail, new string[] { request.Login });
 
                 _log.LogInformation($"Login(): first system login = {isFirstLogin}, first user login = {authResult.IsFirstLogin}");
 
@@ -130,12 +131,12 @@ namespace OBROVIK.Service.Auth.Controllers
                 if (ExceptionsHelper.IsDatabaseNotAvaileble(exc))
                 {
                     _log.LogError(exc, "Login(): Login failed for database is not available. The following exception occurred: ");
-                    WriteToAuditLog(request.Login, AuditEventType.UIUserLogin, AuditOutcome.Failure, new string[] { request.Login });
+                    WriteToAuditLog(request.Login, AuditEventType.UserAuthentication, AuditOutcome.Fail, new string[] { request.Login });
 
                     return new ObjectResult(new LoginRequestResult()
                     {
                         Login = request.Login,
-                        Result = UILoginResult.Faled
+                        Result = UILoginResult.FAILED
                     })
                     { StatusCode = (int)HttpStatusCode.NotAcceptable };
                 }
@@ -143,11 +144,11 @@ namespace OBROVIK.Service.Auth.Controllers
                 _log.LogError(exc, "Login(): Exception occurred:");
             }
 
-            WriteToAuditLog(request.Login, AuditEventType.UIUserLogin, AuditOutcome.Failure, new string[] { request.Login });
+            WriteToAuditLog(request.Login, AuditEventType.UserAuthentication, AuditOutcome.Fail, new string[] { request.Login });
             return new ObjectResult(new LoginRequestResult()
             {
                 Login = request.Login,
-                Result = UILoginResult.Faled
+                Result = UILoginResult.FAILED
             });
         }
 
@@ -166,7 +167,7 @@ namespace OBROVIK.Service.Auth.Controllers
 
             _authService.LogOut(HttpContext);
 
-            WriteToAuditLog(requestedLogin, AuditEventType.UIUserLogOut, AuditOutcome.Success, new string[] { requestedLogin });
+            WriteToAuditLog(requestedLogin, AuditEventType.UserLogout, AuditOutcome.Success, new string[] { requestedLogin });
         }
 
         /// <summary>
@@ -188,7 +189,7 @@ namespace OBROVIK.Service.Auth.Controllers
             }
 
             AuthenticatedUserType userType = RequestUserService.GetAuthenticatedUserType(HttpContext.User);
-            if (userType == AuthenticatedUserType.GroupUser || userType == AuthenticatedUserType.AdUser)
+            if (userType == AuthenticatedUserType.Domain)
             {
                 return Ok(new AuthenticatedUserInformation()
                 {
@@ -229,11 +230,11 @@ namespace OBROVIK.Service.Auth.Controllers
                 }
                 catch (UserPasswordValidationException exc)
                 {
-                    WriteToAuditLog(string.Empty, AuditEventType.UIUserPasswordReset, AuditOutcome.Failure, new string[] { login });
+                    WriteToAuditLog(string.Empty, AuditEventType.PasswordReset, AuditOutcome.Fail, new string[] { login });
                     _log.LogWarning($"ResetPassword(): {exc}");
                     return BadRequest(exc.Message);
                 }
-                WriteToAuditLog(string.Empty, AuditEventType.UIUserPasswordReset, AuditOutcome.Success, new string[] { login });
+                WriteToAuditLog(string.Empty, AuditEventType.PasswordReset, AuditOutcome.Success, new string[] { login });
 
                 _log.LogDebug("ResetPassword(): Password is successfully reset");
                 RequestUserService.ClearLoggedInTokensForUser(HttpContext, login, false);
@@ -242,12 +243,12 @@ namespace OBROVIK.Service.Auth.Controllers
             }
             else if (passwordResetIsTheSame)
             {
-                WriteToAuditLog(string.Empty, AuditEventType.UIUserPasswordReset, AuditOutcome.Failure, new string[] { login });
+                WriteToAuditLog(string.Empty, AuditEventType.PasswordReset, AuditOutcome.Fail, new string[] { login });
                 _log.LogWarning("ResetPassword(): Unable to reset password: current password and password for reset are equals");
                 return BadRequest("New password should not be the same as the old password");
             }
 
-            WriteToAuditLog(string.Empty, AuditEventType.UIUserPasswordReset, AuditOutcome.Failure, new string[] { login });
+            WriteToAuditLog(string.Empty, AuditEventType.PasswordReset, AuditOutcome.Fail, new string[] { login });
             _log.LogWarning("ResetPassword(): Unable to reset password: provided GUID is incorrect or expired");
             return BadRequest("Link is expired");
         }
@@ -300,10 +301,10 @@ namespace OBROVIK.Service.Auth.Controllers
             catch (Exception exc)
             {
                 _log.LogError(exc, $"SendResetPassword(): Exception occurred during generating a link for resetting password for user '{userName}':");
-                return new ObjectResult(ResetPasswordResult.NotOK) { StatusCode = (int)HttpStatusCode.InternalServerError };
+                return new ObjectResult(ResetPasswordResult.FAIL) { StatusCode = (int)HttpStatusCode.InternalServerError };
             }
 
-            return new ObjectResult(result) { StatusCode = (int)(result == ResetPasswordResult.OK ? HttpStatusCode.OK : HttpStatusCode.BadRequest) };
+            return new ObjectResult(result) { StatusCode = (int)(result == ResetPasswordResult.SUCCESS ? HttpStatusCode.OK : HttpStatusCode.BadRequest) };
         }
 
         /// <summary>
@@ -468,7 +469,7 @@ namespace OBROVIK.Service.Auth.Controllers
 
             if (string.IsNullOrWhiteSpace(request.Login) && string.IsNullOrWhiteSpace(request.Password))
             {
-                return new AuthenticationResult(UILoginResult.Faled, false);
+                return new AuthenticationResult(UILoginResult.FAILED, false);
             }
 
             try
@@ -476,19 +477,19 @@ namespace OBROVIK.Service.Auth.Controllers
                 DomainUserInfo userInfo = _authService.GetDomainUserInfo(request.DomainName, request.Login, request.Password);
                 RequestUserService.LogInDomainUser(HttpContext, userInfo.UserName, userInfo.Sid, userInfo.Role, SystemSecurityService.IsHttpsConfigured);
                 _authService.SetManualLoginRequired(userInfo.UserName, false);
-                return new AuthenticationResult(UILoginResult.Succeeded, false);
+                return new AuthenticationResult(UILoginResult.SUCCESS, false);
             }
             catch (AdUserRoleException exc)
             {
                 _log.LogError(exc, "Exception occurred while authenticating a domain user");
-                return new AuthenticationResult(UILoginResult.LocalLoginNotPermitted, false);
+                return new AuthenticationResult(UILoginResult.UnknownDomainUserRole, false);
             }
             catch (Exception exc)
             {
                 _log.LogError(exc, "Exception occurred while authenticating a domain user");
             }
 
-            return new AuthenticationResult(UILoginResult.Faled, false);
+            return new AuthenticationResult(UILoginResult.FAILED, false);
         }
 
         /// <summary>
@@ -525,10 +526,10 @@ namespace OBROVIK.Service.Auth.Controllers
             else
             {
                 // Some problems with user's account
-                return new AuthenticationResult(UILoginResult.Faled, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.FAILED, isFirstLogin);
             }
 
-            return new AuthenticationResult(UILoginResult.Succeeded, isFirstLogin);
+            return new AuthenticationResult(UILoginResult.SUCCESS, isFirstLogin);
         }
 
         /// <summary>
@@ -552,7 +553,7 @@ namespace OBROVIK.Service.Auth.Controllers
             _log.LogDebug($"LoginRemotely(): Remote login");
             if (string.IsNullOrWhiteSpace(request.Login) && string.IsNullOrWhiteSpace(request.Password))
             {
-                return new AuthenticationResult(UILoginResult.Faled, false);
+                return new AuthenticationResult(UILoginResult.FAILED, false);
             }
 
             User user = _authService.GetUser(request.Login);
@@ -560,12 +561,12 @@ namespace OBROVIK.Service.Auth.Controllers
 
             if (_authService.CheckConseclusiveLogins(request.Login))
             {
-                return new AuthenticationResult(UILoginResult.ConseclusiveLoginsLimitReached, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.CONSECUTIVEREQUESTSLIMITREACHED, isFirstLogin);
             }
 
             if (user.IsUserLocked)
             {
-                return new AuthenticationResult(UILoginResult.Locked, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.LOCKED, isFirstLogin);
             }
 
             if (!_authService.ValidateUser(request.Login, request.Password))
@@ -575,16 +576,16 @@ namespace OBROVIK.Service.Auth.Controllers
                     && _authService.LockUserIfNecessary(user))
                 {
                     _log.LogWarning($"LoginRemotely(): Maximum number of attempts to login has been reached for user '{request.Login}'. User has been locked");
-                    WriteToAuditLog("System", AuditEventType.UIUserLocked, AuditOutcome.Success, new string[] { request.Login });
-                    return new AuthenticationResult(UILoginResult.Locked, isFirstLogin);
+                    WriteToAuditLog("System", AuditEventType.LockUser, AuditOutcome.Success, new string[] { request.Login });
+                    return new AuthenticationResult(UILoginResult.LOCKED, isFirstLogin);
                 }
 
-                return new AuthenticationResult(UILoginResult.Faled, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.FAILED, isFirstLogin);
             }
 
             if (user.PasswordExpiration.HasValue && user.PasswordExpiration <= DateTime.Now)
             {
-                return new AuthenticationResult(UILoginResult.PasswordExpired, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.EXPIREDPASSWORD, isFirstLogin);
             }
 
             PasswordChangeReason changePasswordReason = _authService.ChangePasswordRequiredBy(user);
@@ -593,19 +594,19 @@ namespace OBROVIK.Service.Auth.Controllers
                 _authService.AddTokenToResponse(HttpContext, user, false);
                 _authService.UpdateOnLogin(user.UserId);
 
-                return new AuthenticationResult(UILoginResult.Succeeded, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.SUCCESS, isFirstLogin);
             }
 
             bool newPasswordSpecified = !String.IsNullOrEmpty(request.NewPassword);
 
             if (changePasswordReason == PasswordChangeReason.InitialLogin && !newPasswordSpecified)
             {
-                return new AuthenticationResult(UILoginResult.PasswordChangeRequired, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.FIRSTLOGIN, isFirstLogin);
             }
 
             if (changePasswordReason == PasswordChangeReason.PasswordPolicyChanged && !newPasswordSpecified)
             {
-                return new AuthenticationResult(UILoginResult.PasswordChangeIsRequiredByNewPasswordPolicy, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.PASSWORDPOLICYWASMODIFIED, isFirstLogin);
             }
 
             try
@@ -623,17 +624,17 @@ namespace OBROVIK.Service.Auth.Controllers
 
                 _authService.AddTokenToResponse(HttpContext, user, false);
                 _authService.UpdateOnLogin(user.UserId);
-                return new AuthenticationResult(UILoginResult.Succeeded, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.SUCCESS, isFirstLogin);
             }
             catch (PasswordPolicyNotSatisfiedException exc)
             {
                 _log.LogWarning($"Login(): {exc}");
-                return new AuthenticationResult(UILoginResult.NewPasswordIsNotCompliantWithPasswordPolicy, isFirstLogin, exc.Error.ToString());
+                return new AuthenticationResult(UILoginResult.PASSWORDPOLICYNOTSATISFIED, isFirstLogin, exc.Error.ToString());
             }
             catch (UserPasswordValidationException exc)
             {
                 _log.LogWarning($"Login(): {exc}");
-                return new AuthenticationResult(UILoginResult.NewPasswordIsNotCompliantWithPasswordPolicy, isFirstLogin);
+                return new AuthenticationResult(UILoginResult.PASSWORDPOLICYNOTSATISFIED, isFirstLogin);
             }
         }
 
@@ -645,28 +646,28 @@ namespace OBROVIK.Service.Auth.Controllers
             string message = null;
             switch (result)
             {
-                case UILoginResult.Succeeded:
+                case UILoginResult.SUCCESS:
                     message = string.Format("User '{0}' is authenticated", login);
                     break;
-                case UILoginResult.Faled:
+                case UILoginResult.FAILED:
                     message = string.Format("User '{0}' could not be authenticated", login);
                     break;
-                case UILoginResult.Locked:
+                case UILoginResult.LOCKED:
                     message = string.Format("User '{0}' is locked", login);
                     break;
-                case UILoginResult.PasswordChangeRequired:
+                case UILoginResult.FIRSTLOGIN:
                     message = string.Format("Initial login is executed for user '{0}'. Password change is required", login);
                     break;
-                case UILoginResult.PasswordExpired:
+                case UILoginResult.EXPIREDPASSWORD:
                     message = string.Format("User '{0}' user password is expired", login);
                     break;
-                case UILoginResult.ConseclusiveLoginsLimitReached:
+                case UILoginResult.CONSECUTIVEREQUESTSLIMITREACHED:
                     message = string.Format("The limit of consecutive login requests is reached for user '{0}'", login);
                     break;
-                case UILoginResult.PasswordChangeIsRequiredByNewPasswordPolicy:
+                case UILoginResult.PASSWORDPOLICYWASMODIFIED:
                     message = string.Format("Login is executed for user '{0}' after password policy changing. Password change is required", login);
                     break;
-                case UILoginResult.NewPasswordIsNotCompliantWithPasswordPolicy:
+                case UILoginResult.PASSWORDPOLICYNOTSATISFIED:
                     message = string.Format("New password for user '{0}' does not meet password policy requirements", login);
                     break;
             }

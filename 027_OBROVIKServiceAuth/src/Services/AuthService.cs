@@ -395,7 +395,7 @@ namespace OBROVIK.Service.Auth.Services
             if (user == null)
             {
                 _logger.Value.LogWarning($"{nameof(SendResetPassword)}(): Unable to find user with login '{login}'");
-                return ResetPasswordResult.UserDoesntExist;
+                return ResetPasswordResult.USER_NOT_FOUND;
             }
 
             // A null PasswordExpiration means the password never expires. An expired password gets
@@ -403,14 +403,14 @@ namespace OBROVIK.Service.Auth.Services
             if (user.PasswordExpiration != null && user.PasswordExpiration <= DateTime.Now)
             {
                 _logger.Value.LogWarning($"{nameof(SendResetPassword)}(): Password of user with login '{login}' has expired");
-                return ResetPasswordResult.PasswordHasExpired;
+                return ResetPasswordResult.PASSWORD_EXPIRED;
             }
 
             var smtpServerSettingsStr = _systemConfigurationDataAccess.Value.GetValue(SMTP_SERVER_SETTINGS);
             if (string.IsNullOrEmpty(smtpServerSettingsStr))
             {
                 _logger.Value.LogWarning($"{nameof(SendResetPassword)}(): Unable to obtain SMTP server settings");
-                return ResetPasswordResult.ErrorOccured;
+                return ResetPasswordResult.SMTP_ERROR;
             }
 
             // Get SMTP server settings from DB
@@ -421,10 +421,10 @@ namespace OBROVIK.Service.Auth.Services
             // The SMTP connection is tested before the reset GUID is stored, so no link is saved
             // when the mail cannot be sent.
             var testConnectionResult = _emailSender.Value.TestConnection(smtpServerSettings);
-            if (testConnectionResult.Status != Status.Successful)
+            if (testConnectionResult.Status != Status.Succeeded)
             {
                 _logger.Value.LogWarning($"{nameof(SendResetPassword)}(): Checking connection with SMTP server failed");
-                return ResetPasswordResult.ErrorOccured;
+                return ResetPasswordResult.SMTP_ERROR;
             }
 
             Guid guid = Guid.NewGuid();
@@ -461,7 +461,7 @@ namespace OBROVIK.Service.Auth.Services
             // The link is protected before logging because its GUID is enough to set a new
             // password.
             _logger.Value.LogDebug($"{nameof(SendResetPassword)}(): A reset password link has been successfully generated and sent to user '{login}'. Generated link: '{LogProtector.Protect(uiUrl)}'");
-            return ResetPasswordResult.EmailSuccessfullySent;
+            return ResetPasswordResult.SUCCESS;
         }
 
         public bool IsResetPasswordLinkAvailable(string guid)
@@ -540,7 +540,7 @@ namespace OBROVIK.Service.Auth.Services
                 {
                     return PasswordChangeReason.InitialLogin;
                 }
-                return PasswordChangeReason.NotRequired;
+                return PasswordChangeReason.None;
             }
 
             return user.PasswordChangeReason;
@@ -611,7 +611,7 @@ namespace OBROVIK.Service.Auth.Services
 
             if (string.IsNullOrEmpty(smtpServerSettingsStr))
             {
-                return ResetPasswordResult.ErrorOccured;
+                return ResetPasswordResult.SMTP_ERROR;
             }
 
             // Get SMTP server settings from DB
@@ -619,13 +619,13 @@ namespace OBROVIK.Service.Auth.Services
             smtpServerSettings.AuthenticationPassword = _mailServerEncryptor.Decrypt(smtpServerSettings.AuthenticationPassword);
 
             var testConnectionResult = _emailSender.Value.TestConnection(smtpServerSettings);
-            if (testConnectionResult.Status != Status.Successful)
+            if (testConnectionResult.Status != Status.Succeeded)
             {
-                return ResetPasswordResult.ErrorOccured;
+                return ResetPasswordResult.SMTP_ERROR;
             }
 
             // Every user with the Administrator role receives the message.
-            var toAddresses = _usersDataAccess.Value.Get().Where(user => user.Role == UserRoles.Administrator).Select(user => user.EmailAddress).ToArray();
+            var toAddresses = _usersDataAccess.Value.Get().Where(user => user.Role == UserRoles.Admin).Select(user => user.EmailAddress).ToArray();
             var resourceManager = IoC.Instance().Get<IResourceManager>();
             _emailSender.Value.Send(new EmailModel
             {
@@ -635,7 +635,7 @@ namespace OBROVIK.Service.Auth.Services
                 Body = string.Format(resourceManager.GetString(body), login, additionalInfo)
             }, null);
 
-            return ResetPasswordResult.EmailSuccessfullySent;
+            return ResetPasswordResult.SUCCESS;
         }
 
         public ResetPasswordResult SendEmailOnPasswordExpiration(string login)
@@ -644,7 +644,7 @@ namespace OBROVIK.Service.Auth.Services
 
             if (user == null)
             {
-                return ResetPasswordResult.UserDoesntExist;
+                return ResetPasswordResult.USER_NOT_FOUND;
             }
 
             // The expiration date is passed as the extra text for the template. For a null

@@ -75,7 +75,7 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
                 // A null result counts as not connected, and SetEula is still called with
                 // isDbConnected false rather than skipped.
                 ConnectionTestResult configuration = databaseConfigurationService.IsDatabaseConnected();
-                bool isDatabaseConfigured = configuration?.Status == Status.DatabaseConnected;
+                bool isDatabaseConfigured = configuration?.Status == Status.Succeeded;
 
                 // No HTTP request exists at startup, hence the null context.
                 if (systemService.SetEula(isEndUserAgreed, context: null, isDbConnected: isDatabaseConfigured))
@@ -93,7 +93,7 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
                 bool isEndUserAgreed = gdprSettings.isGdprAgreed;
 
                 ConnectionTestResult configuration = databaseConfigurationService.IsDatabaseConnected();
-                bool isDatabaseConfigured = configuration?.Status == Status.DatabaseConnected;
+                bool isDatabaseConfigured = configuration?.Status == Status.Succeeded;
 
                 // As with the EULA file, a false result keeps the file for a retry at the next
                 // start.

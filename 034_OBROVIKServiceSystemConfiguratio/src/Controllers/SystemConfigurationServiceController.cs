@@ -18,7 +18,6 @@ using OBROVIK.Utility.AuditLogCore.Model;
 using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Common.Validation;
-using OBROVIK.Utility.Communication.Model;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Common;
 using OBROVIK.Utility.DomainModel.Connection;
@@ -82,7 +81,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpGet("smtp-server-settings")]
         [Produces(typeof(SmtpServerSettings))]
         [VersionsAttribute("v0.8")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult GetSmtpServerSettings()
         {
             return Ok(_smtpServerSettingsService.GetConfiguration(false));
@@ -109,7 +108,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpPost("smtp-server-settings")]
         [Produces(typeof(HttpStatusCode))]
         [VersionsAttribute("v3.1")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult SetSmtpServerSettings([FromBody] SmtpServerSettings smtpServerSettings,
             [FromQuery] bool isNewPasswordSet = false)
         {
@@ -151,7 +150,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             {
                 _log.LogWarning($"{nameof(SetSmtpServerSettings)}(): SMPT server port number is out of range " +
                     $"(0 - 65535). smtpServerSettings.Port = {smtpServerSettings.Port}");
-                _auditLogManager.WriteEvent(userName, AuditEventType.SmtpServerSettingsSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditSMTPConnection, AuditOutcome.Fail,
                     smtpServerSettings.Address, smtpServerSettings.Port.ToString(), smtpServerSettings.Timeout.ToString(),
                     smtpServerSettings.AuthenticationProtocol.ToString(), smtpServerSettings.PopBeforeSmtpInterval.ToString(),
                     smtpServerSettings.AuthenticationUserName, smtpServerSettings.SmtpSecurity.ToString(),
@@ -169,7 +168,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 $"User name = {smtpServerSettings.AuthenticationUserName}; " +
                 $"Sender name = {smtpServerSettings.SenderName}; " +
                 $"Sender address = {smtpServerSettings.SenderAddress}");
-            _auditLogManager.WriteEvent(userName, AuditEventType.SmtpServerSettingsSave, AuditOutcome.Success,
+            _auditLogManager.WriteEvent(userName, AuditEventType.EditSMTPConnection, AuditOutcome.Success,
                 smtpServerSettings.Address, smtpServerSettings.Port.ToString(), smtpServerSettings.Timeout.ToString(),
                 smtpServerSettings.AuthenticationProtocol.ToString(), smtpServerSettings.PopBeforeSmtpInterval.ToString(),
                 smtpServerSettings.AuthenticationUserName, smtpServerSettings.SmtpSecurity.ToString(),
@@ -185,7 +184,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpPost("smtp-test-connection")]
         [Produces(typeof(ConnectionTestResult))]
         [VersionsAttribute("v0.8")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult TestConnectionWithSmtpServer([FromBody] SmtpServerSettings smtpServerSettings,
             [FromQuery] bool isNewPasswordSet = false)
         {
@@ -233,7 +232,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             
             _log.LogDebug($"TestConnectionWithSmtpServer(): Test connection with {smtpServerSettings.Address}:{smtpServerSettings.Port}: status = {connectionTestResult.Status}");
 
-            if (connectionTestResult.Status != Status.Active)
+            if (connectionTestResult.Status != Status.Succeeded)
             {
                 return new ObjectResult(connectionTestResult);
             }
@@ -278,7 +277,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [Consumes("multipart/form-data")]
         [Versions("v0.9")]
         [ApiExplorerSettings(IgnoreApi = true)]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         [SetProtocolSecurityAccessAttribute(typeof(SecurityProtocolAccessor))]
         public async Task<IActionResult> SetSecuritySettings(
             [FromForm] IFormFile file,
@@ -318,7 +317,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 catch (InvalidCertificateException e)
                 {
                     _log.LogError($"{nameof(SetSecuritySettings)}(): Invalid uploaded certificate" + " {0}", e);
-                    _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Fail,
+                    _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Fail,
                         "protocol", https != HttpsMode.Off ? "https" : "http");
                     return BadRequest(new SetSecuritySettingsResponse
                     {
@@ -331,7 +330,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 catch (Exception e)
                 {
                     _log.LogError($"{nameof(SetSecuritySettings)}(): Error saving configuration" + " {0}", e);
-                    _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Fail,
+                    _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Fail,
                         "protocol", https != HttpsMode.Off ? "https" : "http");
                     return BadRequest(new SetSecuritySettingsResponse
                     {
@@ -347,7 +346,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             {
                 _log.LogDebug($"{nameof(SetSecuritySettings)}(): Settings for communication with OBROVIK server aren't changed");
             }
-            _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Success,
+            _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Success,
                 "protocol", https != HttpsMode.Off ? "https" : "http");
 
             _log.LogDebug($"{nameof(SetSecuritySettings)}(): Security settings have been updated");
@@ -446,7 +445,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpPost("password-policy")]
         [Produces(typeof(OperationResult))]
         [Versions("v0.9")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult SetPasswordPolicySettings([FromBody] PasswordPolicySettings passwordPolicySettings)
         {
             var userName = RequestUserService.GetUserLogin(HttpContext.User);
@@ -474,7 +473,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             }
             catch (Exception ex)
             {
-                _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Fail,
                     "password policy", passwordPolicySettings.UsePolicy.ToString(),
                     "minimum password length required", passwordPolicySettings.MinLengthRestriction.ToString(),
                     "minimum password length", passwordPolicySettings.MinLength.ToString(),
@@ -491,7 +490,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 return new ObjectResult(result);
             }
 
-            _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Success,
+            _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Success,
                     "password policy", passwordPolicySettings.UsePolicy.ToString(),
                     "minimum password length required", passwordPolicySettings.MinLengthRestriction.ToString(),
                     "minimum password length", passwordPolicySettings.MinLength.ToString(),
@@ -505,7 +504,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                     "password validity", passwordPolicySettings.PasswordValidityTime.ToString(),
                     "password reset promt", passwordPolicySettings.PromptToResetPassword.ToString());
 
-            result.Status = ExecutionStatus.Succeeded;
+            result.Status = ExecutionStatus.Success;
             return Ok(result);
         }
 
@@ -530,7 +529,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpPost("login-control")]
         [Produces(typeof(OperationResult))]
         [Versions("v0.9")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult SetLoginControlSettings([FromBody] LoginControlSettings loginControlSettings)
         {
             var userName = RequestUserService.GetUserLogin(HttpContext.User);
@@ -547,7 +546,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
 
             if (loginControlSettings.AutomaticAccountLogout && loginControlSettings.InactivityPeriod <= 0)
             {
-                _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Fail,
                     "login required", loginControlSettings.LocalLoginRequired.ToString(),
                     "allow remote access", loginControlSettings.AllowRemoteAccess.ToString(),
                     "delay between login attemps required", loginControlSettings.DelayBetweenLoginsRequired.ToString(),
@@ -567,7 +566,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             }
             catch (Exception ex)
             {
-                _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Fail,
                     "login required", loginControlSettings.LocalLoginRequired.ToString(),
                     "allow remote access", loginControlSettings.AllowRemoteAccess.ToString(),
                     "delay between login attemps required", loginControlSettings.DelayBetweenLoginsRequired.ToString(),
@@ -580,7 +579,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 result.ErrorMessage = ex.Message;
                 return new ObjectResult(result);
             }
-            _auditLogManager.WriteEvent(userName, AuditEventType.SecurityPolicySettingsSave, AuditOutcome.Success,
+            _auditLogManager.WriteEvent(userName, AuditEventType.EditSecuritySettings, AuditOutcome.Success,
                 "login required", loginControlSettings.LocalLoginRequired.ToString(),
                 "allow remote access", loginControlSettings.AllowRemoteAccess.ToString(),
                 "delay between login attemps required", loginControlSettings.DelayBetweenLoginsRequired.ToString(),
@@ -591,7 +590,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 "auto logout", loginControlSettings.AutomaticAccountLogout.ToString(),
                 "inactive time", loginControlSettings.InactivityPeriod.ToString());
 
-            result.Status = ExecutionStatus.Succeeded;
+            result.Status = ExecutionStatus.Success;
             return Ok(result);
         }
         #endregion
@@ -609,7 +608,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [Versions("v0.9")]
         public IActionResult IsDatabaseConnected()
         {
-            return Ok(_systemConfiguration.IsDatabaseConnected()?.Status == Status.Active);
+            return Ok(_systemConfiguration.IsDatabaseConnected()?.Status == Status.Succeeded);
         }
 
         /// <summary>
@@ -629,7 +628,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 return BadRequest("Please enter setting before testing");
             }
 
-            if (databaseSettings.DatabaseType != DatabaseType.SQLServerExpress
+            if (databaseSettings.DatabaseType != DatabaseType.INTERNAL
                     && string.IsNullOrWhiteSpace(databaseSettings.UserID))
             {
                 _log.LogWarning($"ApplyChangesToDatabaseConnection(): Provided database settings don't contain user ID");
@@ -667,7 +666,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
 
             return new ObjectResult(connectionTestResult)
             {
-                StatusCode = connectionTestResult.Status == Status.Active ? 200 : 503
+                StatusCode = connectionTestResult.Status == Status.Succeeded ? 200 : 503
             };
         }
 
@@ -713,7 +712,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 return BadRequest("Please enter setting before applying");
             }
 
-            if (databaseSettings.DatabaseType != DatabaseType.SQLServerExpress
+            if (databaseSettings.DatabaseType != DatabaseType.INTERNAL
                     && string.IsNullOrWhiteSpace(databaseSettings.UserID))
             {
                 _log.LogWarning($"ApplyChangesToDatabaseConnection(): Provided database settings don't contain user ID");
@@ -737,7 +736,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
 
             if (string.IsNullOrEmpty(databaseSettings.UserID) && !string.IsNullOrEmpty(databaseSettings.Password))
             {
-                _auditLogManager.WriteEvent(userName, AuditEventType.DatabaseConnectionSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditDatabaseConnection, AuditOutcome.Fail,
                     databaseSettings.Server, databaseSettings.PortNumber.ToString(),
                     databaseSettings.UserID);
                 return new BadRequestObjectResult("Database authentication failed please verify username and password");
@@ -752,7 +751,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             if (databaseSettings.PortNumber != null && (databaseSettings.PortNumber < 0 || databaseSettings.PortNumber > 65535))
             {
                 _log.LogWarning($"{nameof(ApplyChangesToDatabaseConnection)}(): '{databaseSettings.PortNumber}' Database server port is out of range");
-                _auditLogManager.WriteEvent(userName, AuditEventType.DatabaseConnectionSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditDatabaseConnection, AuditOutcome.Fail,
                     databaseSettings.Server, databaseSettings.PortNumber.ToString(),
                     databaseSettings.UserID);
                 return BadRequest("Database server port is out of range (0 to 65535, inclusive)");
@@ -760,9 +759,9 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
 
             ConnectionTestResult connectionTestResult = await _systemConfiguration.TestConnection(databaseSettings);
 
-            if (connectionTestResult.Status != Status.Active)
+            if (connectionTestResult.Status != Status.Succeeded)
             {
-                _auditLogManager.WriteEvent(userName, AuditEventType.DatabaseConnectionSave, AuditOutcome.Fail,
+                _auditLogManager.WriteEvent(userName, AuditEventType.EditDatabaseConnection, AuditOutcome.Fail,
                     databaseSettings.Server, databaseSettings.PortNumber.ToString(),
                     databaseSettings.UserID);
                 return new ObjectResult(connectionTestResult) { StatusCode = 503 };
@@ -776,7 +775,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             _log.LogDebug(
                 $"{nameof(ApplyChangesToDatabaseConnection)}(): Database connection settings are changed: Server = {databaseSettings.Server}, PortNumber = {databaseSettings.PortNumber}, UserID = {databaseSettings.UserID}");
 
-            _auditLogManager.WriteEvent(userName, AuditEventType.DatabaseConnectionSave, AuditOutcome.Success, 
+            _auditLogManager.WriteEvent(userName, AuditEventType.EditDatabaseConnection, AuditOutcome.Success, 
                 databaseSettings.Server, databaseSettings.PortNumber.ToString(), databaseSettings.UserID);
 
             _systemConfiguration.InitiateUpdate(databaseSettings);
@@ -814,7 +813,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             }
 
             _systemConfiguration.SetConfiguration(request);
-            _auditLogManager.WriteEvent(userName, AuditEventType.DatabaseConnectionSave, AuditOutcome.Success,
+            _auditLogManager.WriteEvent(userName, AuditEventType.EditDatabaseConnection, AuditOutcome.Success,
                 request.Server, request.PortNumber.ToString(), request.UserID);
 
             _log.LogDebug($"{nameof(UpdateDatabaseConnection)}(): Database connection settings are changed: Server = {request.Server}, PortNumber = {request.PortNumber}, UserID = {request.UserID}");
@@ -1024,7 +1023,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpGet("get-proxy-settings")]
         [Produces(typeof(ExternalProxySettings))]
         [Versions("v0.9")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult GetExternalProxySettings()
         {
             _log.LogDebug($"{nameof(GetExternalProxySettings)}(): Get external proxy settings");
@@ -1041,7 +1040,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpPost("set-proxy-settings")]
         [Produces(typeof(OkObjectResult))]
         [Versions("v0.9")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult SetExternalProxySettings([FromBody] ExternalProxySettings settings)
         {
             Regex regexFQDN = new Regex(@"^(?!(?:\d{1,3}\.){3}\d{1,3}$)(?=[a-zA-Z0-9.-]{1,254}$)(?!-)(?!.*(?<!\.)-$)(?!.*-\.)(?!.*\.-)(?!.*[a-zA-Z0-9-]{64})[a-zA-Z0-9-]+(?:\.[a-zA-Z0-9-]+)*(?:\.[a-zA-Z]{2,63})?\.?$");
@@ -1070,7 +1069,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         [HttpPost("delete-proxy-settings")]
         [Produces(typeof(OkObjectResult))]
         [Versions("v0.9")]
-        [RoleAuthorization(UserRoles.ShowMenuSystemConfigGeneral)]
+        [RoleAuthorization(UserRoles.Admin)]
         public IActionResult DeleteExternalProxySettings()
         {
             _log.LogDebug($"{nameof(DeleteExternalProxySettings)}(): Delete external proxy settings");
@@ -1127,7 +1126,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                 return new BadRequestObjectResult("Full feature set doesn't support Firebird");
             }
 
-            if (systemInformation.DatabaseType == DatabaseType.ExternalDatabase)
+            if (systemInformation.DatabaseType == DatabaseType.EXTERNAL)
             {
                 return new BadRequestObjectResult("Save database dump not valid for EXTERNAL database type");
             }

@@ -101,7 +101,7 @@ namespace OBROVIK.Service.SystemConfiguration.Scheduler
                 var systemLevelQuartzJob = new SystemLevelQuartzJob()
                 {
                     QuartzJobID = quartzJobId,
-                    QuartzJobType = SystemLevelQuartzJobType.NotificationGeneration,
+                    QuartzJobType = SystemLevelQuartzJobType.SelfSignedCertExpiryJob,
                     Timestamp = DateTime.UtcNow
                 };
 
@@ -114,7 +114,7 @@ namespace OBROVIK.Service.SystemConfiguration.Scheduler
         }
         private bool CheckSelfSignedCertExpiryJob()
         {
-            int noOfRecords = commonDataAccess.GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.NotificationGeneration);
+            int noOfRecords = commonDataAccess.GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.SelfSignedCertExpiryJob);
             return noOfRecords > 0;
         }
 

@@ -26,7 +26,7 @@ namespace OBROVIK.Service.SystemConfiguration.Scheduler
         {
             get
             {
-                return ClusteredSchedulerType.SelfSignedCertExpiryJob;
+                return ClusteredSchedulerType.SelfSignedCertExpiryScheduler;
             }
         }
 

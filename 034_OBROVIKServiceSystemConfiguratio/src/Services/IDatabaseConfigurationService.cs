@@ -18,7 +18,7 @@ namespace OBROVIK.Service.SystemConfiguration.Services
         Task<ConnectionTestResult> TestConnection(DatabaseSettings databaseSettings);
 
         /// <summary>
-        /// The activator treats a null result, or any status other than DatabaseConnected, as no
+        /// The activator treats a null result, or any status other than Succeeded, as no
         /// database.
         /// </summary>
         ConnectionTestResult IsDatabaseConnected();

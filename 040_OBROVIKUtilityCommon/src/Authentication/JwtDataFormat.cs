@@ -48,14 +48,16 @@ namespace OBROVIK.Utility.Common.Authentication
 				ValidateLifetime = true,
 				RequireExpirationTime = false,
 				ClockSkew = TimeSpan.Zero,
-				RoleClaimType = AuthenticationSettings.UserRoleClaimName
+				RoleClaimType = AuthenticationSettings.UserRoleClaimName,
+				NameClaimType = JwtRegisteredClaimNames.Sub
 			};
 
 			try
 			{
 				var handler = new JwtSecurityTokenHandler { MapInboundClaims = false };
 				ClaimsPrincipal principal = handler.ValidateToken(protectedText, parameters, out SecurityToken validatedToken);
-				if (!(validatedToken is JwtSecurityToken jwt) || jwt.Header.Alg != SecurityAlgorithms.HmacSha256)
+				if (!(validatedToken is JwtSecurityToken jwt) || jwt.Header.Alg != SecurityAlgorithms.HmacSha256
+					|| RequestUserService.IsTokenCleared(principal))
 				{
 					return null;
 				}

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace OBROVIK.Utility.DomainModel.Exceptions
 {
-	public class ExceptionsHelper
+	public static class ExceptionsHelper
 	{
 		#region Fields
 
@@ -22,7 +22,7 @@ namespace OBROVIK.Utility.DomainModel.Exceptions
 		/// Checks if the exception is a Database exception with connection timeout and/or Login column exceptions. If so it will throw it.
 		/// </summary>
 		/// <exception cref="Exception"></exception>
-		public static void ThrowIfDatabaseNotAvaileble(Exception ex)
+		public static void ThrowIfDatabaseNotAvaileble(this Exception ex)
 		{
 			// Rethrows only connection-type SQL failures. Any other exception is left to the
 			// caller to handle.

@@ -7,6 +7,7 @@ namespace OBROVIK.Utility.DomainModel.Auth.Enums
     {
         None,
         InitialLogin,
-        PasswordPolicyChanged
+        PasswordPolicyChanged,
+        PasswordExpired
     }
 }
