@@ -6,10 +6,17 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.AuditLog;
+using OBROVIK.DataAccess.Data.System.Models;
 using OBROVIK.DataAccess.DbController.Manager;
 using OBROVIK.Main.Bootstrapper;
 using OBROVIK.Main.Bootstrapper.Types;
 using OBROVIK.Main.ProcessController;
+using OBROVIK.Utility.AuditLogCore;
+using OBROVIK.Utility.AuditLogCore.Abstract;
+using OBROVIK.Utility.AuditLogCore.Factory;
+using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
@@ -75,6 +82,17 @@ namespace OBROVIK.Main.Launcher
 
                 if (isMaster)
                 {
+                    // The database's system row (instance, installation date, EULA state) is written once, on the first start.
+                    container.Get<ISystemDataAccess>()?.InitSystemInformation(new SystemInformation
+                    {
+                        InstanceId = Guid.NewGuid().ToString(),
+                        GATrackingId = configuration.Profile.gaTrackingId,
+                        InstallationDate = DateTime.UtcNow,
+                        FeatureSet = Enum.Parse<FeatureSet>(configuration.Profile.startupConfiguration.featureSet, true),
+                        Branding = Enum.Parse<Brand>(configuration.Profile.startupConfiguration.branding, true),
+                        DatabaseType = DatabaseSettings.DatabaseType,
+                        StartTime = DateTime.UtcNow,
+                    });
                     StartProcesses(configuration.Profile, container, registryUrl);
                 }
 
@@ -137,6 +155,9 @@ namespace OBROVIK.Main.Launcher
                     services.AddSingleton(hostRestarter);
                     services.AddSingleton<IRegistryClient>(new RegistryClient(registryUrl));
                     services.AddSingleton(requestContainer);
+                    services.AddSingleton<IAuditLogManager, AuditLogManager>();
+                    services.AddSingleton<IAuditLogDataAccess, AuditLogDataAccess>();
+                    services.AddSingleton<IAuditEmailSender, AuditEmailSender>();
                     services.Configure<AppSettings>(settings =>
                     {
                         settings.FeatureSet = featureSet;

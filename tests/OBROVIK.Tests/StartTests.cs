@@ -13,16 +13,22 @@ public class StartTests {
     private const string Replica = "http://127.0.0.1:9597";
 
     [Fact]
-    public async Task Master_and_replica_start_and_the_gate_refuses_docs_until_the_eula_is_accepted() {
+    public async Task Master_and_replica_start_register_their_services_and_the_gate_guards_the_api() {
         using var master = await StartProgram();
         try {
             Assert.Equal(HttpStatusCode.OK, (await Client.GetAsync(Replica + "/service-registry/check-alive")).StatusCode);
-            Assert.Equal("[]", await Client.GetStringAsync(Master + "/service-registry/services"));
+            var services = await Client.GetStringAsync(Master + "/service-registry/services");
+            Assert.Contains("authentication-service", services);
+            Assert.Contains("system-configuration-service", services);
 
             var docs = await Client.GetAsync(Master + "/apidocs/v1.0/ndmapi.json");
             Assert.Equal(HttpStatusCode.Forbidden, docs.StatusCode);
-            Assert.Contains("licence agreement", await docs.Content.ReadAsStringAsync());
             Assert.True(docs.Headers.TryGetValues("Set-Cookie", out var cookies) && cookies.Any(c => c.StartsWith("eula_redirect_call=")));
+
+            var accept = await Client.PostAsync(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=true", new StringContent(""));
+            Assert.Equal(HttpStatusCode.OK, accept.StatusCode);
+            Assert.Contains("/system-configuration-service/", await Client.GetStringAsync(Master + "/apidocs/v1.0/ndmapi.json"));
+            Assert.Equal(HttpStatusCode.Unauthorized, (await Client.GetAsync(Master + "/system-configuration-service/smtp-server-settings")).StatusCode);
         } finally {
             await Client.PostAsync(Master + "/service-registry/shutdown", new StringContent(""));
             master.WaitForExit(20000);

@@ -100,5 +100,12 @@ namespace OBROVIK.DataAccess.Data.Abstract
         bool IsDomainUserExist(string sid);
 
         string GetUserEmail(string login);
+
+        /// <summary>
+        /// False for an unknown login.
+        /// </summary>
+        bool GetManualLoginRequired(string login);
+
+        void SetManualLoginRequired(string login, bool required);
     }
 }

@@ -571,6 +571,29 @@ namespace OBROVIK.DataAccess.Data.Users
             return string.Empty;
         }
 
+        /// <inheritdoc />
+        public bool GetManualLoginRequired(string login)
+        {
+            using (var dbController = DatabaseFactory.CreateController(this.Settings, this.ConnectionString))
+            {
+                var dbParams = UserHelpers.CreateLoginDbParams(dbController, login);
+                var result = dbController.ExecuteScalar(this._queryProvider.SelectManualLoginRequiredByLogin, dbParams);
+
+                return result != null && result != DBNull.Value && Convert.ToInt32(result) != 0;
+            }
+        }
+
+        /// <inheritdoc />
+        public void SetManualLoginRequired(string login, bool required)
+        {
+            using (var dbController = DatabaseFactory.CreateController(this.Settings, this.ConnectionString))
+            {
+                dbController.ExecuteNonQuery(this._queryProvider.UpdateManualLoginRequiredByLogin,
+                    dbController.CreateParameter("manualLoginRequired", required ? 1 : 0),
+                    dbController.CreateParameter("login", login));
+            }
+        }
+
         #endregion
     }
 }

@@ -1,6 +1,7 @@
 namespace OBROVIK.AccessDevice.DeviceController.Convertors
 {
 	using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
+	using AVAILABLE_BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.AVAILABLE_BOX_TYPE;
 	using System.Collections.Generic;
 	using System.Xml;
 

@@ -11,6 +11,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
     using Microsoft.Extensions.Logging;
 
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
+    using DEFAULT_ADDRESS_BOOK_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.DEFAULT_ADDRESS_BOOK_TYPE;
+    using DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.DEFAULT_EXTERNAL_ADDRESS_BOOK_TYPE;
     using OBROVIK.Utility.Common.Log;
 
     #endregion

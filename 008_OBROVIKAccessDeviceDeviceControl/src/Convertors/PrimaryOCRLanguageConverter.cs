@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+using DISPLAY_LANGUAGE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList.DISPLAY_LANGUAGE_TYPE;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.Utility.Common.Log;
 using Microsoft.Extensions.Logging;

@@ -1,20 +1,9 @@
 using static OBROVIK.AccessDevice.DeviceController.KmwsDeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.ConfigurationManagement;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.CustomLDAPSettingManagement;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.CustomLDAPSettingManagement.CustomLDAPSettings;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.SerialNumberManagement;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.SerialNumberManagement.SerialNumberSettings;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.SystemConfigurationManagement;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.UserManagement;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.UserManagement.UserSettings;
-using OBROVIK.AccessDevice.DeviceController.Debug;
-using OBROVIK.AccessDevice.DeviceController.Exceptions;
 using OBROVIK.AccessDevice.DeviceController.Types;
-using OBROVIK.Utility.Logging;
 using System;
 using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 

@@ -1,4 +1,5 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+using MAIL_SENDING_INTERVAL_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.MAIL_SENDING_INTERVAL_TYPE;
 using System;
 using System.Collections.Generic;
 using System.Linq;

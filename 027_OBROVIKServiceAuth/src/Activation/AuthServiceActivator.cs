@@ -4,6 +4,8 @@ using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.Service.Auth.Services;
 using OBROVIK.Service.Auth.Services.Abstract;
 using OBROVIK.Service.SystemConfiguration.Services;
+using OBROVIK.Service.Users.Service;
+using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.FeatureSupport;
@@ -21,11 +23,13 @@ namespace OBROVIK.Service.Auth.Activation
 
     protected override void InitializeInternal(IServiceCollection services)
     {
-      // All three are singletons, so one instance serves every request and any state they keep is
+      // All are singletons, so one instance serves every request and any state they keep is
       // shared across users.
       services.AddSingleton<IAuthService, AuthService>();
       services.AddSingleton<ISystemSecurityService, SystemSecurityService>();
       services.AddSingleton<IUsersDataAccess, UsersDataAccess>();
+      services.AddSingleton<IAdUserService, AdUserService>();
+      services.AddSingleton<IUserService, UserService>();
     }
 
     protected override void ActivateInternal(IDependencyInjection dependencyContainer)

@@ -9,6 +9,11 @@ using OBROVIK.Service.SystemConfiguration.Services;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
 using OBROVIK.Service.SystemConfigurationCore.Services.SelfSignedCertificateNotification;
 using OBROVIK.Service.SystemConfigurationCore.Services.SelfSignedCertificateNotification.Abstract;
+using OBROVIK.Utility.Common.Email;
+using OBROVIK.Utility.Common.Email.Abstract;
+using OBROVIK.Utility.Common.License;
+using OBROVIK.Utility.Common.License.Abstract;
+using OBROVIK.Utility.Common.License.Configuration;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.DomainModel.Connection;
 using OBROVIK.Utility.DomainModel.Service;
@@ -55,6 +60,9 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
             services.AddSingleton<ISelfSignedEmailSender, SelfSignedEmailSender>();
             services.AddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
             services.AddSingleton<ILicenseFeatureDataAccess, LicenseFeatureDataAccess>();
+            services.AddSingleton<IRemoteLicenseServer, RemoteLicenseServer>();
+            services.AddSingleton<IConfigurationService, ConfigurationService>();
+            services.AddSingleton<IEmailSender, EmailSender>();
         }
 
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)

@@ -522,6 +522,28 @@ namespace OBROVIK.DataAccess.Data.Users.Query
               WHERE ""login"" = @login";
             }
         }
+
+        public override string SelectManualLoginRequiredByLogin
+        {
+            get
+            {
+                return 
+@"SELECT ""manual_login_required""
+              FROM ""User""
+              WHERE ""login"" = @login";
+            }
+        }
+
+        public override string UpdateManualLoginRequiredByLogin
+        {
+            get
+            {
+                return 
+@"UPDATE ""User""
+              SET ""manual_login_required"" = @manualLoginRequired
+              WHERE ""login"" = @login";
+            }
+        }
         #endregion
     }
 }

@@ -97,6 +97,10 @@ namespace OBROVIK.DataAccess.Data.Users.Query
 
         public abstract string SelectUserEmailByLogin { get; }
 
+        public abstract string SelectManualLoginRequiredByLogin { get; }
+
+        public abstract string UpdateManualLoginRequiredByLogin { get; }
+
         #endregion
     }
 }

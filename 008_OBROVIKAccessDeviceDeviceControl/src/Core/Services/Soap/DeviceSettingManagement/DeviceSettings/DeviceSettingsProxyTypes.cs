@@ -3892,4 +3892,437 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum SYSTEM_SETTING_ENTRY_TYPE {
+        
+        ALL,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum NETWORK_SETTING_ENTRY_TYPE {
+        
+        ALL,
+        
+        WSD_PRINT,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class system_setting_entry {
+        
+        private JOB_LOG_SETTING_ENTRY job_log_settingField;
+        
+        private ADJUSTMENT_SETTING_ENTRY adjustment_settingField;
+        
+        private AFTER_TREATMENT_NOTIFICATION_SETTING_ENTRY after_treatment_notification_settingField;
+        
+        private REPORT_SETTING_ENTRY report_settingField;
+        
+        public JOB_LOG_SETTING_ENTRY job_log_setting {
+            get {
+                return this.job_log_settingField;
+            }
+            set {
+                this.job_log_settingField = value;
+            }
+        }
+        
+        public ADJUSTMENT_SETTING_ENTRY adjustment_setting {
+            get {
+                return this.adjustment_settingField;
+            }
+            set {
+                this.adjustment_settingField = value;
+            }
+        }
+        
+        public AFTER_TREATMENT_NOTIFICATION_SETTING_ENTRY after_treatment_notification_setting {
+            get {
+                return this.after_treatment_notification_settingField;
+            }
+            set {
+                this.after_treatment_notification_settingField = value;
+            }
+        }
+        
+        public REPORT_SETTING_ENTRY report_setting {
+            get {
+                return this.report_settingField;
+            }
+            set {
+                this.report_settingField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class ADJUSTMENT_SETTING_ENTRY {
+        
+        private ON_OFF_TYPE priority_feeder_automatic_changeField;
+        
+        private bool priority_feeder_automatic_changeFieldSpecified;
+        
+        public ON_OFF_TYPE priority_feeder_automatic_change {
+            get {
+                return this.priority_feeder_automatic_changeField;
+            }
+            set {
+                this.priority_feeder_automatic_changeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool priority_feeder_automatic_changeSpecified {
+            get {
+                return this.priority_feeder_automatic_changeFieldSpecified;
+            }
+            set {
+                this.priority_feeder_automatic_changeFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class AFTER_TREATMENT_NOTIFICATION_SETTING_ENTRY {
+        
+        private ON_OFF_TYPE offset_each_jobField;
+        
+        private bool offset_each_jobFieldSpecified;
+        
+        public ON_OFF_TYPE offset_each_job {
+            get {
+                return this.offset_each_jobField;
+            }
+            set {
+                this.offset_each_jobField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool offset_each_jobSpecified {
+            get {
+                return this.offset_each_jobFieldSpecified;
+            }
+            set {
+                this.offset_each_jobFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class REPORT_SETTING_ENTRY {
+        
+        private SENDING_RESULT_REPORT_SETTING_ENTRY sending_result_report_settingField;
+        
+        public SENDING_RESULT_REPORT_SETTING_ENTRY sending_result_report_setting {
+            get {
+                return this.sending_result_report_settingField;
+            }
+            set {
+                this.sending_result_report_settingField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class SENDING_RESULT_REPORT_SETTING_ENTRY {
+        
+        private FAX_IFAX_SENDING_RESULT_REPORT_SETTING_ENTRY fax_ifax_sending_result_report_settingField;
+        
+        public FAX_IFAX_SENDING_RESULT_REPORT_SETTING_ENTRY fax_ifax_sending_result_report_setting {
+            get {
+                return this.fax_ifax_sending_result_report_settingField;
+            }
+            set {
+                this.fax_ifax_sending_result_report_settingField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class FAX_IFAX_SENDING_RESULT_REPORT_SETTING_ENTRY {
+        
+        private ON_OFF_TYPE result_report_settingField;
+        
+        private bool result_report_settingFieldSpecified;
+        
+        private ON_OFF_TYPE sending_image_attachingField;
+        
+        private bool sending_image_attachingFieldSpecified;
+        
+        public ON_OFF_TYPE result_report_setting {
+            get {
+                return this.result_report_settingField;
+            }
+            set {
+                this.result_report_settingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool result_report_settingSpecified {
+            get {
+                return this.result_report_settingFieldSpecified;
+            }
+            set {
+                this.result_report_settingFieldSpecified = value;
+            }
+        }
+        
+        public ON_OFF_TYPE sending_image_attaching {
+            get {
+                return this.sending_image_attachingField;
+            }
+            set {
+                this.sending_image_attachingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool sending_image_attachingSpecified {
+            get {
+                return this.sending_image_attachingFieldSpecified;
+            }
+            set {
+                this.sending_image_attachingFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class JOB_LOG_SETTING_ENTRY {
+        
+        private int maximum_number_of_job_logField;
+        
+        private bool maximum_number_of_job_logFieldSpecified;
+        
+        public int maximum_number_of_job_log {
+            get {
+                return this.maximum_number_of_job_logField;
+            }
+            set {
+                this.maximum_number_of_job_logField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool maximum_number_of_job_logSpecified {
+            get {
+                return this.maximum_number_of_job_logFieldSpecified;
+            }
+            set {
+                this.maximum_number_of_job_logFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class NETWORK_SETTING_ENTRY {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting", IsNullable=false)]
+    public partial class get_system_settingRequest {
+        
+        private SYSTEM_SETTING_ENTRY_TYPE typeField;
+        
+        public SYSTEM_SETTING_ENTRY_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_system_settingResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        private system_setting_entry informationField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+        
+        public system_setting_entry information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting", IsNullable=false)]
+    public partial class set_system_settingRequest {
+        
+        private SYSTEM_SETTING_ENTRY_TYPE typeField;
+        
+        private system_setting_entry informationField;
+        
+        public SYSTEM_SETTING_ENTRY_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        public system_setting_entry information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class set_system_settingResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting", IsNullable=false)]
+    public partial class get_network_settingRequest {
+        
+        private NETWORK_SETTING_ENTRY_TYPE typeField;
+        
+        public NETWORK_SETTING_ENTRY_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class get_network_settingResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        private NETWORK_SETTING_ENTRY informationField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+        
+        public NETWORK_SETTING_ENTRY information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting", IsNullable=false)]
+    public partial class set_network_settingRequest {
+        
+        private NETWORK_SETTING_ENTRY_TYPE typeField;
+        
+        private NETWORK_SETTING_ENTRY informationField;
+        
+        public NETWORK_SETTING_ENTRY_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        public NETWORK_SETTING_ENTRY information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class set_network_settingResponse {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
+    }
 }
