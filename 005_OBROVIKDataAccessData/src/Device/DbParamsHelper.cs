@@ -494,11 +494,26 @@ namespace OBROVIK.DataAccess.Data.Device
 
         internal static IDbDataParameter[] CreateInsertTonersGatewayParams(IDbController dbController, string deviceId, TonersGateway toners, DateTime? valueUpdated)
         {
-            return new IDbDataParameter[]
+            return new[]
             {
                 dbController.CreateParameter("device_id", deviceId),
+                dbController.CreateParameter("value_updated", valueUpdated ?? DateTime.UtcNow)
+            }.Concat(CreateTonersGatewayValueParams(dbController, toners)).ToArray();
+        }
+
+        internal static IDbDataParameter[] CreateUpdateTonersGatewayParams(IDbController dbController, int id, TonersGateway toners)
+        {
+            return CreateTonersGatewayValueParams(dbController, toners).Concat(new[] { dbController.CreateParameter("id", id) }).ToArray();
+        }
+
+        /// <summary>
+        /// The toner values shared by the gateway toners insert and update.
+        /// </summary>
+        private static IDbDataParameter[] CreateTonersGatewayValueParams(IDbController dbController, TonersGateway toners)
+        {
+            return new IDbDataParameter[]
+            {
                 dbController.CreateParameter("added_time", DateTime.UtcNow),
-                dbController.CreateParameter("value_updated", valueUpdated ?? DateTime.UtcNow),
                 dbController.CreateParameter("toner_level_black", toners.Black),
                 dbController.CreateParameter("toner_level_cyan", toners.Cyan),
                 dbController.CreateParameter("toner_level_yellow", toners.Yellow),
@@ -566,82 +581,6 @@ namespace OBROVIK.DataAccess.Data.Device
                 dbController.CreateParameter("toner_index_cyan", toners.CyanTonerIndex),
                 dbController.CreateParameter("toner_index_yellow", toners.YellowTonerIndex),
                 dbController.CreateParameter("toner_index_magenta", toners.MagentaTonerIndex)
-            };
-        }
-
-        internal static IDbDataParameter[] CreateUpdateTonersGatewayParams(IDbController dbController, int id, TonersGateway toners)
-        {
-            return new IDbDataParameter[]
-            {
-                dbController.CreateParameter("toner_level_black", toners.Black),
-                dbController.CreateParameter("toner_level_cyan", toners.Cyan),
-                dbController.CreateParameter("toner_level_yellow", toners.Yellow),
-                dbController.CreateParameter("toner_level_magenta", toners.Magenta),
-                dbController.CreateParameter("toner_level_waste", toners.Waste),
-                dbController.CreateParameter("period_start_date", toners.PeriodStartDate),
-                dbController.CreateParameter("period_end_date", toners.PeriodEndDate),
-                dbController.CreateParameter("total_black_total_avg", toners.TotalBlackTotalAvg),
-                dbController.CreateParameter("total_black_total_usage", toners.TotalBlackTotalUsage),
-                dbController.CreateParameter("total_black_color_avg", toners.TotalBlackColorAvg),
-                dbController.CreateParameter("total_black_color_usage", toners.TotalBlackColorUsage),
-                dbController.CreateParameter("total_black_monochrome_avg", toners.TotalBlackMonochromeAvg),
-                dbController.CreateParameter("total_black_monochrome_usage", toners.TotalBlackMonochromeUsage),
-                dbController.CreateParameter("total_cyan_avg", toners.TotalCyanAvg),
-                dbController.CreateParameter("total_cyan_usage", toners.TotalCyanUsage),
-                dbController.CreateParameter("total_magenta_avg", toners.TotalMagentaAvg),
-                dbController.CreateParameter("total_magenta_usage", toners.TotalMagentaUsage),
-                dbController.CreateParameter("total_yellow_avg", toners.TotalYellowAvg),
-                dbController.CreateParameter("total_yellow_usage", toners.TotalYellowUsage),
-                dbController.CreateParameter("copy_black_total_avg", toners.CopyBlackTotalAvg),
-                dbController.CreateParameter("copy_black_total_usage", toners.CopyBlackTotalUsage),
-                dbController.CreateParameter("copy_black_color_avg", toners.CopyBlackColorAvg),
-                dbController.CreateParameter("copy_black_color_usage", toners.CopyBlackColorUsage),
-                dbController.CreateParameter("copy_black_monochrome_avg", toners.CopyBlackMonochromeAvg),
-                dbController.CreateParameter("copy_black_monochrome_usage", toners.CopyBlackMonochromeUsage),
-                dbController.CreateParameter("copy_cyan_avg", toners.CopyCyanAvg),
-                dbController.CreateParameter("copy_cyan_usage", toners.CopyCyanUsage),
-                dbController.CreateParameter("copy_magenta_avg", toners.CopyMagentaAvg),
-                dbController.CreateParameter("copy_magenta_usage", toners.CopyMagentaUsage),
-                dbController.CreateParameter("copy_yellow_avg", toners.CopyYellowAvg),
-                dbController.CreateParameter("copy_yellow_usage", toners.CopyYellowUsage),
-                dbController.CreateParameter("printer_black_total_avg", toners.PrinterBlackTotalAvg),
-                dbController.CreateParameter("printer_black_total_usage", toners.PrinterBlackTotalUsage),
-                dbController.CreateParameter("printer_black_color_avg", toners.PrinterBlackColorAvg),
-                dbController.CreateParameter("printer_black_color_usage", toners.PrinterBlackColorUsage),
-                dbController.CreateParameter("printer_black_monochrome_avg", toners.PrinterBlackMonochromeAvg),
-                dbController.CreateParameter("printer_black_monochrome_usage", toners.PrinterBlackMonochromeUsage),
-                dbController.CreateParameter("printer_cyan_avg", toners.PrinterCyanAvg),
-                dbController.CreateParameter("printer_cyan_usage", toners.PrinterCyanUsage),
-                dbController.CreateParameter("printer_magenta_avg", toners.PrinterMagentaAvg),
-                dbController.CreateParameter("printer_magenta_usage", toners.PrinterMagentaUsage),
-                dbController.CreateParameter("printer_yellow_avg", toners.PrinterYellowAvg),
-                dbController.CreateParameter("printer_yellow_usage", toners.PrinterYellowUsage),
-                dbController.CreateParameter("fax_black_total_avg", toners.FaxBlackTotalAvg),
-                dbController.CreateParameter("fax_black_total_usage", toners.FaxBlackTotalUsage),
-                dbController.CreateParameter("fax_black_color_avg", toners.FaxBlackColorAvg),
-                dbController.CreateParameter("fax_black_color_usage", toners.FaxBlackColorUsage),
-                dbController.CreateParameter("fax_black_monochrome_avg", toners.FaxBlackMonochromeAvg),
-                dbController.CreateParameter("fax_black_monochrome_usage", toners.FaxBlackMonochromeUsage),
-                dbController.CreateParameter("fax_cyan_avg", toners.FaxCyanAvg),
-                dbController.CreateParameter("fax_cyan_usage", toners.FaxCyanUsage),
-                dbController.CreateParameter("fax_magenta_avg", toners.FaxMagentaAvg),
-                dbController.CreateParameter("fax_magenta_usage", toners.FaxMagentaUsage),
-                dbController.CreateParameter("fax_yellow_avg", toners.FaxYellowAvg),
-                dbController.CreateParameter("fax_yellow_usage", toners.FaxYellowUsage),
-                dbController.CreateParameter("added_time", DateTime.UtcNow),
-                dbController.CreateParameter("max_capacity_black", GetTonerMaxCapacity(toners, TonerColorant.Black)),
-                dbController.CreateParameter("max_capacity_cyan", GetTonerMaxCapacity(toners, TonerColorant.Cyan)),
-                dbController.CreateParameter("max_capacity_yellow", GetTonerMaxCapacity(toners, TonerColorant.Yellow)),
-                dbController.CreateParameter("max_capacity_magenta", GetTonerMaxCapacity(toners, TonerColorant.Magenta)),
-                dbController.CreateParameter("is_toner_unknown_black", toners.IsTonerUnknownBlack),
-                dbController.CreateParameter("is_toner_unknown_cyan", toners.IsTonerUnknownCyan),
-                dbController.CreateParameter("is_toner_unknown_yellow", toners.IsTonerUnknownYellow),
-                dbController.CreateParameter("is_toner_unknown_magenta", toners.IsTonerUnknownMagenta),
-                dbController.CreateParameter("toner_index_black", toners.BlackTonerIndex),
-                dbController.CreateParameter("toner_index_cyan", toners.CyanTonerIndex),
-                dbController.CreateParameter("toner_index_yellow", toners.YellowTonerIndex),
-                dbController.CreateParameter("toner_index_magenta", toners.MagentaTonerIndex),
-                dbController.CreateParameter("id", id)
             };
         }
 
