@@ -22,13 +22,13 @@ using OBROVIK.AccessDevice.DeviceController.KmwsValueObjectValidators;
 using OBROVIK.AccessDevice.DeviceController.Session;
 using OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters;
 using OBROVIK.AccessDevice.DeviceController.SupportedParametersValidators;
+using OBROVIK.AccessDevice.DeviceController.TorlelinValueObjectValidators;
 using OBROVIK.AccessDevice.DeviceController.Types;
-using OBROVIK.AccessDevice.DeviceController.Types.LogicalPrinter;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Common.Security;
 using AuthResultCode = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings.RESULT_CODE_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController
 {

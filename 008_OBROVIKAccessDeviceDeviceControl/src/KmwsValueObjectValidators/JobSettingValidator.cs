@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Enums;
-using OBROVIK.AccessDevice.DeviceController.Core.Properties.JobSettingManagement;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
-using OBROVIK.AccessDevice.DeviceController.Core.Types;
-using OBROVIK.AccessDevice.DeviceController.Core.Types.JobSettingManagement;
 using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
-using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TypeSettingFactories;
 using OBROVIK.Utility.Common.Log;
 
 namespace OBROVIK.AccessDevice.DeviceController.KmwsValueObjectValidators

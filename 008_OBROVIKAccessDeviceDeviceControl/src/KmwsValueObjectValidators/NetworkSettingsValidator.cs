@@ -1,14 +1,9 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Enums;
-using OBROVIK.AccessDevice.DeviceController.Core.Properties.NetworkSettingManagement;
-using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AdvancedSecuritySettings;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
 using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
-using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TypeSettingFactories;
 using OBROVIK.AccessDevice.DeviceController.Types;
-using OBROVIK.AccessDevice.DeviceController.Types.Exceptions.SoapExceptions;
-using OBROVIK.AccessDevice.DeviceController.Types.NetworkSettingManagement;
 using OBROVIK.Utility.Common.Log;
 using System;
 using System.Collections;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OBROVIK.AccessDevice.DeviceController.Core.Enums;
-using OBROVIK.AccessDevice.DeviceController.Core.Properties.PanelSettingManagement.PanelConfiguration;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
-using OBROVIK.AccessDevice.DeviceController.Core.Types.PanelSettingManagement;
 using OBROVIK.AccessDevice.DeviceController.SoapDeviceController.TorlelinValueObjectValidators;
 
 namespace OBROVIK.AccessDevice.DeviceController.KmwsValueObjectValidators

@@ -1,12 +1,11 @@
 using Hierarchy = OBROVIK.AccessDevice.DeviceController.Convertors.HOME_MENU_MAIN_FUNCTIONALITY_AREA_ITEM_ENTRY_CONVERTOR;
 using AuthenticationAuthorization = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings.RESULT_CODE_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 using OBROVIK.AccessDevice.DeviceController.Convertors;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement;
-using OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings;
 using OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using OBROVIK.Utility.Common.Log;

@@ -8,8 +8,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAut
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
 using OBROVIK.AccessDevice.DeviceController.Convertors;
 using OBROVIK.AccessDevice.DeviceController.Types;
-using OBROVIK.AccessDevice.DeviceController.Core.Entities.Utils;
-using OBROVIK.AccessDevice.DeviceController.Utils;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 {
@@ -90,12 +89,13 @@ namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters
 					throw new DeviceControllerException("UNEXPECTED_RESPONSE");
 				}
 
+				get_digital_note_listResponse getMessageListResponse;
 				do
 				{
 					var getMessageListRequest = new get_digital_note_listRequest();
 					getMessageListRequest.enumeration = setMessageEnumerationResponse.enumeration;
 
-					get_digital_note_listResponse getMessageListResponse = service.get_digital_note_list(getMessageListRequest);
+					getMessageListResponse = service.get_digital_note_list(getMessageListRequest);
 
 					if ((getMessageListResponse.result != RESULT_CODE_TYPE.SUCCESS) && (getMessageListResponse.result != RESULT_CODE_TYPE.ALL_GET_COMPLETE))
 					{

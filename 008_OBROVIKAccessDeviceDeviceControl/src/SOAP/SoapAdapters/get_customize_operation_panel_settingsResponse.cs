@@ -1,5 +1,4 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings;
-using OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings;
 using OBROVIK.AccessDevice.DeviceController.Types;
 using System.Xml.Serialization;
 using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;

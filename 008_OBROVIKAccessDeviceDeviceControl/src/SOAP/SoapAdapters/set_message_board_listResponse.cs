@@ -1,4 +1,4 @@
-using OBROVIK.AccessDevice.DeviceController.SOAP.DeviceSettings;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 using OBROVIK.AccessDevice.DeviceController.Types;
 
 namespace OBROVIK.AccessDevice.DeviceController.SOAP.SoapAdapters

@@ -37,6 +37,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInforma
     ALL_GET_COMPLETE,
     PREPARING_NOW,
     ACCESS_ERROR,
+    NOT_INSTALLED_ERROR,
+    INVALID_VALUE_ERROR,
   }
   [GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]
   [XmlTypeAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/information/maintenance")]

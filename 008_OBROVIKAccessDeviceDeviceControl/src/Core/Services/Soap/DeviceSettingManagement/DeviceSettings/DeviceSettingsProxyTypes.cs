@@ -460,6 +460,46 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public partial class JOB_SETTING_ENTRY {
+        
+        private SCAN_SETTING_ENTRY scan_setting_entryField;
+        
+        public SCAN_SETTING_ENTRY scan_setting_entry {
+            get {
+                return this.scan_setting_entryField;
+            }
+            set {
+                this.scan_setting_entryField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class SCAN_SETTING_ENTRY {
+        
+        private ON_OFF_TYPE continuous_scan_for_faxField;
+        
+        private bool continuous_scan_for_faxFieldSpecified;
+        
+        public ON_OFF_TYPE continuous_scan_for_fax {
+            get {
+                return this.continuous_scan_for_faxField;
+            }
+            set {
+                this.continuous_scan_for_faxField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool continuous_scan_for_faxSpecified {
+            get {
+                return this.continuous_scan_for_faxFieldSpecified;
+            }
+            set {
+                this.continuous_scan_for_faxFieldSpecified = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -4136,6 +4176,905 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
     public partial class NETWORK_SETTING_ENTRY {
+        
+        private IPV4_ENTRY ipv4Field;
+        
+        private IPV6_ENTRY ipv6Field;
+        
+        private IEEE_802_1X_ENTRY ieee_802_1xField;
+        
+        private SNMP_V1_V2C_ENTRY snmp_v1_v2cField;
+        
+        private SNMP_V3_ENTRY snmp_v3Field;
+        
+        private SMTP_ENTRY smtpField;
+        
+        private FTP_ENTRY ftpField;
+        
+        private IPP_AUTHENTICATION_ENTRY ipp_authenticationField;
+        
+        private THINPRINT_ENTRY thinprintField;
+        
+        private IPV4_FILTER_ENTRY[] ipv4_filterField;
+        
+        private IPV6_FILTER_ENTRY[] ipv6_filterField;
+        
+        public IPV4_ENTRY ipv4 {
+            get {
+                return this.ipv4Field;
+            }
+            set {
+                this.ipv4Field = value;
+            }
+        }
+        
+        public IPV6_ENTRY ipv6 {
+            get {
+                return this.ipv6Field;
+            }
+            set {
+                this.ipv6Field = value;
+            }
+        }
+        
+        public IEEE_802_1X_ENTRY ieee_802_1x {
+            get {
+                return this.ieee_802_1xField;
+            }
+            set {
+                this.ieee_802_1xField = value;
+            }
+        }
+        
+        public SNMP_V1_V2C_ENTRY snmp_v1_v2c {
+            get {
+                return this.snmp_v1_v2cField;
+            }
+            set {
+                this.snmp_v1_v2cField = value;
+            }
+        }
+        
+        public SNMP_V3_ENTRY snmp_v3 {
+            get {
+                return this.snmp_v3Field;
+            }
+            set {
+                this.snmp_v3Field = value;
+            }
+        }
+        
+        public SMTP_ENTRY smtp {
+            get {
+                return this.smtpField;
+            }
+            set {
+                this.smtpField = value;
+            }
+        }
+        
+        public FTP_ENTRY ftp {
+            get {
+                return this.ftpField;
+            }
+            set {
+                this.ftpField = value;
+            }
+        }
+        
+        public IPP_AUTHENTICATION_ENTRY ipp_authentication {
+            get {
+                return this.ipp_authenticationField;
+            }
+            set {
+                this.ipp_authenticationField = value;
+            }
+        }
+        
+        public THINPRINT_ENTRY thinprint {
+            get {
+                return this.thinprintField;
+            }
+            set {
+                this.thinprintField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("ipv4_filter")]
+        public IPV4_FILTER_ENTRY[] ipv4_filter {
+            get {
+                return this.ipv4_filterField;
+            }
+            set {
+                this.ipv4_filterField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("ipv6_filter")]
+        public IPV6_FILTER_ENTRY[] ipv6_filter {
+            get {
+                return this.ipv6_filterField;
+            }
+            set {
+                this.ipv6_filterField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class IPV4_ENTRY {
+        
+        private ON_OFF_TYPE dhcpField;
+        
+        private bool dhcpFieldSpecified;
+        
+        private IPV4_ADDRESS_TYPE ip_addressField;
+        
+        private IPV4_ADDRESS_TYPE subnet_maskField;
+        
+        private IPV4_ADDRESS_TYPE default_gatewayField;
+        
+        private string domain_nameField;
+        
+        private ON_OFF_TYPE is_use_dns_server_from_dhcpField;
+        
+        private bool is_use_dns_server_from_dhcpFieldSpecified;
+        
+        private ON_OFF_TYPE is_use_wins_server_from_dhcpField;
+        
+        private bool is_use_wins_server_from_dhcpFieldSpecified;
+        
+        public ON_OFF_TYPE dhcp {
+            get {
+                return this.dhcpField;
+            }
+            set {
+                this.dhcpField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool dhcpSpecified {
+            get {
+                return this.dhcpFieldSpecified;
+            }
+            set {
+                this.dhcpFieldSpecified = value;
+            }
+        }
+        
+        public IPV4_ADDRESS_TYPE ip_address {
+            get {
+                return this.ip_addressField;
+            }
+            set {
+                this.ip_addressField = value;
+            }
+        }
+        
+        public IPV4_ADDRESS_TYPE subnet_mask {
+            get {
+                return this.subnet_maskField;
+            }
+            set {
+                this.subnet_maskField = value;
+            }
+        }
+        
+        public IPV4_ADDRESS_TYPE default_gateway {
+            get {
+                return this.default_gatewayField;
+            }
+            set {
+                this.default_gatewayField = value;
+            }
+        }
+        
+        public string domain_name {
+            get {
+                return this.domain_nameField;
+            }
+            set {
+                this.domain_nameField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE is_use_dns_server_from_dhcp {
+            get {
+                return this.is_use_dns_server_from_dhcpField;
+            }
+            set {
+                this.is_use_dns_server_from_dhcpField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool is_use_dns_server_from_dhcpSpecified {
+            get {
+                return this.is_use_dns_server_from_dhcpFieldSpecified;
+            }
+            set {
+                this.is_use_dns_server_from_dhcpFieldSpecified = value;
+            }
+        }
+        
+        public ON_OFF_TYPE is_use_wins_server_from_dhcp {
+            get {
+                return this.is_use_wins_server_from_dhcpField;
+            }
+            set {
+                this.is_use_wins_server_from_dhcpField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool is_use_wins_server_from_dhcpSpecified {
+            get {
+                return this.is_use_wins_server_from_dhcpFieldSpecified;
+            }
+            set {
+                this.is_use_wins_server_from_dhcpFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class IPV6_ENTRY {
+        
+        private IPV6_ADDRESS_TYPE linklocal_ip_addressField;
+        
+        private IPV6_ADDRESS_TYPE[] stateless_ip_addressField;
+        
+        private int[] stateless_ip_address_prefix_lengthField;
+        
+        private IPV6_ADDRESS_TYPE stateful_ip_addressField;
+        
+        private int stateful_ip_address_prefix_lengthField;
+        
+        private bool stateful_ip_address_prefix_lengthFieldSpecified;
+        
+        private ON_OFF_TYPE raField;
+        
+        private bool raFieldSpecified;
+        
+        private IPV6_ADDRESS_TYPE default_gatewayField;
+        
+        private ON_OFF_TYPE dhcpField;
+        
+        private bool dhcpFieldSpecified;
+        
+        private ON_OFF_TYPE is_use_dns_server_from_dhcpField;
+        
+        private bool is_use_dns_server_from_dhcpFieldSpecified;
+        
+        private string domain_nameField;
+        
+        private IPV6_ADDRESS_TYPE primary_dns_serverField;
+        
+        private IPV6_ADDRESS_TYPE secoundary_dns_serverField;
+        
+        public IPV6_ADDRESS_TYPE linklocal_ip_address {
+            get {
+                return this.linklocal_ip_addressField;
+            }
+            set {
+                this.linklocal_ip_addressField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("stateless_ip_address")]
+        public IPV6_ADDRESS_TYPE[] stateless_ip_address {
+            get {
+                return this.stateless_ip_addressField;
+            }
+            set {
+                this.stateless_ip_addressField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("stateless_ip_address_prefix_length")]
+        public int[] stateless_ip_address_prefix_length {
+            get {
+                return this.stateless_ip_address_prefix_lengthField;
+            }
+            set {
+                this.stateless_ip_address_prefix_lengthField = value;
+            }
+        }
+        
+        public IPV6_ADDRESS_TYPE stateful_ip_address {
+            get {
+                return this.stateful_ip_addressField;
+            }
+            set {
+                this.stateful_ip_addressField = value;
+            }
+        }
+        
+        public int stateful_ip_address_prefix_length {
+            get {
+                return this.stateful_ip_address_prefix_lengthField;
+            }
+            set {
+                this.stateful_ip_address_prefix_lengthField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool stateful_ip_address_prefix_lengthSpecified {
+            get {
+                return this.stateful_ip_address_prefix_lengthFieldSpecified;
+            }
+            set {
+                this.stateful_ip_address_prefix_lengthFieldSpecified = value;
+            }
+        }
+        
+        public ON_OFF_TYPE ra {
+            get {
+                return this.raField;
+            }
+            set {
+                this.raField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool raSpecified {
+            get {
+                return this.raFieldSpecified;
+            }
+            set {
+                this.raFieldSpecified = value;
+            }
+        }
+        
+        public IPV6_ADDRESS_TYPE default_gateway {
+            get {
+                return this.default_gatewayField;
+            }
+            set {
+                this.default_gatewayField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE dhcp {
+            get {
+                return this.dhcpField;
+            }
+            set {
+                this.dhcpField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool dhcpSpecified {
+            get {
+                return this.dhcpFieldSpecified;
+            }
+            set {
+                this.dhcpFieldSpecified = value;
+            }
+        }
+        
+        public ON_OFF_TYPE is_use_dns_server_from_dhcp {
+            get {
+                return this.is_use_dns_server_from_dhcpField;
+            }
+            set {
+                this.is_use_dns_server_from_dhcpField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool is_use_dns_server_from_dhcpSpecified {
+            get {
+                return this.is_use_dns_server_from_dhcpFieldSpecified;
+            }
+            set {
+                this.is_use_dns_server_from_dhcpFieldSpecified = value;
+            }
+        }
+        
+        public string domain_name {
+            get {
+                return this.domain_nameField;
+            }
+            set {
+                this.domain_nameField = value;
+            }
+        }
+        
+        public IPV6_ADDRESS_TYPE primary_dns_server {
+            get {
+                return this.primary_dns_serverField;
+            }
+            set {
+                this.primary_dns_serverField = value;
+            }
+        }
+        
+        public IPV6_ADDRESS_TYPE secoundary_dns_server {
+            get {
+                return this.secoundary_dns_serverField;
+            }
+            set {
+                this.secoundary_dns_serverField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class IEEE_802_1X_ENTRY {
+        
+        private IEEE_802_1X_AUTHENTICATION_TYPE authentication_modeField;
+        
+        private bool authentication_modeFieldSpecified;
+        
+        private string passwordField;
+        
+        private string common_nameField;
+        
+        private ON_OFF_TYPE check_modeField;
+        
+        private bool check_modeFieldSpecified;
+        
+        public IEEE_802_1X_AUTHENTICATION_TYPE authentication_mode {
+            get {
+                return this.authentication_modeField;
+            }
+            set {
+                this.authentication_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool authentication_modeSpecified {
+            get {
+                return this.authentication_modeFieldSpecified;
+            }
+            set {
+                this.authentication_modeFieldSpecified = value;
+            }
+        }
+        
+        public string password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
+        
+        public string common_name {
+            get {
+                return this.common_nameField;
+            }
+            set {
+                this.common_nameField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE check_mode {
+            get {
+                return this.check_modeField;
+            }
+            set {
+                this.check_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool check_modeSpecified {
+            get {
+                return this.check_modeFieldSpecified;
+            }
+            set {
+                this.check_modeFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum IEEE_802_1X_AUTHENTICATION_TYPE {
+        
+        EAP_TLS,
+        
+        PEAP,
+        
+        EAP_TTLS,
+        
+        EAP_FAST,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class SNMP_V1_V2C_ENTRY {
+        
+        private SNMP_TRAP_RECIPIENT_ENTRY[] trap_recipientField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("trap_recipient")]
+        public SNMP_TRAP_RECIPIENT_ENTRY[] trap_recipient {
+            get {
+                return this.trap_recipientField;
+            }
+            set {
+                this.trap_recipientField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class SNMP_V3_ENTRY {
+        
+        private SNMP_V3_PROTOCOL_TYPE protocol_modeField;
+        
+        private bool protocol_modeFieldSpecified;
+        
+        private ON_OFF_TYPE authentication_modeField;
+        
+        private bool authentication_modeFieldSpecified;
+        
+        private SNMP_V3_HASH_TYPE hash_modeField;
+        
+        private bool hash_modeFieldSpecified;
+        
+        private ON_OFF_TYPE privacy_modeField;
+        
+        private bool privacy_modeFieldSpecified;
+        
+        private SNMP_V3_ENCRYPTION_TYPE encryption_modeField;
+        
+        private bool encryption_modeFieldSpecified;
+        
+        private string read_user_nameField;
+        
+        private string read_user_passwordField;
+        
+        private string read_write__user_nameField;
+        
+        private string read_write__user_passwordField;
+        
+        public SNMP_V3_PROTOCOL_TYPE protocol_mode {
+            get {
+                return this.protocol_modeField;
+            }
+            set {
+                this.protocol_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool protocol_modeSpecified {
+            get {
+                return this.protocol_modeFieldSpecified;
+            }
+            set {
+                this.protocol_modeFieldSpecified = value;
+            }
+        }
+        
+        public ON_OFF_TYPE authentication_mode {
+            get {
+                return this.authentication_modeField;
+            }
+            set {
+                this.authentication_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool authentication_modeSpecified {
+            get {
+                return this.authentication_modeFieldSpecified;
+            }
+            set {
+                this.authentication_modeFieldSpecified = value;
+            }
+        }
+        
+        public SNMP_V3_HASH_TYPE hash_mode {
+            get {
+                return this.hash_modeField;
+            }
+            set {
+                this.hash_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool hash_modeSpecified {
+            get {
+                return this.hash_modeFieldSpecified;
+            }
+            set {
+                this.hash_modeFieldSpecified = value;
+            }
+        }
+        
+        public ON_OFF_TYPE privacy_mode {
+            get {
+                return this.privacy_modeField;
+            }
+            set {
+                this.privacy_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool privacy_modeSpecified {
+            get {
+                return this.privacy_modeFieldSpecified;
+            }
+            set {
+                this.privacy_modeFieldSpecified = value;
+            }
+        }
+        
+        public SNMP_V3_ENCRYPTION_TYPE encryption_mode {
+            get {
+                return this.encryption_modeField;
+            }
+            set {
+                this.encryption_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool encryption_modeSpecified {
+            get {
+                return this.encryption_modeFieldSpecified;
+            }
+            set {
+                this.encryption_modeFieldSpecified = value;
+            }
+        }
+        
+        public string read_user_name {
+            get {
+                return this.read_user_nameField;
+            }
+            set {
+                this.read_user_nameField = value;
+            }
+        }
+        
+        public string read_user_password {
+            get {
+                return this.read_user_passwordField;
+            }
+            set {
+                this.read_user_passwordField = value;
+            }
+        }
+        
+        public string read_write__user_name {
+            get {
+                return this.read_write__user_nameField;
+            }
+            set {
+                this.read_write__user_nameField = value;
+            }
+        }
+        
+        public string read_write__user_password {
+            get {
+                return this.read_write__user_passwordField;
+            }
+            set {
+                this.read_write__user_passwordField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum SNMP_V3_PROTOCOL_TYPE {
+        
+        OFF,
+        
+        ON,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum SNMP_V3_HASH_TYPE {
+        
+        MD5,
+        
+        SHA1,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public enum SNMP_V3_ENCRYPTION_TYPE {
+        
+        DES,
+        
+        AES,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class SMTP_ENTRY {
+        
+        private SMTP_AUTHENTICATION_PROTOCOL_TYPE authentication_protocolField;
+        
+        private bool authentication_protocolFieldSpecified;
+        
+        private SMTP_AUTHENTICATE_AS_TYPE authenticate_asField;
+        
+        private bool authenticate_asFieldSpecified;
+        
+        private string login_user_nameField;
+        
+        private string login_passwordField;
+        
+        private int pop_before_smtp_timeoutField;
+        
+        private bool pop_before_smtp_timeoutFieldSpecified;
+        
+        public SMTP_AUTHENTICATION_PROTOCOL_TYPE authentication_protocol {
+            get {
+                return this.authentication_protocolField;
+            }
+            set {
+                this.authentication_protocolField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool authentication_protocolSpecified {
+            get {
+                return this.authentication_protocolFieldSpecified;
+            }
+            set {
+                this.authentication_protocolFieldSpecified = value;
+            }
+        }
+        
+        public SMTP_AUTHENTICATE_AS_TYPE authenticate_as {
+            get {
+                return this.authenticate_asField;
+            }
+            set {
+                this.authenticate_asField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool authenticate_asSpecified {
+            get {
+                return this.authenticate_asFieldSpecified;
+            }
+            set {
+                this.authenticate_asFieldSpecified = value;
+            }
+        }
+        
+        public string login_user_name {
+            get {
+                return this.login_user_nameField;
+            }
+            set {
+                this.login_user_nameField = value;
+            }
+        }
+        
+        public string login_password {
+            get {
+                return this.login_passwordField;
+            }
+            set {
+                this.login_passwordField = value;
+            }
+        }
+        
+        public int pop_before_smtp_timeout {
+            get {
+                return this.pop_before_smtp_timeoutField;
+            }
+            set {
+                this.pop_before_smtp_timeoutField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool pop_before_smtp_timeoutSpecified {
+            get {
+                return this.pop_before_smtp_timeoutFieldSpecified;
+            }
+            set {
+                this.pop_before_smtp_timeoutFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class FTP_ENTRY {
+        
+        private ON_OFF_TYPE ssl_modeField;
+        
+        private bool ssl_modeFieldSpecified;
+        
+        public ON_OFF_TYPE ssl_mode {
+            get {
+                return this.ssl_modeField;
+            }
+            set {
+                this.ssl_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ssl_modeSpecified {
+            get {
+                return this.ssl_modeFieldSpecified;
+            }
+            set {
+                this.ssl_modeFieldSpecified = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class IPP_AUTHENTICATION_ENTRY {
+        
+        private ON_OFF_TYPE authentication_modeField;
+        
+        private bool authentication_modeFieldSpecified;
+        
+        private string default_user_nameField;
+        
+        public ON_OFF_TYPE authentication_mode {
+            get {
+                return this.authentication_modeField;
+            }
+            set {
+                this.authentication_modeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool authentication_modeSpecified {
+            get {
+                return this.authentication_modeFieldSpecified;
+            }
+            set {
+                this.authentication_modeFieldSpecified = value;
+            }
+        }
+        
+        public string default_user_name {
+            get {
+                return this.default_user_nameField;
+            }
+            set {
+                this.default_user_nameField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+    public partial class THINPRINT_ENTRY {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

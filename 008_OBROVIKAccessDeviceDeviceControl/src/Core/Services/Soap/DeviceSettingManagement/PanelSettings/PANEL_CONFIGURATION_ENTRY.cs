@@ -15,6 +15,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private bool default_external_address_bookFieldSpecified;
         
+        private FUNCTION_KEY_SETTING_ENTRY function_key_settingField;
+        
         public DEFAULT_ADDRESS_BOOK_TYPE default_address_book {
             get {
                 return this.default_address_bookField;
@@ -50,6 +52,15 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
             set {
                 this.default_external_address_bookFieldSpecified = value;
+            }
+        }
+        
+        public FUNCTION_KEY_SETTING_ENTRY function_key_setting {
+            get {
+                return this.function_key_settingField;
+            }
+            set {
+                this.function_key_settingField = value;
             }
         }
     }

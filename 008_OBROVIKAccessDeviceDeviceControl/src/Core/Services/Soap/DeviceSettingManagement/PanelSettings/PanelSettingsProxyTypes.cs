@@ -625,7 +625,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private int idField;
         
-        private ON_OFF_TYPE modeField;
+        private DIGITAL_NOTE_CHANGE_PRIORITY_TYPE modeField;
         
         public int id {
             get {
@@ -636,7 +636,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public ON_OFF_TYPE mode {
+        public DIGITAL_NOTE_CHANGE_PRIORITY_TYPE mode {
             get {
                 return this.modeField;
             }
@@ -1599,7 +1599,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
-        private string[] informationField;
+        private PANEL_PROGRAM_IDENTIFICATION_ENTRY[] informationField;
         
         public RESULT_CODE_TYPE result {
             get {
@@ -1610,7 +1610,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string[] information {
+        public PANEL_PROGRAM_IDENTIFICATION_ENTRY[] information {
             get {
                 return this.informationField;
             }
@@ -2063,9 +2063,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting", IsNullable=false)]
     public partial class set_panel_configurationRequest {
         
-        private string panel_configurationField;
+        private PANEL_CONFIGURATION_ENTRY panel_configurationField;
         
-        public string panel_configuration {
+        public PANEL_CONFIGURATION_ENTRY panel_configuration {
             get {
                 return this.panel_configurationField;
             }
@@ -2135,9 +2135,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting", IsNullable=false)]
     public partial class set_panel_home_menu_itemRequest {
         
-        private string informationField;
+        private HOME_MENU_ITEM_INFORMATION_ENTRY informationField;
         
-        public string information {
+        public HOME_MENU_ITEM_INFORMATION_ENTRY information {
             get {
                 return this.informationField;
             }

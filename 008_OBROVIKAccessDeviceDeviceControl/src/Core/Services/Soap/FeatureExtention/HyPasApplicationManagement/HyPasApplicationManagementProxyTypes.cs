@@ -509,9 +509,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
     public partial class search_hypas_application_by_idRequest {
         
-        private int application_numberField;
+        private string application_numberField;
         
-        public int application_number {
+        public string application_number {
             get {
                 return this.application_numberField;
             }
