@@ -353,8 +353,7 @@ namespace OBROVIK.AccessDevice.UserController
         private static List<ActivatedApplication> GetActivatedApplications(IHyPASController hyPasController)
         {
             // Returns null, never an empty list, when reading applications fails or nothing
-            // qualifies. Apps in either Activated or UpdateRequestAccepted state count as
-            // activated.
+            // qualifies. Apps in either the activated or the trial state count as activated.
             List<ActivatedApplication> activatedApplications = new List<ActivatedApplication>();
 
             int activatedAppCount = 0;
@@ -372,8 +371,8 @@ namespace OBROVIK.AccessDevice.UserController
 
             foreach (ApplicationValue application in applications)
             {
-                if ((application.ApplicationState == ApplicationValue.EState.Activated)
-                    || (application.ApplicationState == ApplicationValue.EState.UpdateRequestAccepted))
+                if ((application.ApplicationState == ApplicationValue.EState.eActivated)
+                    || (application.ApplicationState == ApplicationValue.EState.eTrialMode))
                 {
                     activatedAppCount++;
                     activatedApplications.Add(new ActivatedApplication(application.ApplicationName, application.ApplicationID));

@@ -441,9 +441,10 @@ namespace DeviceHost
             {
                 case "login_system":
                 {
+                    // The client sends the password in its wire form (see WirePassword); the kept one is put in that form to compare.
                     XElement account = _device.Soap.Elements("account").FirstOrDefault(a =>
-                        (string)a.Attribute("user") == (string)Param("userid") && (string)a.Attribute("password") == ((string)Param("password") ?? ""));
-                    if (account == null) return Answer((string)service.Attribute("failure") ?? "AUTHENTICATION_ERROR");
+                        (string)a.Attribute("user") == (string)Param("userid") && WirePassword((string)a.Attribute("user"), (string)a.Attribute("password")) == ((string)Param("password") ?? ""));
+                    if (account == null) return Answer((string)service.Attribute("failure") ?? "INVALID_PASSWORD_OR_USERID_ERROR");
                     string token = Guid.NewGuid().ToString("N");
                     _tokens.Add(token);
                     return Answer(success, new XElement(ns + "usertoken", new XElement(ns + "token", token)));
@@ -532,6 +533,18 @@ namespace DeviceHost
                 return Answer(success, section.Elements().Select(e => Requalify(e, ns)));
             }
             throw new InvalidOperationException($"operation {name} ({ns.NamespaceName}) is not offered by this device");
+        }
+
+        /// <summary>The login password as the web services carry it: 3DES (ECB, PKCS7) under a key made of
+        /// MD5(user + "km-wsdl") and the first 8 bytes of MD5("security" + user), in base64; empty stays empty.</summary>
+        private static string WirePassword(string user, string password)
+        {
+            if (string.IsNullOrEmpty(password)) return "";
+            using var md5 = System.Security.Cryptography.MD5.Create();
+            byte[] key = md5.ComputeHash(Encoding.UTF8.GetBytes(user + "km-wsdl")).Concat(md5.ComputeHash(Encoding.UTF8.GetBytes("security" + user)).Take(8)).ToArray();
+            using var des = System.Security.Cryptography.TripleDES.Create();
+            des.Key = key;
+            return Convert.ToBase64String(des.EncryptEcb(Encoding.UTF8.GetBytes(password), System.Security.Cryptography.PaddingMode.PKCS7));
         }
 
         private static XElement Section(XElement service, string name)

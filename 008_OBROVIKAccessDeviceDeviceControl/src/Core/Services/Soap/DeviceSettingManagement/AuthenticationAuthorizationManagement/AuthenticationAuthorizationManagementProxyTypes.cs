@@ -7,7 +7,6 @@ using LDAP_ENCRYPTION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services
 using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 using PASSWORD_RANDOMNESS_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PASSWORD_RANDOMNESS_TYPE;
 using PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PERMIT_PROHIBIT_TYPE;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement {
@@ -35,6 +34,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     }
     
     public interface IAuthenticationAuthorizationSettingService {
+        
+        OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.USERTOKEN_ENTRY UserToken { get; set; }
+        
+        int Timeout { get; set; }
+        
+        string Url { get; set; }
         
         get_service_informationResponse get_service_information(get_service_informationRequest get_service_informationRequest);
         
@@ -73,6 +78,31 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         get_simple_login_information_listResponse get_simple_login_information_list(get_simple_login_information_listRequest get_simple_login_information_listRequest);
         
         destroy_simple_login_information_enumerationResponse destroy_simple_login_information_enumeration(destroy_simple_login_information_enumerationRequest destroy_simple_login_information_enumerationRequest);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting")]
+    public enum RESULT_CODE_TYPE {
+        
+        OK,
+        
+        ERROR,
+        
+        END_OF_LIST,
+        
+        ENUMERATION_IS_LOCKED,
+        
+        DUPLICATED_USER_NAME,
+        
+        DUPLICATED_ID_IN_FUNCTION_KEY,
+        
+        AUTHENTICATION_INFO_ALREADY_REGISTERED_IN_DEVICE,
+        
+        DEVICE_RSLT_SUCCESS,
+        
+        DEVICE_RSLT_BUSY,
+        
+        DEVICE_RSLT_INVALID,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -123,6 +153,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        private SIMPLE_LOGIN_ERROR_INFORMATION_ENTRY[] error_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("error_information")]
+        public SIMPLE_LOGIN_ERROR_INFORMATION_ENTRY[] error_information {
+            get {
+                return this.error_informationField;
+            }
+            set {
+                this.error_informationField = value;
             }
         }
     }
@@ -217,6 +259,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        private SIMPLE_LOGIN_ERROR_INFORMATION_ENTRY[] error_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("error_information")]
+        public SIMPLE_LOGIN_ERROR_INFORMATION_ENTRY[] error_information {
+            get {
+                return this.error_informationField;
+            }
+            set {
+                this.error_informationField = value;
             }
         }
     }
@@ -582,6 +636,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        private SIMPLE_LOGIN_ERROR_INFORMATION_ENTRY[] error_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("error_information")]
+        public SIMPLE_LOGIN_ERROR_INFORMATION_ENTRY[] error_information {
+            get {
+                return this.error_informationField;
+            }
+            set {
+                this.error_informationField = value;
             }
         }
     }

@@ -4,7 +4,6 @@ using DUPLEX_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.S
 using ECOPRINT_PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ECOPRINT_PERMIT_PROHIBIT_TYPE;
 using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 using PERMIT_PROHIBIT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.PERMIT_PROHIBIT_TYPE;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 using SHORTCUT_FUNCTION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.SHORTCUT_FUNCTION_TYPE;
 #pragma warning disable 1591
 
@@ -154,6 +153,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     
     public interface IUserListService {
         
+        OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.USERTOKEN_ENTRY UserToken { get; set; }
+        
+        int Timeout { get; set; }
+        
+        string Url { get; set; }
+        
         get_service_informationResponse get_service_information(get_service_informationRequest get_service_informationRequest);
         
         add_user_informationResponse add_user_information(USER_INFORMATION_ENTRY[] add_user_informationRequest);
@@ -181,6 +186,43 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         update_passwordResponse update_password(update_passwordRequest update_passwordRequest);
         
         unlock_accountResponse unlock_account(unlock_accountRequest unlock_accountRequest);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
+    public enum RESULT_CODE_TYPE {
+        
+        OK,
+        
+        END_OF_LIST,
+        
+        ENUMERATION_IS_LOCKED,
+        
+        FAILED,
+        
+        CANNOT_EDIT_AT_THE_SAME_TIME,
+        
+        DUPLICATED_USER_NAME,
+        
+        INVALID_PARAMETER,
+        
+        AREADY_EXIST,
+        
+        NOT_EXIST,
+        
+        UNKNOWN_ERROR,
+        
+        OTHER_ERROR,
+        
+        INTER_ERROR,
+        
+        NOERROR,
+        
+        NOERROR_REMAIN,
+        
+        BUSY,
+        
+        BUSY_ANOTHER_OPERATION,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -1,0 +1,76 @@
+using System.Collections;
+using System.Diagnostics;
+using OBROVIK.AccessDevice.DeviceController;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
+using OBROVIK.AccessDevice.DeviceController.Extensions;
+using OBROVIK.Utility.DomainModel.Device;
+using OBROVIK.Utility.DomainModel.Device.Enums;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+/// <summary>Starts the stand-in device (stubs/DeviceHost) on 127.0.0.1 with the ports the code uses by default.</summary>
+public sealed class StandInDevice : IDisposable {
+    private readonly Process _process;
+
+    public StandInDevice() {
+        _ = TestHost.Database;
+        var dll = Path.GetFullPath("stubs/DeviceHost/bin/Debug/net10.0/DeviceHost.dll");
+        _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --address 127.0.0.1") { RedirectStandardOutput = true })!;
+        _process.StandardOutput.ReadLine(); // its banner: both listeners are up
+    }
+
+    public void Dispose() {
+        _process.Kill();
+        _process.WaitForExit();
+    }
+}
+
+public class DeviceControllerTests : IClassFixture<StandInDevice> {
+    private const string Model = "Standin MFP 1000";
+
+    // The device record the workers hand to DeviceController.GetController; defaults are the program's own.
+    private static DeviceAdaptorParams Device(string ip) => new() { IpAddress = ip, ModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 };
+
+    // Discovery's reachability probe (053 SnmpDiscoveryEngine.CheckSnmpResponce): one SNMP GET of prtGeneralReset.1.
+    private static SnmpData Probe(string ip) {
+        var target = new Hashtable { ["address"] = ip, ["snmp-version"] = OBROVIK.Utility.DomainModel.DeviceController.Enum.ProtocolVersion.USE_SNMP_V1_V2c,
+            ["snmp-timeout"] = 2000, ["snmp-retry"] = 0, ["snmp-readcomm"] = "public", ["snmp-writecomm"] = "public" };
+        var adaptor = (SnmpAdaptor)AdaptorFactory.Instance.GetAdaptor("Snmp");
+        return adaptor.SendGet(AdaptorFactory.Instance.GetTarget("Snmp", target) as SnmpTarget, Mib.Instance.GetOid("prtGeneralReset", 1));
+    }
+
+    [Fact]
+    public void Discovery_finds_the_device_that_answers_and_nothing_where_none_does() {
+        var found = Probe("127.0.0.1");
+        Assert.Equal(OperationStatus.Success, found.OpStatus);
+
+        var controller = DeviceController.GetController(new DeviceAdaptorParams { IpAddress = "127.0.0.1", SnmpTimeout = 2 });
+        Assert.Equal(Model, controller.GetStringProperty(5042));
+
+        var missing = Probe("127.0.0.2");
+        Assert.True(missing == null || missing.OpStatus != OperationStatus.Success);
+    }
+
+    [Fact]
+    public void General_info_is_read_through_the_device_controller() {
+        var controller = DeviceController.GetController(Device("127.0.0.1"));
+
+        Assert.Equal(Model, controller.GetStringProperty(5042));
+        Assert.Equal("2S0_2000.001.001", controller.GetStringProperty(5014));
+        Assert.Equal(DeviceStatus.Ready, controller.GetDeviceStatus());
+
+        Assert.True(DeviceController.GetController(Device("127.0.0.2")).GetProperty(5042) is RequestResult { } r && r.isError());
+    }
+
+    [Fact]
+    public void A_system_setting_is_written_and_read_back_over_soap() {
+        var controller = KmwsDeviceController.GetController(Model, new AdaptorParams(Device("127.0.0.1")));
+
+        Assert.Equal(100, controller.GetIntegerProperty(2104500));
+        Assert.False(((RequestResult)controller.SetProperty(2104500, 250)).isError());
+        controller.ClearCache();
+        Assert.Equal(250, controller.GetIntegerProperty(2104500));
+    }
+}
