@@ -12,8 +12,6 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingMana
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.DeviceController.LoginController;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
-using OBROVIK.AccessDevice.DeviceController.RestService;
-using OBROVIK.AccessDevice.DeviceController.RestService.InformationContainers;
 using OBROVIK.AccessDevice.UserController.Exceptions;
 using OBROVIK.AccessDevice.UserController.ModelHandling;
 using OBROVIK.AccessDevice.UserController.ValueObjects;
