@@ -294,8 +294,8 @@ namespace OBROVIK.AccessDevice.HyPASController
                 request.application_number = applicationId;
                 request.activation_key = activationCode;
                 request.license_type = activationType == ApplicationValue.EState.eTrialMode
-                    ? DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.LICENSE_TYPE.LICENSE_TYPE_TRIAL_LICENSE
-                    : DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.LICENSE_TYPE.LICENSE_TYPE_FULL_LICENSE;
+                    ? DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.LICENSE_TYPE.LICENSE_TYPE_TRIAL
+                    : DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.LICENSE_TYPE.LICENSE_TYPE_UNLIMITED;
 
                 DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.activate_hypas_applicationResponse response = _managementService.activate_hypas_application(request);
 

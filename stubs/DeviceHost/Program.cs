@@ -6,7 +6,7 @@
 //     prtGeneralReset (1.3.6.1.2.1.43.5.1.1.3.1) to 4 or 5 restarts it;
 //   - the SOAP 1.2 operations the SOAP proxies post to http://<address>:<port>/ws/km-wsdl/...:
 //     login_system/logout_system, restart_device/restart_network, the user_list operations
-//     (add/update/delete, enumeration, list, count), and for any other "get_X"/"set_X" pair the
+//     (add/update/delete, search, enumeration, list, count), and for any other "get_X"/"set_X" pair the
 //     section X kept per service namespace (a set_X merges the given elements, get_X returns them).
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
 // Usage: DeviceHost [--address 127.0.0.1] [--snmp-port 161] [--soap-port 9090] [--state file]
@@ -433,6 +433,7 @@ namespace DeviceHost
             string name = op.Name.LocalName;
             XElement service = Service(ns);
             string success = (string)service.Attribute("success") ?? "SUCCESS";
+            string notFound = (string)service.Attribute("not-found") ?? "INVALID_VALUE_ERROR";
             XElement Answer(string result, params object[] content) =>
                 new XElement(ns + (name + "Response"), new XAttribute(XNamespace.Xmlns + "ns1", ns.NamespaceName), new XElement(ns + "result", result), content);
             XElement Param(string local) => op.Elements().FirstOrDefault(e => e.Name.LocalName == local);
@@ -476,7 +477,7 @@ namespace DeviceHost
                     {
                         var copy = Requalify(user, ns);
                         XElement old = users.Elements().FirstOrDefault(u => (string)u.Element(ns + "id") == (string)copy.Element(ns + "id"));
-                        if (old == null) return Answer((string)service.Attribute("not-found") ?? "INVALID_VALUE_ERROR");
+                        if (old == null) return Answer(notFound);
                         Merge(old, copy);
                     }
                     return Answer(success);
@@ -485,8 +486,18 @@ namespace DeviceHost
                 {
                     XElement users = Section(service, "users");
                     foreach (string id in op.Elements().Where(e => e.Name.LocalName == "id").Select(e => e.Value))
+                    {
+                        if (!users.Elements().Any(u => (string)u.Element(ns + "id") == id)) return Answer(notFound);
                         users.Elements().Where(u => (string)u.Element(ns + "id") == id).Remove();
+                    }
                     return Answer(success);
+                }
+                case "search_user_information_by_login_user_name":
+                case "search_user_information_by_user_name":
+                {
+                    string field = name.Substring("search_user_information_by_".Length);
+                    XElement found = Section(service, "users").Elements().FirstOrDefault(u => (string)u.Element(ns + field) == (string)Param(field));
+                    return found == null ? Answer(notFound) : Answer(success, new XElement(ns + "user_information", found.Elements()));
                 }
                 case "get_user_information_count":
                     return Answer(success, new XElement(ns + "count", Section(service, "users").Elements().Count()));
@@ -501,11 +512,13 @@ namespace DeviceHost
                 case "get_user_information_list":
                 {
                     string id = (string)Param("enumeration");
-                    if (id == null || !_enumerations.TryGetValue(id, out Queue<XElement> queue)) return Answer((string)service.Attribute("not-found") ?? "INVALID_VALUE_ERROR");
+                    if (id == null || !_enumerations.TryGetValue(id, out Queue<XElement> queue)) return Answer(notFound);
                     int number = (int)_enumerations[id + ":n"].Peek();
                     var page = new List<XElement>();
                     while (queue.Count > 0 && (number <= 0 || page.Count < number)) page.Add(queue.Dequeue());
-                    return Answer(success, page.Select(u => new XElement(ns + "user_information", u.Elements())));
+                    // The page that empties the enumeration (or an empty one) says so; the client reads until then.
+                    return Answer(queue.Count == 0 ? (string)service.Attribute("end-of-list") ?? success : success,
+                        page.Select(u => new XElement(ns + "user_information", u.Elements())));
                 }
                 case "destroy_user_information_enumeration":
                 {

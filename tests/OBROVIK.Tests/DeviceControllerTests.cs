@@ -4,6 +4,7 @@ using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
+using OBROVIK.AccessDevice.RestartDeviceController;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using Xunit;
@@ -72,5 +73,20 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
         Assert.False(((RequestResult)controller.SetProperty(2104500, 250)).isError());
         controller.ClearCache();
         Assert.Equal(250, controller.GetIntegerProperty(2104500));
+    }
+
+    [Fact]
+    public void The_device_restarts_and_the_restart_check_sees_its_uptime_reset() {
+        // As 029 WorkerServiceExtension.RestartDevice asks for it, then the check the settings worker runs after it.
+        var device = Device("127.0.0.1");
+        device.SystemFirmwareVersion = "001.001"; // as the workers' record keeps 2S0_2000.001.001 (DeviceWorkerConverter)
+        device.LoginUserName = device.LoginPassword = "Admin"; // the device's login (stand-in state)
+        DateTime asked = DateTime.UtcNow;
+        RestartDeviceController.GetRestartDeviceController(Model, new AdaptorParams(device)).RestartDevice();
+
+        var snmp = new AdaptorParams(Device("127.0.0.1")).AdaptorSnmpParams;
+        Assert.True(RestartDeviceController.CheckRestartResult(asked, false, snmp, "standin"));
+        // sysUpTime (hundredths of a second) counts from a boot later than the request, not from the device's start.
+        Assert.True(long.Parse(RestartDeviceController.SnmpGetSysUpTime(snmp)) * 10 <= (DateTime.UtcNow - asked).TotalMilliseconds);
     }
 }

@@ -4,13 +4,13 @@ using OBROVIK.AccessDevice.HyPASController.Models;
 
 namespace OBROVIK.AccessDevice.HyPASController.Helpers
 {
-  internal sealed class SoapConverterHelper
+  internal static class SoapConverterHelper
   {
     /// <summary>
     /// Fills toResult from a device code. Codes that are not listed, including plain success codes,
     /// leave toResult unchanged, so its prior state decides the outcome.
     /// </summary>
-    public static void ToHyPasResult(RESULT_CODE_TYPE fromResult, HyPasResult toResult)
+    public static void ToHyPasResult(this RESULT_CODE_TYPE fromResult, HyPasResult toResult)
     {
       switch (fromResult)
       {

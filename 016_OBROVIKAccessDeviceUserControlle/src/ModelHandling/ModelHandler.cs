@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using HyPasModelHandler = OBROVIK.AccessDevice.HyPASController.ModelHandling.ModelHandler;
+
 namespace OBROVIK.AccessDevice.UserController.ModelHandling
 {
     /// <summary>
@@ -28,6 +31,11 @@ namespace OBROVIK.AccessDevice.UserController.ModelHandling
         public UserModelGroupHandler GetUserModelGroupHandler()
         {
             return userModelGroupHandler;
+        }
+
+        public Dictionary<string, string> GetMibDictionary()
+        {
+            return HyPasModelHandler.GetModelHandler().MibDictionary;
         }
     }
 }

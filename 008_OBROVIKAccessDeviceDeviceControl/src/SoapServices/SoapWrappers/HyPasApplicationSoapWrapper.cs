@@ -1,6 +1,5 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement;
 using System.Collections.Generic;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
 {
@@ -54,7 +53,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
             var response = _service.get_hypas_application_count(
                 new get_hypas_application_countRequest());
             if (response != null
-               && response.result == RESULT_CODE_TYPE.SUCCESS)
+               && response.result == RESULT_CODE_TYPE.RESULT_CODE_SUCCESS)
             {
                 if (response.countSpecified)
                 {
@@ -73,7 +72,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
             var parameter = new create_hypas_application_enumerationRequest();
             var response = _service.create_hypas_application_enumeration(parameter);
             if (response != null
-               && response.result == RESULT_CODE_TYPE.SUCCESS)
+               && response.result == RESULT_CODE_TYPE.RESULT_CODE_SUCCESS)
             {
                 if (response.enumerationSpecified)
                 {
@@ -95,8 +94,8 @@ namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
             {
                 var parameter = new get_hypas_application_listRequest() { enumeration = enumeration };
                 var response = _service.get_hypas_application_list(parameter);
-                if (response.result != RESULT_CODE_TYPE.SUCCESS
-                    && response.result != RESULT_CODE_TYPE.ALL_GET_COMPLETE)
+                if (response.result != RESULT_CODE_TYPE.RESULT_CODE_SUCCESS
+                    && response.result != RESULT_CODE_TYPE.RESULT_CODE_RESULT_END)
                 {
                     throw new DeviceControllerException("UNEXPECTED_RESPONSE");
                 }
@@ -105,7 +104,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
                     list.AddRange(response.hypas_application);
                 }
                 // SUCCESS means more pages follow, so the loop asks again with the same handle.
-                isCompleted = (response.result == RESULT_CODE_TYPE.ALL_GET_COMPLETE);
+                isCompleted = (response.result == RESULT_CODE_TYPE.RESULT_CODE_RESULT_END);
 
             } while (!isCompleted);
         }
@@ -115,7 +114,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
             var parameter = new destroy_hypas_application_enumerationRequest();
             parameter.enumeration = enumeration;
             var response = _service.destroy_hypas_application_enumeration(parameter);
-            return response != null && response.result == RESULT_CODE_TYPE.SUCCESS;
+            return response != null && response.result == RESULT_CODE_TYPE.RESULT_CODE_SUCCESS;
         }
 
         /// <summary>
@@ -129,7 +128,7 @@ namespace OBROVIK.AccessDevice.DeviceController.SoapServices.SoapWrappers
             parameter.application_number = id;
             var response = _service.search_hypas_application_by_id(parameter);
             if (response != null
-               && response.result == RESULT_CODE_TYPE.SUCCESS)
+               && response.result == RESULT_CODE_TYPE.RESULT_CODE_SUCCESS)
             {
                 entry = response.hypas_application;
             }

@@ -106,7 +106,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers.Converters
       // These fields are always sent with fixed defaults and do not use the matching values in
       // ApplicationValue.
       entry.activation_key_required = ACTIVATION_KEY_REQUIRED_TYPE.not_require;
-      entry.trial_license_can_be_enabled = TRIAL_LICENSE_ENABLED_TYPE.trial_license_can_be_enabled;
+      entry.trial_license_can_be_enabled = TRIAL_LICENSE_ENABLED_TYPE.TRIAL_LICENSE_ENABLED_YES;
       entry.remaining_trial_counts = 0;
       // Sending 0 with Specified set means the count is always serialized, so zero is sent
       // explicitly.

@@ -1,4 +1,3 @@
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement {
@@ -6,6 +5,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     using System.Xml.Serialization;
 
     public interface IHypasApplicationManagementService {
+        
+        string Url { get; set; }
+        
+        OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.USERTOKEN_ENTRY UserToken { get; set; }
         
         get_service_informationResponse get_service_information(get_service_informationRequest get_service_informationRequest);
         
@@ -34,6 +37,45 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum ACTIVATION_KEY_REQUIRED_TYPE {
+        
+        require,
+        
+        not_require,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum APPLICATION_CATEGORY_TYPE {
+        
+        ACCOUNTING,
+        
+        CAPTURE,
+        
+        USABILITY,
+        
+        DEVICE_MANAGEMENT,
+        
+        SECURITY,
+        
+        MOBILE_APPLICATION,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum APPLICATION_STATE_TYPE {
+        
+        APPLICATION_STATE_READY,
+        
+        APPLICATION_STATE_RUNNING,
+        
+        APPLICATION_STATE_ERROR,
+        
+        display_hold,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
     public enum IMAGE_FILE_FORMAT_TYPE {
     }
     
@@ -45,6 +87,68 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum LICENSE_TYPE {
+        
+        LICENSE_TYPE_UNDEFINED,
+        
+        LICENSE_TYPE_TRIAL,
+        
+        LICENSE_TYPE_UNLIMITED,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum PROGRAM_TYPE {
+        
+        PROGRAM_TYPE_RESIDENT,
+        
+        PROGRAM_TYPE_USER_INITIATED,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum RESULT_CODE_TYPE {
+        
+        RESULT_CODE_SUCCESS,
+        
+        RESULT_CODE_RESULT_END,
+        
+        RESULT_CODE_HDD_DEVICE_NOT_INSTALLED,
+        
+        next_operation_in_progress,
+        
+        next_operation_waiting,
+        
+        authorization_error,
+        
+        device_error,
+        
+        fails_https_negotiation,
+        
+        ipps_fails,
+        
+        fails_due_to_license_key_problem,
+        
+        maximum_number_of_applications_have_reached_the_limit,
+        
+        two_or_more_have_same_application_category,
+        
+        application_work_memory,
+        
+        mobile_application_exceed_install_limits,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
+    public enum TRIAL_LICENSE_ENABLED_TYPE {
+        
+        TRIAL_LICENSE_ENABLED_YES,
+        
+        TRIAL_LICENSE_ENABLED_NO,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
@@ -52,9 +156,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
         
         private string activation_keyField;
         
-        private int application_numberField;
+        private string application_numberField;
         
-        private string license_typeField;
+        private LICENSE_TYPE license_typeField;
         
         public string activation_key {
             get {
@@ -65,7 +169,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
             }
         }
         
-        public int application_number {
+        public string application_number {
             get {
                 return this.application_numberField;
             }
@@ -74,7 +178,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
             }
         }
         
-        public string license_type {
+        public LICENSE_TYPE license_type {
             get {
                 return this.license_typeField;
             }
@@ -128,12 +232,34 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
         
         private RESULT_CODE_TYPE resultField;
         
+        private INSTALL_STATUS_TYPE install_statusField;
+        
+        private bool install_statusSpecifiedField;
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        public INSTALL_STATUS_TYPE install_status {
+            get {
+                return this.install_statusField;
+            }
+            set {
+                this.install_statusField = value;
+            }
+        }
+        
+        public bool install_statusSpecified {
+            get {
+                return this.install_statusSpecifiedField;
+            }
+            set {
+                this.install_statusSpecifiedField = value;
             }
         }
     }
@@ -202,9 +328,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
     public partial class deactivate_hypas_applicationRequest {
         
-        private int application_numberField;
+        private string application_numberField;
         
-        public int application_number {
+        public string application_number {
             get {
                 return this.application_numberField;
             }
@@ -388,12 +514,56 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
         
         private RESULT_CODE_TYPE resultField;
         
+        private int numberField;
+        
+        private bool numberSpecifiedField;
+        
+        private int number_for_mobileField;
+        
+        private bool number_for_mobileSpecifiedField;
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        public int number {
+            get {
+                return this.numberField;
+            }
+            set {
+                this.numberField = value;
+            }
+        }
+        
+        public bool numberSpecified {
+            get {
+                return this.numberSpecifiedField;
+            }
+            set {
+                this.numberSpecifiedField = value;
+            }
+        }
+        
+        public int number_for_mobile {
+            get {
+                return this.number_for_mobileField;
+            }
+            set {
+                this.number_for_mobileField = value;
+            }
+        }
+        
+        public bool number_for_mobileSpecified {
+            get {
+                return this.number_for_mobileSpecifiedField;
+            }
+            set {
+                this.number_for_mobileSpecifiedField = value;
             }
         }
     }
@@ -473,9 +643,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
     public partial class install_hypas_applicationRequest {
         
-        private string application_dataField;
+        private BINARY_DATA_TYPE application_dataField;
         
-        public string application_data {
+        public BINARY_DATA_TYPE application_data {
             get {
                 return this.application_dataField;
             }
@@ -493,12 +663,23 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
         
         private RESULT_CODE_TYPE resultField;
         
+        private int idField;
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        public int id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
             }
         }
     }
@@ -545,9 +726,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management", IsNullable=false)]
     public partial class uninstall_hypas_applicationRequest {
         
-        private int application_numberField;
+        private string application_numberField;
         
-        public int application_number {
+        public string application_number {
             get {
                 return this.application_numberField;
             }
@@ -565,12 +746,23 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
         
         private RESULT_CODE_TYPE resultField;
         
+        private int idField;
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        public int id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
             }
         }
     }

@@ -3,6 +3,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
         
         private HYPAS_APPLICATION_ENTRY[] hypas_applicationField;
         
+        [System.Xml.Serialization.XmlElementAttribute("hypas_application")]
         public HYPAS_APPLICATION_ENTRY[] hypas_application {
             get {
                 return this.hypas_applicationField;
