@@ -426,6 +426,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")]
     public enum SHORTCUT_FUNCTION_TYPE {
+        
+        COPY,
+        
+        SEND,
+        
+        BOX_STORE,
+        
+        BOX_PRINT,
+        
+        BOX_SEND,
+        
+        FAX,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

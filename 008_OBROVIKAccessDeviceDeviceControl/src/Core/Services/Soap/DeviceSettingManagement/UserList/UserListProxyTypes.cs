@@ -241,6 +241,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/user_list")]
     public enum SHORTCUT_TYPE {
+        
+        PRIVATE,
+        
+        PUBLIC,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -492,6 +496,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute("information")]
         public USER_INFORMATION_ENTRY[] information {
             get {
                 return this.informationField;
@@ -501,6 +506,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute("user_information")]
         public USER_INFORMATION_ENTRY[] user_information {
             get {
                 return this.user_informationField;
