@@ -5,6 +5,8 @@ using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.RestartDeviceController;
+using OBROVIK.AccessDevice.UserController;
+using OBROVIK.AccessDevice.UserController.ValueObjects;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using Xunit;
@@ -88,5 +90,20 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
         Assert.True(RestartDeviceController.CheckRestartResult(asked, false, snmp, "standin"));
         // sysUpTime (hundredths of a second) counts from a boot later than the request, not from the device's start.
         Assert.True(long.Parse(RestartDeviceController.SnmpGetSysUpTime(snmp)) * 10 <= (DateTime.UtcNow - asked).TotalMilliseconds);
+    }
+
+    [Fact]
+    public void A_device_user_is_added_and_listed() {
+        // As the program asks for a device's user controller: its record with the device login.
+        var device = Device("127.0.0.1");
+        device.BaseModelName = Model;
+        device.SystemFirmwareVersion = "001.001"; // as the workers' record keeps 2S0_2000.001.001 (DeviceWorkerConverter)
+        device.LoginUserName = device.LoginPassword = "Admin"; // the device's login (stand-in state)
+        IUserController users = UserController.GetController(device, "standin");
+        Assert.IsType<OBROVIK.AccessDevice.UserController.BRAVALIAUserController.BRAVALIAUserController>(users); // the SOAP path
+
+        Assert.NotNull(users.GetUserList().GetUser("Admin"));
+        Assert.All(users.AddUsers(new[] { new UserValue("Jan Novak", "jnovak", "secret", "jan@example.org", 0, "", "") }), r => Assert.True(r.Result, r.Reason.ToString()));
+        Assert.Equal("Jan Novak", users.GetUserList().GetUser("jnovak")?.UserName);
     }
 }
