@@ -18,6 +18,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
     using OBROVIK.AccessDevice.DeviceController.Core.Security.Protection;
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
     using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+    using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE;
     using OBROVIK.AccessDevice.DeviceController.Session;
     using OBROVIK.Utility.Common.Log;
     using OBROVIK.Utility.Common.Security;

@@ -1,5 +1,4 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Services;
-using OBROVIK.AccessDevice.DeviceController.Facade.Resources.Discovery;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.TftpServer;

@@ -1,6 +1,4 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
-using OBROVIK.AccessDevice.DeviceController.Core.Accessors.Discovery;
-using OBROVIK.AccessDevice.DeviceController.Core.Accessors.Ping;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.DeviceCommunicator;

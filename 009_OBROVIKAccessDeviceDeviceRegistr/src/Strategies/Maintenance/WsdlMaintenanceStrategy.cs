@@ -5,6 +5,8 @@ using OBROVIK.AccessDevice.DeviceRegistration.Exceptions;
 using OBROVIK.AccessDevice.DeviceRegistration.Models;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Ioc;

@@ -12,7 +12,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
         {
             // A new instance is created on every call; nothing is cached or shared between
             // callers.
-            return  new DeviceController.Core.Accessors.DeviceCommunicator();
+            return  new DeviceCommunicator();
         }
         
     }

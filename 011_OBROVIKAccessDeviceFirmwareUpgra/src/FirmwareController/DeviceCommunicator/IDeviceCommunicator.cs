@@ -1,4 +1,3 @@
-using OBROVIK.AccessDevice.DeviceController.Core.Accessors.Discovery;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Ftp;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp;

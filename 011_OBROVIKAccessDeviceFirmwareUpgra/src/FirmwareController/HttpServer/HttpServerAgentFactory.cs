@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Extensions.Logging;
-using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Builders;
 using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer

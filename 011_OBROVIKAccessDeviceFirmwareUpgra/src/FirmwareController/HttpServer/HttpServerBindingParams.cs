@@ -1,5 +1,4 @@
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
-using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Builders;
 
 namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer
 {

@@ -100,7 +100,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
 				// Polls every 5 seconds while busy, at most 10 more times, so a busy device can
 				// hold this call for about 50 seconds plus request time. Still busy after that is
 				// treated like any other non-ok result.
-				while (authenticationStatusResponse.result == RESULT_CODE_TYPE.busy &&
+				while (authenticationStatusResponse.result == RESULT_CODE_TYPE.BUSY &&
 						 counterAuthStatus > 0)
 				{
 					Thread.Sleep(TimeSpan.FromSeconds(5));
@@ -108,7 +108,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
 					counterAuthStatus--;
 				}
 
-				if (authenticationStatusResponse.result != RESULT_CODE_TYPE.ok)
+				if (authenticationStatusResponse.result != RESULT_CODE_TYPE.SUCCESS)
 				{
 					Log.LogError($"SoapAuthenticationAuthorizationCommunicator.LoginSystem(): authenticationStatusResponse.result = '{authenticationStatusResponse.result}'");
 					// Thrown inside the try, so the catch below turns it into RESULT_AUTH_FAILED;
@@ -126,7 +126,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
 				counterAuthStatus = 10;
 				// Same retry budget as the status poll, counted afresh, so the whole login can
 				// wait about 100 seconds.
-				while (response.result == RESULT_CODE_TYPE.busy &&
+				while (response.result == RESULT_CODE_TYPE.BUSY &&
 						 counterAuthStatus > 0)
 				{
 					Thread.Sleep(TimeSpan.FromSeconds(5));
@@ -134,7 +134,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
 					counterAuthStatus--;
 				}
 
-				if (response.result != RESULT_CODE_TYPE.ok)
+				if (response.result != RESULT_CODE_TYPE.SUCCESS)
 				{
 					Log.LogError($"SoapAuthenticationAuthorizationCommunicator.LoginSystem(): authenticationStatusResponse.result = '{authenticationStatusResponse.result}'");
 					throw new Exception(RESULT_AUTH_FAILED);

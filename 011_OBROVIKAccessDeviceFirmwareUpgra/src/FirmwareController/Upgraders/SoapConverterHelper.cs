@@ -5,25 +5,21 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
     public sealed class SoapConverterHelper
     {
         /// <summary>
-        /// Both UPnP status variants use UPnP authentication, and only WS_TOKEN selects token
-        /// authentication.
+        /// Only NETWORK_AUTHENTICATION selects network authentication; every other status logs in
+        /// locally.
         /// </summary>
         public static AUTHENTICATION_TYPE ToAuthenticationType(AUTHENTICATION_STATUS_TYPE authenticationStatusType)
         {
             AUTHENTICATION_TYPE result;
             switch (authenticationStatusType)
             {
-                case AUTHENTICATION_STATUS_TYPE.UPNP_ONVIF:
-                case AUTHENTICATION_STATUS_TYPE.UPNP_SOAP:
-                    result = AUTHENTICATION_TYPE.UPNP;
+                case AUTHENTICATION_STATUS_TYPE.NETWORK_AUTHENTICATION:
+                    result = AUTHENTICATION_TYPE.NETWORK_AUTHENTICATION;
                     break;
-                case AUTHENTICATION_STATUS_TYPE.WS_TOKEN:
-                    result = AUTHENTICATION_TYPE.WS_TOKEN;
-                    break;
-                // Any other status, including values added to the enum later, falls back to UPnP
-                // instead of throwing.
+                // Any other status, including values added to the enum later, falls back to local
+                // authentication instead of throwing.
                 default:
-                    result = AUTHENTICATION_TYPE.UPNP;
+                    result = AUTHENTICATION_TYPE.LOCAL_AUTHENTICATION;
                     break;
             }
             return result;

@@ -75,7 +75,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
 			catch (Exception ex)
 			{
 				Log.LogError($"SoapFirmwareUpdateCommunicator.SendUpgradeRequest(): Exception caught: {ex}");
-				acceptStatus.Result = RESULT_CODE_TYPE.stop;
+				acceptStatus.Result = RESULT_CODE_TYPE.INTERNAL_ERROR;
 			}
 
 			Log.LogDebug($"SoapFirmwareUpdateCommunicator.SendUpgradeRequest(): Finished");
@@ -111,7 +111,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
 			catch (Exception ex)
 			{
 				Log.LogError($"SoapFirmwareUpdateCommunicator.CheckDownloadStatus(): Exception caught: {ex}");
-				downloadStatus.Result = RESULT_CODE_TYPE.stop;
+				downloadStatus.Result = RESULT_CODE_TYPE.INTERNAL_ERROR;
 			}
 
 			Log.LogDebug($"SoapFirmwareUpdateCommunicator.CheckDownloadStatus(): Finished");

@@ -63,6 +63,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
         PASSWORD_POLICY_ERROR,
 
         PASSWORD_EXPIRED_ERROR,
+        
+        BUSY,
     }
 
     [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -74,6 +76,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
         NETWORK_AUTHENTICATION,
         
         SERVICE_AUTHENTICATION,
+        
+        FROM_CONTROL_PANEL,
     }
 
     [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -20,6 +20,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInforma
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/information/device_information")]
     public partial class FUNCTIONALITY_INFORMATION_ENTRY {
+        
+        private OPTION_KIT_INFORMATION_ENTRY[] option_kit_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("option_kit_information")]
+        public OPTION_KIT_INFORMATION_ENTRY[] option_kit_information {
+            get {
+                return this.option_kit_informationField;
+            }
+            set {
+                this.option_kit_informationField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -59,5 +59,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             request.addParam(prefix, @namespace, "information", set_network_settingRequest.information);
             return (set_network_settingResponse)Invoke(request, typeof(set_network_settingResponse));
         }
+
+        [return: XmlElementAttribute("get_network_setting_capabilityResponse", Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")]
+        public get_network_setting_capabilityResponse get_network_setting_capability([XmlElementAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/device_setting")] get_network_setting_capabilityRequest get_network_setting_capabilityRequest)
+        {
+            SoapRequest request = new SoapRequest(prefix, "get_network_setting_capability", @namespace, UserToken.token);
+            request.addParam(prefix, @namespace, "type", get_network_setting_capabilityRequest.type);
+            return (get_network_setting_capabilityResponse)Invoke(request, typeof(get_network_setting_capabilityResponse));
+        }
     }
 }

@@ -2730,6 +2730,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     public enum SERVICE_TYPE {
         
         GOOGLE_CLOUD_PRINT,
+        
+        HTTP,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -3947,6 +3949,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         ALL,
         
         WSD_PRINT,
+        
+        HTTP_PROXY,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

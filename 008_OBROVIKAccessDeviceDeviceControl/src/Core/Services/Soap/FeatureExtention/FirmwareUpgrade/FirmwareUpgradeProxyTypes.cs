@@ -1,4 +1,3 @@
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtention.FirmwareUpgrade {
@@ -28,6 +27,17 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
                 this.valueField = value;
             }
         }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/firmware_update")]
+    public enum RESULT_CODE_TYPE {
+        
+        SUCCESS,
+        
+        INTERNAL_ERROR,
+        
+        STORING_ERROR,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
