@@ -27,6 +27,7 @@ using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Resources;
 using OBROVIK.Worker.Base.RequestProcessing;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using OBROVIK.Worker.Manager;
@@ -158,6 +159,7 @@ namespace OBROVIK.Main.Launcher
                     services.AddSingleton<IAuditLogManager, AuditLogManager>();
                     services.AddSingleton<IAuditLogDataAccess, AuditLogDataAccess>();
                     services.AddSingleton<IAuditEmailSender, AuditEmailSender>();
+                    services.AddSingleton<IResourceManager, ResourceManager>();
                     services.Configure<AppSettings>(settings =>
                     {
                         settings.FeatureSet = featureSet;

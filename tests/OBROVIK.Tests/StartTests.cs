@@ -29,6 +29,12 @@ public class StartTests {
             Assert.Equal(HttpStatusCode.OK, accept.StatusCode);
             Assert.Contains("/system-configuration-service/", await Client.GetStringAsync(Master + "/apidocs/v1.0/ndmapi.json"));
             Assert.Equal(HttpStatusCode.Unauthorized, (await Client.GetAsync(Master + "/system-configuration-service/smtp-server-settings")).StatusCode);
+
+            var login = await Client.PostAsync(Master + "/authentication-service/login", new StringContent("{\"login\":\"admin\",\"password\":\"admin\"}", System.Text.Encoding.UTF8, "application/json"));
+            Assert.Contains("\"result\":0", await login.Content.ReadAsStringAsync());
+            var session = new HttpRequestMessage(HttpMethod.Get, Master + "/authentication-service/user-information");
+            session.Headers.Add("Cookie", string.Join("; ", login.Headers.GetValues("Set-Cookie").Select(c => c.Split(';')[0])));
+            Assert.Contains("\"login\":\"admin\"", await (await Client.SendAsync(session)).Content.ReadAsStringAsync());
         } finally {
             await Client.PostAsync(Master + "/service-registry/shutdown", new StringContent(""));
             master.WaitForExit(20000);

@@ -11,3 +11,8 @@ INSERT INTO "Status" ("status_id", "status") VALUES (7, 'Succeed_Skipped_Not_App
 -- The single audit log settings row that UpdateAuditLogSettings changes (id 1); storage period 1 is OneMonth.
 INSERT INTO "AuditLogSettings" ("audit_log_settings_id", "storage_period", "export_before_cleanup", "relative_export_path", "audit_error_notification", "report_notification")
 VALUES (1, 1, FALSE, NULL, FALSE, FALSE);
+
+-- The built-in administrator, user 1 (UsersDataAccess refuses to delete it): login admin, password admin, to be
+-- changed at the first log-in (password_change_reason 1 = InitialLogin); user_role 0 = Admin, type 1 = local account.
+INSERT INTO "User" ("login", "first_name", "email_address", "password_hash", "user_role", "is_locked", "password_change_reason", "type", "language", "registration_date", "update_date", "last_login_date")
+VALUES ('admin', 'Administrator', '', '8c6976e5b5410415bde908bd4dee15dfb167a9c873fc4bb8a81f6f2ab448a918', 0, 0, 1, 1, 'en', CURRENT_TIMESTAMP, CURRENT_TIMESTAMP, CURRENT_TIMESTAMP);

@@ -1263,7 +1263,7 @@ CREATE TABLE "SystemInformation" (
     "feature_set" INTEGER,
     "gdpr_accepted_explicitly" SMALLINT,
     "gdpr_setting" BOOLEAN DEFAULT FALSE NOT NULL,
-    "is_first_login" SMALLINT,
+    "is_first_login" SMALLINT DEFAULT 1 NOT NULL,
     "obrovik_ga_tracking_id" VARCHAR(256),
     "obrovik_installation_date" TIMESTAMP,
     "obrovik_instance_id" VARCHAR(256),
