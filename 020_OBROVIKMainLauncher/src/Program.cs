@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.ApplicationParts;
+using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.AuditLog;
@@ -151,6 +153,7 @@ namespace OBROVIK.Main.Launcher
                 .UseUrls(selfHostUrl)
                 .ConfigureServices(services =>
                 {
+                    services.AddSingleton(CreatePartManager(activators));
                     services.AddSingleton<IFeatureStateProvider>(featureManager);
                     services.AddSingleton<IFeatureActivator>(featureManager);
                     services.AddSingleton(hostRestarter);
@@ -186,6 +189,36 @@ namespace OBROVIK.Main.Launcher
                 })
                 .UseStartup<Startup>()
                 .Build();
+        }
+
+        /// <summary>
+        /// The process serves the controllers of the parts it activates (an activator's namespace root, e.g.
+        /// OBROVIK.Service.Auth for OBROVIK.Service.Auth.Activation.AuthServiceActivator) and the launcher's own; the
+        /// API gate routes the other services' requests to the process the registry names.
+        /// </summary>
+        private static ApplicationPartManager CreatePartManager(IEnumerable<ServiceActivator> activators)
+        {
+            var roots = activators.Select(a => a.GetType().Namespace.Replace(".Activation", string.Empty) + ".")
+                .Append(typeof(Program).Namespace + ".").ToList();
+            var manager = new ApplicationPartManager();
+            manager.ApplicationParts.Add(new AssemblyPart(typeof(Program).Assembly));
+            manager.FeatureProviders.Add(new HostedControllerFeatureProvider(roots));
+            return manager;
+        }
+
+        private class HostedControllerFeatureProvider : ControllerFeatureProvider
+        {
+            private readonly List<string> roots;
+
+            public HostedControllerFeatureProvider(List<string> roots)
+            {
+                this.roots = roots;
+            }
+
+            protected override bool IsController(TypeInfo typeInfo)
+            {
+                return base.IsController(typeInfo) && roots.Any(root => (typeInfo.Namespace + ".").StartsWith(root, StringComparison.Ordinal));
+            }
         }
 
         /// <summary>
