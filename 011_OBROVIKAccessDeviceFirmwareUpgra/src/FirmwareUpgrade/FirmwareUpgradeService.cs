@@ -22,7 +22,6 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
-using OBROVIK.Utility.Common.StaticMethods;
 using OBROVIK.AccessDevice.DeviceController.Session;
 
 namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade
@@ -1585,7 +1584,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade
                     }
                     else
                     {
-                        isAuthenticated = DeviceController.DeviceController.GetDeviceGeneration(device.ModelName).Equals("SF") ? loginController.Login(LoginController.LoginLevel.Administrator) : loginController.Login(LoginController.LoginLevel.Login);
+                        isAuthenticated = DeviceController.DeviceController.GetDeviceGeneration(device.ModelName).Equals("SF") ? loginController.Login(LoginController.LoginLevel.Level2) : loginController.Login(LoginController.LoginLevel.Level1);
                     }
                 }
                 catch (Exception exception)
@@ -1613,36 +1612,46 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade
         /// The returned query is deferred. Parsing and decryption run each time it is enumerated,
         /// and a non-numeric Port, NumRetries or Timeout makes int.Parse throw at that point.
         /// </summary>
+        private static readonly DevicePropertiesEnum[] FirmwareInfoProperties =
+        {
+            DevicePropertiesEnum.ModelName, DevicePropertiesEnum.BaseModelName, DevicePropertiesEnum.IpAddress, DevicePropertiesEnum.SerialNumber,
+            DevicePropertiesEnum.BrandName, DevicePropertiesEnum.Description, DevicePropertiesEnum.TcpIpPort, DevicePropertiesEnum.SnmpV3Password,
+            DevicePropertiesEnum.SnmpRetries, DevicePropertiesEnum.SnmpV3UserName, DevicePropertiesEnum.SnmpV3AuthenticationMethod,
+            DevicePropertiesEnum.CommandCenterPassword, DevicePropertiesEnum.SnmpTimeout, DevicePropertiesEnum.Password, DevicePropertiesEnum.UserName,
+            DevicePropertiesEnum.UseSnmpV12, DevicePropertiesEnum.WriteCommunity, DevicePropertiesEnum.ReadCommunity, DevicePropertiesEnum.IsUseSSL,
+            DevicePropertiesEnum.SnmpV3EncryptionType
+        };
+
         public async Task<IEnumerable<FirmwareUpgradeModel>> GetDevicesFirmwareInfo(IEnumerable<string> deviceIds, string deviceServiceRoute)
         {
 
-            var propertyRows = await RestAPICallHelper.GetPropertyRows(deviceServiceRoute);
+            var propertyRows = await RestAPICallHelper.GetPropertyRows(deviceServiceRoute, deviceIds, FirmwareInfoProperties);
             return from propertyRow in propertyRows
                    select new FirmwareUpgradeModel
                    {
                        DeviceId = propertyRow.DeviceId,
-                       ModelName = string.IsNullOrWhiteSpace(propertyRow.Properties[DevicePropertiesEnum.Spec_ModelName]) ? propertyRow.Properties[DevicePropertiesEnum.Model] : propertyRow.Properties[DevicePropertiesEnum.Spec_ModelName],
-                       IpAddress = propertyRow.Properties[DevicePropertiesEnum.IPAddress],
+                       ModelName = string.IsNullOrWhiteSpace(propertyRow.Properties[DevicePropertiesEnum.BaseModelName]) ? propertyRow.Properties[DevicePropertiesEnum.ModelName] : propertyRow.Properties[DevicePropertiesEnum.BaseModelName],
+                       IpAddress = propertyRow.Properties[DevicePropertiesEnum.IpAddress],
                        SerialNumber = propertyRow.Properties[DevicePropertiesEnum.SerialNumber],
                        BrandName = propertyRow.Properties[DevicePropertiesEnum.BrandName],
                        Description = propertyRow.Properties[DevicePropertiesEnum.Description],
                        DiscoveryParams = new FirmwareUpgradeModel.CommunicationParams
                        {
-                           TcpIpPort = int.Parse(propertyRow.Properties[DevicePropertiesEnum.Port]),
-                           Password = encryption.Decrypt(propertyRow.Properties[DevicePropertiesEnum.Admin_Password]),
-                           SnmpRetries = int.Parse(propertyRow.Properties[DevicePropertiesEnum.NumRetries]),
-                           UserName = propertyRow.Properties[DevicePropertiesEnum.Admin_User],
-                           AuthMode = propertyRow.Properties[DevicePropertiesEnum.Admin_AuthMode],
-                           CommandCenterPassword = encryption.Decrypt(propertyRow.Properties[DevicePropertiesEnum.CC_Admin_Passwd]),
-                           CommunicationTimeout = int.Parse(propertyRow.Properties[DevicePropertiesEnum.Timeout]),
-                           DevicePass = encryption.Decrypt(propertyRow.Properties[DevicePropertiesEnum.Device_Password]),
-                           DeviceLogin = propertyRow.Properties[DevicePropertiesEnum.Device_User],
-                           UserSnmpv3 = (propertyRow.Properties[DevicePropertiesEnum.UseSNMPv3] != "True" && propertyRow.Properties[DevicePropertiesEnum.UseSNMPv3] != "1"),
-                           WriteCommunity = propertyRow.Properties[DevicePropertiesEnum.WriteCommunityName],
-                           ReadCommunity = propertyRow.Properties[DevicePropertiesEnum.ReadCommunityName],
+                           TcpIpPort = int.Parse(propertyRow.Properties[DevicePropertiesEnum.TcpIpPort]),
+                           Password = encryption.Decrypt(propertyRow.Properties[DevicePropertiesEnum.SnmpV3Password]),
+                           SnmpRetries = int.Parse(propertyRow.Properties[DevicePropertiesEnum.SnmpRetries]),
+                           UserName = propertyRow.Properties[DevicePropertiesEnum.SnmpV3UserName],
+                           AuthMode = propertyRow.Properties[DevicePropertiesEnum.SnmpV3AuthenticationMethod],
+                           CommandCenterPassword = encryption.Decrypt(propertyRow.Properties[DevicePropertiesEnum.CommandCenterPassword]),
+                           CommunicationTimeout = int.Parse(propertyRow.Properties[DevicePropertiesEnum.SnmpTimeout]),
+                           DevicePass = encryption.Decrypt(propertyRow.Properties[DevicePropertiesEnum.Password]),
+                           DeviceLogin = propertyRow.Properties[DevicePropertiesEnum.UserName],
+                           UserSnmpv3 = (propertyRow.Properties[DevicePropertiesEnum.UseSnmpV12] != "True" && propertyRow.Properties[DevicePropertiesEnum.UseSnmpV12] != "1"),
+                           WriteCommunity = propertyRow.Properties[DevicePropertiesEnum.WriteCommunity],
+                           ReadCommunity = propertyRow.Properties[DevicePropertiesEnum.ReadCommunity],
                            //1 means enabled
-                           UseSsl = propertyRow.Properties[DevicePropertiesEnum.UseSSL] == "1" || propertyRow.Properties[DevicePropertiesEnum.UseSSL] == "True" ? true : false,
-                           Privacy = propertyRow.Properties[DevicePropertiesEnum.Admin_SNMPv3_Privacy] == "2" ? "DES" : "AES"
+                           UseSsl = propertyRow.Properties[DevicePropertiesEnum.IsUseSSL] == "1" || propertyRow.Properties[DevicePropertiesEnum.IsUseSSL] == "True" ? true : false,
+                           Privacy = propertyRow.Properties[DevicePropertiesEnum.SnmpV3EncryptionType] == "2" ? "DES" : "AES"
                        }
                    };
        }

@@ -203,6 +203,18 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                    && !before.Equals(deviceVersion);
         }
 
+        /// <summary>
+        /// True when every optional language version of the firmware is among those the device reports.
+        /// </summary>
+        protected bool CheckOptionalLanguages(string firmwareVersion, string deviceVersion)
+        {
+            if (firmwareVersion == null || deviceVersion == null)
+                return false;
+            var separators = new[] { ',', ';', ' ' };
+            var installed = deviceVersion.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+            return firmwareVersion.Split(separators, StringSplitOptions.RemoveEmptyEntries).All(installed.Contains);
+        }
+
         protected string GetFirmwareVersion(string firmwareType, string firmwareVersion, SnmpParams snmpParams, UpgradeTarget target)
         {
             return GetFirmwareVersion(firmwareType, firmwareVersion, snmpParams, target, false);

@@ -18,8 +18,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
     
     using HttpServer;
 
-    using OBROVIK.Utility.Common.Extensions;
-    using BaseParams = OBROVIK.AccessDevice.DeviceController.Core.Adaptors.BaseParams;
+        using BaseParams = OBROVIK.AccessDevice.DeviceController.Core.Adaptors.BaseParams;
 
     /// <summary>
     /// Concrete upgrader for WiseCore 1.3.x Firmware (MFPx607, Cassiopea etc...)

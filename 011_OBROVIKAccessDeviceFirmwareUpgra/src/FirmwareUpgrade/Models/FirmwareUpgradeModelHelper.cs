@@ -49,7 +49,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
             // are still being built.
             var deviceController = DeviceController.DeviceController.GetController(model.ModelName, new AdaptorParams(model.IpAddress));
             
-            var reqSerial = (RequestResult)deviceController.GetProperty((uint)UUID.PRODUCT_SERIAL_NUMBER);
+            var reqSerial = (RequestResult)deviceController.GetProperty((int)UUID.PRODUCT_SERIAL_NUMBER);
             var serialNumber = string.Empty;
 
             // If the serial read returns null, the serial number stays empty instead of failing.
@@ -62,7 +62,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
             // support" is passed on as the MAC.
             try
             {
-                RequestResult reqMac = (RequestResult)deviceController.GetProperty((uint)UUID.HW_DEVICE_RO_MAC_ADDRESS);
+                RequestResult reqMac = (RequestResult)deviceController.GetProperty((int)UUID.HW_DEVICE_RO_MAC_ADDRESS);
                 mac = reqMac.StringValue;
             }
             catch (Exception)
@@ -72,7 +72,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
                            
             try
             {
-                RequestResult reqModelName = (RequestResult)deviceController.GetProperty((uint)UUID.PRODUCT_SHORT_NAME);
+                RequestResult reqModelName = (RequestResult)deviceController.GetProperty((int)UUID.PRODUCT_SHORT_NAME);
                 string modelName = reqModelName.StringValue;
             }
             catch (Exception)
@@ -99,7 +99,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
 
             // There is no null or exception guard here, unlike the MAC read, so a failing NIC
             // version read stops param building.
-            var reqIB5xInstalled = (RequestResult)deviceController.GetProperty((uint)UUID.SUPPORT_DEVICE_RO_NIC_FIRMWARE_VERSION);
+            var reqIB5xInstalled = (RequestResult)deviceController.GetProperty((int)UUID.SUPPORT_DEVICE_RO_NIC_FIRMWARE_VERSION);
             adaptorParams.IsIB5xInstalled = isIB5xInstalled(model.ModelName, reqIB5xInstalled.StringValue);
 
             // Per-feature request versions are set only when SOAP is in use. Each property holds a

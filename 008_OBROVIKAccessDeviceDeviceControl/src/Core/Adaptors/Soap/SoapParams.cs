@@ -683,6 +683,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
             Accounts,
             /// <summary> デバイス再起動</summary>
             RestartDevice,
+            CAP_1000_Actuator,
+            CAP_200_EtcIO,
+            CAP_003_Scanner,
+            CAP_013_Printer,
+            CAP_011_Usb,
+            CAP_001_Administration_1,
+            CAP_001_Administration_2,
+            CAP_100_Network,
         }
     }
 }
