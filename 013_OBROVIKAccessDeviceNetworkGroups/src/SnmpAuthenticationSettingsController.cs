@@ -15,6 +15,7 @@ using OBROVIK.AccessDevice.NetworkGroupsController.Operators;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Constants;
 using OBROVIK.Utility.Ioc;
+using ModelHandler = OBROVIK.AccessDevice.NetworkGroupsController.ModelHandling.ModelHandler;
 
 namespace OBROVIK.AccessDevice.NetworkGroupsController {
     public sealed class SnmpAuthenticationSettingsController : IAuthenticationSettingsController {
@@ -105,7 +106,7 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController {
             IAuthenticationSettingsController controller;
             // Unlike the constructor, this lookup has no null check, so a model absent from
             // configuration fails here before either controller is built.
-            if (ModelHandler.GetModelHandler().GetSecurityModelGroupHandler().GetSecurityModel(realModelName).ProtocolType == ProtocolTypes.SNMP) {
+            if (ModelHandler.GetModelHandler().GetSecurityModelGroupHandler().GetSecurityModel(realModelName).ProtocolType == PACControllerType.SNMP) {
                 controller = new SnmpAuthenticationSettingsController(parameters, realModelName, credentials, isBravaLiaVersion11, adaptorParamss);
             }
             else {

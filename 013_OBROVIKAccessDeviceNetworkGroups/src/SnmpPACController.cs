@@ -17,6 +17,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Operators;
 
 using OBROVIK.Utility.Ioc;
+using ModelHandler = OBROVIK.AccessDevice.NetworkGroupsController.ModelHandling.ModelHandler;
 
 namespace OBROVIK.AccessDevice.NetworkGroupsController
 {
@@ -140,9 +141,9 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController
 				throw new PACControllerException(NetworkGroupErrorCode.InternalError);
 			}
 
-			// Every operator is bound to the "Other" adaptor type, built from the same parameter
-			// table, whatever transport the caller used.
-			string transportName = AdaptorFactory.ADAPTOR_TYPES.Other.ToString();
+			// Every operator sends SNMP, so each is bound to an SNMP target built from the same
+			// parameter table.
+			string transportName = AdaptorFactory.ADAPTOR_TYPES.SNMP.ToString();
 			Target transport = factory.GetTarget(transportName, parameters);
 			oper.Target = transport;
 		}

@@ -22,6 +22,8 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController
     using OBROVIK.AccessDevice.NetworkGroupsController.Models;
     using OBROVIK.AccessDevice.NetworkGroupsController.Assets;
     using OBROVIK.AccessDevice.NetworkGroupsController.ModelHandling;
+    using ModelHandler = OBROVIK.AccessDevice.NetworkGroupsController.ModelHandling.ModelHandler;
+    using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.AuthenticationAuthorizationManagement.RESULT_CODE_TYPE;
 
     /// <summary>
     ///     This class implements the IAuthenticationSettingsController interface
@@ -93,9 +95,10 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController
             this._loginController = LoginController.GetLoginController(this._adaptorParams,
                                                                       realModelName,
                                                                       string.Empty);
-            // Both login levels are AnyLevel, so this only proves the credentials are accepted.
-            // The SOAP user token used for the settings calls is obtained separately in Login().
-            if (!this._loginController.Login(LoginController.LoginLevel.AnyLevel, LoginController.LoginLevel.AnyLevel))
+            // Both login levels are Level2, the user level, so this only proves the credentials are
+            // accepted. The SOAP user token used for the settings calls is obtained separately in
+            // Login().
+            if (!this._loginController.Login(LoginController.LoginLevel.Level2, LoginController.LoginLevel.Level2))
             {
                 // Incorrect credentials
                 throw new PACControllerException(NetworkGroupErrorCode.AuthenticationFailed);
@@ -230,19 +233,20 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController
                 {
                     LoginResult loginResult = this._loginController.Login(true);
 
-                    // Only LoginSuccessful stores a token. The listed failure codes, including
-                    // expired authentication page and account lock states, all map to
-                    // AuthenticationFailed. Any other result code is treated as an internal error.
+                    // Only Success stores a token. The listed failure codes, including expired
+                    // password and account lockout, all map to AuthenticationFailed. Any other
+                    // result code is treated as an internal error.
                     switch (loginResult.ResultCode)
                     {
-                        case LoginResult.LoginResultCodeType.LoginSuccessful:
+                        case LoginResult.LoginResultCodeType.Success:
                             this._userToken = loginResult.UserToken;
                             break;
-                        case LoginResult.LoginResultCodeType.LoginFailure:
-                        case LoginResult.LoginResultCodeType.LoginFailureAuthenticationPageExpired:
-                        case LoginResult.LoginResultCodeType.LoginFailureAccountLocked:
-                        case LoginResult.LoginResultCodeType.LoginFailureTotallyFailedAccountLock:
-                        case LoginResult.LoginResultCodeType.LoginFailureTotallyFailedAccountLockAccountPassword:
+                        case LoginResult.LoginResultCodeType.AuthenticationError:
+                        case LoginResult.LoginResultCodeType.InvalidUserIdError:
+                        case LoginResult.LoginResultCodeType.InvalidPasswordOrUserError:
+                        case LoginResult.LoginResultCodeType.InvalidPasswordError:
+                        case LoginResult.LoginResultCodeType.PasswordExpiredError:
+                        case LoginResult.LoginResultCodeType.AccountLockoutError:
                             throw new PACControllerException(NetworkGroupErrorCode.AuthenticationFailed);
                         default:
                             this._userToken = null;

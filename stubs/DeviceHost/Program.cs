@@ -9,7 +9,9 @@
 //     (add/update/delete, search, enumeration, list, count), and for any other "get_X"/"set_X" pair the
 //     section X kept per service namespace (a set_X merges the given elements, get_X returns them).
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
-// Usage: DeviceHost [--address 127.0.0.1] [--snmp-port 161] [--soap-port 9090] [--state file]
+//   With --broadcast (e.g. 127.255.255.255) it also takes SNMP requests sent to that broadcast address
+//   and answers them from its own address, as a device on a subnet answers a discovery sweep.
+// Usage: DeviceHost [--address 127.0.0.1] [--broadcast addr] [--snmp-port 161] [--soap-port 9090] [--state file]
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -21,13 +23,14 @@ namespace DeviceHost
     {
         public static int Main(string[] args)
         {
-            string address = "127.0.0.1", statePath = Path.Combine(AppContext.BaseDirectory, "device-state.xml");
+            string address = "127.0.0.1", broadcast = null, statePath = Path.Combine(AppContext.BaseDirectory, "device-state.xml");
             int snmpPort = 161, soapPort = 9090;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
                 {
                     case "--address": address = args[i + 1]; break;
+                    case "--broadcast": broadcast = args[i + 1]; break;
                     case "--snmp-port": snmpPort = int.Parse(args[i + 1]); break;
                     case "--soap-port": soapPort = int.Parse(args[i + 1]); break;
                     case "--state": statePath = args[i + 1]; break;
@@ -35,7 +38,7 @@ namespace DeviceHost
                 }
             }
             var device = new Device(XDocument.Load(statePath).Root);
-            var snmp = new SnmpAgent(device, new IPEndPoint(IPAddress.Parse(address), snmpPort));
+            var snmp = new SnmpAgent(device, new IPEndPoint(IPAddress.Parse(address), snmpPort), broadcast == null ? null : IPAddress.Parse(broadcast));
             var soap = new SoapHost(device, address, soapPort);
             Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/");
             Task.WaitAll(snmp.RunAsync(), soap.RunAsync());
@@ -207,19 +210,26 @@ namespace DeviceHost
         private static readonly Oid PrtGeneralReset = Oid.Parse("1.3.6.1.2.1.43.5.1.1.3.1");
         private readonly Device _device;
         private readonly IPEndPoint _endPoint;
+        private readonly IPAddress _broadcast;
 
-        public SnmpAgent(Device device, IPEndPoint endPoint) { _device = device; _endPoint = endPoint; }
+        public SnmpAgent(Device device, IPEndPoint endPoint, IPAddress broadcast) { _device = device; _endPoint = endPoint; _broadcast = broadcast; }
 
         public async Task RunAsync()
         {
             using var udp = new UdpClient(_endPoint);
+            using var sweep = _broadcast == null ? null : new UdpClient(new IPEndPoint(_broadcast, _endPoint.Port));
+            await Task.WhenAll(Serve(udp, udp), sweep == null ? Task.CompletedTask : Serve(sweep, udp));
+        }
+
+        private async Task Serve(UdpClient udp, UdpClient replyFrom)
+        {
             while (true)
             {
                 UdpReceiveResult r = await udp.ReceiveAsync();
                 byte[] answer;
                 try { answer = Handle(r.Buffer); }
                 catch (Exception ex) { Console.Error.WriteLine("snmp: bad request: " + ex.Message); continue; }
-                if (answer != null) await udp.SendAsync(answer, answer.Length, r.RemoteEndPoint);
+                if (answer != null) await replyFrom.SendAsync(answer, answer.Length, r.RemoteEndPoint);
             }
         }
 

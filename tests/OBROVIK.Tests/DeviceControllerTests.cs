@@ -1,8 +1,9 @@
 using System.Collections;
 using System.Diagnostics;
+using System.Net;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
-using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
+using OBROVIK.AccessDevice.DeviceController.Discoverer;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.RestartDeviceController;
 using OBROVIK.AccessDevice.UserController;
@@ -20,7 +21,7 @@ public sealed class StandInDevice : IDisposable {
     public StandInDevice() {
         _ = TestHost.Database;
         var dll = Path.GetFullPath("stubs/DeviceHost/bin/Debug/net10.0/DeviceHost.dll");
-        _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --address 127.0.0.1") { RedirectStandardOutput = true })!;
+        _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --address 127.0.0.1 --broadcast 127.255.255.255") { RedirectStandardOutput = true })!;
         _process.StandardOutput.ReadLine(); // its banner: both listeners are up
     }
 
@@ -36,24 +37,15 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
     // The device record the workers hand to DeviceController.GetController; defaults are the program's own.
     private static DeviceAdaptorParams Device(string ip) => new() { IpAddress = ip, ModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 };
 
-    // Discovery's reachability probe (053 SnmpDiscoveryEngine.CheckSnmpResponce): one SNMP GET of prtGeneralReset.1.
-    private static SnmpData Probe(string ip) {
-        var target = new Hashtable { ["address"] = ip, ["snmp-version"] = OBROVIK.Utility.DomainModel.DeviceController.Enum.ProtocolVersion.USE_SNMP_V1_V2c,
-            ["snmp-timeout"] = 2000, ["snmp-retry"] = 0, ["snmp-readcomm"] = "public", ["snmp-writecomm"] = "public" };
-        var adaptor = (SnmpAdaptor)AdaptorFactory.Instance.GetAdaptor("Snmp");
-        return adaptor.SendGet(AdaptorFactory.Instance.GetTarget("Snmp", target) as SnmpTarget, Mib.Instance.GetOid("prtGeneralReset", 1));
-    }
-
     [Fact]
-    public void Discovery_finds_the_device_that_answers_and_nothing_where_none_does() {
-        var found = Probe("127.0.0.1");
-        Assert.Equal(OperationStatus.Success, found.OpStatus);
+    public async Task Discovery_finds_the_device_that_answers_a_sweep_and_nothing_where_none_does() {
+        var found = await PrinterDiscoverer.DiscoverAllAsync(IPAddress.Parse("127.255.255.255"), 161, "public", 1000);
+        Assert.Equal(new[] { IPAddress.Loopback }, found);
 
-        var controller = DeviceController.GetController(new DeviceAdaptorParams { IpAddress = "127.0.0.1", SnmpTimeout = 2 });
+        var controller = DeviceController.GetController(new DeviceAdaptorParams { IpAddress = found.Single().ToString(), SnmpTimeout = 2 });
         Assert.Equal(Model, controller.GetStringProperty(5042));
 
-        var missing = Probe("127.0.0.2");
-        Assert.True(missing == null || missing.OpStatus != OperationStatus.Success);
+        Assert.Empty(await PrinterDiscoverer.DiscoverUnicastAsync(IPAddress.Parse("127.0.0.2"), 161, "public", 500, new HashSet<IPAddress>()));
     }
 
     [Fact]
@@ -75,6 +67,18 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
         Assert.False(((RequestResult)controller.SetProperty(2104500, 250)).isError());
         controller.ClearCache();
         Assert.Equal(250, controller.GetIntegerProperty(2104500));
+    }
+
+    [Fact]
+    public void The_page_counters_are_read_through_the_device_controller_over_soap() {
+        var controller = DeviceController.GetController(Device("127.0.0.1"));
+        object[] Vector(int id) => ((RequestResult)controller.GetProperty(id)).VectorValue.ToArray();
+
+        Assert.Equal(12345, controller.GetIntegerProperty(2105001));
+        Assert.Equal(new object[] { 4000u, 8000u, 345u, null, null }, Vector(2105002)); // no color counts on this device
+        Assert.Equal(new object[] { 4000u, 120u, 880u }, Vector(2105003));
+        Assert.Equal(new object[] { 10000, 2345 }, Vector(2105004));
+        Assert.Equal(new object[] { "A4", "Letter" }, Vector(2105005));
     }
 
     [Fact]

@@ -69,6 +69,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInforma
     [XmlRootAttribute(Namespace = "", IsNullable = false)]
     public class get_service_informationResponse
     {
+        public RESULT_CODE_TYPE result { get; set; }
+
+        public DEVICE_REGISTRATION_STATUS_TYPE device_registration_status { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.18020")]

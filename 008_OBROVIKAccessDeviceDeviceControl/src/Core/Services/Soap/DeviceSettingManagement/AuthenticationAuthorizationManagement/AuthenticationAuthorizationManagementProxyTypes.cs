@@ -317,9 +317,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting", IsNullable=false)]
     public partial class get_authentication_authorization_configurationRequest {
         
-        private string typeField;
+        private AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY_TYPE typeField;
         
-        public string type {
+        public AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY_TYPE type {
             get {
                 return this.typeField;
             }
@@ -337,12 +337,23 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
+        private AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY informationField;
+        
         public RESULT_CODE_TYPE result {
             get {
                 return this.resultField;
             }
             set {
                 this.resultField = value;
+            }
+        }
+        
+        public AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
             }
         }
     }
@@ -563,11 +574,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/authentication_authorization_setting", IsNullable=false)]
     public partial class set_authentication_authorization_configurationRequest {
         
-        private string informationField;
+        private AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY informationField;
         
-        private string typeField;
+        private AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY_TYPE typeField;
         
-        public string information {
+        public AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY information {
             get {
                 return this.informationField;
             }
@@ -576,7 +587,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string type {
+        public AUTHENTICATION_AUTHORIZATION_SETTING_ENTRY_TYPE type {
             get {
                 return this.typeField;
             }

@@ -8,6 +8,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.LogManagement
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/log/counter_information")]
     public enum COUNTER_TYPE {
+        
+        ALL,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
