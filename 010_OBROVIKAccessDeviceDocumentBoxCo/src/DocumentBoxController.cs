@@ -3,9 +3,7 @@ using System.Text;
 using System.Threading;
 using System.Collections.Generic;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
-using OBROVIK.Utility.DomainModel.Authorization;
 using OBROVIK.Utility.DomainModel.DeviceController;
-using OBROVIK.Utility.DomainModel.ExceptionMessages;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using System.IO;
 using OBROVIK.AccessDevice.DeviceController.Core.Services;
@@ -16,7 +14,6 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DocumentBoxController.ModelHandling;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Messaging;
-using OBROVIK.Utility.Common.Containers;
 using OBROVIK.AccessDevice.DocumentBoxController.ValueObjects;
 using OBROVIK.AccessDevice.DocumentBoxController.Exceptions;
 using System.Diagnostics;
@@ -24,6 +21,10 @@ using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using BoxInfoSoap = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
 using UserListSoap = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.UserList;
 using StoredDataSoap = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.StoredDataOperation;
+using BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.BOX_TYPE;
+using FILE_SEPARATION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.FILE_SEPARATION_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
+using AVAILABLE_BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.AVAILABLE_BOX_TYPE;
 using AUTHENTICATION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.AUTHENTICATION_TYPE;
 using USERTOKEN_ENTRY = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.USERTOKEN_ENTRY;
 namespace OBROVIK.AccessDevice.DocumentBoxController
@@ -856,13 +857,13 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
             {
                 UserPassword = string.Empty;
             }
-            bool isLocalAuth = _authenticationType == AUTHENTICATION_TYPE.Device;
+            bool isLocalAuth = _authenticationType == AUTHENTICATION_TYPE.LOCAL_AUTHENTICATION;
             byte[] securityMessage = GenerateSecurityMessage(
                 new UserValue(UserName, UserPassword),
                 isLocalAuth);
 
             SnmpValue snmpValue = new SnmpValue(
-                (int)SnmpAsnType.OctetString,
+                SnmpValue.OCTET_STRING,
                 securityMessage);
 
             SnmpTarget target = new SnmpTarget(_snmpParams.ToHashtable());
@@ -898,14 +899,14 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                     }
                 }
             }
-            if (isServicemanEntryUn && checkMIBdata.OpStatus != OperationStatus.SnmpSetFailure)
+            if (isServicemanEntryUn && checkMIBdata.OpStatus != OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp.OperationStatus.SnmpSetFailure)
             {
                 securityMessage = GenerateSecurityMessage(
                     new UserValue(UserName, UserPassword),
                     true);
 
                 snmpValue = new SnmpValue(
-                (int)SnmpAsnType.OctetString,
+                SnmpValue.OCTET_STRING,
                 securityMessage);
 
                 adaptor.SendSet(target, "1.3.6.1.4.1.1347.42.24.1.6.0", snmpValue);
@@ -929,7 +930,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
             }
             byte[] initByte = { 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46, 0x46 };
             SnmpValue initValue = new SnmpValue(
-            (int)SnmpAsnType.OctetString,
+            SnmpValue.OCTET_STRING,
             initByte);
             adaptor.SendSet(target, "1.3.6.1.4.1.1347.42.24.1.6.0", initValue);
 
@@ -1382,7 +1383,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
 
                         if (get_detail_box_informationResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_ACCESS_DENIED)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectPassword);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidPassword);
                         }
 
                         get_detail_box_informationResponse.detail_information[0].quota_size /= 1024;
@@ -1622,7 +1623,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         //
                         if (add_boxResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_EXIST_SAME_BOX)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxRegistExist);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_OverlappedId);
                         }
 
                         //
@@ -1630,7 +1631,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         //
                         if (add_boxResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_EXCEEDED_LIMIT_USER_BOX_COUNT)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxRegistFull);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_MaximumBoxLimitExceeded);
                         }
 
                         //
@@ -1638,7 +1639,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         //
                         if (add_boxResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_INVALID_PASSWORD)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxInvalidPassword);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidPassword);
                         }
 
                         //
@@ -1646,7 +1647,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         //
                         if (add_boxResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_INVALID_BOX_TYPE)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectBoxType);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidValue);
                         }
 
                         //
@@ -1654,7 +1655,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         //
                         if (add_boxResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_INVALID_BOX_NO)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectNumber);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidValue);
                         }
 
                         //
@@ -1670,7 +1671,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         //
                         if (add_boxResponse.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_OUT_OF_RANGE_BOX_NO)
                         {
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectNumber);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidValue);
                         }
 
                         //
@@ -2128,23 +2129,23 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                             {
                                 if (box_common_error_information.result == BoxInfoSoap.RESULT_CODE_TYPE.ERROR_DUPLICATE_BOX)
                                 {
-                                    throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxModifyExist);
+                                    throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_OverlappedId);
                                 }
                             }
                             ret = new BoxValue();
                             break;
 
                         case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_ACCESS_DENIED:
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectPassword);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidPassword);
 
                         case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_EXIST_SAME_BOX:
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxRegistExist);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_OverlappedId);
 
                         case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_INVALID_BOX_TYPE:
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectBoxType);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidValue);
 
                         case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_INVALID_PASSWORD:
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxInvalidPassword);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidPassword);
 
                         default:
                             ret = new BoxValue();
@@ -2219,7 +2220,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         // something error
                         //
                         case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_DUPLICATE_BOX:
-                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxModifyExist);
+                            throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_OverlappedId);
 
                         //
                         // ret value
@@ -2270,11 +2271,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                 switch (boxKind)
                                 {
                                     case BoxKind.user_box:
-                                        create_document_enumerationRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.USER;
+                                        create_document_enumerationRequest.identification_information.type = BOX_TYPE.USER;
                                         break;
 
                                     case BoxKind.fax_box:
-                                        create_document_enumerationRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.FAX;
+                                        create_document_enumerationRequest.identification_information.type = BOX_TYPE.FAX;
                                         break;
                                 }
                                 create_document_enumerationRequest.identification_information.password = boxPassword;
@@ -2308,7 +2309,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                     // invalid password
                                     //
                                     case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_ACCESS_DENIED:
-                                        throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectPassword);
+                                        throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidPassword);
                                 }
 
                                 //
@@ -2540,7 +2541,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                             TimeSpan busyWait = System.TimeSpan.FromSeconds(2);
                             System.Threading.Thread.Sleep(busyWait);
                         }
-                        while (downloadStatus.JobInfo.JobStatus == JobStatus.execute);
+                        while (downloadStatus.JobInfo.JobStatus == JobStatus.running);
 
                         if (downloadStatus.JobInfo.JobStatus == JobStatus.finish)
                         {
@@ -2713,15 +2714,15 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         switch (boxKind)
                         {
                             case BoxKind.user_box:
-                                prepare_downloading_dataRequest.identification_information.type = StoredDataSoap.BOX_TYPE.USER;
+                                prepare_downloading_dataRequest.identification_information.type = BOX_TYPE.USER;
                                 break;
 
                             case BoxKind.fax_box:
-                                prepare_downloading_dataRequest.identification_information.type = StoredDataSoap.BOX_TYPE.FAX;
+                                prepare_downloading_dataRequest.identification_information.type = BOX_TYPE.FAX;
                                 break;
                         }
                         prepare_downloading_dataRequest.file_name = documentName;
-                        prepare_downloading_dataRequest.file_separation = StoredDataSoap.FILE_SEPARATION_TYPE.SINGLE;
+                        prepare_downloading_dataRequest.file_separation = FILE_SEPARATION_TYPE.SINGLE;
                         switch (documentColor)
                         {
                             case Color_Type.color:
@@ -2746,7 +2747,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         switch (imageType)
                         {
                             case DocumentFormat.JPG:
-                                prepare_downloading_dataRequest.file_separation = StoredDataSoap.FILE_SEPARATION_TYPE.MULTI;
+                                prepare_downloading_dataRequest.file_separation = FILE_SEPARATION_TYPE.MULTI;
                                 prepare_downloading_dataRequest.type = StoredDataSoap.FILE_TYPE.JPEG;
                                 extention = ".jpg";
                                 break;
@@ -2922,7 +2923,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
             string currentFilePath = DownloadPath;
 
             //if the download document is scan
-            if (prepare_downloading_dataRequest.file_separation == StoredDataSoap.FILE_SEPARATION_TYPE.MULTI)
+            if (prepare_downloading_dataRequest.file_separation == FILE_SEPARATION_TYPE.MULTI)
             {
                 if (multiPage == true)
                 {
@@ -3081,11 +3082,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                 switch (boxKind)
                                 {
                                     case BoxKind.user_box:
-                                        update_document_informationRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.USER;
+                                        update_document_informationRequest.identification_information.type = BOX_TYPE.USER;
                                         break;
 
                                     case BoxKind.fax_box:
-                                        update_document_informationRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.FAX;
+                                        update_document_informationRequest.identification_information.type = BOX_TYPE.FAX;
                                         break;
                                 }
                                 update_document_informationRequest.identification_information.number = Int32.Parse(boxNumber);
@@ -3123,7 +3124,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                     // name already exists
                                     //
                                     case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_EXIST_SAME_BOX:
-                                        throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxRegistExist);
+                                        throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_OverlappedId);
                                 }
                                 break;
 
@@ -3198,11 +3199,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                             switch (boxKind)
                             {
                                 case BoxKind.user_box:
-                                    delete_documentRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.USER;
+                                    delete_documentRequest.identification_information.type = BOX_TYPE.USER;
                                     break;
 
                                 case BoxKind.fax_box:
-                                    delete_documentRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.FAX;
+                                    delete_documentRequest.identification_information.type = BOX_TYPE.FAX;
                                     break;
                             }
                             delete_documentRequest.identification_information.number = Int32.Parse(boxNumber);
@@ -3248,6 +3249,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                     i = 0;
                                     foreach (DOCUMENT_ERROR_INFORMATION_ENTRY eachResult in delete_documentResponse.error_information)
                                     {
+                                        ret.RemoveInfo[i] = new DELETE_DOCUMENT_INFO();
                                         ret.RemoveInfo[i].RemoveResult = eachResult.result.ToString();
                                         ret.RemoveInfo[i].DocumentName = eachResult.document_name;
                                         i++;
@@ -3301,6 +3303,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                     i = 0;
                                     foreach (DOCUMENT_ERROR_INFORMATION_ENTRY eachResult in delete_pollingbox_documentResponse.error_information)
                                     {
+                                        ret.RemoveInfo[i] = new DELETE_DOCUMENT_INFO();
                                         ret.RemoveInfo[i].RemoveResult = eachResult.result.ToString();
                                         ret.RemoveInfo[i].DocumentName = eachResult.document_name;
                                         i++;
@@ -3457,7 +3460,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         switch (srcBoxKind)
                         {
                             case BoxKind.user_box:
-                                move_documentRequest.source.box_type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.USER;
+                                move_documentRequest.source.box_type = BOX_TYPE.USER;
                                 move_documentRequest.target.box_type = BOX_TYPE.USER;
                                 break;
 
@@ -3493,19 +3496,19 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         switch (move_documentResponse.result)
                         {
                             case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_ACCESS_DENIED:
-                                throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxIncorrectPassword);
+                                throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_InvalidPassword);
 
                             //
                             // if box is using
                             //
                             case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_BOX_IS_USING:
-                                throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxDocBeingEditted);
+                                throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_AccessError);
 
                             case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_INVALID_PARAMETER:
                                 throw new DocBoxControllerException(OperationStatusInfo.InvalidParameter);
 
                             case BoxInfoSoap.RESULT_CODE_TYPE.ERROR_EXCEEDED_LIMIT_USER_BOX_COUNT:
-                                throw new DocBoxControllerException(OperationStatusInfo.DocumentBoxRegistFull);
+                                throw new DocBoxControllerException(OperationStatusInfo.DocumentBox_MaximumBoxLimitExceeded);
                         }
                     }
                     break;
@@ -3551,11 +3554,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                 switch (boxKind)
                                 {
                                     case BoxKind.user_box:
-                                        identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.USER;
+                                        identification_information.type = BOX_TYPE.USER;
                                         break;
 
                                     case BoxKind.fax_box:
-                                        identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.FAX;
+                                        identification_information.type = BOX_TYPE.FAX;
                                         break;
                                 }
                                 identification_information.password = boxPassword;
@@ -3707,7 +3710,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         }
                         System.Threading.Thread.Sleep(500);
                     }
-                    while (downloadStatus.JobInfo.JobStatus == JobStatus.execute);
+                    while (downloadStatus.JobInfo.JobStatus == JobStatus.running);
 
                     this.downloadStatus = DLStatus.None;
 
@@ -3857,11 +3860,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                             switch (boxKind)
                             {
                                 case BoxKind.user_box:
-                                    get_document_previewRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.USER;
+                                    get_document_previewRequest.identification_information.type = BOX_TYPE.USER;
                                     break;
 
                                 case BoxKind.fax_box:
-                                    get_document_previewRequest.identification_information.type = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation.BOX_TYPE.FAX;
+                                    get_document_previewRequest.identification_information.type = BOX_TYPE.FAX;
                                     break;
                             }
                             get_document_previewRequest.identification_information.password = boxPassword;

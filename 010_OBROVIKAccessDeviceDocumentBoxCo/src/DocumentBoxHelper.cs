@@ -29,19 +29,19 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
             // counts as supported.
             if (maxQuota > -1)
             {
-                types.Add(BoxType.UserBox);
+                types.Add(BoxType.CustomBox);
             }
 
             if (capability.IsSupportFax.HasValue && capability.IsSupportFax.Value == true)
             {
                 // A fax-capable device reports either sub-address boxes or plain fax boxes, never
                 // both.
-                types.Add(IsSubAddressSupported(controller) ? BoxType.SubAddressBox : BoxType.FaxBox);
+                types.Add(IsSubAddressSupported(controller) ? BoxType.SubAddress : BoxType.FaxBox);
                 // Polling is only checked for fax-capable devices, so without fax no polling box
                 // is ever listed.
                 if (IsFaxPollingSupported(controller))
                 {
-                    types.Add(BoxType.PollingBox);
+                    types.Add(BoxType.FaxPollingBox);
                 }
             }
             return types;

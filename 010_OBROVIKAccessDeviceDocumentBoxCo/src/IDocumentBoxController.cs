@@ -5,6 +5,8 @@ using OBROVIK.AccessDevice.DocumentBoxController.ValueObjects;
 using DevCore = OBROVIK.AccessDevice.DeviceController.Core;
 using DevSsoAuth = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using Accdev = OBROVIK.AccessDevice;
+using DocumentBoxInformation = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 namespace OBROVIK.AccessDevice.DocumentBoxController
 {
 	public interface IDocumentBoxController
@@ -85,10 +87,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
 			string boxPassword,
 			int autoDelete,
 			int diskQuota,
-			DocumentBoxInformation.ON_OFF_TYPE overwrite,
+			ON_OFF_TYPE overwrite,
 			DocumentBoxInformation.OWNER_TYPE boxOwnerType,
 			string subAddress,
-			DocumentBoxInformation.ON_OFF_TYPE boxDeleteAfterPrint,
+			ON_OFF_TYPE boxDeleteAfterPrint,
 			bool boxDeleteAfterPrintSpecified,
 			String domain
 			);
@@ -113,10 +115,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
 			ChangePasswordFlg changePassword,
 			int autoDelete,
 			int diskQuota,
-			DocumentBoxInformation.ON_OFF_TYPE overwrite,
+			ON_OFF_TYPE overwrite,
 			DocumentBoxInformation.OWNER_TYPE ownerType,
 			String subAddress,
-			DocumentBoxInformation.ON_OFF_TYPE boxDeleteAfterPrint,
+			ON_OFF_TYPE boxDeleteAfterPrint,
 			bool boxDeleteAfterPrintSpecified,
 			String domain
 			);

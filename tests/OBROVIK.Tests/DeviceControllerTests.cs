@@ -55,6 +55,9 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
         Assert.Equal(Model, controller.GetStringProperty(5042));
         Assert.Equal("2S0_2000.001.001", controller.GetStringProperty(5014));
         Assert.Equal(DeviceStatus.Ready, controller.GetDeviceStatus());
+        var toners = ((RequestResult)controller.GetProperty(5550)).VectorValue; // one entry per toner, its level first (as 032's TonersExtractor reads it)
+        Assert.Equal(new int?[] { 8, 100, 8 }, toners[0]);
+        Assert.Equal(new object[] { "Toner Black", "Waste Toner Box" }, ((RequestResult)controller.GetProperty(5552)).VectorValue.ToArray());
 
         Assert.True(DeviceController.GetController(Device("127.0.0.2")).GetProperty(5042) is RequestResult { } r && r.isError());
     }

@@ -41,7 +41,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ModelHandling
         /// </summary>
         protected void ThrowNotInitedException(BaseHandler handler)
         {
-            throw new HandlerNotInitedException(string.Format("{0} is not initialized.", handler.GetType()), OperationStatusInfo.CONFIGURATION_LOAD_FAILED);
+            throw new HandlerNotInitedException(string.Format("{0} is not initialized.", handler.GetType()), OperationStatusInfo.DocumentBox_HandlerNotInitialized);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
+using BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.BOX_TYPE;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 
 namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
 {
@@ -320,10 +322,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
             // Any type other than user_box or fax_box is treated as a polling box.
             switch (box.common.type)
             {
-                case BOX_TYPE.user_box:
+                case BOX_TYPE.USER:
                     BoxType = BoxKind.user_box;
                     break;
-                case BOX_TYPE.fax_box:
+                case BOX_TYPE.FAX:
                     BoxType = BoxKind.fax_box;
                     break;
                 default:
@@ -345,10 +347,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                 }
                 switch (box.common.permission_setting)
                 {
-                    case BOX_PERMISSION_SETTING_TYPE.private_box:
+                    case BOX_PERMISSION_SETTING_TYPE.PRIVATE:
                         BoxPermission = BoxSecurity.@private;
                         break;
-                    case BOX_PERMISSION_SETTING_TYPE.public_box:
+                    case BOX_PERMISSION_SETTING_TYPE.PUBLIC:
                         BoxPermission = BoxSecurity.@public;
                         break;
                 }
@@ -368,10 +370,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
         {
             switch (box.common.type)
             {
-                case BOX_TYPE.user_box:
+                case BOX_TYPE.USER:
                     BoxType = BoxKind.user_box;
                     break;
-                case BOX_TYPE.fax_box:
+                case BOX_TYPE.FAX:
                     BoxType = BoxKind.fax_box;
                     break;
                 default:
@@ -405,10 +407,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                 BOX_PERMISSION_SETTING_TYPE permission = box.common.permission_setting;
                 switch (permission)
                 {
-                    case BOX_PERMISSION_SETTING_TYPE.private_box:
+                    case BOX_PERMISSION_SETTING_TYPE.PRIVATE:
                         BoxPermission = BoxSecurity.@private;
                         break;
-                    case BOX_PERMISSION_SETTING_TYPE.public_box:
+                    case BOX_PERMISSION_SETTING_TYPE.PUBLIC:
                         BoxPermission = BoxSecurity.@public;
                         break;
                 }
@@ -418,10 +420,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                 // off, so 0 means no automatic deletion.
                 switch (box.auto_document_delete)
                 {
-                    case ON_OFF_TYPE.off:
+                    case ON_OFF_TYPE.OFF:
                         BoxFileDeletion = 0;
                         break;
-                    case ON_OFF_TYPE.on:
+                    case ON_OFF_TYPE.ON:
                         BoxFileDeletion = box.storage_period;
                         break;
                 }

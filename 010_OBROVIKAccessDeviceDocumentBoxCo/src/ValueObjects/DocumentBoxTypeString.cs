@@ -1,7 +1,4 @@
-using DevInstSvc = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInstallManagement;
 using DevCore = OBROVIK.AccessDevice.DeviceController.Core;
-using DevCoreVo = OBROVIK.AccessDevice.DeviceController.Core.ValueObjects;
-using Log=OBROVIK.AccessDevice.DeviceController.Core.Utils;
 
 namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
 {

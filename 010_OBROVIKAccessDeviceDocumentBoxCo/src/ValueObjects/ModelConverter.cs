@@ -4,6 +4,7 @@ using OBROVIK.Utility.DomainModel.DocumentBox.Enums;
 using OBROVIK.Utility.DomainModel.Device;
 using System;
 using WDC = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
 {
     public static class ModelConverter
@@ -15,7 +16,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
         private static readonly IEncryption Encryptor = EncryptWithRijndaelAlgorithm.Instance;
 
         /// <summary>
-        /// isSubaddressSupported decides whether a fax box becomes SUBADDRESS_BOX or FAX_BOX. An
+        /// isSubaddressSupported decides whether a fax box becomes SubAddress or FaxBox. An
         /// empty owner or domain becomes null. A capacity or lifetime of 0 becomes null, so 0 gives
         /// null and 500 gives 500. MustBeDeletedAfterPrint is null unless its Specified flag is
         /// set.
@@ -40,10 +41,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                          ? boxValue.BoxFileDeletion
                          : (int?)null,
                 MustBeDeletedAfterSend = (boxValue.BoxSendDocDelete == FaxSendBoxDocDeleteFlg.@true),
-                IsOverwritable = (boxValue.OverWrite == WDC.DocumentBoxInformation.ON_OFF_TYPE.ON),
+                IsOverwritable = (boxValue.OverWrite == ON_OFF_TYPE.ON),
                 SubAddress = boxValue.SubAddress,
                 MustBeDeletedAfterPrint = boxValue.BoxDeleteAfterPrintSpecified
-                                        ? (bool?)(boxValue.BoxDeleteAfterPrint == WDC.DocumentBoxInformation.ON_OFF_TYPE.ON)
+                                        ? (bool?)(boxValue.BoxDeleteAfterPrint == ON_OFF_TYPE.ON)
                                         : null,
                 Domain = boxValue.NWDomain == string.Empty ? null : boxValue.NWDomain
             };
@@ -67,11 +68,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                 BoxCapacity = documentBox.Capacity ?? 0,
                 BoxFileDeletion = documentBox.Lifetime ?? 0,
                 BoxSendDocDelete = (FaxSendBoxDocDeleteFlg)(documentBox.MustBeDeletedAfterSend ? 0 : 1),
-                OverWrite = documentBox.IsOverwritable ? WDC.DocumentBoxInformation.ON_OFF_TYPE.ON : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF,
+                OverWrite = documentBox.IsOverwritable ? ON_OFF_TYPE.ON : ON_OFF_TYPE.OFF,
                 SubAddress = documentBox.SubAddress,
                 BoxDeleteAfterPrint = (documentBox.MustBeDeletedAfterPrint != null)
-                                      ? ((bool)documentBox.MustBeDeletedAfterPrint ? WDC.DocumentBoxInformation.ON_OFF_TYPE.ON : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF)
-                                      : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF,
+                                      ? ((bool)documentBox.MustBeDeletedAfterPrint ? ON_OFF_TYPE.ON : ON_OFF_TYPE.OFF)
+                                      : ON_OFF_TYPE.OFF,
                 BoxDeleteAfterPrintSpecified = (documentBox.MustBeDeletedAfterPrint != null),
                 NWDomain = documentBox.Domain
             };
@@ -81,17 +82,17 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
 
         /// <summary>
         /// A polling box carries no number, owner or password, and its name is always
-        /// "FAX_POLLING_BOX". MustBeDeletedAfterPrint is always true or false here, never null.
+        /// "FaxPollingBox". MustBeDeletedAfterPrint is always true or false here, never null.
         /// </summary>
         public static OBROVIK.Utility.DomainModel.DocumentBox.DocumentBox PollingBoxValueToDocumentBox(PollingBoxValue boxValue)
         {
             var documentBox = new OBROVIK.Utility.DomainModel.DocumentBox.DocumentBox
             {
-                Name = BoxType.FAX_POLLING_BOX.ToString(),
-                Type = BoxType.FAX_POLLING_BOX,
-                MustBeDeletedAfterSend = (boxValue.DeleteSetting == WDC.DocumentBoxInformation.ON_OFF_TYPE.ON),
-                IsOverwritable = (boxValue.OverWrite == WDC.DocumentBoxInformation.ON_OFF_TYPE.ON),
-                MustBeDeletedAfterPrint = boxValue.BoxDeleteAfterPrint == WDC.DocumentBoxInformation.ON_OFF_TYPE.ON
+                Name = BoxType.FaxPollingBox.ToString(),
+                Type = BoxType.FaxPollingBox,
+                MustBeDeletedAfterSend = (boxValue.DeleteSetting == ON_OFF_TYPE.ON),
+                IsOverwritable = (boxValue.OverWrite == ON_OFF_TYPE.ON),
+                MustBeDeletedAfterPrint = boxValue.BoxDeleteAfterPrint == ON_OFF_TYPE.ON
             };
 
             return documentBox;
@@ -105,14 +106,14 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
             var pollingBoxValue = new PollingBoxValue
             {
                 DeleteSetting = documentBox.MustBeDeletedAfterSend
-                                ? WDC.DocumentBoxInformation.ON_OFF_TYPE.ON
-                                : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF,
+                                ? ON_OFF_TYPE.ON
+                                : ON_OFF_TYPE.OFF,
                 OverWrite = documentBox.IsOverwritable
-                            ? WDC.DocumentBoxInformation.ON_OFF_TYPE.ON
-                            : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF,
+                            ? ON_OFF_TYPE.ON
+                            : ON_OFF_TYPE.OFF,
                 BoxDeleteAfterPrint = documentBox.MustBeDeletedAfterPrint != null
-                                      ? (bool)documentBox.MustBeDeletedAfterPrint ? WDC.DocumentBoxInformation.ON_OFF_TYPE.ON : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF
-                                      : WDC.DocumentBoxInformation.ON_OFF_TYPE.OFF,
+                                      ? (bool)documentBox.MustBeDeletedAfterPrint ? ON_OFF_TYPE.ON : ON_OFF_TYPE.OFF
+                                      : ON_OFF_TYPE.OFF,
                 BoxDeleteAfterPrintSpecified = (documentBox.MustBeDeletedAfterPrint != null)
             };
 
@@ -127,32 +128,32 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
             switch (boxKind)
             {
                 case BoxKind.user_box:
-                    return OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.USER_BOX;
+                    return OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.CustomBox;
                 case BoxKind.fax_box:
                     return isSubaddressSupported
-                         ? OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.SUBADDRESS_BOX
-                         : OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.FAX_BOX;
+                         ? OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.SubAddress
+                         : OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.FaxBox;
                 case BoxKind.fax_polling_box:
-                    return OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.FAX_POLLING_BOX;
+                    return OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType.FaxPollingBox;
                 default:
                     throw new ArgumentException("boxKind");
             }
         }
 
         /// <summary>
-        /// FAX_BOX and SUBADDRESS_BOX both map to fax_box. A round trip gives back the original
+        /// FaxBox and SubAddress both map to fax_box. A round trip gives back the original
         /// type only when the same isSubaddressSupported value is used.
         /// </summary>
         public static BoxKind GetBoxKind(OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType boxType)
         {
             switch (boxType)
             {
-                case BoxType.USER_BOX:
+                case BoxType.CustomBox:
                     return BoxKind.user_box;
-                case BoxType.FAX_BOX:
-                case BoxType.SUBADDRESS_BOX:
+                case BoxType.FaxBox:
+                case BoxType.SubAddress:
                     return BoxKind.fax_box;
-                case BoxType.FAX_POLLING_BOX:
+                case BoxType.FaxPollingBox:
                     return BoxKind.fax_polling_box;
                 default:
                     throw new ArgumentException("boxType");
@@ -160,32 +161,32 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
         }
 
         /// <summary>
-        /// user_name maps to LOCAL_DEVICE and group_name maps to NETWORK. Any other value throws.
+        /// user_name maps to Local and group_name maps to Network. Any other value throws.
         /// </summary>
         public static OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode GetBoxOwnerType(BoxValue boxValue)
         {
             switch (boxValue.BoxOwnerType)
             {
                 case WDC.DocumentBoxInformation.OWNER_TYPE.user_name:
-                    return OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.LOCAL_DEVICE;
+                    return OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.Local;
                 case WDC.DocumentBoxInformation.OWNER_TYPE.group_name:
-                    return OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.NETWORK;
+                    return OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.Network;
                 default: throw new ArgumentException("boxValue");
             }
         }
 
         /// <summary>
-        /// Null and NONE are both written as user_name, so they read back as LOCAL_DEVICE.
+        /// Null and Off are both written as user_name, so they read back as Local.
         /// </summary>
         public static WDC.DocumentBoxInformation.OWNER_TYPE GetBoxOwnerType(OBROVIK.Utility.DomainModel.DocumentBox.DocumentBox documentBox)
         {
             switch (documentBox.AuthenticateMode)
             {
                 case null:
-                case OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.NONE:
-                case OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.LOCAL_DEVICE:
+                case OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.Off:
+                case OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.Local:
                     return WDC.DocumentBoxInformation.OWNER_TYPE.user_name;
-                case OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.NETWORK:
+                case OBROVIK.Utility.DomainModel.Device.Enums.AuthenticateMode.Network:
                     return WDC.DocumentBoxInformation.OWNER_TYPE.group_name;
                 default: throw new ArgumentException("documentBox");
             }

@@ -1,11 +1,50 @@
+using AVAILABLE_BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.AVAILABLE_BOX_TYPE;
+using DATE_TIME_ENTRY = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.DATE_TIME_ENTRY;
+using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 using BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.BOX_TYPE;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation {
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
 
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public enum RESULT_CODE_TYPE {
+        
+        SUCCESS,
+        
+        BUSY,
+        
+        BUSY_ANOTHER_OPERATION,
+        
+        SYSTEM_ERROR,
+        
+        ERROR_ACCESS_DENIED,
+        
+        ERROR_INVALID_PARAMETER,
+        
+        ERROR_NOT_SUPPORTED,
+        
+        ERROR_EXIST_SAME_BOX,
+        
+        ERROR_DUPLICATE_BOX,
+        
+        ERROR_INVALID_PASSWORD,
+        
+        ERROR_INVALID_BOX_TYPE,
+        
+        ERROR_INVALID_BOX_NO,
+        
+        ERROR_OUT_OF_RANGE_BOX_NO,
+        
+        ERROR_EXCEEDED_LIMIT_USER_BOX_COUNT,
+        
+        ERROR_BOX_NOT_EMPTY,
+        
+        ERROR_BOX_IS_USING,
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
@@ -51,18 +90,106 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.binary_dataField = value;
             }
         }
+        
+        private string document_nameField;
+        
+        private int data_sizeField;
+        
+        public string document_name {
+            get {
+                return this.document_nameField;
+            }
+            set {
+                this.document_nameField = value;
+            }
+        }
+        
+        public int data_size {
+            get {
+                return this.data_sizeField;
+            }
+            set {
+                this.data_sizeField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class BOX_COMMON_ERROR_INFORMATION_ENTRY {
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class BOX_DOCUMENT_ENTRY {
+        
+        private BOX_DOCUMENT_COMMON_ENTRY commonField;
+        
+        private BOX_DOCUMENT_FORM_TYPE formField;
+        
+        private ON_OFF_TYPE printing_onlyField;
+        
+        private string original_data_typeField;
+        
+        private int data_sizeField;
+        
+        public BOX_DOCUMENT_COMMON_ENTRY common {
+            get {
+                return this.commonField;
+            }
+            set {
+                this.commonField = value;
+            }
+        }
+        
+        public BOX_DOCUMENT_FORM_TYPE form {
+            get {
+                return this.formField;
+            }
+            set {
+                this.formField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE printing_only {
+            get {
+                return this.printing_onlyField;
+            }
+            set {
+                this.printing_onlyField = value;
+            }
+        }
+        
+        public string original_data_type {
+            get {
+                return this.original_data_typeField;
+            }
+            set {
+                this.original_data_typeField = value;
+            }
+        }
+        
+        public int data_size {
+            get {
+                return this.data_sizeField;
+            }
+            set {
+                this.data_sizeField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -97,30 +224,173 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class BOX_IDENTIFICATION_INFORMATION_ENTRY {
+        
+        private BOX_TYPE typeField;
+        
+        private int numberField;
+        
+        private string passwordField;
+        
+        public BOX_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        public int number {
+            get {
+                return this.numberField;
+            }
+            set {
+                this.numberField = value;
+            }
+        }
+        
+        public string password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class BOX_ID_ERROR_INFORMATION_ENTRY {
+        
+        private BOX_IDENTIFICATION_INFORMATION_ENTRY box_idField;
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public BOX_IDENTIFICATION_INFORMATION_ENTRY box_id {
+            get {
+                return this.box_idField;
+            }
+            set {
+                this.box_idField = value;
+            }
+        }
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class BOX_UPDATE_INFORMATION_ENTRY {
+        
+        private BOX_IDENTIFICATION_INFORMATION_ENTRY identificationField;
+        
+        private BOX_INFORMATION_ENTRY informationField;
+        
+        public BOX_IDENTIFICATION_INFORMATION_ENTRY identification {
+            get {
+                return this.identificationField;
+            }
+            set {
+                this.identificationField = value;
+            }
+        }
+        
+        public BOX_INFORMATION_ENTRY information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class DOCUMENT_ERROR_INFORMATION_ENTRY {
+        
+        private string document_nameField;
+        
+        private RESULT_CODE_TYPE resultField;
+        
+        public string document_name {
+            get {
+                return this.document_nameField;
+            }
+            set {
+                this.document_nameField = value;
+            }
+        }
+        
+        public RESULT_CODE_TYPE result {
+            get {
+                return this.resultField;
+            }
+            set {
+                this.resultField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY {
+        
+        private BOX_TYPE box_typeField;
+        
+        private BOX_INDICATOR_ENTRY box_indicatorField;
+        
+        private string box_passwordField;
+        
+        private string document_nameField;
+        
+        public BOX_TYPE box_type {
+            get {
+                return this.box_typeField;
+            }
+            set {
+                this.box_typeField = value;
+            }
+        }
+        
+        public BOX_INDICATOR_ENTRY box_indicator {
+            get {
+                return this.box_indicatorField;
+            }
+            set {
+                this.box_indicatorField = value;
+            }
+        }
+        
+        public string box_password {
+            get {
+                return this.box_passwordField;
+            }
+            set {
+                this.box_passwordField = value;
+            }
+        }
+        
+        public string document_name {
+            get {
+                return this.document_nameField;
+            }
+            set {
+                this.document_nameField = value;
+            }
+        }
     }
     
     public interface IBoxInformationService {
@@ -236,6 +506,40 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
     public partial class POLLINGBOX_INFORMATION_ENTRY {
+        
+        private ON_OFF_TYPE delete_settingField;
+        
+        private ON_OFF_TYPE over_writeField;
+        
+        private bool over_writeSpecifiedField;
+        
+        public ON_OFF_TYPE delete_setting {
+            get {
+                return this.delete_settingField;
+            }
+            set {
+                this.delete_settingField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE over_write {
+            get {
+                return this.over_writeField;
+            }
+            set {
+                this.over_writeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool over_writeSpecified {
+            get {
+                return this.over_writeSpecifiedField;
+            }
+            set {
+                this.over_writeSpecifiedField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -244,11 +548,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class add_boxRequest {
         
-        private string[] informationField;
+        private BOX_INFORMATION_ENTRY[] informationField;
         
         private BOX_TYPE typeField;
         
-        public string[] information {
+        public BOX_INFORMATION_ENTRY[] information {
             get {
                 return this.informationField;
             }
@@ -1247,13 +1551,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class duplicate_documentRequest {
         
-        private string over_writeField;
+        private ON_OFF_TYPE over_writeField;
         
         private DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY sourceField;
         
         private DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY targetField;
         
-        public string over_write {
+        public ON_OFF_TYPE over_write {
             get {
                 return this.over_writeField;
             }
@@ -1314,7 +1618,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
-        private string typeField;
+        private AVAILABLE_BOX_TYPE[] typeField;
         
         public RESULT_CODE_TYPE result {
             get {
@@ -1325,7 +1629,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string type {
+        public AVAILABLE_BOX_TYPE[] type {
             get {
                 return this.typeField;
             }
@@ -1452,6 +1756,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+        
+        private BOX_INFORMATION_ENTRY[] informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public BOX_INFORMATION_ENTRY[] information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -1462,7 +1778,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
-        private string[] detail_informationField;
+        private BOX_INFORMATION_ENTRY[] detail_informationField;
         
         public RESULT_CODE_TYPE result {
             get {
@@ -1473,7 +1789,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string[] detail_information {
+        public BOX_INFORMATION_ENTRY[] detail_information {
             get {
                 return this.detail_informationField;
             }
@@ -1636,7 +1952,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
-        private string preview_dataField;
+        private BINARY_DOCUMENT_ENTRY preview_dataField;
         
         public RESULT_CODE_TYPE result {
             get {
@@ -1647,7 +1963,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string preview_data {
+        public BINARY_DOCUMENT_ENTRY preview_data {
             get {
                 return this.preview_dataField;
             }
@@ -1929,7 +2245,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
-        private string preview_dataField;
+        private BINARY_DOCUMENT_ENTRY preview_dataField;
         
         public RESULT_CODE_TYPE result {
             get {
@@ -1940,7 +2256,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string preview_data {
+        public BINARY_DOCUMENT_ENTRY preview_data {
             get {
                 return this.preview_dataField;
             }
@@ -2001,7 +2317,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private RESULT_CODE_TYPE resultField;
         
-        private string informationField;
+        private POLLINGBOX_INFORMATION_ENTRY informationField;
         
         public RESULT_CODE_TYPE result {
             get {
@@ -2012,7 +2328,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public string information {
+        public POLLINGBOX_INFORMATION_ENTRY information {
             get {
                 return this.informationField;
             }
@@ -2350,13 +2666,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
     public partial class move_documentRequest {
         
-        private string over_writeField;
+        private ON_OFF_TYPE over_writeField;
         
         private DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY sourceField;
         
         private DOCUMENT_IDENTIFICATION_INFORMATION_ENTRY targetField;
         
-        public string over_write {
+        public ON_OFF_TYPE over_write {
             get {
                 return this.over_writeField;
             }
@@ -2732,5 +3048,571 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public partial class BOX_COMMON_ENTRY {
+        
+        private string nameField;
+        
+        private int numberField;
+        
+        private bool numberSpecifiedField;
+        
+        private string ownerField;
+        
+        private OWNER_TYPE owner_typeField;
+        
+        private bool owner_typeSpecifiedField;
+        
+        private string owner_domainField;
+        
+        private BOX_PERMISSION_SETTING_TYPE permission_settingField;
+        
+        private bool permission_settingSpecifiedField;
+        
+        private BOX_TYPE typeField;
+        
+        private bool typeSpecifiedField;
+        
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        public int number {
+            get {
+                return this.numberField;
+            }
+            set {
+                this.numberField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool numberSpecified {
+            get {
+                return this.numberSpecifiedField;
+            }
+            set {
+                this.numberSpecifiedField = value;
+            }
+        }
+        
+        public string owner {
+            get {
+                return this.ownerField;
+            }
+            set {
+                this.ownerField = value;
+            }
+        }
+        
+        public OWNER_TYPE owner_type {
+            get {
+                return this.owner_typeField;
+            }
+            set {
+                this.owner_typeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool owner_typeSpecified {
+            get {
+                return this.owner_typeSpecifiedField;
+            }
+            set {
+                this.owner_typeSpecifiedField = value;
+            }
+        }
+        
+        public string owner_domain {
+            get {
+                return this.owner_domainField;
+            }
+            set {
+                this.owner_domainField = value;
+            }
+        }
+        
+        public BOX_PERMISSION_SETTING_TYPE permission_setting {
+            get {
+                return this.permission_settingField;
+            }
+            set {
+                this.permission_settingField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool permission_settingSpecified {
+            get {
+                return this.permission_settingSpecifiedField;
+            }
+            set {
+                this.permission_settingSpecifiedField = value;
+            }
+        }
+        
+        public BOX_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool typeSpecified {
+            get {
+                return this.typeSpecifiedField;
+            }
+            set {
+                this.typeSpecifiedField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public partial class BOX_INFORMATION_ENTRY {
+        
+        private BOX_COMMON_ENTRY commonField;
+        
+        private string passwordField;
+        
+        private int quota_sizeField;
+        
+        private bool quota_sizeSpecifiedField;
+        
+        private int used_sizeField;
+        
+        private ON_OFF_TYPE auto_document_deleteField;
+        
+        private bool auto_document_deleteSpecifiedField;
+        
+        private int storage_periodField;
+        
+        private bool storage_periodSpecifiedField;
+        
+        private ON_OFF_TYPE over_writeField;
+        
+        private bool over_writeSpecifiedField;
+        
+        private string sub_addressField;
+        
+        private ON_OFF_TYPE delete_after_printedField;
+        
+        private bool delete_after_printedSpecifiedField;
+        
+        public BOX_COMMON_ENTRY common {
+            get {
+                return this.commonField;
+            }
+            set {
+                this.commonField = value;
+            }
+        }
+        
+        public string password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
+        
+        public int quota_size {
+            get {
+                return this.quota_sizeField;
+            }
+            set {
+                this.quota_sizeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool quota_sizeSpecified {
+            get {
+                return this.quota_sizeSpecifiedField;
+            }
+            set {
+                this.quota_sizeSpecifiedField = value;
+            }
+        }
+        
+        public int used_size {
+            get {
+                return this.used_sizeField;
+            }
+            set {
+                this.used_sizeField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE auto_document_delete {
+            get {
+                return this.auto_document_deleteField;
+            }
+            set {
+                this.auto_document_deleteField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool auto_document_deleteSpecified {
+            get {
+                return this.auto_document_deleteSpecifiedField;
+            }
+            set {
+                this.auto_document_deleteSpecifiedField = value;
+            }
+        }
+        
+        public int storage_period {
+            get {
+                return this.storage_periodField;
+            }
+            set {
+                this.storage_periodField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool storage_periodSpecified {
+            get {
+                return this.storage_periodSpecifiedField;
+            }
+            set {
+                this.storage_periodSpecifiedField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE over_write {
+            get {
+                return this.over_writeField;
+            }
+            set {
+                this.over_writeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool over_writeSpecified {
+            get {
+                return this.over_writeSpecifiedField;
+            }
+            set {
+                this.over_writeSpecifiedField = value;
+            }
+        }
+        
+        public string sub_address {
+            get {
+                return this.sub_addressField;
+            }
+            set {
+                this.sub_addressField = value;
+            }
+        }
+        
+        public ON_OFF_TYPE delete_after_printed {
+            get {
+                return this.delete_after_printedField;
+            }
+            set {
+                this.delete_after_printedField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool delete_after_printedSpecified {
+            get {
+                return this.delete_after_printedSpecifiedField;
+            }
+            set {
+                this.delete_after_printedSpecifiedField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public partial class BOX_REFERENCE_ENTRY {
+        
+        private BOX_COMMON_ENTRY commonField;
+        
+        private ACCESS_PERMISSION_TYPE access_permissionField;
+        
+        public BOX_COMMON_ENTRY common {
+            get {
+                return this.commonField;
+            }
+            set {
+                this.commonField = value;
+            }
+        }
+        
+        public ACCESS_PERMISSION_TYPE access_permission {
+            get {
+                return this.access_permissionField;
+            }
+            set {
+                this.access_permissionField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public partial class BOX_INDICATOR_ENTRY {
+        
+        private object ItemField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("number", typeof(int))]
+        public object Item {
+            get {
+                return this.ItemField;
+            }
+            set {
+                this.ItemField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public partial class BOX_DOCUMENT_COMMON_ENTRY {
+        
+        private string nameField;
+        
+        private DATE_TIME_ENTRY register_dateField;
+        
+        private int page_countField;
+        
+        private string paper_sizeField;
+        
+        private BOX_RESOLUTION_TYPE resolutionField;
+        
+        public string name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        public DATE_TIME_ENTRY register_date {
+            get {
+                return this.register_dateField;
+            }
+            set {
+                this.register_dateField = value;
+            }
+        }
+        
+        public int page_count {
+            get {
+                return this.page_countField;
+            }
+            set {
+                this.page_countField = value;
+            }
+        }
+        
+        public string paper_size {
+            get {
+                return this.paper_sizeField;
+            }
+            set {
+                this.paper_sizeField = value;
+            }
+        }
+        
+        public BOX_RESOLUTION_TYPE resolution {
+            get {
+                return this.resolutionField;
+            }
+            set {
+                this.resolutionField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
+    public partial class get_detail_box_informationRequest {
+        
+        private BOX_IDENTIFICATION_INFORMATION_ENTRY[] identification_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("identification_information")]
+        public BOX_IDENTIFICATION_INFORMATION_ENTRY[] identification_information {
+            get {
+                return this.identification_informationField;
+            }
+            set {
+                this.identification_informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
+    public partial class update_box_informationRequest {
+        
+        private BOX_UPDATE_INFORMATION_ENTRY[] informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public BOX_UPDATE_INFORMATION_ENTRY[] information {
+            get {
+                return this.informationField;
+            }
+            set {
+                this.informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
+    public partial class delete_boxRequest {
+        
+        private BOX_IDENTIFICATION_INFORMATION_ENTRY[] identification_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("identification_information")]
+        public BOX_IDENTIFICATION_INFORMATION_ENTRY[] identification_information {
+            get {
+                return this.identification_informationField;
+            }
+            set {
+                this.identification_informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
+    public partial class delete_pollingbox_documentRequest {
+        
+        private string[] nameField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("name")]
+        public string[] name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information", IsNullable=false)]
+    public partial class update_pollingbox_document_informationRequest {
+        
+        private BOX_DOCUMENT_UPDATE_INFORMATION_ENTRY[] document_update_informationField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("document_update_information")]
+        public BOX_DOCUMENT_UPDATE_INFORMATION_ENTRY[] document_update_information {
+            get {
+                return this.document_update_informationField;
+            }
+            set {
+                this.document_update_informationField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public enum OWNER_TYPE {
+        
+        user_name,
+        
+        group_name,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public enum BOX_PERMISSION_SETTING_TYPE {
+        
+        PRIVATE,
+        
+        PUBLIC,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public enum ACCESS_PERMISSION_TYPE {
+        
+        required,
+        
+        not_required,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public enum BOX_DOCUMENT_FORM_TYPE {
+        
+        color,
+        
+        grayscale,
+        
+        monochrome,
+        
+        mixed,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/box_information")]
+    public enum BOX_RESOLUTION_TYPE {
+        
+        [System.Xml.Serialization.XmlEnumAttribute("200x100")]
+        Item200x100,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("200x200")]
+        Item200x200,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("200x400")]
+        Item200x400,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("300x300")]
+        Item300x300,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("400x400")]
+        Item400x400,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("600x600")]
+        Item600x600,
+        
+        [System.Xml.Serialization.XmlEnumAttribute("1200x1200")]
+        Item1200x1200,
+        
+        mixed,
     }
 }

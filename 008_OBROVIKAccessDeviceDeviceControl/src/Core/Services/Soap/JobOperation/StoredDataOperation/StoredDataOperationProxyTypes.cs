@@ -1,10 +1,10 @@
+using BOX_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.BOX_TYPE;
 using CHARACTER_INPUT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.CHARACTER_INPUT_TYPE;
 using FILE_SEPARATION_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.FaxSettings.FILE_SEPARATION_TYPE;
 using IFAX_IMAGE_FILE_FORMAT_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.IFAX_IMAGE_FILE_FORMAT_TYPE;
 using IFAX_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.IFAX_MODE_TYPE;
 using IFAX_SENDING_SIZE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.IFAX_SENDING_SIZE_TYPE;
 using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 using SENDING_MODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.PanelSettings.SENDING_MODE_TYPE;
 #pragma warning disable 1591
 
@@ -12,6 +12,19 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
     using System.CodeDom.Compiler;
     using System.Xml.Serialization;
 
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
+    public enum RESULT_CODE_TYPE {
+        
+        NOERROR,
+        
+        BUSY,
+        
+        BUSY_ANOTHER_OPERATION,
+        
+        ERROR_INVALID_OPERATION,
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
@@ -63,6 +76,39 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
     public partial class BOX_IDENTIFICATION_INFORMATION_ENTRY {
+        
+        private BOX_TYPE typeField;
+        
+        private FILE_INDICATOR_ENTRY indicatorField;
+        
+        private string passwordField;
+        
+        public BOX_TYPE type {
+            get {
+                return this.typeField;
+            }
+            set {
+                this.typeField = value;
+            }
+        }
+        
+        public FILE_INDICATOR_ENTRY indicator {
+            get {
+                return this.indicatorField;
+            }
+            set {
+                this.indicatorField = value;
+            }
+        }
+        
+        public string password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                this.passwordField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -714,6 +760,24 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
             }
             set {
                 this.resultField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/job/stored_data_operation")]
+    public partial class FILE_INDICATOR_ENTRY {
+        
+        private object ItemField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("number", typeof(int))]
+        public object Item {
+            get {
+                return this.ItemField;
+            }
+            set {
+                this.ItemField = value;
             }
         }
     }
