@@ -6,7 +6,8 @@
 //     prtGeneralReset (1.3.6.1.2.1.43.5.1.1.3.1) to 4 or 5 restarts it;
 //   - the SOAP 1.2 operations the SOAP proxies post to http://<address>:<port>/ws/km-wsdl/...:
 //     login_system/logout_system, restart_device/restart_network, the user_list operations
-//     (add/update/delete, search, enumeration, list, count), and for any other "get_X"/"set_X" pair the
+//     (add/update/delete, search, enumeration, list, count), the document box operations (add_box and the
+//     box enumeration: create, get_box_information, destroy), and for any other "get_X"/"set_X" pair the
 //     section X kept per service namespace (a set_X merges the given elements, get_X returns them).
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
 //   With --broadcast (e.g. 127.255.255.255) it also takes SNMP requests sent to that broadcast address
@@ -40,8 +41,10 @@ namespace DeviceHost
             var device = new Device(XDocument.Load(statePath).Root);
             var snmp = new SnmpAgent(device, new IPEndPoint(IPAddress.Parse(address), snmpPort), broadcast == null ? null : IPAddress.Parse(broadcast));
             var soap = new SoapHost(device, address, soapPort);
+            // Both bind before their first await, so the banner says that the listeners are up.
+            Task snmpRun = snmp.RunAsync(), soapRun = soap.RunAsync();
             Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/");
-            Task.WaitAll(snmp.RunAsync(), soap.RunAsync());
+            Task.WaitAll(snmpRun, soapRun);
             return 0;
         }
     }
@@ -536,6 +539,46 @@ namespace DeviceHost
                     _enumerations.Remove(id); _enumerations.Remove(id + ":n");
                     return Answer(success);
                 }
+                case "add_box":
+                {
+                    // A box is kept as the information entry sent; one without a number gets the next free one of its type.
+                    XElement boxes = Section(service, "boxes");
+                    XElement box = Requalify(Param("information"), ns);
+                    XElement common = box.Element(ns + "common") ?? new XElement(ns + "common");
+                    if (common.Parent == null) box.AddFirst(common);
+                    string type = (string)common.Element(ns + "type") ?? (string)Param("type");
+                    common.SetElementValue(ns + "type", type);
+                    var sameType = boxes.Elements().Where(b => (string)b.Element(ns + "common").Element(ns + "type") == type).ToList();
+                    int? number = (int?)common.Element(ns + "number");
+                    if (number != null && sameType.Any(b => (int?)b.Element(ns + "common").Element(ns + "number") == number))
+                        return Answer((string)service.Attribute("exists") ?? "ERROR_EXIST_SAME_BOX");
+                    if (number == null)
+                        common.SetElementValue(ns + "number", sameType.Select(b => (int?)b.Element(ns + "common").Element(ns + "number") ?? 0).DefaultIfEmpty(0).Max() + 1);
+                    if (box.Element(ns + "used_size") == null) box.Add(new XElement(ns + "used_size", 0));
+                    boxes.Add(box);
+                    return Answer(success);
+                }
+                case "create_box_enumeration":
+                {
+                    string type = (string)Param("type");
+                    string id = (++_lastEnumeration).ToString();
+                    _enumerations[id] = new Queue<XElement>(Section(service, "boxes").Elements()
+                        .Where(b => (string)b.Element(ns + "common").Element(ns + "type") == type)
+                        .OrderBy(b => (int?)b.Element(ns + "common").Element(ns + "number") ?? 0)
+                        .Select(b => new XElement(b)));
+                    return Answer(success, new XElement(ns + "enumeration", id));
+                }
+                case "get_box_information":
+                {
+                    string id = (string)Param("enumeration");
+                    if (id == null || !_enumerations.TryGetValue(id, out Queue<XElement> queue)) return Answer(notFound);
+                    var page = new List<XElement>();
+                    while (queue.Count > 0) page.Add(queue.Dequeue());
+                    return Answer(success, page);
+                }
+                case "destroy_box_enumeration":
+                    _enumerations.Remove((string)Param("enumeration") ?? "");
+                    return Answer(success);
             }
 
             if (name.StartsWith("set_"))
