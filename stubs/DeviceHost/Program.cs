@@ -8,13 +8,21 @@
 //     login_system/logout_system, restart_device/restart_network, the user_list operations
 //     (add/update/delete, search, enumeration, list, count), the document box operations (add_box and the
 //     box enumeration: create, get_box_information, destroy), and for any other "get_X"/"set_X" pair the
-//     section X kept per service namespace (a set_X merges the given elements, get_X returns them).
+//     section X kept per service namespace (a set_X merges the given elements, get_X returns them);
+//     the installed extension applications are listed (count and enumeration) from the service's
+//     "applications" section;
+//   - the same SOAP operations over HTTPS on the secure port (TLS with a self-signed certificate made at
+//     start, each connection handed on to the plain listener), as the code that forces SSL calls them.
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
 //   With --broadcast (e.g. 127.255.255.255) it also takes SNMP requests sent to that broadcast address
 //   and answers them from its own address, as a device on a subnet answers a discovery sweep.
-// Usage: DeviceHost [--address 127.0.0.1] [--broadcast addr] [--snmp-port 161] [--soap-port 9090] [--state file]
+// Usage: DeviceHost [--address 127.0.0.1] [--broadcast addr] [--snmp-port 161] [--soap-port 9090] [--soap-tls-port 9091] [--state file]
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Linq;
 
@@ -25,7 +33,7 @@ namespace DeviceHost
         public static int Main(string[] args)
         {
             string address = "127.0.0.1", broadcast = null, statePath = Path.Combine(AppContext.BaseDirectory, "device-state.xml");
-            int snmpPort = 161, soapPort = 9090;
+            int snmpPort = 161, soapPort = 9090, soapTlsPort = 9091;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -34,6 +42,7 @@ namespace DeviceHost
                     case "--broadcast": broadcast = args[i + 1]; break;
                     case "--snmp-port": snmpPort = int.Parse(args[i + 1]); break;
                     case "--soap-port": soapPort = int.Parse(args[i + 1]); break;
+                    case "--soap-tls-port": soapTlsPort = int.Parse(args[i + 1]); break;
                     case "--state": statePath = args[i + 1]; break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
@@ -41,10 +50,11 @@ namespace DeviceHost
             var device = new Device(XDocument.Load(statePath).Root);
             var snmp = new SnmpAgent(device, new IPEndPoint(IPAddress.Parse(address), snmpPort), broadcast == null ? null : IPAddress.Parse(broadcast));
             var soap = new SoapHost(device, address, soapPort);
-            // Both bind before their first await, so the banner says that the listeners are up.
-            Task snmpRun = snmp.RunAsync(), soapRun = soap.RunAsync();
-            Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/");
-            Task.WaitAll(snmpRun, soapRun);
+            var soapTls = new TlsFront(address, soapTlsPort, soapPort);
+            // All bind before their first await, so the banner says that the listeners are up.
+            Task snmpRun = snmp.RunAsync(), soapRun = soap.RunAsync(), soapTlsRun = soapTls.RunAsync();
+            Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/ and https://{address}:{soapTlsPort}/");
+            Task.WaitAll(snmpRun, soapRun, soapTlsRun);
             return 0;
         }
     }
@@ -376,6 +386,53 @@ namespace DeviceHost
         }
     }
 
+    /// <summary>The secure port: TLS with a self-signed certificate, each connection passed on to the plain SOAP listener.</summary>
+    public sealed class TlsFront
+    {
+        private readonly TcpListener _listener;
+        private readonly IPEndPoint _plain;
+        private readonly X509Certificate2 _certificate;
+
+        public TlsFront(string address, int port, int plainPort)
+        {
+            _listener = new TcpListener(IPAddress.Parse(address), port);
+            _plain = new IPEndPoint(IPAddress.Parse(address), plainPort);
+            var request = new CertificateRequest($"CN={address}", RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            _certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(1));
+        }
+
+        public async Task RunAsync()
+        {
+            _listener.Start();
+            while (true)
+            {
+                TcpClient client = await _listener.AcceptTcpClientAsync();
+                _ = Task.Run(() => ServeAsync(client));
+            }
+        }
+
+        private async Task ServeAsync(TcpClient client)
+        {
+            using (client)
+            using (var tls = new SslStream(client.GetStream()))
+            using (var plain = new TcpClient())
+            {
+                try
+                {
+                    await tls.AuthenticateAsServerAsync(_certificate);
+                    await plain.ConnectAsync(_plain);
+                    NetworkStream inner = plain.GetStream();
+                    // Either side closing ends the connection.
+                    await Task.WhenAny(tls.CopyToAsync(inner), inner.CopyToAsync(tls));
+                }
+                catch (Exception ex) when (ex is IOException || ex is SocketException || ex is AuthenticationException)
+                {
+                    Console.Error.WriteLine("tls: " + ex.Message);
+                }
+            }
+        }
+    }
+
     /// <summary>The device's SOAP 1.2 web services over plain HTTP.</summary>
     public sealed class SoapHost
     {
@@ -513,16 +570,19 @@ namespace DeviceHost
                     return found == null ? Answer(notFound) : Answer(success, new XElement(ns + "user_information", found.Elements()));
                 }
                 case "get_user_information_count":
-                    return Answer(success, new XElement(ns + "count", Section(service, "users").Elements().Count()));
+                case "get_hypas_application_count":
+                    return Answer(success, new XElement(ns + "count", Section(service, ListOf(name)).Elements().Count()));
                 case "create_user_information_enumeration":
+                case "create_hypas_application_enumeration":
                 {
                     string id = (++_lastEnumeration).ToString();
-                    _enumerations[id] = new Queue<XElement>(Section(service, "users").Elements().Select(u => new XElement(u)));
+                    _enumerations[id] = new Queue<XElement>(Section(service, ListOf(name)).Elements().Select(u => new XElement(u)));
                     int number = (int?)Param("number") ?? 0;
                     _enumerations[id + ":n"] = new Queue<XElement>(new[] { new XElement("n", number) });
                     return Answer(success, new XElement(ns + "enumeration", id));
                 }
                 case "get_user_information_list":
+                case "get_hypas_application_list":
                 {
                     string id = (string)Param("enumeration");
                     if (id == null || !_enumerations.TryGetValue(id, out Queue<XElement> queue)) return Answer(notFound);
@@ -531,9 +591,10 @@ namespace DeviceHost
                     while (queue.Count > 0 && (number <= 0 || page.Count < number)) page.Add(queue.Dequeue());
                     // The page that empties the enumeration (or an empty one) says so; the client reads until then.
                     return Answer(queue.Count == 0 ? (string)service.Attribute("end-of-list") ?? success : success,
-                        page.Select(u => new XElement(ns + "user_information", u.Elements())));
+                        page.Select(u => new XElement(ns + u.Name.LocalName, u.Elements())));
                 }
                 case "destroy_user_information_enumeration":
+                case "destroy_hypas_application_enumeration":
                 {
                     string id = (string)Param("enumeration") ?? "";
                     _enumerations.Remove(id); _enumerations.Remove(id + ":n");
@@ -612,6 +673,9 @@ namespace DeviceHost
             des.Key = key;
             return Convert.ToBase64String(des.EncryptEcb(Encoding.UTF8.GetBytes(password), System.Security.Cryptography.PaddingMode.PKCS7));
         }
+
+        /// <summary>The section an enumerated list operation walks: the users or the installed applications.</summary>
+        private static string ListOf(string operation) => operation.Contains("hypas_application") ? "applications" : "users";
 
         private static XElement Section(XElement service, string name)
         {

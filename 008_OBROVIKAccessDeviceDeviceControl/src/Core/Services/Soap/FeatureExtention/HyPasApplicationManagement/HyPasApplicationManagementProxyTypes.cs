@@ -77,6 +77,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.FeatureExtent
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/extension/hypas_application_management")]
     public enum IMAGE_FILE_FORMAT_TYPE {
+        
+        PNG,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
