@@ -184,23 +184,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
         /// </summary>
         public RESULT_CODE_TYPE get_result_code(int errorCode)
         {
-            switch (errorCode)
-            {
-                case 0:
-                    return RESULT_CODE_TYPE.SUCCESS;
-                case 2:
-                    return RESULT_CODE_TYPE.OVERLAPED_ID_ERROR;
-                case 3:
-                    return RESULT_CODE_TYPE.INVALID_VALUE_ERROR;
-                case 6:
-                    return RESULT_CODE_TYPE.NOT_SUPPORTED_ERROR;
-                case 35:
-                    return RESULT_CODE_TYPE.ACCESS_ERROR;
-                case 36:
-                    return RESULT_CODE_TYPE.REMAINING_DOCUMENT_ERROR;
-                default:
-                    return RESULT_CODE_TYPE.INDIVIDUAL_ERROR;
-            }
+            return DocumentBoxControllerWC3.ResultCodeOf(errorCode);
         }
 
         private T Post<T>(string operation, string userName, string userPassword, params SoapValue[] parameters)

@@ -228,6 +228,11 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
         /// <returns>Error code</returns>
         public RESULT_CODE_TYPE get_result_code(int errorCode)
         {
+            return ResultCodeOf(errorCode);
+        }
+
+        internal static RESULT_CODE_TYPE ResultCodeOf(int errorCode)
+        {
             switch (errorCode)
             {
                 case 0:
