@@ -1,6 +1,6 @@
 using System;
 using OBROVIK.DataAccess.DbManager;
-using OBROVIK.DataAccess.DbManager.Abstract;
+using OBROVIK.DataAccess.DbController.Manager.Abstract;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 
@@ -14,8 +14,8 @@ namespace OBROVIK.Utility.Troubleshooting.Common
         }
 
         /// <summary>
-        /// A local setup always maps to GarmeLinDb. A web setup maps to GarmeLinDb only when its
-        /// settings name GarmeLinDb, and to IdentityDefDb otherwise. Undefined and unknown types
+        /// An internal database always maps to FIREBIRD. An external one maps to FIREBIRD only when
+        /// its settings name FIREBIRD, and to MSSQL otherwise. Undefined and unknown types
         /// throw.
         /// </summary>
         public static DatabaseName GetDatabaseName(DatabaseSettings dbSettings)
@@ -24,19 +24,19 @@ namespace OBROVIK.Utility.Troubleshooting.Common
             DatabaseName dbName = 0;
             switch (dbSettings.DatabaseType)
             {
-                case DatabaseType.NotDefined:
+                case DatabaseType.NONE:
                     throw new InvalidOperationException("The database name could not be determined for the undefined database type.");
-                case DatabaseType.WbtLocal:
-                    dbName = DatabaseName.GarmeLinDb;
+                case DatabaseType.INTERNAL:
+                    dbName = DatabaseName.FIREBIRD;
                     break;
-                case DatabaseType.WbtWeb:
-                    if (DatabaseName.GarmeLinDb == dbSettings.DatabaseName)
+                case DatabaseType.EXTERNAL:
+                    if (DatabaseName.FIREBIRD == dbSettings.DatabaseName)
                     {
-                        dbName = DatabaseName.GarmeLinDb;
+                        dbName = DatabaseName.FIREBIRD;
                     }
                     else
                     {
-                        dbName = DatabaseName.IdentityDefDb;
+                        dbName = DatabaseName.MSSQL;
                     }
                     break;
                 default:

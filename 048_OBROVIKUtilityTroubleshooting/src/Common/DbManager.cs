@@ -202,8 +202,8 @@ namespace OBROVIK.Utility.Troubleshooting.Common
         }
 
         /// <summary>
-        /// The handler is created lazily from the database name: GarmeLinDb gets the Firebird
-        /// handler and IdentityDefDb the SQL Server one. If the name cannot be resolved, this
+        /// The handler is created lazily from the database name: FIREBIRD gets the Firebird
+        /// handler and MSSQL the SQL Server one. If the name cannot be resolved, this
         /// returns null and resolution is retried on the next call.
         /// </summary>
         private IKdbHandler GetHandler()
@@ -216,8 +216,8 @@ namespace OBROVIK.Utility.Troubleshooting.Common
                     dbName = DbFactory.GetDatabaseName(_databaseSettings);
                     switch (dbName)
                     {
-                        case DatabaseName.GarmeLinDb: _handler = new FirebirdHandler(); break;
-                        case DatabaseName.IdentityDefDb: _handler = new MsSqlHandler(); break;
+                        case DatabaseName.FIREBIRD: _handler = new FirebirdHandler(); break;
+                        case DatabaseName.MSSQL: _handler = new MsSqlHandler(); break;
                         default: return null;
                     }
                 }

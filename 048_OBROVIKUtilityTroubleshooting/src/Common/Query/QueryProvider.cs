@@ -16,12 +16,12 @@ namespace OBROVIK.Utility.Troubleshooting.Common.Query
             IQueryProvider? queryProvider = null;
             switch (dbSettings.DatabaseType)
             {
-                case DatabaseType.kdb:
+                case DatabaseType.INTERNAL:
                     queryProvider = (IQueryProvider)Activator.CreateInstance(typeof(TFirebirdQueryProvider));
                     break;
-                case DatabaseType.mssql:
-                    // ASSCommonDB is given the Firebird provider even under the mssql type.
-                    if (DatabaseName.ASSCommonDB == dbSettings.DatabaseName)
+                case DatabaseType.EXTERNAL:
+                    // A Firebird database is given the Firebird provider even under the external type.
+                    if (DatabaseName.FIREBIRD == dbSettings.DatabaseName)
                         queryProvider = (IQueryProvider)Activator.CreateInstance(typeof(TFirebirdQueryProvider));
                     else
                         queryProvider = (IQueryProvider)Activator.CreateInstance(typeof(TMsSqlQueryProvider));
