@@ -69,6 +69,13 @@ namespace OBROVIK.AccessDevice.DeviceController
 		/// </summary>
 		public const int VALUE_ERROR = - 2;
 		public const int VALUE_UNKNOWN = - 1;
+
+		/// <summary> Error codes of getError() that callers compare by name
+		/// </summary>
+		public enum CUSTOM_ERROR
+		{
+			NONE = Operator_Fields.OP_NO_ERROR
+		}
 		
 		// Variables
 		protected int error;

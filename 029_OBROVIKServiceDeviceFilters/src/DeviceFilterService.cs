@@ -9,15 +9,16 @@ namespace OBROVIK.Service.Device.Filters
     using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap;
     using OBROVIK.DataAccess.Data.Abstract;
     using OBROVIK.Utility.DomainModel.Device.Enums;
+    using OBROVIK.Utility.DomainModel.TaskManager;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
     using OBROVIK.Utility.Ioc;
     using OBROVIK.Worker.Base.Models;
     using Microsoft.Extensions.Logging;
     using OBROVIK.AccessDevice.CertificateController.ModelHandling;
+    using ModelHandler = OBROVIK.AccessDevice.CertificateController.ModelHandling.ModelHandler;
     using OBROVIK.Service.Device.Filters.Abstract;
     using OBROVIK.Utility.DomainModel.Device;
     using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Authentication;
-    using OBROVIK.Utility.Logging;
     using System.Threading.Tasks;
     using OBROVIK.Utility.DomainModel.Device.Filtter;
     using OBROVIK.AccessDevice.DeviceController.Extensions;
@@ -575,7 +576,7 @@ namespace OBROVIK.Service.Device.Filters
 
             // A locally attached device returns above with only DeviceId set. Any other device
             // gets TCP send and home page support, even when it is not Jalrovik.
-            result.isTcpSendDataSupported = true;
+            result.IsTcpSendDataSupported = true;
             result.IsDeviceHomePageSupported = true;
 
             if (!device.FilterInfo.IsJalrovik())

@@ -1,7 +1,6 @@
 using System;
 using OBROVIK.AccessDevice.DeviceController;
 using System.Collections.Concurrent;
-using OBROVIK.AccessDevice.DeviceController.Scanner;
 using OBROVIK.Utility.DomainModel.Device;
 using System.Collections.Generic;
 using OBROVIK.AccessDevice.DeviceController.Extensions;

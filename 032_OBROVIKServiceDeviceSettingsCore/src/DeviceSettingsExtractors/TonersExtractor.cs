@@ -6,7 +6,6 @@ using OBROVIK.Utility.DomainModel.Device;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using OBROVIK.Utility.Ioc.Ext;
 
 namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
 {

@@ -8,7 +8,6 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
     using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.Linq;
-    using OBROVIK.Utility.Ioc.Ext;
     using System;
 
     /// <summary>

@@ -10,7 +10,6 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
 
     using System.Collections.Concurrent;
     using System.Collections.Generic;
-    using OBROVIK.Utility.Ioc.Ext;
 
     /// <summary>
     /// Reads WiFi support, network name, connection state and signal strength from properties

@@ -5,6 +5,7 @@ namespace OBROVIK.Worker.Base.Models
         Succeed = 2,
         Failed = 3,
         Succeed_Skipped_Not_Applicable = 7,
-        CredentialsMissing
+        CredentialsMissing,
+        Error = Failed
     }
 }

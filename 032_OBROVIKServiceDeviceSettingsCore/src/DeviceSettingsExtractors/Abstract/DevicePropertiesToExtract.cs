@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using OBROVIK.Utility.DomainModel.DeviceSettings.Properties;
 
 
 

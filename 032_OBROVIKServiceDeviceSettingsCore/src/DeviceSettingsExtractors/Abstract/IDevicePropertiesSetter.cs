@@ -1,4 +1,3 @@
-using OBROVIK.AccessDevice.DeviceController.Enums;
 
 namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors.Abstract
 {

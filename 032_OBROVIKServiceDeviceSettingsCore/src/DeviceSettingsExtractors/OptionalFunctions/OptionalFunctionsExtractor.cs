@@ -8,7 +8,6 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors.OptionalFu
     using OBROVIK.Utility.DomainModel.Device.OptionalsFunctions;
     using System;
     using System.Collections.Generic;
-    using Utility.Ioc.Ext;
 
     /// <summary>
     /// Reads the function kits enabled on a device through a model-specific controller, logging in

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using OBROVIK.AccessDevice.DeviceController;
-using OBROVIK.AccessDevice.DeviceController.Scanner;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 namespace OBROVIK.Service.DeviceSettingsCore.ResultConverters.Abstract

@@ -25,9 +25,12 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         RICOH = 0x40,
         GDI2 = 0x80,
         GDI3 = 0x100,
+        Fox = 0x200,
+        Neo = 0x400,
+        Pegasus = 0x800,
         /// <summary>
-        /// All = 0x1FF, nine bits; a new generation bit must be added here too.
+        /// All = 0xFFF, twelve bits; a new generation bit must be added here too.
         /// </summary>
-        All = SF | WC1 | WC2Falcon3 | WC2Stratos | WC3Cassiopeia | WC3Saturn | RICOH | GDI2 | GDI3,
+        All = SF | WC1 | WC2Falcon3 | WC2Stratos | WC3Cassiopeia | WC3Saturn | RICOH | GDI2 | GDI3 | Fox | Neo | Pegasus,
     }
 }

@@ -15,6 +15,8 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [EnumMember]
         Good = 2,
         [EnumMember]
-        Excellent = 3
+        Excellent = 3,
+        Unknown = None,
+        Weak = Fair
     }
 }

@@ -1662,5 +1662,22 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         #endregion
 
         CredentialsMissing,
+
+        // Names the device filters (029) and the settings result converters (032) use.
+        Ok = Empty,
+        NoConnection = DeviceIsNotConnected,
+        SingleResponseError = UnexpectedDeviceResponse,
+        Communication = ConnectionError,
+        CommunicationError = DeviceCommunicationError,
+        SslError = DeviceCommunicationError,
+        Unauthorized = AuthenticationError,
+        NotSupported = Setting_UnsupportedSetting,
+        ReadOnly = Setting_Readonly,
+        SkippedByConstrain = Setting_SkippedSetting,
+        CapabilityError = Device_DeviceSettingsCapabilityError,
+        JSONResultDeviceError = OperationIsNotSupported,
+        BadInputParams = InvalidDeviceId,
+        JSONResultDeleted = DeviceIsDeleted,
+        LocalDeviceAgent = DeviceIsConnectedViaLocalDeviceAgent,
     }
 }

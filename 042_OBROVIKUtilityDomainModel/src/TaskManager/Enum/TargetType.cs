@@ -15,6 +15,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         File,
         Host,
         List,
-        Device = DeviceId
+        Device = DeviceId,
+        DeviceGroup = View
     }
 }

@@ -691,6 +691,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
             CAP_001_Administration_1,
             CAP_001_Administration_2,
             CAP_100_Network,
+            /// <summary> Admin service class: its version is the one the restart needs (FunctionCode.RESTART_DEVICE) </summary>
+            SERVICECLASS_ADMIN = RestartDevice,
+            /// <summary> k.mwsdl LAN: the network settings version </summary>
+            KM_LAN = NetworkSettings,
         }
     }
 }
