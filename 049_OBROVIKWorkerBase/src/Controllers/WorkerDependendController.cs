@@ -52,6 +52,7 @@ namespace OBROVIK.Worker.Base.Controllers
         }
 
         [Route("notify-operation-requested")]
+        [AllowAnonymous] // the task manager calls it server to server, with no session
         [Produces(typeof(OkResult))]
         [HttpPost]
         [Versions(new string[] { "v0.8" })]

@@ -47,7 +47,7 @@ namespace App.Tasks
             // returns true, so the name says success.
             OperationStatus status = details.DeviceOperations.SelectMany(d => d.OperationDetails)
             .Select(d => d.Status)
-            .All(d => d == OperationStatus.Success) ? OperationStatus.Success : OperationStatus.Error;
+            .All(d => d == OperationStatus.Succeed) ? OperationStatus.Succeed : OperationStatus.Failed;
 
             var localizedStatus = GetLocalized(status);
 

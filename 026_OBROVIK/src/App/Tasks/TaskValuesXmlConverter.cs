@@ -69,12 +69,12 @@ namespace App.Tasks
 			string retries = this.GetElementValue(xml, "Retries");
 			if (!string.IsNullOrEmpty(retries))
 			{
-				request.Retries = new int?(System.Convert.ToInt32(retries));
+				request.Retries = System.Convert.ToInt32(retries);
 			}
 			string interval = this.GetElementValue(xml, "RetryInterval");
 			if (!string.IsNullOrEmpty(interval))
 			{
-				request.RetryInterval = new int?(System.Convert.ToInt32(interval));
+				request.RetryInterval = System.Convert.ToInt32(interval);
 			}
 			string trackedProperty = this.GetElementValue(xml, "TrackedProperty");
 			if (!string.IsNullOrEmpty(trackedProperty))

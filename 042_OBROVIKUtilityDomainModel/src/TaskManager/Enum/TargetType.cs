@@ -15,6 +15,9 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         File,
         Host,
         List,
+        Network,
+        Zone,
+        ZoneGroup,
         Device = DeviceId
     }
 }

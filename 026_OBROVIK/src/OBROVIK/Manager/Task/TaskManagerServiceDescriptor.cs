@@ -11,7 +11,7 @@ namespace OBROVIK.Manager.Task {
 		{
 			get
 			{
-				return OBROVIK.Utility.DomainModel.Service.ServiceName.Task;
+				return OBROVIK.Utility.DomainModel.Service.ServiceName.TaskManager;
 			}
 		}
 		public override IEnumerable<OperationType> Operations

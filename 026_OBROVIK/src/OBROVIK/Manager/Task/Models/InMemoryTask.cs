@@ -48,7 +48,7 @@ namespace OBROVIK.Manager.Task.Models
 		        Type = type;
 		        Status = OperationState.Pending;
 		        Id = -1;
-		        Kind = isPersistent ? OperationKind.Design : OperationKind.Common;
+		        Kind = isPersistent ? OperationKind.Persistant : OperationKind.Temporary;
 	        }
         }
 

@@ -4,10 +4,7 @@ namespace OBROVIK.Manager.Task.Output
     using System.Data;
     using System.Linq;
     using OBROVIK.DataAccess.Data.Abstract;
-    using OBROVIK.DataAccess.Data.DB;
     using OBROVIK.DataAccess.Data.FileStorage;
-    using OBROVIK.Utility.DomainModel.Bulk.SCEPSettings.MultiSet;
-    using OBROVIK.Utility.DomainModel.Database;
     using OBROVIK.Utility.DomainModel.Service;
     using OBROVIK.Utility.DomainModel.TaskManager;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;

@@ -4,10 +4,7 @@ namespace OBROVIK.Manager.Task.Output
     using System.Data;
     using System.Linq;
     using OBROVIK.DataAccess.Data.Abstract;
-    using OBROVIK.DataAccess.Data.DB;
     using OBROVIK.DataAccess.Data.FileStorage;
-    using OBROVIK.Utility.DomainModel.Bulk.SCEPSettings.MultiSet;
-    using OBROVIK.Utility.DomainModel.Database;
     using OBROVIK.Utility.DomainModel.TaskManager;
     using OBROVIK.Utility.DomainModel.TaskManager.Enum;
     using OBROVIK.Utility.DomainModel.TaskManager.Util;
@@ -58,7 +55,7 @@ namespace OBROVIK.Manager.Task.Output
             // The task counts as Success only if every operation of every entry succeeded; one
             // failure marks it Error. With no operations at all All returns true, so it counts as
             // Success.
-            OperationStatus taskStatus = (details.DeviceOperations.SelectMany(op => op.OperationDetails).Select(op => op.Status).All(s => s == OperationStatus.Success)) ? OperationStatus.Success : OperationStatus.Error;
+            OperationStatus taskStatus = (details.DeviceOperations.SelectMany(op => op.OperationDetails).Select(op => op.Status).All(s => s == OperationStatus.Succeed)) ? OperationStatus.Succeed : OperationStatus.Failed;
             string taskStatusInfo = GetLocalized(taskStatus);
 
             string finishTime = string.Empty;

@@ -9,7 +9,6 @@ using OBROVIK.DataAccess.Data;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Manager.Task.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
-using OBROVIK.Utility.DomainModel.TaskManager.Exception;
 using OBROVIK.Utility.DomainModel.TaskManager.Util;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
@@ -24,7 +23,7 @@ namespace OBROVIK.Manager.Task.Scheduler
     /// </summary>
     public class CleanupJob : IClusteredJob 
     {
-        public ClusteredSchedulerType Scheduler { get { return ClusteredSchedulerType.InMemory;} }
+        public ClusteredSchedulerType Scheduler { get { return ClusteredSchedulerType.TaskScheduler;} }
 
         public async System.Threading.Tasks.Task Execute(Quartz.IJobExecutionContext context)
         {

@@ -4,17 +4,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using OBROVIK.Manager.Task.Service.Abstract;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.Utility.DomainModel.Service.DeviceCommunication;
 using OBROVIK.Utility.DomainModel.Service;
 using Quartz;
-using OBROVIK.DataAccess.Data.Task.Service;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Scheduler.Environment;
 using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Common.Model;
 using OBROVIK.Manager.Task.Scheduler.Abstract;
-using OBROVIK.Manager.Task.Util;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using Newtonsoft.Json;
@@ -29,7 +26,7 @@ namespace OBROVIK.Manager.Task.Scheduler
     /// </summary>
     public class RecurringJob : IClusteredJob
     {
-        public ClusteredSchedulerType Scheduler { get { return ClusteredSchedulerType.InMemory; } }
+        public ClusteredSchedulerType Scheduler { get { return ClusteredSchedulerType.TaskScheduler; } }
 
         public async System.Threading.Tasks.Task Execute(Quartz.IJobExecutionContext context)
         {
@@ -62,7 +59,7 @@ namespace OBROVIK.Manager.Task.Scheduler
 
                 // When any target is a view group, only the first target is mapped, even if that
                 // first target is not the view group.
-                if (scheduleTaskRequest.Targets.Any(b => b.TargetType == OBROVIK.Utility.DomainModel.TaskManager.Enum.TargetType.ViewGroup))
+                if (scheduleTaskRequest.Targets.Any(b => b.TargetType == OBROVIK.Utility.DomainModel.TaskManager.Enum.TargetType.View))
                 {
                     var firstTarget = scheduleTaskRequest.Targets.FirstOrDefault();
                     int viewGroupId = int.Parse(firstTarget.Target.ToString()); // Since in schedule task there should only be one target group

@@ -13,7 +13,7 @@ namespace OBROVIK.Manager.Task.Scheduler
     /// </summary>
     public class TaskJob : IClusteredJob
     {
-        public ClusteredSchedulerType Scheduler { get { return ClusteredSchedulerType.InMemory; } }
+        public ClusteredSchedulerType Scheduler { get { return ClusteredSchedulerType.TaskScheduler; } }
 
         public async System.Threading.Tasks.Task Execute(Quartz.IJobExecutionContext context)
         {

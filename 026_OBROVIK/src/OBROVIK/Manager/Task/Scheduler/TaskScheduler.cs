@@ -33,7 +33,7 @@ namespace OBROVIK.Manager.Task.Scheduler
         {
             var schedule = new JobSchedule
             {
-                Type = taskJob.Immediate ? ScheduleType.Immediate : ScheduleType.OneTime,
+                Type = taskJob.Immediate ? ScheduleType.OneTimeImmediate : ScheduleType.OneTime,
                 JobStartTime = taskJob.TaskScheduledTime
             };
 
@@ -56,7 +56,7 @@ namespace OBROVIK.Manager.Task.Scheduler
             var dataAccess = IoC.Instance().Get<ICommonDataAccess>();
             // The count and the later insert are separate steps, so two callers running together
             // can both see zero.
-            var CleanupJobCount = dataAccess.GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.CleanupTasks);
+            var CleanupJobCount = dataAccess.GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.TaskTableCleanup);
 
             _logger.LogDebug($"CreateCleanupJob(): Found {CleanupJobCount} existing cleanup jobs");
 
@@ -68,7 +68,7 @@ namespace OBROVIK.Manager.Task.Scheduler
 
             var schedule = new JobSchedule
             {
-                Type = ScheduleType.Recurring,
+                Type = ScheduleType.CustomRepeating,
                 JobStartTime = System.DateTime.UtcNow.AddMinutes(TaskSchedulerConstants.CleanupTaskDelay),
                 RepetitionInterval = new System.TimeSpan(5, 0, 0, 0)
             };
@@ -84,7 +84,7 @@ namespace OBROVIK.Manager.Task.Scheduler
 
             var systemLevelQuartzJob = new SystemLevelQuartzJob
             {
-                QuartzJobType = SystemLevelQuartzJobType.CleanupTasks,
+                QuartzJobType = SystemLevelQuartzJobType.TaskTableCleanup,
                 QuartzJobID = jobId,
                 Timestamp = System.DateTime.UtcNow.AddMinutes(TaskSchedulerConstants.CleanupTaskDelay)
             };

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Service;
-using OBROVIK.Utility.DomainModel.Service.Schedule;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Scheduler.Environment.Models;
 

@@ -43,6 +43,7 @@ namespace OBROVIK.Manager.Task.Service
     using OBROVIK.Utility.Communication.Helpers;
     using Microsoft.Extensions.Caching.Memory;
     using System.Globalization;
+    using OperationResult = OBROVIK.Utility.DomainModel.TaskManager.OperationResult;
 
     /// <summary>
     /// Task Service
@@ -91,7 +92,7 @@ namespace OBROVIK.Manager.Task.Service
             // query is not limited by devices.
             if (request.TaskType == TaskTypeConstant.DeviceView && request.ViewId.HasValue)
             {
-                var device = registryClient.GetService(ServiceName.Device).Result;
+                var device = registryClient.GetService(ServiceName.DeviceService).Result;
                 deviceIds = PostHelper.GetRequestParams<IEnumerable<DeviceRow>>(
                     DeviceRoutes.DeviceRouteHelper(device.ServiceEndpoint.ToString(), "devices"),
                     new Dictionary<string, string>() { { "viewId", request.ViewId.ToString() } }
@@ -238,7 +239,7 @@ namespace OBROVIK.Manager.Task.Service
                 try
                 {
                     this.logger.LogDebug($"Notify {service.ServiceName} for operation [{firstOperation.ToString()}]");
-                    await PostHelper.PostRequest(WorkerDependentRoutes.GetNotifyOperationRouteWithParam(service.ServiceEndpoint.ToString(), firstOperation.ToString()), firstOperation);
+                    await PostHelper.PostRequest(WorkerDependentRoutes.GetNotifyOperationRequestedRoute(service.ServiceEndpoint.ToString()), firstOperation);
                 }
                 catch (Exception)
                 {
@@ -248,7 +249,7 @@ namespace OBROVIK.Manager.Task.Service
             }
 
             this.logger.LogDebug("Updating the task status and start time");
-            taskTableService.UpdateTaskStatusStartTime(taskId, (int)Status.InProgress);
+            taskTableService.UpdateTaskStatusStartTime(taskId, (int)Status.Processing);
             this.logger.LogDebug("Setting Notification in InMemory Manager");
             // The flag is set after the posts, so the same first operation type is not announced
             // again by NotifyOperationFinished.
@@ -263,7 +264,7 @@ namespace OBROVIK.Manager.Task.Service
         /// <returns>List of device Ids</returns>
         public List<string> GetDeviceIdsForView(string viewId)
         {
-            var device = registryClient.GetService(ServiceName.Device).Result;
+            var device = registryClient.GetService(ServiceName.DeviceService).Result;
             IEnumerable<string> deviceIds = PostHelper.GetRequestParams<IEnumerable<DeviceRow>>(
                     DeviceRoutes.DeviceRouteHelper(device.ServiceEndpoint.ToString(), "devices"),
                     new Dictionary<string, string>() { { "viewId", viewId } }
@@ -356,13 +357,13 @@ namespace OBROVIK.Manager.Task.Service
             }
 
             triggerRequest.triggerSettings = (int)triggerDefinition.TriggerSetting;
-            if (triggerDefinition.TriggerSetting == TriggerSettings.Alarm)
+            if (triggerDefinition.TriggerSetting == TriggerSettings.OnEveryOccurrence)
             {
                 triggerSettingsa = new TriggerSettingsParams();
                 triggerSettingsa.time.time = null;
                 triggerSettingsa.occurence.occurrence = null;
             }
-            else if (triggerDefinition.TriggerSetting == TriggerSettings.Occurrence)
+            else if (triggerDefinition.TriggerSetting == TriggerSettings.NumberOfOccurrances)
             {
                 triggerSettingsa = new TriggerSettingsParams();
                 triggerSettingsa.time.time = null;
@@ -433,7 +434,7 @@ namespace OBROVIK.Manager.Task.Service
             // An operation whose task is cancelling or finished is taken out of memory for this
             // target, and the request is retried recursively until a live operation is found or
             // none remain. Each pass moves one operation out, so the recursion runs out.
-            if (task.StatusId == (int)Status.Cancelling || task.StatusId == (int)Status.TaskFinished)
+            if (task.StatusId == (int)Status.Cancelling || task.StatusId == (int)Status.Cancelled)
             {
                 this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationTaskId, target.Target);
                 this.logger.LogDebug("RequestAssignOperationService. Task {0} of this operation type has been cancelled", operationTaskId);
@@ -446,14 +447,14 @@ namespace OBROVIK.Manager.Task.Service
                     if (!taskTableService.IsTaskOperationsProcessing(operationTaskId))
                     {
                         this.taskInMemoryManager.RemoveTask(operationTaskId);
-                        taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationTaskId, (int)Status.TaskFinished);
+                        taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationTaskId, (int)Status.Cancelled);
                         this.CheckAndSendPersistentTempTaskFails(operationTaskId, task.IsPersistent);
                     }
                 }
                 else if (task.StatusId == (int)Status.Cancelling && !task.IsPersistent && !taskTableService.IsTempTaskOperationsProcessing(operationTaskId))
                 {
                     this.taskInMemoryManager.RemoveTask(operationTaskId);
-                    taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationTaskId, (int)Status.TaskFinished);
+                    taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationTaskId, (int)Status.Cancelled);
                     this.CheckAndSendPersistentTempTaskFails(operationTaskId, false);
                 }
 
@@ -470,18 +471,18 @@ namespace OBROVIK.Manager.Task.Service
                 {
                     OperationId = operationDefinitionId,
                     Target = target,
-                    OperationKind = task.IsPersistent ? OperationKind.Persistent : OperationKind.Temporary,
+                    OperationKind = task.IsPersistent ? OperationKind.Persistant : OperationKind.Temporary,
                     Parameters = operationDefinition.Parameters,
                     Type = operationType
                 };
                 this.logger.LogDebug("RequestAssignOperation. Setting operation initial status - Operation Id: {0} | Operation Kind: {1} | Task Id: {2}", assignOperationResult.OperationId, assignOperationResult.OperationKind.ToString(), operationTaskId);
                 if (task.IsPersistent)
                 {
-                    taskTableService.UpdateOperationStatus(operationDefinitionId, OperationKind.Persistent, OperationStatus.InProgress, OperationProgress.NoProgress, OperationStatusInfo.NoStatusInfo);
+                    taskTableService.UpdateOperationStatus(operationDefinitionId, OperationKind.Persistant, OperationStatus.Processing, OperationProgress.Zero, OperationStatusInfo.Empty);
                 }
                 else
                 {
-                    taskTableService.UpdateOperationStatus(operationDefinitionId, OperationKind.Temporary, OperationStatus.InProgress, OperationProgress.NoProgress, OperationStatusInfo.NoStatusInfo);
+                    taskTableService.UpdateOperationStatus(operationDefinitionId, OperationKind.Temporary, OperationStatus.Processing, OperationProgress.Zero, OperationStatusInfo.Empty);
                 }
             }
             else
@@ -496,7 +497,7 @@ namespace OBROVIK.Manager.Task.Service
                         progress = 0,
                         retryAttempts = operationDefinition.Retries,
                         taskId = operationTaskId,
-                        status = (int)OperationStatus.InProgress,
+                        status = (int)OperationStatus.Processing,
                         target = target.Target,
                         TargetType = target.TargetType,
                     };
@@ -513,7 +514,7 @@ namespace OBROVIK.Manager.Task.Service
                         target = target.Target,
                         TargetType = target.TargetType,
                         progress = 0,
-                        status = (int)OperationStatus.InProgress
+                        status = (int)OperationStatus.Processing
                     };
                     operationId = taskTableService.CreateTempOperation(createTempOperation);
                     this.logger.LogDebug("RequestAssignOperation. Created TempOperation Operation Id: {0}", operationId);
@@ -525,7 +526,7 @@ namespace OBROVIK.Manager.Task.Service
                 this.logger.LogDebug("RequestAssignOperation. Saved Operation to TaskInMemoryManager");
                 assignOperationResult = new AssignOperationResult();
                 assignOperationResult.OperationId = operationId;
-                assignOperationResult.OperationKind = task.IsPersistent ? OperationKind.Persistent : OperationKind.Temporary;
+                assignOperationResult.OperationKind = task.IsPersistent ? OperationKind.Persistant : OperationKind.Temporary;
                 assignOperationResult.Target = target;
                 assignOperationResult.Parameters = operationDefinition.Parameters;
                 assignOperationResult.Type = operationType;
@@ -575,9 +576,9 @@ namespace OBROVIK.Manager.Task.Service
 
             // Deletion is all or nothing: one in-progress task rejects the whole batch and reports
             // only the first such id.
-            if (statusDict.Any(x => x.Value == Status.InProgress))
+            if (statusDict.Any(x => x.Value == Status.Processing))
             {
-                int inProgressId = statusDict.Where(x => x.Value == Status.InProgress).FirstOrDefault().Key;
+                int inProgressId = statusDict.Where(x => x.Value == Status.Processing).FirstOrDefault().Key;
                 this.logger.LogWarning("DeleteTaskService. Tried to delete taskId {0} while it is processing", inProgressId);
                 throw new ArgumentException(string.Format("Cannot delete currently running task {0}", inProgressId));
             }
@@ -608,7 +609,7 @@ namespace OBROVIK.Manager.Task.Service
                 // operation pair that never produced a row is written as Cancelled, so the results
                 // list a complete grid. A view is first expanded through the stored task-device
                 // mapping.
-                if (task.StatusId != (int)Status.Cancelling && task.StatusId != (int)Status.TaskFinished) {  continue; }
+                if (task.StatusId != (int)Status.Cancelling && task.StatusId != (int)Status.Cancelled) {  continue; }
                 var jsonDefinition = JsonConvert.DeserializeObject<ScheduleTaskRequest>(task.JsonDefinitions);
                 if (jsonDefinition.Targets != null)
                 {
@@ -636,7 +637,7 @@ namespace OBROVIK.Manager.Task.Service
                         status = (int)OperationStatus.Cancelled,
                         target = operation.Item1.Target,
                         TargetType = operation.Item1.TargetType,
-                        StatusInfo = OperationStatusInfo.InformationTaskCancelled
+                        StatusInfo = OperationStatusInfo.TaskCancelledByUser
                     };
                     dbService.CreateCancelledOperation(operationCreate);
                 }
@@ -674,24 +675,24 @@ namespace OBROVIK.Manager.Task.Service
             // the target's chain of operations is recorded as complete.
             if (!operationStatus.ContinueTargetExecutionChain && operationStatus.Status == OperationStatus.Failed)
             {
-                if (operationStatus.OperationKind == OperationKind.Persistent)
+                if (operationStatus.OperationKind == OperationKind.Persistant)
                 {
                     operationInfo = taskTableService.GetTaskDeviceByOperationId(operationStatus.OperationId);
                     if (operationInfo.retryAttempts == 0)
                     {
-                        taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Finished);
+                        taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Hundred);
                         var remainingOperationTypes = this.taskInMemoryManager.GetRemainingOperationTypes(operationInfo.taskId, operationInfo.target);
-                        foreach (var operationType in remainingOperationTypes)
+                        foreach (var remainingType in remainingOperationTypes)
                         {
                             CreateCancelledOperations createCancelledOperation = new CreateCancelledOperations();
-                            createCancelledOperation.operationType = operationType;
-                            createCancelledOperation.progress = (int)OperationProgress.Finished;
+                            createCancelledOperation.operationType = remainingType;
+                            createCancelledOperation.progress = (int)OperationProgress.Hundred;
                             createCancelledOperation.retryAttempts = 0;
                             createCancelledOperation.taskId = operationInfo.taskId;
                             createCancelledOperation.status = (int)OperationStatus.Failed;
                             createCancelledOperation.target = operationInfo.target;
                             createCancelledOperation.TargetType = TargetType.Device;
-                            createCancelledOperation.StatusInfo = OperationStatusInfo.RefuseInfoOperationTargetNotFound;
+                            createCancelledOperation.StatusInfo = OperationStatusInfo.SkippedBecauseOfDependency;
 
                             taskTableService.CreateCancelledOperation(createCancelledOperation);
                         }
@@ -699,7 +700,7 @@ namespace OBROVIK.Manager.Task.Service
                     else if (operationStatus.IgnoreRetrySettings)
                     {
                         this.logger.LogDebug("NotifyOperationFinishedService. Failing operation {0}", operationStatus.OperationId);
-                        taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Finished);
+                        taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Hundred);
                         this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationInfo.taskId, operationInfo.target);
                     }
                     else
@@ -708,7 +709,7 @@ namespace OBROVIK.Manager.Task.Service
                         // With retries left, the count goes down by one and the running slot is
                         // freed, so the same operation can be assigned again. The task's follow-up
                         // handling is skipped because nothing has finished.
-                        taskTableService.UpdateOperationRetryAttempts(operationInfo.retryAttempts - 1, operationStatus.OperationId, (int)OperationProgress.NoProgress, operationStatus.StatusInfo);
+                        taskTableService.UpdateOperationRetryAttempts(operationInfo.retryAttempts - 1, operationStatus.OperationId, (int)OperationProgress.Zero, operationStatus.StatusInfo);
                         this.taskInMemoryManager.RemoveCurrentRunningOp(operationInfo.taskId, operationInfo.target);
                         return 0;
                     }
@@ -718,26 +719,26 @@ namespace OBROVIK.Manager.Task.Service
                     operationInfo = taskTableService.GetTempOperationInfo(operationStatus.OperationId);
                     if (operationInfo.retryAttempts == 0)
                     {
-                        taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Finished);
+                        taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Hundred);
                         var remainingOperationTypes = this.taskInMemoryManager.GetRemainingOperationTypes(operationInfo.taskId, operationInfo.target);
-                        foreach (var operationType in remainingOperationTypes)
+                        foreach (var remainingType in remainingOperationTypes)
                         {
                             CreateTempOperation createCancelledOperation = new CreateTempOperation();
-                            createCancelledOperation.operationType = operationType;
+                            createCancelledOperation.operationType = remainingType;
                             createCancelledOperation.retryAttempts = 0;
                             createCancelledOperation.taskId = operationInfo.taskId;
                             createCancelledOperation.target = operationInfo.target;
                             createCancelledOperation.TargetType = TargetType.Device;
                             createCancelledOperation.status = (int)OperationStatus.Failed;
-                            createCancelledOperation.progress = (int)OperationProgress.Finished;
-                            createCancelledOperation.statusInfo = (int)OperationStatusInfo.RefuseInfoOperationTargetNotFound;
+                            createCancelledOperation.progress = (int)OperationProgress.Hundred;
+                            createCancelledOperation.statusInfo = (int)OperationStatusInfo.SkippedBecauseOfDependency;
                             taskTableService.CreateTempOperation(createCancelledOperation);
                         }
                     }
                     else if (operationStatus.IgnoreRetrySettings)
                     {
                         this.logger.LogDebug("NotifyOperationFinishedService. Failing operation {0}", operationStatus.OperationId);
-                        taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Finished);
+                        taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Hundred);
                         this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationInfo.taskId, operationInfo.target);
                     }
                     else
@@ -750,7 +751,7 @@ namespace OBROVIK.Manager.Task.Service
                     }
                 }
             }
-            else if (operationStatus.OperationKind == OperationKind.Persistent)
+            else if (operationStatus.OperationKind == OperationKind.Persistant)
             {
                 if (!this.PersistantOperationFinished(operationStatus, out operationInfo))
                 {
@@ -774,7 +775,7 @@ namespace OBROVIK.Manager.Task.Service
                 if (!taskTableService.IsTaskOperationsProcessing(operationInfo.taskId))
                 {
                     this.taskInMemoryManager.RemoveTask(operationInfo.taskId);
-                    taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationInfo.taskId, (int)Status.TaskFinished);
+                    taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationInfo.taskId, (int)Status.Cancelled);
                     this.CheckAndSendPersistentTempTaskFails(operationInfo.taskId, task.IsPersistent);
                 }
 
@@ -786,7 +787,7 @@ namespace OBROVIK.Manager.Task.Service
                 if (!taskTableService.IsTempTaskOperationsProcessing(operationInfo.taskId))
                 {
                     this.taskInMemoryManager.RemoveTask(operationInfo.taskId);
-                    taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationInfo.taskId, (int)Status.TaskFinished);
+                    taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationInfo.taskId, (int)Status.Cancelled);
                     this.CheckAndSendPersistentTempTaskFails(operationInfo.taskId, false);
                 }
 
@@ -799,7 +800,7 @@ namespace OBROVIK.Manager.Task.Service
             if (!this.taskInMemoryManager.IsTaskFinished(operationInfo.taskId))
             {
                 // If finished all operarions for the target 
-                if (operationType == OperationType.None)
+                if (operationType == OperationType.NoOperation)
                 {
                     this.logger.LogDebug("NotifyOperationFinishedService. Operation with target id {0} has finished all operations", operationInfo.target);
                     return 0;
@@ -814,7 +815,7 @@ namespace OBROVIK.Manager.Task.Service
                     {
                         // This blocks on each post and does not catch errors, so one failing
                         // worker aborts the notification loop and the flag is not set.
-                        _ = PostHelper.PostRequest(WorkerDependentRoutes.GetNotifyOperationRouteWithParam(service.ServiceEndpoint.ToString(), operationType.ToString()), operationType).Result;
+                        _ = PostHelper.PostRequest(WorkerDependentRoutes.GetNotifyOperationRequestedRoute(service.ServiceEndpoint.ToString()), operationType).Result;
                     }
 
                     this.taskInMemoryManager.SetNotification(operationType, true);
@@ -839,10 +840,10 @@ namespace OBROVIK.Manager.Task.Service
                 // The final status is Failed if any operation failed. A persistent task with no
                 // failures but at least one succeeded-with-skips operation ends as
                 // FinishedWithSkips.
-                int statusAfterAllOperationsFinish = numOfFailedOperations > 0 ? (int)Status.Failed : (int)Status.Finished;
-                if (task.IsPersistent && statusAfterAllOperationsFinish == (int)Status.Finished && taskTableService.GetSucceedSkippedOperationCount(operationInfo.taskId) > 0)
+                int statusAfterAllOperationsFinish = numOfFailedOperations > 0 ? (int)Status.Failed : (int)Status.Succeed;
+                if (task.IsPersistent && statusAfterAllOperationsFinish == (int)Status.Succeed && taskTableService.GetSucceedSkippedOperationCount(operationInfo.taskId) > 0)
                 {
-                    statusAfterAllOperationsFinish = (int)Status.FinishedWithSkips;
+                    statusAfterAllOperationsFinish = (int)Status.Succeed_Skipped;
                 }
 
                 taskTableService.UpdateTaskStatusAfterAllOperationsFinished(operationInfo.taskId, statusAfterAllOperationsFinish);
@@ -908,12 +909,12 @@ namespace OBROVIK.Manager.Task.Service
                 }
             }
 
-            if (json.Schedule == TaskTrigger.Triggered)
+            if (json.Schedule == TaskTrigger.Trigerred)
             {
                 taskDetails.TriggerEvent = (int)json.TriggerDefinition.TriggerEvent;
             }
 
-            if (taskDetails.StatusId != (int)Status.Scheduled)
+            if (taskDetails.StatusId != (int)Status.OnHold)
             {
                 taskTableService.GetTaskDetails(taskId, includeResult)
                                 .GroupBy(_ => _.Key)                                // group by device id
@@ -930,7 +931,7 @@ namespace OBROVIK.Manager.Task.Service
                                     return x;
                                 });
 
-                if (taskDetails.StatusId == (int)Status.InProgress)
+                if (taskDetails.StatusId == (int)Status.Processing)
                 {
                     this.CalculateNumberOfDb(taskDetails);
                     int numOfDevices;
@@ -948,11 +949,11 @@ namespace OBROVIK.Manager.Task.Service
                     {
                         OperationId = -1,
                         OperationType = operationTask.Type,
-                        Progress = OperationProgress.NoProgress,
+                        Progress = OperationProgress.Zero,
                         RetriesAttempted = 0,
                         ResultJson = string.Empty,
-                        Status = OperationStatus.Scheduled,
-                        StatusInfo = OperationStatusInfo.NoStatusInfo,
+                        Status = OperationStatus.NotStarted,
+                        StatusInfo = OperationStatusInfo.Empty,
                     });
                 }
 
@@ -979,7 +980,7 @@ namespace OBROVIK.Manager.Task.Service
             {
                 string? viewId = json.Targets.Select(_ => _.Target).FirstOrDefault().ToString();
                 IEnumerable<DeviceRow> devices = PostHelper.GetRequestParams<IEnumerable<DeviceRow>>(
-                    DeviceRoutes.DeviceRouteHelper(this.registryClient.GetService(ServiceName.Device).Result.ServiceEndpoint.ToString(), "devices"),
+                    DeviceRoutes.DeviceRouteHelper(this.registryClient.GetService(ServiceName.DeviceService).Result.ServiceEndpoint.ToString(), "devices"),
                     new Dictionary<string, string>() { { "viewId", viewId } }
                     ).Result;
                 taskDetails.deviceIds = devices.Select(x => x.DeviceId);
@@ -988,7 +989,7 @@ namespace OBROVIK.Manager.Task.Service
             if (taskDetails.deviceIds.Count() > 0)
             {
                 var baseInfos = PostHelper.PostRequestWithResponse<IEnumerable<string>, IEnumerable<DeviceBaseInfoLight>>(
-                       DeviceRoutes.DeviceRouteHelper(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.Device).Result.ServiceEndpoint.ToString(), "devices/baseinfo"),
+                       DeviceRoutes.DeviceRouteHelper(IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.DeviceService).Result.ServiceEndpoint.ToString(), "devices/baseinfo"),
                        taskDetails.deviceIds
                 ).Result;
 
@@ -1117,7 +1118,7 @@ namespace OBROVIK.Manager.Task.Service
                 foreach (var task in tasks)
                 {
                     var scheduleTaskRequest = JsonConvert.DeserializeObject<ScheduleTaskRequest>(task.JsonDefinitions);
-                    if (scheduleTaskRequest.Schedule != TaskTrigger.Triggered)
+                    if (scheduleTaskRequest.Schedule != TaskTrigger.Trigerred)
                     {
                         job = new TaskScheduleJob
                         {
@@ -1161,7 +1162,7 @@ namespace OBROVIK.Manager.Task.Service
             {
                 // An enabled task must have at least one target unless it is triggered. Any
                 // failing task makes the whole batch invalid.
-                if (JsonConvert.DeserializeObject<ScheduleTaskRequest>(task.JsonDefinitions).Schedule != TaskTrigger.Triggered
+                if (JsonConvert.DeserializeObject<ScheduleTaskRequest>(task.JsonDefinitions).Schedule != TaskTrigger.Trigerred
                     && JsonConvert.DeserializeObject<ScheduleTaskRequest>(task.JsonDefinitions).Targets.Count == 0)
                 {
                     return false;
@@ -1245,7 +1246,7 @@ namespace OBROVIK.Manager.Task.Service
                 }   
             }
 
-            if (taskObject.Schedule == TaskTrigger.Triggered)
+            if (taskObject.Schedule == TaskTrigger.Trigerred)
             {
                 operationProgress.TriggerEvent = (int)taskObject.TriggerDefinition.TriggerEvent;
             }
@@ -1371,7 +1372,7 @@ namespace OBROVIK.Manager.Task.Service
                     int viewId = int.Parse(task.Targets.FirstOrDefault().Target.ToString());
                     targetTypeInfo = new TargetTypeInfo();
                     targetTypeInfo.TargetInfo = dbService.GetViewName(viewId);
-                    targetTypeInfo.TargetDisplayType = TargetDisplayType.ViewOperationProgress;
+                    targetTypeInfo.TargetDisplayType = TargetDisplayType.View;
                     task.TargetTypeInfo = targetTypeInfo;
                 }
                 else if (task.Targets.Any(x => x.TargetType == TargetType.Device))
@@ -1385,14 +1386,14 @@ namespace OBROVIK.Manager.Task.Service
                         targetTypeInfo.TargetInfo = device?.ModelName;
                         targetTypeInfo.SerialNumber = device?.SerialNumber;
                         targetTypeInfo.DeviceIp = device?.IpAddress;
-                        targetTypeInfo.TargetDisplayType = TargetDisplayType.DeviceOperationProgress;
+                        targetTypeInfo.TargetDisplayType = TargetDisplayType.SerialNumber;
                         task.TargetTypeInfo = targetTypeInfo;
                     }
                     else
                     {
                         targetTypeInfo = new TargetTypeInfo();
                         targetTypeInfo.TargetInfo = countDeviceTargets.ToString();
-                        targetTypeInfo.TargetDisplayType = TargetDisplayType.TargetType;
+                        targetTypeInfo.TargetDisplayType = TargetDisplayType.Devices;
                         task.TargetTypeInfo = targetTypeInfo;
                     }
                 }
@@ -1400,21 +1401,21 @@ namespace OBROVIK.Manager.Task.Service
                 {
                     targetTypeInfo = new TargetTypeInfo();
                     targetTypeInfo.TargetInfo = string.Empty;
-                    targetTypeInfo.TargetDisplayType = TargetDisplayType.TargetType;
+                    targetTypeInfo.TargetDisplayType = TargetDisplayType.Devices;
                     task.TargetTypeInfo = targetTypeInfo;
                 }
                 else if (task.Targets.Any(x => x.TargetType == TargetType.Zone || x.TargetType == TargetType.ZoneGroup))
                 {
                     targetTypeInfo = new TargetTypeInfo();
                     targetTypeInfo.TargetInfo = string.Empty;
-                    targetTypeInfo.TargetDisplayType = TargetDisplayType.TargetType;
+                    targetTypeInfo.TargetDisplayType = TargetDisplayType.Devices;
                     task.TargetTypeInfo = targetTypeInfo;
                 }
-                else if (task.Targets.Any(x => x.TargetType == TargetType.IpRange))
+                else if (task.Targets.Any(x => x.TargetType == TargetType.IpAdress))
                 {
                     targetTypeInfo = new TargetTypeInfo();
                     targetTypeInfo.TargetInfo = string.Empty;
-                    targetTypeInfo.TargetDisplayType = TargetDisplayType.TargetType;
+                    targetTypeInfo.TargetDisplayType = TargetDisplayType.Devices;
                     task.TargetTypeInfo = targetTypeInfo;
                 }
             }
@@ -1436,13 +1437,13 @@ namespace OBROVIK.Manager.Task.Service
         {
             Tuple<int, double> percentageAndEstTime = new Tuple<int, double>(0, 0);
             numOfDevices = -1;
-            if (task.StatusId == (int)Status.InProgress || task.StatusId == (int)Status.Cancelling)
+            if (task.StatusId == (int)Status.Processing || task.StatusId == (int)Status.Cancelling)
             {
                 List<KeyValuePair<int, string>> deviceMapping = new List<KeyValuePair<int, string>>();
                 // The target display info is worked out and cached on the task when it is missing,
                 // so later calls reuse it instead of parsing the JSON definition again.
                 TargetTypeInfo taskDisplayInfo = task.TargetTypeInfo != null ? task.TargetTypeInfo : this.GetTargetTypeAndInfo(task, dbService);
-                if (taskDisplayInfo.TargetDisplayType == TargetDisplayType.ViewOperationProgress)
+                if (taskDisplayInfo.TargetDisplayType == TargetDisplayType.View)
                 {
                     // For a view target the device count comes from the task-device mapping
                     // written when the view was resolved at execution, not from the stored
@@ -1451,7 +1452,7 @@ namespace OBROVIK.Manager.Task.Service
                     numOfDevices = deviceMapping.Count;
                 }
 
-                if (taskDisplayInfo.TargetDisplayType == TargetDisplayType.ViewOperationProgress)
+                if (taskDisplayInfo.TargetDisplayType == TargetDisplayType.View)
                 {
                     percentageAndEstTime = this.GetTaskProgressAndEstimatedTime(task, dbService, deviceMapping.Where(_ => _.Key == task.TaskId).Count());
                 }
@@ -1533,10 +1534,10 @@ namespace OBROVIK.Manager.Task.Service
         private double GetOperationProgressAndEstimatedTime(IEnumerable<OperationProgressAndEstTime> opProgress, int numOfDevices, int retryInterval)
         {
             long retryIntrevalTicks = TimeSpan.FromSeconds(retryInterval).Ticks;
-            List<OperationProgressAndEstTime> finishedDevices = opProgress.Where(_ => (_.Status == OperationStatus.Finished || _.Status == OperationStatus.Failed) && _.Percentage == 100).ToList();
+            List<OperationProgressAndEstTime> finishedDevices = opProgress.Where(_ => (_.Status == OperationStatus.Succeed || _.Status == OperationStatus.Failed) && _.Percentage == 100).ToList();
             double prefinishedDevicesAvgEstTime = finishedDevices.Any() ? finishedDevices.Average(_ => _.FinishTime.Ticks - _.StartTime.Ticks) / 10000 : 0;
 
-            List<OperationProgressAndEstTime> inProgressDevices = opProgress.Where(_ => _.Status == OperationStatus.InProgress).ToList();
+            List<OperationProgressAndEstTime> inProgressDevices = opProgress.Where(_ => _.Status == OperationStatus.Processing).ToList();
             double inProgressDevicesAvgEstTime = !inProgressDevices.Any(_ => _.Percentage != 0) ? 0 : inProgressDevices.Where(_ => _.Percentage != 0).Average(_ => (1 - (_.Percentage / 100d)) * (DateTime.UtcNow.Ticks - _.StartTime.Ticks) / (_.Percentage / 100d)) / 10000;
 
             List<OperationProgressAndEstTime> retryingDevices = opProgress.Where(_ => _.Status == OperationStatus.Failed && _.RetriesLeft < 1 && _.Percentage == 0).ToList();
@@ -1703,7 +1704,7 @@ namespace OBROVIK.Manager.Task.Service
 
                     foreach (var service in services)
                     {
-                        await PostHelper.PostRequest(WorkerDependentRoutes.GetNotifyOperationRouteWithParam(service.ServiceEndpoint.ToString(), operationType.ToString()), operationType);
+                        await PostHelper.PostRequest(WorkerDependentRoutes.GetNotifyOperationRequestedRoute(service.ServiceEndpoint.ToString()), operationType);
                     }
                 }
                 catch (Exception e)
@@ -1743,7 +1744,7 @@ namespace OBROVIK.Manager.Task.Service
             var timeoutOperations = TaskInMemoryManager.Instance.GetTimeoutOperations();
             foreach (var operation in timeoutOperations)
             {
-                taskService.NotifyOperationFinished(new OperationStatusUpdate() { ContinueTargetExecutionChain = false, IgnoreRetrySettings = false, OperationId = operation.Id, OperationKind = operation.Kind, Result = null, Status = OperationStatus.Failed, StatusInfo = OperationStatusInfo.FailInfoOperationTimeout });
+                taskService.NotifyOperationFinished(new OperationStatusUpdate() { ContinueTargetExecutionChain = false, IgnoreRetrySettings = false, OperationId = operation.Id, OperationKind = operation.Kind, Result = null, Status = OperationStatus.Failed, StatusInfo = OperationStatusInfo.OperationTimeout });
                 logger.LogWarning($"Force {operation.Kind} operation id = {operation.Id} failed.");
             }
         }
@@ -1766,7 +1767,7 @@ namespace OBROVIK.Manager.Task.Service
             logger.LogDebug($"CheckCancelingOperations(): Cancelled tasks ids = {cancelledTasks}");
             foreach (var taskId in cancelledTasks)
             {
-                taskTableService.UpdateTaskStatusAfterAllOperationsFinished(taskId, (int)Status.TaskFinished);
+                taskTableService.UpdateTaskStatusAfterAllOperationsFinished(taskId, (int)Status.Cancelled);
                 ApplicationEvent eventArgs = new ApplicationEvent();
                 List<OperationType> operationTypes = taskTableService.GetOperationTypeByTaskId(taskId);
                 PersisTaskFinishedEventModel persisTaskFinishedEventModel = new PersisTaskFinishedEventModel
@@ -1880,12 +1881,12 @@ namespace OBROVIK.Manager.Task.Service
                 return new List<ConflictingTasks>();
             }
 
-            if (request.RunSchedule == TaskRunSchedule.Immediate)
+            if (request.RunSchedule == TaskRunSchedule.NOW)
             {
                 // Get all currently executing tasks intersecting with this one
                 if (!string.IsNullOrEmpty(viewId))
                 {
-                    var device = registryClient.GetService(ServiceName.Device).Result;
+                    var device = registryClient.GetService(ServiceName.DeviceService).Result;
                     IEnumerable<string> deviceIds =
                         PostHelper.GetRequestParams<IEnumerable<DeviceRow>>(
                             DeviceRoutes.DeviceRouteHelper(
@@ -1897,7 +1898,7 @@ namespace OBROVIK.Manager.Task.Service
 
                 tasks = taskTableService.GetActiveConflictingTasksByDeviceIds(targets, taskId);
             }
-            else if (request.RunSchedule == TaskRunSchedule.RunLater)
+            else if (request.RunSchedule == TaskRunSchedule.LATER)
             {
                 // Get all scheduled tasks for the same date and time and intersecting with this one
                 if (!string.IsNullOrEmpty(viewId))
@@ -1915,7 +1916,7 @@ namespace OBROVIK.Manager.Task.Service
                         taskId);
                 }
             }
-            else if (request.RunSchedule == TaskRunSchedule.Triggered)
+            else if (request.RunSchedule == TaskRunSchedule.EVENT_OCCURENCE)
             {
                 // Get all the triggered tasks with the same trigger definition and intersecting with this one
                 if (!string.IsNullOrEmpty(viewId))
@@ -1933,7 +1934,7 @@ namespace OBROVIK.Manager.Task.Service
                         taskId);
                 }
             }
-            else if (request.RunSchedule == TaskRunSchedule.Recurring)
+            else if (request.RunSchedule == TaskRunSchedule.RECURRING)
             {
                 // Get all the recurring task with the same trigger definition and intersecting with this one
                 List<DateTime> firstScheduleDates = new List<DateTime>();
@@ -2013,30 +2014,30 @@ namespace OBROVIK.Manager.Task.Service
             this.logger.LogDebug($"TaskService.PersistantOperationFinished() OperationId = {operationStatus.OperationId}");
             var taskTableService = IoC.Instance().Get<ITaskDataAccess>();
             operationInfo = taskTableService.GetTaskDeviceByOperationId(operationStatus.OperationId);
-            if (operationStatus.Status == OperationStatus.Finished || operationStatus.Status == OperationStatus.FinishedWithSkips)
+            if (operationStatus.Status == OperationStatus.Succeed || operationStatus.Status == OperationStatus.Succeed_Skipped_Not_Applicable)
             {
                 this.logger.LogDebug("NotifyOperationFinishedService. Operation {0} was succesful", operationStatus.OperationId);
-                taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Finished);
+                taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Hundred);
             }
             else if (operationStatus.Status == OperationStatus.Failed)
             {
                 if (operationStatus.IgnoreRetrySettings)
                 {
                     this.logger.LogDebug("NotifyOperationFinishedService. Failing operation {0}", operationStatus.OperationId);
-                    taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Finished);
+                    taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Hundred);
                     this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationInfo.taskId, operationInfo.target);
                 }
                 else if (operationInfo.retryAttempts > 0)
                 {
                     this.logger.LogDebug("NotifyOperationFinishedService. Retrying operation {0}", operationStatus.OperationId);
-                    taskTableService.UpdateOperationRetryAttempts(operationInfo.retryAttempts - 1, operationStatus.OperationId, (int)OperationProgress.NoProgress, operationStatus.StatusInfo);
+                    taskTableService.UpdateOperationRetryAttempts(operationInfo.retryAttempts - 1, operationStatus.OperationId, (int)OperationProgress.Zero, operationStatus.StatusInfo);
                     this.taskInMemoryManager.RemoveCurrentRunningOp(operationInfo.taskId, operationInfo.target);
                     return false;
                 }
                 else
                 {
                     this.logger.LogDebug("NotifyOperationFinishedService. Failing operation {0}", operationStatus.OperationId);
-                    taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Finished);
+                    taskTableService.UpdateOperationStatus(operationStatus, (int)OperationProgress.Hundred);
                     //// Move operation to finish
                     this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationInfo.taskId, operationInfo.target);
                 }
@@ -2053,16 +2054,16 @@ namespace OBROVIK.Manager.Task.Service
             this.logger.LogDebug($"TaskService.TempOperationFinished() OperationId = {operationStatus.OperationId}");
             var taskTableService = IoC.Instance().Get<ITaskDataAccess>();
             operationInfo = taskTableService.GetTempOperationInfo(operationStatus.OperationId);
-            if (operationStatus.Status == OperationStatus.Finished || operationStatus.Status == OperationStatus.FinishedWithSkips)
+            if (operationStatus.Status == OperationStatus.Succeed || operationStatus.Status == OperationStatus.Succeed_Skipped_Not_Applicable)
             {
-                taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Finished);
+                taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Hundred);
             }
             else if (operationStatus.Status == OperationStatus.Failed)
             {
                 if (operationStatus.IgnoreRetrySettings)
                 {
                     this.logger.LogDebug("NotifyOperationFinishedService. Failing operation {0}", operationStatus.OperationId);
-                    taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Finished);
+                    taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Hundred);
                     this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationInfo.taskId, operationInfo.target);
                 }
                 else if (operationInfo.retryAttempts > 0)
@@ -2076,7 +2077,7 @@ namespace OBROVIK.Manager.Task.Service
                 else
                 {
                     this.logger.LogDebug("NotifyOperationFinishedService. Failing operation {0}", operationStatus.OperationId);
-                    taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Finished);
+                    taskTableService.UpdateTempOperationResult(operationStatus, (int)OperationProgress.Hundred);
                     //// Move operation to finish
                     this.taskInMemoryManager.MoveCurentOperationToFinishedForDevice(operationInfo.taskId, operationInfo.target);
                 }
@@ -2272,15 +2273,15 @@ namespace OBROVIK.Manager.Task.Service
                             status = (int)OperationStatus.Cancelled,
                             target = operation.Item1.Target,
                             TargetType = operation.Item1.TargetType,
-                            StatusInfo = OperationStatusInfo.InformationTaskCancelled
+                            StatusInfo = OperationStatusInfo.TaskCancelledByUser
                         };
                         taskTableService.CreateCancelledOperation(operationCreate);
                     }
 
-                    taskTableService.UpdateRunningOperationStatus(activeTask.TaskId, OperationStatus.Cancelled, OperationStatusInfo.InformationTaskCancelled, OperationProgress.Finished);
+                    taskTableService.UpdateRunningOperationStatus(activeTask.TaskId, OperationStatus.Cancelled, OperationStatusInfo.TaskCancelledByUser, OperationProgress.Hundred);
                 }
 
-                taskTableService.UpdateTaskStatusAfterAllOperationsFinished(activeTask.TaskId, (int)Status.TaskFinished);
+                taskTableService.UpdateTaskStatusAfterAllOperationsFinished(activeTask.TaskId, (int)Status.Cancelled);
             }
         }
 
@@ -2306,16 +2307,16 @@ namespace OBROVIK.Manager.Task.Service
                 {
                     // A general search becomes its own OR group over all general columns. Type is
                     // matched through localized enum names.
-                    if (searchColumnTypes[idx] == SearchTaskColumnType.General)
+                    if (searchColumnTypes[idx] == SearchTaskColumnType.AllColumns)
                     {
                         TaskColumnType[] generalColumns = searchColumnTypes[idx].GetColumns();
                         List<Filter<TaskColumnType>> filters = new List<Filter<TaskColumnType>>();
                         foreach (TaskColumnType columnType in generalColumns)
                         {
-                            if (columnType == TaskColumnType.Type)
+                            if (columnType == TaskColumnType.OperationType)
                             {
                                 var filtersForTaskTypes = new EnumerationFilterHelper<TaskType>(userLanguage);
-                                filters.AddRange(filtersForTaskTypes.CreateEnumFilters(TaskColumnType.Type, searchValuesData[idx]));
+                                filters.AddRange(filtersForTaskTypes.CreateEnumFilters(TaskColumnType.OperationType, searchValuesData[idx]));
                                 continue;
                             }
 
@@ -2334,9 +2335,9 @@ namespace OBROVIK.Manager.Task.Service
                     List<Filter<TaskColumnType>> specificColumnFilters = null;
                     switch (searchColumnTypes[idx])
                     {
-                        case SearchTaskColumnType.Type:
+                        case SearchTaskColumnType.OperationType:
                             specificColumnFilters = new EnumerationFilterHelper<TaskType>(userLanguage)
-                                       .CreateEnumFilters(TaskColumnType.Type, searchValuesData[idx]);
+                                       .CreateEnumFilters(TaskColumnType.OperationType, searchValuesData[idx]);
                             break;
 
                         case SearchTaskColumnType.Status:

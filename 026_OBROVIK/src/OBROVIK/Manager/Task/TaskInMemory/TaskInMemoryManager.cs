@@ -68,16 +68,16 @@ namespace OBROVIK.Manager.Task.TaskInMemory {
 			if (task != null) {
 				return task.Operations.First().Type;
 			}
-			return OperationType.None;
+			return OperationType.NoOperation;
 		}
 
 		public OperationType GetNextOperation(int taskId, string target) {
 			var task = GetTask(taskId);
 			if (task == null) {
-				return OperationType.None;
+				return OperationType.NoOperation;
 			}
 			if (!task.ContainsTarget(target)) {
-				return OperationType.None;
+				return OperationType.NoOperation;
 			}
 			if (!task.IsTaskFinishedForTarget(target)) {
 				// Moves the target on before the current operation is read, so the caller gets the
@@ -208,7 +208,7 @@ namespace OBROVIK.Manager.Task.TaskInMemory {
 		}
 
 		private void SetNotification(OperationType type) {
-			if (type == OperationType.None) {
+			if (type == OperationType.NoOperation) {
 				return;
 			}
 			// Adding and re-adding both reset the flag to false, so an operation starting again

@@ -1,0 +1,49 @@
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.Service;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskManager.Util;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+/// <summary>
+/// A task scheduled through the services' client runs on the task manager of the started program: its Quartz job
+/// puts the operation in memory, a worker (this test, over the workers' routes) takes it and reports it finished.
+/// </summary>
+public class TaskManagerTests {
+    private const string Master = "http://127.0.0.1:9595";
+
+    [Fact]
+    public async Task A_scheduled_task_is_assigned_to_a_worker_and_finishes_with_its_operation() {
+        using var master = await StartTests.StartProgram();
+        try {
+            await PostHelper.PostRequest(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=true");
+            var client = new TaskManagerClient(new RegistryClient(Master));
+            var taskId = await client.ScheduleTask(new ScheduleTaskRequest {
+                TaskName = "discover", Persistent = true, Schedule = TaskTrigger.Immediate, TaskType = TaskType.Discovery,
+                ScheduleTime = DateTimeUtil.DateTimeToMilliSec(DateTime.UtcNow),
+                Targets = new List<OperationTarget> { new() { Target = "127.0.0.1", TargetType = TargetType.IpAdress } },
+                Operations = new List<Operation> { new() { Type = OperationType.Discover, Parameters = "" } },
+            });
+
+            var operations = TaskRoutes.GetMainUrl(Master);
+            AssignOperationResult assigned = null;
+            for (var i = 0; i < 40 && assigned?.Target == null; i++) {
+                await Task.Delay(500);
+                assigned = await PostHelper.GetRequest<AssignOperationResult>(TaskRoutes.TaskRouteHelper(operations, "operations/{type}/assign", nameof(OperationType.Discover)));
+            }
+            Assert.Equal("127.0.0.1", assigned.Target.Target);
+            Assert.Equal(Status.Processing, (await client.CheckTaskProgress(taskId)).TaskStatus);
+
+            await PostHelper.PostRequest(TaskRoutes.TaskRouteHelper(operations, "operations/notify-finished"), new OperationStatusUpdate {
+                OperationId = assigned.OperationId, OperationKind = assigned.OperationKind, Status = OperationStatus.Succeed, ContinueTargetExecutionChain = true,
+            });
+            Assert.Equal((int)Status.Succeed, (await client.GetTaskDetails(taskId)).TaskDetails.StatusId);
+        } finally {
+            await PostHelper.PostRequest(Master + "/service-registry/shutdown");
+            master.WaitForExit(20000);
+        }
+    }
+}
