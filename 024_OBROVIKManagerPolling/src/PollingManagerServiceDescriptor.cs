@@ -1,7 +1,6 @@
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.Service;
-using OBROVIK.DataAccess.Data.Peripheral;
 
 namespace OBROVIK.Manager.Polling
 {
@@ -14,7 +13,7 @@ namespace OBROVIK.Manager.Polling
         {
             get
             {
-                return OBROVIK.Utility.DomainModel.Service.ServiceName.PollingManagerService;
+                return OBROVIK.Utility.DomainModel.Service.ServiceName.PollingManager;
             }
         }
 

@@ -27,5 +27,10 @@ namespace OBROVIK.DataAccess.Data.Abstract
         /// reason.
         /// </summary>
         void UpdatePolicyAndForcePasswordChange(string key, PasswordPolicySettings value, PasswordChangeReason passwordChangeReason);
+
+        /// <summary>
+        /// Whether toners are re-enrolled by themselves ("AutoReEnrollment" is "true").
+        /// </summary>
+        bool IsAutoReEnrollmentEnabled();
     }
 }

@@ -129,5 +129,10 @@ namespace OBROVIK.DataAccess.Data.System
                 controller.Commit();
             }
         }
+
+        public bool IsAutoReEnrollmentEnabled()
+        {
+            return bool.TryParse(GetValue("AutoReEnrollment"), out var isEnabled) && isEnabled;
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
-using OBROVIK.AccessDevice.DeviceController.Device.Access;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Manager.Discovery.Handlers;
 using OBROVIK.Manager.Discovery.Services;
@@ -19,7 +18,6 @@ using OBROVIK.Utility.Common.DocumentationExamples.Discovery;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
-using OBROVIK.Utility.Communication.Providers;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.Device;
@@ -435,7 +433,7 @@ namespace OBROVIK.Manager.Discovery.Controllers
                 return new BadRequestObjectResult("Task Id should be greater than 0");
             }
 
-            const ServiceName TaskManager = ServiceName.TaskManagerService;
+            const ServiceName TaskManager = ServiceName.TaskManager;
 
             var serviceDefinition = await serviceRegistry.GetService(TaskManager);
 
@@ -459,7 +457,7 @@ namespace OBROVIK.Manager.Discovery.Controllers
                 return new ObjectResult("Unable to retrieve task targets") { StatusCode = 500 };
             }
 
-            var targetsIds = targets.Where(t => t.TargetType == TargetType.ID).Select(t => t.Target).ToList();
+            var targetsIds = targets.Where(t => t.TargetType == TargetType.IpAdress).Select(t => t.Target).ToList();
             var devicesIds = IoC.Instance().Get<IDeviceDataAccess>().GetDeviceIds(targetsIds, false);
             int devicesCount = devicesIds.Count();
 
@@ -517,7 +515,7 @@ namespace OBROVIK.Manager.Discovery.Controllers
         [Versions("v0.8")]
         public async Task<IActionResult> CancelDiscovery(int taskId)
         {
-            const ServiceName TaskManager = ServiceName.TaskManagerService;
+            const ServiceName TaskManager = ServiceName.TaskManager;
 
             var serviceDefinition = await serviceRegistry.GetService(TaskManager);
 
@@ -591,7 +589,7 @@ namespace OBROVIK.Manager.Discovery.Controllers
 
             var taskFinishedEvent = JsonConvert.DeserializeObject<TempTaskFinishedEventModel>(applicationEvent.EventArgs.Value);
 
-            if (!taskFinishedEvent.OperationTypes.Contains(OperationType.Discovery))
+            if (!taskFinishedEvent.OperationTypes.Contains(OperationType.Discover))
             {
                 return;
             }

@@ -201,7 +201,7 @@ namespace OBROVIK.Manager.Discovery.Services
                     new OperationTarget
                     {
                         Target = fakeDiscoveryIpAddress,
-                        TargetType = TargetType.IP
+                        TargetType = TargetType.IpAdress
                     });
             }
 
@@ -250,7 +250,7 @@ namespace OBROVIK.Manager.Discovery.Services
                         new OperationTarget
                         {
                             Target = address,
-                            TargetType = TargetType.IP
+                            TargetType = TargetType.IpAdress
                         });
                 }
             }
@@ -305,7 +305,7 @@ namespace OBROVIK.Manager.Discovery.Services
             var resultDiscoveryStatus = new DiscoveryStatus();
             resultDiscoveryStatus.StatusResult = new TaskStatusResult
             {
-                TaskStatus = Status.Completed,
+                TaskStatus = Status.Succeed,
                 PercentageDone = 100,
                 TimeNeeded = 0
             };
@@ -317,7 +317,7 @@ namespace OBROVIK.Manager.Discovery.Services
             resultDiscoveryStatus.PreviouslyDiscovered = deviceDataAccess.GetPreviouslyDiscoveredDevicesCount(taskStartTime);
 
             // Get task details from the task service
-            var service = await this.svcRegistry.GetService(ServiceName.TaskService);
+            var service = await this.svcRegistry.GetService(ServiceName.TaskManager);
             var taskDetails = await PostHelper.GetRequest<TaskDetailsResult>(
                                             TaskRoutes.TaskRouteHelper(
                                                             service.ServiceEndpoint.ToString(),
@@ -346,7 +346,7 @@ namespace OBROVIK.Manager.Discovery.Services
                 return resultDiscoveryStatus;
             }
 
-            var targetAddresses = discoveryTargets.Where(t => t.TargetType == TargetType.IP).Select(t => t.Target).ToList();
+            var targetAddresses = discoveryTargets.Where(t => t.TargetType == TargetType.IpAdress).Select(t => t.Target).ToList();
             var discoveredOn = deviceDataAccess.GetDeviceDiscoveredOnDates(targetAddresses);
 
             taskStartTime = taskDetails.TaskDetails.StartTime != null ? taskDetails.TaskDetails.StartTime.Value.MilliSecToDateTime().ToLocalTime() : DateTime.Now.Subtract(new TimeSpan(0, 15, 0));
@@ -355,9 +355,9 @@ namespace OBROVIK.Manager.Discovery.Services
 
             string discoveryStatusRoute = TaskRoutes.TaskRouteHelper(service.ServiceEndpoint.ToString(), "tasks/{taskId}/progress", taskId.ToString());
             resultDiscoveryStatus.StatusResult = await PostHelper.GetRequest<TaskStatusResult>(discoveryStatusRoute);
-            if (resultDiscoveryStatus.StatusResult.TaskStatus == Status.Completed && discoveredOn.Count() > 0)
+            if (resultDiscoveryStatus.StatusResult.TaskStatus == Status.Succeed && discoveredOn.Count() > 0)
             {
-                resultDiscoveryStatus.StatusResult.TaskStatus = Status.Stopped;
+                resultDiscoveryStatus.StatusResult.TaskStatus = Status.Succeed_Skipped;
             }
 
             try

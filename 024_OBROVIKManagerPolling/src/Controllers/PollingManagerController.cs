@@ -10,7 +10,6 @@ using OBROVIK.Utility.Common.Authentication;
 using OBROVIK.Utility.Common.Security;
 using Microsoft.AspNetCore.Authorization;
 using OBROVIK.Utility.EventBase.Controllers;
-using OBROVIK.Utility.EventBase.Registration;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.AuditLogCore.Factory.Abstract;
 using OBROVIK.Utility.AuditLogCore.Model;
@@ -80,7 +79,7 @@ namespace OBROVIK.Manager.Polling.Controllers
                 _logger.LogDebug($"ModifyPollingSettings(): Invalid request");
                 // Failed attempts are audited with an empty detail, since the request values are
                 // not trusted.
-                _auditLogManager.WriteEvent(userName, AuditEventType.DevicePollingSettingsChanged, AuditOutcome.Failed, string.Empty);
+                _auditLogManager.WriteEvent(userName, AuditEventType.DevicePollingSettingsChanged, AuditOutcome.Failed, string.Empty, string.Empty, string.Empty, string.Empty);
                 return new BadRequestResult();
             }
 

@@ -64,7 +64,7 @@ namespace OBROVIK.Manager.Polling.Scheduler
         /// </summary>
         public ClusteredSchedulerType Scheduler
         {
-            get { return ClusteredSchedulerType.Polling; }
+            get { return ClusteredSchedulerType.PollingScheduler; }
         }
     }
 }

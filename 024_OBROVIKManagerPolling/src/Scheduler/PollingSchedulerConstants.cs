@@ -16,13 +16,17 @@ namespace OBROVIK.Manager.Polling.Scheduler
 
         /// <summary>
         /// Settings has no entry, and a lookup with it would throw; PollingJob never dispatches
-        /// that category.
+        /// that category. The first four are the categories that the polling settings schedule.
         /// </summary>
         public static Dictionary<PollingCategory, OperationType> categoryToOperation = new Dictionary<PollingCategory, OperationType>()
         {
+            {PollingCategory.DeviceAlerts, OperationType.PollDeviceAlerts},
+            {PollingCategory.Counters, OperationType.PollDeviceCounters},
+            {PollingCategory.TonerLevel, OperationType.PollTonerLevel},
+            {PollingCategory.DeviceInformation, OperationType.PollDeviceInformation},
             {PollingCategory.ConfigurationQuery, OperationType.ConfigQuery},
             {PollingCategory.StatusUpdate, OperationType.StatusUpdate},
-            {PollingCategory.FirmwareUpdate, OperationType.FirmwareUpdate},
+            {PollingCategory.FirmwareUpdate, OperationType.DevicesFirmwareUpgrade},
             {PollingCategory.LanguageUpdate, OperationType.LanguagePackUpdate},
             {PollingCategory.TonerReEnrollment, OperationType.TonerReEnrollment },
             {PollingCategory.GatherWaterMarkInfo, OperationType.GatherWaterMarkInfo }

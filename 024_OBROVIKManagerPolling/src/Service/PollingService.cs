@@ -31,6 +31,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using PollingJob = OBROVIK.DataAccess.Data.Polling.Models.PollingJob;
 
 namespace OBROVIK.Manager.Polling.Service {
 
@@ -360,11 +361,11 @@ namespace OBROVIK.Manager.Polling.Service {
         {
             TempTaskFinishedEventModel result = JsonConvert.DeserializeObject<TempTaskFinishedEventModel>(appEvent.EventArgs.Value);
 
-            if (result.OperationTypes.Contains(OperationType.DeviceAlertsUpdateDevice) ||
-                result.OperationTypes.Contains(OperationType.StatusUpdateDevice) ||
-                result.OperationTypes.Contains(OperationType.StatusUpdateDeviceList) ||
-                result.OperationTypes.Contains(OperationType.ConsumablesUpdateDevice) ||
-                result.OperationTypes.Contains(OperationType.Query_Usb_Device) ||
+            if (result.OperationTypes.Contains(OperationType.PollDeviceAlerts) ||
+                result.OperationTypes.Contains(OperationType.PollDeviceCounters) ||
+                result.OperationTypes.Contains(OperationType.PollDeviceInformation) ||
+                result.OperationTypes.Contains(OperationType.PollTonerLevel) ||
+                result.OperationTypes.Contains(OperationType.PollUsbDeviceInfo) ||
                 result.OperationTypes.Contains(OperationType.DiscoverAutodetect) ||
                 result.OperationTypes.Contains(OperationType.DiscoverGW) ||
                 result.OperationTypes.Contains(OperationType.Discover) ||
@@ -425,7 +426,7 @@ namespace OBROVIK.Manager.Polling.Service {
                     // type matches or when the task carries the matching operation type. The
                     // second case applies even when pollingJob is null.
                     if (pollingJob is object && pollingJob.JobType == PollingCategory.DeviceStatus ||
-                        result.OperationTypes.Contains(OperationType.StatusUpdateDevice))
+                        result.OperationTypes.Contains(OperationType.PollDeviceCounters))
                     {
                         _logger.LogDebug("PollingService HandleTaskFinished - incrementing gw_counter_polling_count for deviceId:{0}", LogProtector.Hash(deviceId));
                         _pollingDataAccess.IncrementPollingCounters(deviceId);
@@ -433,7 +434,7 @@ namespace OBROVIK.Manager.Polling.Service {
                     }
 
                     if (pollingJob is object && pollingJob.JobType == PollingCategory.ConsumableStatus ||
-                    result.OperationTypes.Contains(OperationType.ConsumablesUpdateDevice))
+                    result.OperationTypes.Contains(OperationType.PollTonerLevel))
                     {
                         _logger.LogDebug("PollingService HandleTaskFinished - incrementing gw_consumable_polling_count for deviceId:{0}", LogProtector.Hash(deviceId));
                         _pollingDataAccess.IncrementPollingConsumables(deviceId);
@@ -441,7 +442,7 @@ namespace OBROVIK.Manager.Polling.Service {
                     }
 
                     if (pollingJob is object && pollingJob.JobType == PollingCategory.DeviceAlerts ||
-                    result.OperationTypes.Contains(OperationType.DeviceAlertsUpdateDevice))
+                    result.OperationTypes.Contains(OperationType.PollDeviceAlerts))
                     {
                         _logger.LogDebug("PollingService HandleTaskFinished - incrementing gw_alert_polling_count for deviceId:{0}", LogProtector.Hash(deviceId));
                         _pollingDataAccess.IncrementPollingAlerts(deviceId);
@@ -1196,8 +1197,8 @@ namespace OBROVIK.Manager.Polling.Service {
                     }
                 },
                 Targets = operationTargets,
-                Schedule = TaskTrigger.Immediately,
-                TaskType = TaskType.PollingTask
+                Schedule = TaskTrigger.Immediate,
+                TaskType = TaskType.Polling
             };
         }
 

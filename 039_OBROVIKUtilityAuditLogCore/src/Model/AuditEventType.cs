@@ -69,6 +69,13 @@ namespace OBROVIK.Utility.AuditLogCore.Model
         ApplicationUpdate = 700,
 
         // activate hidden feature
-        ActivateHiddenFeature = 800
+        ActivateHiddenFeature = 800,
+
+        // other spellings, as the discovery and polling managers name the events above
+        TaskManager_SaveTaskTemplateSuccess = AddDiscoverySettings,
+        TaskManager_UpdateTaskTemplate = EditDiscoverySettings,
+        TaskManager_DeleteTaskTemplate = DeleteDiscoverySettings,
+        Discovery_DeviceDiscovered = AddDevice,
+        DevicePollingSettingsChanged = EditSmartPollingSettings
     }
 }

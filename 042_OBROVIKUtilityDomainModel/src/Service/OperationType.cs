@@ -450,5 +450,19 @@ namespace OBROVIK.Utility.DomainModel.Service
         [Category(OperationCategory.DocumentBox)] DocumentBoxGetAllDocuments = 201,
         [Category(OperationCategory.DocumentBox)] DocumentBoxGetAllDocumentPages = 202,
         #endregion
+
+        #region Polling manager
+        [Category(OperationCategory.Polling)] ConfigQuery = 203,
+        [Category(OperationCategory.Polling)] StatusUpdate = 204,
+        [Category(OperationCategory.Polling)] LanguagePackUpdate = 205,
+        [Category(OperationCategory.Polling)] TonerReEnrollment = 206,
+        [Category(OperationCategory.Polling)] GatherWaterMarkInfo = 207,
+        [Category(OperationCategory.Polling)] AgentInfo = 208,
+        [Category(OperationCategory.Polling)] UsbScan = 209,
+        [Category(OperationCategory.Discovery)] DiscoverAutodetect = 210,
+        [Category(OperationCategory.Discovery)] DiscoverGW = 211,
+        [Category(OperationCategory.Discovery)] DiscoverUsb = 212,
+        [Category(OperationCategory.Discovery)] DiscoverSNMP = 213,
+        #endregion
     }
 }

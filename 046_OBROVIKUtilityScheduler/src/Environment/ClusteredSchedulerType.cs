@@ -28,5 +28,6 @@ namespace OBROVIK.Utility.Scheduler.Environment
         DataCleanerScheduler,
         GWEnhanceLogScheduler,
         ScepPollingScheduler,
+        Memory,
     }
 }

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.Polling.Enum
 {
     /// <summary>
-    /// Explicit values 0 to 6 keep any stored category numbers stable.
+    /// Explicit values keep any stored category numbers stable.
     /// </summary>
     public enum PollingCategory
     {
@@ -11,6 +11,23 @@ namespace OBROVIK.Utility.DomainModel.Polling.Enum
         DeviceInformation = 3,
         DecrementActivityRating = 4,
         DeviceCertificates = 5,
-        UsbDeviceInfo = 6
+        UsbDeviceInfo = 6,
+        SyncStatus = 7,
+        Settings = 8,
+        ConfigurationQuery = 9,
+        StatusUpdate = 10,
+        FirmwareUpdate = 11,
+        LanguageUpdate = 12,
+        TonerReEnrollment = 13,
+        GatherWaterMarkInfo = 14,
+
+        /// <summary>
+        /// The polling manager's names of the categories above: the status polling counts the
+        /// device's counters, the consumables are its toners.
+        /// </summary>
+        DeviceStatus = Counters,
+        ConsumableStatus = TonerLevel,
+        SupplyStatus = DeviceInformation,
+        UsbStatus = UsbDeviceInfo
     }
 }

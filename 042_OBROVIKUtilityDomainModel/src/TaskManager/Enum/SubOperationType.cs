@@ -16,6 +16,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Device = 100,
         Network,
         /// <summary>
+        /// Value 102: the key of a polling operation's result in its detailed result.
+        /// </summary>
+        PollingJobResult,
+        /// <summary>
         /// The settings block runs from 200 to ValidateDevices at 204.
         /// </summary>
         SystemSettings = 200,

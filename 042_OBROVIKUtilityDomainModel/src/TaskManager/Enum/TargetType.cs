@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// Values run from 0 (DeviceId) to 5 (List) in declaration order. The misspelt IpAdress name is
+    /// Values run from 0 (DeviceId) to 6 (Target) in declaration order. The misspelt IpAdress name is
     /// kept as it stands.
     /// </summary>
     public enum TargetType
@@ -15,6 +15,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         File,
         Host,
         List,
+        /// <summary>
+        /// A gateway's proxy for its USB devices.
+        /// </summary>
+        Target,
         Device = DeviceId
     }
 }

@@ -8,7 +8,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Util
 		/// Treats the input as Unix epoch milliseconds and returns a UTC DateTime, e.g. 86400000
 		/// gives 1970-01-02 00:00 UTC.
 		/// </summary>
-		public static DateTime MilliSecToDateTime( long millisec )
+		public static DateTime MilliSecToDateTime( this long millisec )
 		{
 			var unixStartTime = new DateTime( 1970, 1, 1, 0, 0, 0, DateTimeKind.Utc );
 

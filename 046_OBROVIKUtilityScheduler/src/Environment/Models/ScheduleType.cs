@@ -13,6 +13,13 @@ namespace OBROVIK.Utility.Scheduler.Environment.Models
         Daily,
         Weekly,
         DaysOfWeek,
-        Monthly
+        Monthly,
+
+        /// <summary>
+        /// Other spellings: a job that fires once at once, and one that repeats its interval from
+        /// its start time.
+        /// </summary>
+        Immediate = OneTimeImmediate,
+        Recurring = CustomRepeating
     }
 }

@@ -1,0 +1,94 @@
+using System.Diagnostics;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+/// <summary>The program started as the README starts it, its licence agreement accepted and the administrator logged in.</summary>
+public sealed class RunningProgram : IDisposable {
+    private const string Master = "http://127.0.0.1:9595";
+    private readonly Process _process;
+    private readonly HttpClient _client = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = TimeSpan.FromSeconds(60) };
+
+    public RunningProgram() {
+        _process = StartTests.StartProgram().GetAwaiter().GetResult();
+        _client.PostAsync(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=true", new StringContent("")).Wait();
+        Send(HttpMethod.Post, "/authentication-service/login", new JObject { ["login"] = "admin", ["password"] = "admin" }).Wait();
+    }
+
+    public Task<HttpResponseMessage> Send(HttpMethod method, string route, JToken body = null) =>
+        _client.SendAsync(new HttpRequestMessage(method, Master + route) { Content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json") });
+
+    public async Task<JToken> Get(string route) => JToken.Parse(await _client.GetStringAsync(Master + route));
+
+    public void Dispose() {
+        _client.PostAsync(Master + "/service-registry/shutdown", new StringContent("")).Wait();
+        _process.WaitForExit(20000);
+        _process.Dispose();
+    }
+}
+
+public class DiscoveryManagerTests : IClassFixture<RunningProgram> {
+    private readonly RunningProgram _program;
+
+    public DiscoveryManagerTests(RunningProgram program) => _program = program;
+
+    private async Task<JObject> Details(string label) => new() {
+        ["label"] = label,
+        ["byAddresses"] = new JObject { ["addresses"] = new JArray("127.0.0.1") },
+        ["connectionParams"] = (await _program.Get("/discovery-service/settings"))["connectionParams"],
+    };
+
+    private async Task<string> JobNameOf(string label) =>
+        (string)(await _program.Get("/discovery-service/view-scheduled")).SingleOrDefault(t => (string)t["label"] == label)?["jobName"];
+
+    [Fact]
+    public async Task A_saved_discovery_task_is_listed_viewed_edited_and_deleted() {
+        var settings = await _program.Get("/discovery-service/settings");
+        Assert.Equal("", (string)settings["connectionParams"]["loginPassword"]);
+
+        var details = await Details("Floor 2");
+        Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Post, "/discovery-service/add-settings", details)).StatusCode);
+        var jobName = await JobNameOf("Floor 2");
+        Assert.NotNull(jobName);
+        Assert.True((bool)await _program.Get("/discovery-service/is_any_task_scheduled"));
+
+        var viewed = await _program.Get("/discovery-service/view/" + jobName);
+        Assert.Equal("127.0.0.1", (string)viewed["byAddresses"]["addresses"][0]);
+        Assert.Equal("", (string)viewed["connectionParams"]["snmpV3Password"]);
+
+        details["label"] = "Floor 3";
+        Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Put, "/discovery-service/edit/" + jobName, details)).StatusCode);
+        Assert.Null(await JobNameOf("Floor 2"));
+        var editedName = await JobNameOf("Floor 3");
+
+        Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Delete, "/discovery-service/delete?jobNames=" + editedName)).StatusCode);
+        Assert.Null(await JobNameOf("Floor 3"));
+    }
+
+    [Fact]
+    public async Task A_discovery_without_a_method_or_on_network_changes_is_refused() {
+        var details = await Details("Refused");
+        details.Remove("byAddresses");
+        Assert.Equal(HttpStatusCode.BadRequest, (await _program.Send(HttpMethod.Post, "/discovery-service/discover", details)).StatusCode);
+
+        details = await Details("Refused");
+        details["automaticDiscovery"] = new JObject { ["onUpdatesToNetworkConfig"] = true };
+        Assert.Equal(HttpStatusCode.NotImplemented, (await _program.Send(HttpMethod.Post, "/discovery-service/add-settings", details)).StatusCode);
+        Assert.Equal(HttpStatusCode.BadRequest, (await _program.Send(HttpMethod.Get, "/discovery-service/status/-1")).StatusCode);
+    }
+
+    [Fact]
+    public async Task Discover_now_hands_the_address_to_the_task_manager_and_its_status_is_followed() {
+        var response = await _program.Send(HttpMethod.Post, "/discovery-service/discover", await Details("Now"));
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        var taskId = int.Parse(await response.Content.ReadAsStringAsync());
+        Assert.True(taskId > 0);
+
+        Assert.Contains((int)await _program.Get("/discovery-service/active-discovery-task-id"), new[] { taskId, -1 });
+        Assert.NotNull((await _program.Get($"/discovery-service/status/{taskId}"))["statusResult"]);
+        Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Get, $"/discovery-service/cancel/{taskId}")).StatusCode);
+    }
+}
