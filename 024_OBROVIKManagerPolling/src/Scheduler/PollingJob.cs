@@ -19,7 +19,7 @@ namespace OBROVIK.Manager.Polling.Scheduler
         /// Resolves its services from the container on every run rather than through constructor
         /// injection.
         /// </summary>
-        public async Task Execute(IJobExecutionContext context)
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             var logger = IoC.Instance().Get<ILogger<PollingJob>>();
             IPollingService service = IoC.Instance().Get<IPollingService>();
@@ -64,7 +64,7 @@ namespace OBROVIK.Manager.Polling.Scheduler
         /// </summary>
         public ClusteredSchedulerType Scheduler
         {
-            get { return ClusteredSchedulerType.Polling; }
+            get { return ClusteredSchedulerType.PollingScheduler; }
         }
     }
 }

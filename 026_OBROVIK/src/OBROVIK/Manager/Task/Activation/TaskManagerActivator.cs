@@ -1,7 +1,4 @@
-using System.Collections.Specialized;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.DependencyInjection.Extensions;
-using Microsoft.Extensions.Options;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.Common;
 using OBROVIK.DataAccess.Data.Task;
@@ -11,7 +8,6 @@ using OBROVIK.Manager.Task.Service.Abstract;
 using OBROVIK.Utility.Common.Inject;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Clients.Abstract;
-using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
@@ -21,8 +17,8 @@ using OBROVIK.Utility.Scheduler.Environment.Abstract;
 namespace OBROVIK.Manager.Task.Activation
 {
     /// <summary>
-    /// Starts the task manager: its service under "task-service", the Quartz schedulers its jobs run on (a store in
-    /// memory unless the profile sets the Quartz settings), the recurring cleanup of old tasks, and the loops that fail
+    /// Starts the task manager: its service under "task-service", the Quartz schedulers its jobs run on (the
+    /// profile's quartz settings), the recurring cleanup of old tasks, and the loops that fail
     /// timed-out operations and notify the workers again of refused ones. Tasks left active by the last run are closed.
     /// </summary>
     public class TaskManagerActivator : ServiceActivator
@@ -31,15 +27,7 @@ namespace OBROVIK.Manager.Task.Activation
 
         protected override void InitializeInternal(IServiceCollection services)
         {
-            services.TryAddSingleton<IClusteredScheduler>(provider =>
-            {
-                var settings = provider.GetRequiredService<IOptions<AppSettings>>().Value;
-                return new ClusteredScheduler(settings.ConnectionString, settings.QuartzSettings ?? new NameValueCollection
-                {
-                    { "quartz.jobStore.type", "Quartz.Simpl.RAMJobStore, Quartz" },
-                    { "quartz.dataSource.default.provider", "Firebird" }
-                });
-            });
+            services.AddClusteredScheduler();
             services.AddSingleton<ITaskScheduler, Scheduler.TaskScheduler>();
             services.AddSingleton<ITaskValuesConverter, TaskValuesConverter>();
             services.AddSingleton<ITaskService, TaskService>();
