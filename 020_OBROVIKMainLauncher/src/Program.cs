@@ -30,6 +30,7 @@ using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Resources;
+using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using OBROVIK.Worker.Base.RequestProcessing;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using OBROVIK.Worker.Manager;
@@ -54,6 +55,8 @@ namespace OBROVIK.Main.Launcher
         {
             Directory.CreateDirectory("log");
             LogConfigurator.Configure();
+            // The schedulers and services block pool threads while they start (sync over async): give the pool room from the start.
+            ThreadPool.SetMinThreads(64, 64);
 
             var configuration = new Configuration();
             var isMaster = args.Length < 2;
@@ -106,6 +109,9 @@ namespace OBROVIK.Main.Launcher
                 {
                     activator.Shutdown();
                 }
+
+                // The Quartz scheduler threads are foreground threads: the process ends only once they stop.
+                container.Get<IClusteredScheduler>()?.Shutdown();
             }
 
             if (hostRestarter.RestartRequested)
