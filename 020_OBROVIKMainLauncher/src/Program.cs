@@ -169,6 +169,7 @@ namespace OBROVIK.Main.Launcher
                         settings.Branding = branding;
                         settings.HttpPort = process.port.ToString();
                         settings.HttpsPort = process.portHttps.ToString();
+                        settings.UIProcessUrl = selfHostUrl;
                         settings.QuartzSettings = profile.quartz?.ToNameValueCollection();
                         settings.DORDALIXUrlPattern = profile.dordalixUrlPattern;
                         settings.DORDALIXConnectionPort = profile.dordalixConnectionPort;

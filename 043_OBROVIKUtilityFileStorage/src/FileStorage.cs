@@ -94,8 +94,8 @@ namespace OBROVIK.Utility.FileStorage
 
             string assemblyDirectory = AssemblyDirectory.ToString();
             // For an assembly in C:\App\bin, files go to C:\App\file_storage\<category>.
-            assemblyDirectory = Path.GetFullPath(Path.Combine(assemblyDirectory, @"..\"));
-            assemblyDirectory = Path.GetFullPath(Path.Combine(assemblyDirectory, fileDir));
+            assemblyDirectory = Path.GetFullPath(Path.Combine(assemblyDirectory, ".."));
+            assemblyDirectory = Path.GetFullPath(Path.Combine(assemblyDirectory, fileDir.Replace('\\', Path.DirectorySeparatorChar)));
 
             if (!Directory.Exists(assemblyDirectory))
             {
@@ -124,7 +124,7 @@ namespace OBROVIK.Utility.FileStorage
             }
 
             string fileUrl = fileDir + "\\" + fileInfo;
-            string writeFilePath = assemblyDirectory + "\\" + fileInfo;
+            string writeFilePath = Path.Combine(assemblyDirectory, fileInfo);
 
             // The machine name is recorded so that retrieve and delete can tell whether this
             // machine holds the file.
@@ -198,7 +198,7 @@ namespace OBROVIK.Utility.FileStorage
                         Directory.CreateDirectory(assemblyDirectory);
                     }
 
-                    if (!File.Exists(assemblyDirectory + "\\" + fileStorageInfo.fileName))
+                    if (!File.Exists(Path.Combine(assemblyDirectory, fileStorageInfo.fileName)))
                     {
                         // A record whose file is missing still returns an entry, with a null
                         // stream. Null is returned only when no record exists.
@@ -207,7 +207,7 @@ namespace OBROVIK.Utility.FileStorage
                     else
                     {
                         Stream stream =
-                            new MemoryStream(File.ReadAllBytes(assemblyDirectory + "\\" + fileStorageInfo.fileName));
+                            new MemoryStream(File.ReadAllBytes(Path.Combine(assemblyDirectory, fileStorageInfo.fileName)));
                         fileEntry.FileStream = stream;
                     }
                 }
@@ -282,7 +282,7 @@ namespace OBROVIK.Utility.FileStorage
                     {
                         Directory.CreateDirectory(assemblyDirectory);
                     }
-                    filePath = assemblyDirectory + "\\" + fileStorageInfo.fileName;
+                    filePath = Path.Combine(assemblyDirectory, fileStorageInfo.fileName);
                 }
             }
 
@@ -310,7 +310,7 @@ namespace OBROVIK.Utility.FileStorage
                         return false;
                     }
 
-                    var filePath = assemblyDirectory + "\\" + fileStorageInfo.fileName;
+                    var filePath = Path.Combine(assemblyDirectory, fileStorageInfo.fileName);
                     if (!File.Exists(filePath))
                     {
                         return false;
@@ -407,7 +407,7 @@ namespace OBROVIK.Utility.FileStorage
         /// </summary>
         public static string GetDirectoryPath(string relativePath)
         {
-            return Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(AssemblyDirectory.ToString(), @"..\")), relativePath));
+            return Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(AssemblyDirectory.ToString(), "..")), relativePath.Replace('\\', Path.DirectorySeparatorChar)));
         }
     }
 }

@@ -23,7 +23,7 @@ public class DataAccessTests {
     [Fact]
     public void A_user_is_stored_with_a_hashed_password_and_read_by_login() {
         var users = new UsersDataAccess();
-        var id = users.Create(new User { Login = "jdoe", Pass = "Secret-1", FirstName = "John", Role = UserRoles.Admin, Language = "en" });
+        var id = users.Create(new User { Login = "jdoe", Pass = "Secret-1", FirstName = "John", Role = UserRoles.Admin, EmailAddress = "jdoe@example.test", Language = "en" });
 
         var stored = users.Get("jdoe");
         Assert.True(id > 0);

@@ -56,7 +56,7 @@ public class StartTests {
         await Assert.ThrowsAnyAsync<HttpRequestException>(() => Client.GetAsync(Replica + "/service-registry/check-alive"));
     }
 
-    private static async Task<Process> StartProgram() {
+    internal static async Task<Process> StartProgram() {
         _ = TestHost.Database;
         var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{typeof(OBROVIK.Main.Launcher.Program).Assembly.Location}\"") {
             WorkingDirectory = Directory.GetCurrentDirectory(),

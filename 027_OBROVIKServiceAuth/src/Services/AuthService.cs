@@ -456,7 +456,7 @@ namespace OBROVIK.Service.Auth.Services
                 SendToAddresses = new[] { user.EmailAddress },
                 Subject = resourceManager.GetString(StringKey.global_passwordRestoration),
                 Body = string.Format(resourceManager.GetString(StringKey.samplCore_email_template_resetPassword), $"='{uiUrl}'")
-            }, null);
+            }, smtpServerSettings);
 
             // The link is protected before logging because its GUID is enough to set a new
             // password.
@@ -633,7 +633,7 @@ namespace OBROVIK.Service.Auth.Services
                 SendToAddresses = toAddresses,
                 Subject = resourceManager.GetString(subject),
                 Body = string.Format(resourceManager.GetString(body), login, additionalInfo)
-            }, null);
+            }, smtpServerSettings);
 
             return ResetPasswordResult.SUCCESS;
         }

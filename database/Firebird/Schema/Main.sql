@@ -76,7 +76,7 @@ CREATE TABLE "AnalyticsDataStorage" (
 );
 
 CREATE TABLE "AuditLog" (
-    "description" VARCHAR(256),
+    "description" BLOB SUB_TYPE TEXT,
     "event_type" INTEGER,
     "outcome" INTEGER,
     "timestamp" TIMESTAMP,

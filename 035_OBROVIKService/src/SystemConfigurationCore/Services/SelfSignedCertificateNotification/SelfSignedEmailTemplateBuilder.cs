@@ -57,9 +57,9 @@ namespace OBROVIK.Service.SystemConfigurationCore.Services.SelfSignedCertificate
         {
             get
             {
-                // The folder is conf\SelfSignedCertificate\ beside the assembly's parent folder,
-                // with a backslash at the end so FileName can be appended directly.
-                return Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(_parentDirectoryName, "conf")), "SelfSignedCertificate")) + @"\";
+                // The folder is conf/SelfSignedCertificate/ in the assembly's parent folder,
+                // with a separator at the end so FileName can be appended directly.
+                return Path.GetFullPath(Path.Combine(Path.GetFullPath(Path.Combine(_parentDirectoryName, "conf")), "SelfSignedCertificate")) + Path.DirectorySeparatorChar;
             }
         }
 
@@ -90,7 +90,7 @@ namespace OBROVIK.Service.SystemConfigurationCore.Services.SelfSignedCertificate
                 var baseUri = new UriBuilder(typeof(SelfSignedEmailTemplateBuilder).GetTypeInfo().Assembly.CodeBase);
                 var dirName = Path.GetDirectoryName(Uri.UnescapeDataString(baseUri.Path));
                 // This goes one folder up from the folder that holds the assembly.
-                return Path.GetFullPath(Path.Combine(dirName, @"..\"));
+                return Path.GetFullPath(Path.Combine(dirName, ".."));
             }
         }
     }
