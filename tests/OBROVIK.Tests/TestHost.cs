@@ -1,7 +1,9 @@
 using FirebirdSql.Data.FirebirdClient;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.DocumentBox;
+using OBROVIK.DataAccess.Data.FileStorage;
 using OBROVIK.DataAccess.Data.Notifications;
 using OBROVIK.DataAccess.DbController.Manager;
 using OBROVIK.Utility.DomainModel.Application;
@@ -10,6 +12,7 @@ using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.FileStorage;
 using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.Tests;
@@ -34,6 +37,9 @@ public static class TestHost {
             .AddSingleton<IList<string>>(new List<string> { "a" })
             .AddSingleton<INotificationDataAccess, NotificationDataAccess>()
             .AddSingleton<IDocumentBoxDataAccess, DocumentBoxDataAccess>()
+            .AddSingleton<IFileStorage, FileStorage>()
+            .AddSingleton<IFileStorageDataAccess, FileStorageDataAccess>()
+            .AddSingleton<IHttpContextAccessor, HttpContextAccessor>()
             .AddSingleton<IFeatureStateProvider>(new FeatureManager("test", FeatureSet.Advanced, Brand.VigilOBROVIK, Enumerable.Empty<SysCapability>()))
             .Configure<AppSettings>(a => { a.DatabaseSettings = settings; a.ConnectionString = Database.GetConnectionString(); });
         IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));

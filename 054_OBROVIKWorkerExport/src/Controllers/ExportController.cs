@@ -53,11 +53,11 @@ namespace OBROVIK.Worker.Export.Controllers
                     result = ExportViewHandler(operationDetails, operationProgressUpdateCallback);
                     break;
 
-                case OperationType.GenerateReport:
+                case OperationType.Reports:
                     result = GenerateReport(operationDetails, operationProgressUpdateCallback);
                     break;
 
-                case OperationType.ExportDevicesWithColumns:
+                case OperationType.ExportDevices:
                     result = ExportDevicesWithColumns(operationDetails, operationProgressUpdateCallback);
                     break;
 
@@ -71,38 +71,38 @@ namespace OBROVIK.Worker.Export.Controllers
             return result;
         }
         /// <summary>
-        /// Exports the current view. Progress goes None, then Complete once the service returns.
+        /// Exports the current view. Progress goes Zero, then Hundred once the service returns.
         /// </summary>
         private OperationExecutionResult ExportViewHandler(OperationDetails operationDetails, OperationProgressUpdateCallback operationProgressUpdateCallback)
         {
             operationProgressUpdateCallback(new OperationProgressDetails()
             {
-                Progress = OperationProgressState.None
+                Progress = OperationProgressState.Zero
             });
 
-            // A blank Target fails at once with FailedError, before the parameters are parsed.
+            // A blank Target fails at once with Export_ViewNotFound, before the parameters are parsed.
             if (string.IsNullOrWhiteSpace(operationDetails.Target))
             {
-                return TaskResultHelper.GetErrorResult(SubOperationType.ExportDevices,
-                    OperationStatusInfo.FailedError);
+                return TaskResultHelper.GetErrorResult(SubOperationType.ExportView,
+                    OperationStatusInfo.Export_ViewNotFound);
             }
 
             var parameters = JsonHelpers.CreateFromJsonString<ExportViewParams>(operationDetails.Parameters);
-            // Missing or malformed JSON and data that fails IsValidData both give InvalidRequest.
+            // Missing or malformed JSON and data that fails IsValidData both give Export_ViewNotFound.
             if (parameters == null || !parameters.IsValidData())
             {
-                return TaskResultHelper.GetErrorResult(SubOperationType.ExportDevices,
-                    OperationStatusInfo.InvalidRequest);
+                return TaskResultHelper.GetErrorResult(SubOperationType.ExportView,
+                    OperationStatusInfo.Export_ViewNotFound);
             }
 
             OperationProgressDetails operationProgress = new OperationProgressDetails()
             {
-                Progress = OperationProgressState.Complete
+                Progress = OperationProgressState.Hundred
             };
 
             var taskResult = service.ExportView(parameters);
 
-            // Complete is reported whatever result the service returned.
+            // Hundred is reported whatever result the service returned.
             operationProgressUpdateCallback(operationProgress);
 
             return taskResult;
@@ -115,19 +115,19 @@ namespace OBROVIK.Worker.Export.Controllers
         {
             operationProgressUpdateCallback(new OperationProgressDetails()
             {
-                Progress = OperationProgressState.None
+                Progress = OperationProgressState.Zero
             });
 
             ExportDevicesWithColumns parameters = JsonHelpers.CreateFromJsonString<ExportDevicesWithColumns>(operationDetails.Parameters);
             if (parameters == null)
             {
                 return TaskResultHelper.GetErrorResult(SubOperationType.ExportDevicesWithColumns,
-                    OperationStatusInfo.InvalidRequest);
+                    OperationStatusInfo.InvalidDeviceId);
             }
 
             OperationProgressDetails operationProgress = new OperationProgressDetails()
             {
-                Progress = OperationProgressState.Complete
+                Progress = OperationProgressState.Hundred
             };
 
             // The device ids are taken from the same parameters object and passed separately.
@@ -142,10 +142,10 @@ namespace OBROVIK.Worker.Export.Controllers
         /// </summary>
         private OperationExecutionResult GenerateReport(OperationDetails operationDetails, OperationProgressUpdateCallback operationProgressUpdateCallback)
         {
-            // This path starts at Underway20, not None.
+            // This path starts at Twenty, not Zero.
             OperationProgressDetails operationProgress = new OperationProgressDetails()
             {
-                Progress = OperationProgressState.Underway20
+                Progress = OperationProgressState.Twenty
             };
             operationProgressUpdateCallback(operationProgress);
 
@@ -154,7 +154,7 @@ namespace OBROVIK.Worker.Export.Controllers
             // templateId" before the parameters are read.
             if (!int.TryParse(operationDetails.Target, out templateId))
             {
-                return TaskResultHelper.GetErrorResult(SubOperationType.GenerateReport, OperationStatusInfo.ErrorGeneratingReport, "Invalid templateId");
+                return TaskResultHelper.GetErrorResult(SubOperationType.ExportGenerateReport, OperationStatusInfo.Export_InvalidTemplateId, "Invalid templateId");
             }
 
             var generateParams = JsonConvert.DeserializeObject<GenerateReportParameters>(operationDetails.Parameters);
@@ -169,17 +169,17 @@ namespace OBROVIK.Worker.Export.Controllers
             catch (Exception e)
             {
                 logger.LogError(e.Message);
-                // The template is marked Error, so its generation status shows the failure.
-                service.UpdateTemplateStatus(templateId, GenerationStatus.Error);
-                result = TaskResultHelper.CreateInternalError(SubOperationType.GenerateReport, e.Message);
+                // The template is marked Failed, so its generation status shows the failure.
+                service.UpdateTemplateStatus(templateId, GenerationStatus.Failed);
+                result = TaskResultHelper.CreateInternalError(SubOperationType.ExportGenerateReport, e.Message);
                 // The error result is flagged to ignore the retry settings.
                 result.IgnoreRetrySettings = true;
             }
 
-            // Complete is reported after both success and failure.
+            // Hundred is reported after both success and failure.
             operationProgressUpdateCallback(new OperationProgressDetails
             {
-                Progress = OperationProgressState.Complete
+                Progress = OperationProgressState.Hundred
             });
 
             return result;

@@ -16,12 +16,6 @@ namespace OBROVIK.Worker.Export.Helpers
     /// </summary>
     public sealed class ClassUtil
     {
-        public static readonly LocalizedColumnTypeConverter LocalizedStringConverter =
-            new LocalizedColumnTypeConverter();
-
-        public static readonly LocalizedDeviceStatusConverter LocalizedDeviceStatusConverter =
-            new LocalizedDeviceStatusConverter();
-
         public static readonly ExportFormatConverter ExportFormatConverter =
             new ExportFormatConverter();
 
@@ -62,23 +56,10 @@ namespace OBROVIK.Worker.Export.Helpers
                 var listRow = new List<string>();
                 foreach (var column in columns)
                 {
-                    // Toner levels are stored as a JSON list of strings and exported as one
-                    // comma-joined cell; a missing value or one that parses to null becomes an
-                    // empty string.
-                    if (column == ColumnsTypes.TonerLevel)
-                    {
-                        PropertyValue value;
-                        var tonerLevels =
-                            JsonHelpers.CreateFromJsonString<List<string>>(row.Properties.TryGetValue(column, out value) ? value.Value : null);
-                        listRow.Add(tonerLevels != null ? string.Join(", ", tonerLevels) : string.Empty);
-                    }
-                    else
-                    {
-                        PropertyValue value;
-                        var stringValue = row.Properties.TryGetValue(column, out value) ? value.Value : null;
-                        var localizedValue = LocalizeValue(column, stringValue, userCulture);
-                        listRow.Add(localizedValue);
-                    }
+                    PropertyValue value;
+                    var stringValue = row.Properties.TryGetValue(column, out value) ? value.Value : null;
+                    var localizedValue = LocalizeValue(column, stringValue, userCulture);
+                    listRow.Add(localizedValue);
                 }
 
                 bodyRows.Add(listRow);
@@ -103,34 +84,28 @@ namespace OBROVIK.Worker.Export.Helpers
         }
 
         /// <summary>
-        /// Columns without a resource key fall back to the enum name, so a header is never empty.
+        /// No column has a resource key of its own, so the header is the column's name.
         /// </summary>
         private string LocalizeHeader(ColumnsTypes columnType, CultureInfo userCulture)
         {
-            if (LocalizedStringConverter.ContainsKey(columnType))
-            {
-                var key = LocalizedStringConverter.GetValue(columnType);
-                return _resourceManager.GetString(key, userCulture);
-            }
             return columnType.ToString();
         }
 
         /// <summary>
-        /// Status text that does not parse as a DeviceStatus, or has no resource key, falls through
-        /// and is returned unchanged.
+        /// A status stored as its number is shown by its name; status text that does not parse as
+        /// a DeviceStatus falls through and is returned unchanged.
         /// </summary>
         private string LocalizeValue(ColumnsTypes columnType, string value, CultureInfo userCulture)
         {
             DeviceStatus status;
             if (columnType == ColumnsTypes.Status && Enum.TryParse(value, out status) &&
-                LocalizedDeviceStatusConverter.ContainsKey(status))
+                Enum.IsDefined(typeof(DeviceStatus), status))
             {
-                var key = LocalizedDeviceStatusConverter.GetValue(status);
-                return _resourceManager.GetString(key, userCulture);
+                return status.ToString();
             }
             // Boolean columns become localized yes/no; blank or unparsable text yields null rather
             // than the raw value.
-            if (ColumnIdToDbNameConverter.BooleanColumns.Contains(columnType) || columnType == ColumnsTypes.HasLowTonerAlert)
+            if (ColumnIdToDbNameConverter.BooleanColumns.Contains(columnType))
             {
                 bool isTrue;
                 if (!string.IsNullOrWhiteSpace(value) && bool.TryParse(value, out isTrue))

@@ -5,6 +5,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceList.Enums
     /// </summary>
     public enum ExportFormat
     {
-        CSV
+        CSV,
+        PDF
     }
 }

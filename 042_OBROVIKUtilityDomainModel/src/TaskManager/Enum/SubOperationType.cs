@@ -230,11 +230,14 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ImportKna,
         GetOptionalFunctions = 1204,
         /// <summary>
-        /// The export block runs from 1301 to ExportDevicesWithColumns at 1303.
+        /// The export block runs from 1301 to ByDeviceReportResultGet at 1305; the last two name the
+        /// archives of export results that the view service hands out.
         /// </summary>
         ExportView = 1301,
         ExportGenerateReport,
         ExportDevicesWithColumns,
+        GroupReportResultGet,
+        ByDeviceReportResultGet,
         Notify = 1401,
         TcpSendData = 1501,
         /// <summary>

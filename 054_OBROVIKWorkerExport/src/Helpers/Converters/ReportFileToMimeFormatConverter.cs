@@ -20,7 +20,7 @@ namespace OBROVIK.Worker.Export.Helpers.Converters
         /// <summary>
         /// CSV is the default format and "text/csv" the default content type.
         /// </summary>
-        public ReportFileToMimeFormatConverter() : this(ReportFileFormat.CommaSeparatedValue, CSV)
+        public ReportFileToMimeFormatConverter() : this(ReportFileFormat.CSV, CSV)
         {
         }
 
@@ -38,7 +38,7 @@ namespace OBROVIK.Worker.Export.Helpers.Converters
             Map.Add(ReportFileFormat.HTML, HTML);
             Map.Add(ReportFileFormat.PDF, PDF);
             Map.Add(ReportFileFormat.XML, XML);
-            Map.Add(ReportFileFormat.CommaSeparatedValue, CSV);
+            Map.Add(ReportFileFormat.CSV, CSV);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace OBROVIK.Worker.Export.Helpers.Reports
 
         protected override IEnumerable<CounterReport> GetEntriesFromDb(string dateFormat, DateTime? startTime, DateTime? endTime)
         {
-            return reportsDataAccess.GetCountersReportProperties(deviceIds, dateFormat, startTime, endTime);
+            return reportsDataAccess.GetCountersReportProperties(deviceIds, DatabaseParameters(startTime, endTime));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace OBROVIK.Worker.Export.Helpers.Reports
 
         protected override IEnumerable<ErrorsReport> GetEntriesFromDb(string dateFormat, DateTime? startTime, DateTime? endTime)
         {
-            return reportsDataAccess.GetErrorsReportProperties(deviceIds, dateFormat, startTime, endTime).ToList();
+            return reportsDataAccess.GetErrorsReportProperties(deviceIds, DatabaseParameters(startTime, endTime)).ToList();
         }
     }
 }
