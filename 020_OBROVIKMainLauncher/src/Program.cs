@@ -30,6 +30,8 @@ using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Resources;
+using OBROVIK.Utility.Scheduler.Environment;
+using OBROVIK.Utility.Scheduler.Environment.Abstract;
 using OBROVIK.Worker.Base.RequestProcessing;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using OBROVIK.Worker.Manager;
@@ -97,6 +99,16 @@ namespace OBROVIK.Main.Launcher
                         StartTime = DateTime.UtcNow,
                     });
                     StartProcesses(configuration.Profile, container, registryUrl);
+
+                    // The master runs the jobs that the activators scheduled; another process only stores its jobs.
+                    try
+                    {
+                        container.Get<IClusteredScheduler>().Start();
+                    }
+                    catch (Exception exception)
+                    {
+                        Console.WriteLine($"{MainProcessId}: the schedulers did not start: {exception.Message}");
+                    }
                 }
 
                 host.WaitForShutdown();
@@ -163,6 +175,7 @@ namespace OBROVIK.Main.Launcher
                     services.AddSingleton<IAuditLogDataAccess, AuditLogDataAccess>();
                     services.AddSingleton<IAuditEmailSender, AuditEmailSender>();
                     services.AddSingleton<IResourceManager, ResourceManager>();
+                    services.AddSingleton<IClusteredScheduler>(_ => new ClusteredScheduler(connectionString, profile.quartz.ToNameValueCollection()));
                     services.Configure<AppSettings>(settings =>
                     {
                         settings.FeatureSet = featureSet;

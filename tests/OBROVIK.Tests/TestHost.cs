@@ -2,7 +2,11 @@ using FirebirdSql.Data.FirebirdClient;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.DocumentBox;
+using OBROVIK.DataAccess.Data.Common;
 using OBROVIK.DataAccess.Data.Notifications;
+using OBROVIK.DataAccess.Data.System;
+using OBROVIK.DataAccess.Data.SystemMonitor;
+using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.DataAccess.DbController.Manager;
 using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
@@ -10,7 +14,10 @@ using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.FeatureSupport.Models.Internal;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.Common.Email;
+using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Resources;
 
 namespace OBROVIK.Tests;
 
@@ -34,6 +41,12 @@ public static class TestHost {
             .AddSingleton<IList<string>>(new List<string> { "a" })
             .AddSingleton<INotificationDataAccess, NotificationDataAccess>()
             .AddSingleton<IDocumentBoxDataAccess, DocumentBoxDataAccess>()
+            .AddSingleton<ICommonDataAccess, CommonDataAccess>()
+            .AddSingleton<ISystemConfigurationDataAccess, SystemConfigurationDataAccess>()
+            .AddSingleton<ISystemMonitorDataAccess, SystemMonitorDataAccess>()
+            .AddSingleton<IUsersDataAccess, UsersDataAccess>()
+            .AddSingleton<IResourceManager, ResourceManager>()
+            .AddSingleton<IEmailSender, EmailSender>()
             .AddSingleton<IFeatureStateProvider>(new FeatureManager("test", FeatureSet.Advanced, Brand.VigilOBROVIK, Enumerable.Empty<SysCapability>()))
             .Configure<AppSettings>(a => { a.DatabaseSettings = settings; a.ConnectionString = Database.GetConnectionString(); });
         IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));

@@ -4,11 +4,13 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Manager.Rule.EventHandler.Abstract;
 using OBROVIK.Manager.Rule.Factory;
+using OBROVIK.Manager.Rule.Model;
 using OBROVIK.Manager.Rule.Service.Abstract;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
+using OBROVIK.Utility.DomainModel.RuleManager;
 using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.Manager.Rule.Controllers
@@ -59,6 +61,36 @@ namespace OBROVIK.Manager.Rule.Controllers
             // Handler errors are logged inside NotifyEvent, so the response is OK even when
             // handling failed.
             _ruleService.NotifyEvent(eventModel, eventHandler);
+            return new OkResult();
+        }
+
+        /// <summary>
+        /// Each changed property of the device goes to the handler of its property, as the
+        /// events above go to theirs.
+        /// </summary>
+        [HttpPost]
+        [Route("properties/report-changed/{deviceId}")]
+        [Versions("v0.8")]
+        [Produces(typeof(OkResult))]
+        public IActionResult ReportPropertyChanged(string deviceId, [FromBody]PropertyEvent request)
+        {
+            if (request == null)
+            {
+                _logger.LogDebug("property event request is null");
+                throw new ArgumentException("request");
+            }
+            foreach (var change in request.EventArgs)
+            {
+                var model = new PropertyChangedModel
+                {
+                    DeviceId = deviceId,
+                    Property = change.Property,
+                    OldValue = change.OldValue,
+                    NewValue = change.NewValue,
+                    Timestamp = change.Timestamp
+                };
+                _ruleService.NotifyEvent(model, EventHandlerFactory.CreatePropertyChangedEventHandler(change.Property));
+            }
             return new OkResult();
         }
     }

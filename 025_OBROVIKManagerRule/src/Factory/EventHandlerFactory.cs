@@ -29,8 +29,13 @@ namespace OBROVIK.Manager.Rule.Factory
             base.HandleEvent(model, ruleService);
         }
     }
-    public class EventHandlerFactory
+    public class EventHandlerFactory : IEventHandlerFactory
     {
+        IEventHandler<ApplicationEventModel> IEventHandlerFactory.CreateApplicationEventHandler(ApplicationEventType eventType)
+        {
+            return CreateApplicationEventHandler(eventType);
+        }
+
         /// <summary>
         /// Returns a new handler on every call, with one handler for each supported application
         /// event.
@@ -92,8 +97,6 @@ namespace OBROVIK.Manager.Rule.Factory
         {
             switch (eventType)
             {
-                case TrackedProperty.DeviceStatus:
-                    return new DeviceStatusChangedEventHandler();
                 case TrackedProperty.Alerts:
                     return new AlertChangedEventHandler();
                 // All toner prediction properties share one handler, which matches the

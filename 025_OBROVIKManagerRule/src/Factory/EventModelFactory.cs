@@ -9,8 +9,13 @@ namespace OBROVIK.Manager.Rule.Factory
     /// <summary>
     /// Turns an application event's JSON payload into the typed model class for its event type.
     /// </summary>
-    public class EventModelFactory
+    public class EventModelFactory : IEventModelFactory
     {
+        ApplicationEventModel IEventModelFactory.CreateApplicationEventModel(ApplicationEventType eventType, string jsonModel)
+        {
+            return CreateApplicationEventModel(eventType, jsonModel);
+        }
+
         /// <summary>
         /// Throws for any event type without a case here, so each new ApplicationEventType needs a
         /// matching branch. A JSON "null" payload deserializes to null and then fails when

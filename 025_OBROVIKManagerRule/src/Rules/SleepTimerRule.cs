@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using OBROVIK.Utility.DomainModel.AutomaticConfiguration.FeatureModels;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.DomainModel.TaskManager;
-using OBROVIK.Utility.DomainModel.TaskManager.Constant;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.Communication.Clients.Abstract;

@@ -21,6 +21,7 @@ using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.LicensedFeatureSupport;
+using OBROVIK.Utility.SystemMonitor;
 using Newtonsoft.Json;
 using System;
 using System.IO;
@@ -63,6 +64,7 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
             services.AddSingleton<IRemoteLicenseServer, RemoteLicenseServer>();
             services.AddSingleton<IConfigurationService, ConfigurationService>();
             services.AddSingleton<IEmailSender, EmailSender>();
+            SystemMonitoring.RegisterServices(services);
         }
 
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
@@ -113,6 +115,7 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
             // Runs after both files, so an exception while reading either one prevents the
             // certificate job from being scheduled.
             ScheduleSelfSignedCertificateJob();
+            SystemMonitoring.StartDiskSpaceMonitoring(new Uri(SelfHostURL).Host);
         }
         protected override void ShutdownInternal()
         {

@@ -1,21 +1,23 @@
 namespace OBROVIK.Utility.DomainModel.Event
 {
     /// <summary>
-    /// Application-wide event sent between the services; NONE is 0.
+    /// Application-wide event sent between the services; NONE is 0. The events that tasks can be
+    /// triggered by have the numbers of their TriggerEventType, which a task's trigger stores and
+    /// the rule manager looks up by the reported event.
     /// </summary>
     public enum ApplicationEventType
     {
         NONE = 0,
-        OBROVIKStarted,
+        DevicesDiscovered = 1,
+        DevicesDeleted = 2,
+        OBROVIKStarted = 3,
+        UserSessionBegin = 4,
         Shutdown,
         DataReset,
-        UserSessionBegin,
         Maintenance,
         CreateSystemStatus,
         SystemStatusTimerEvent,
-        DevicesDiscovered,
         NewDevicesDiscovered,
-        DevicesDeleted,
         DevicePollingDone,
         DeviceOfflineStatusChanged,
         TaskFinished,

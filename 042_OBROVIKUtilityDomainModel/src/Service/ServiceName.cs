@@ -60,6 +60,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobAccountingService,
         MediaCatalogService,
         AddressBookIndividualService,
-        JobService
+        JobService,
+
+        /// <summary>
+        /// The device service under the name its callers use.
+        /// </summary>
+        Device = DeviceService
     }
 }

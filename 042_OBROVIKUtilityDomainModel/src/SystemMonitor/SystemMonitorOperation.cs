@@ -5,6 +5,11 @@ namespace OBROVIK.Utility.DomainModel.SystemMonitor
     /// </summary>
     public enum SystemMonitorOperation
     {
-        CheckDiskSpace
+        CheckDiskSpace,
+
+        /// <summary>
+        /// The system monitor's name for the same operation.
+        /// </summary>
+        GetDiskSpace = CheckDiskSpace
     }
 }

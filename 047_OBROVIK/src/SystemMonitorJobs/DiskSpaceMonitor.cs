@@ -101,7 +101,7 @@ internal class DiskSpaceMonitor : SystemMonitorJobBase
 
         // All users with the administrator role get one email together; the notice above is added
         // before the email is sent.
-        var users = usersDataAccess.Get().Where(u => u.Role == UserRoles.Administrator);
+        var users = usersDataAccess.Get().Where(u => u.Role == UserRoles.Admin);
 
         emailSender.Send(new EmailModel
         {

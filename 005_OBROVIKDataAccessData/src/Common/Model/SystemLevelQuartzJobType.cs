@@ -94,5 +94,15 @@ namespace OBROVIK.DataAccess.Data.Common.Model
         /// The data cleaner job.
         /// </summary>
         DataCleaner = 36,
+
+        /// <summary>
+        /// The rule job, which checks the alerts that remain unresolved
+        /// </summary>
+        Rule = AlertNotificationChecker,
+
+        /// <summary>
+        /// The system monitor job under the name its scheduler uses
+        /// </summary>
+        SystemMonitorJob = SystemMonitor,
     }
 }

@@ -1,4 +1,6 @@
 using OBROVIK.DataAccess.Data.Rule.Model;
+using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking;
+using System;
 using System.Collections.Generic;
 using System.Data;
 
@@ -9,6 +11,66 @@ namespace OBROVIK.DataAccess.Data.Rule.Converter
         internal static List<TriggerSettingData> GetTasksForApplicationEvent(IDataReader reader)
         {
             return CreateModels(reader, ApplicationEventGetData);
+        }
+
+        /// <summary>
+        /// As for application events, with the trigger type of each row as well.
+        /// </summary>
+        internal static List<TriggerSettingData> GetTasksForPropertyChangedEvent(IDataReader reader)
+        {
+            return CreateModels(reader, r =>
+            {
+                var taskData = ApplicationEventGetData(r);
+                taskData.triggerType = Convert.ToInt32(r["trigger_type"]);
+                return taskData;
+            });
+        }
+
+        internal static List<EventTrackingInfo> GetEventTrackings(IDataReader reader)
+        {
+            return CreateModels(reader, r => new EventTrackingInfo
+            {
+                eventTackingId = Convert.ToInt32(r["event_tracking_id"]),
+                deviceId = Convert.ToString(r["device_id"]),
+                deviceProperty = (TrackedProperty)Convert.ToInt32(r["device_property"]),
+                jsonValue = Convert.ToString(r["value"]),
+                eventTime = Convert.ToDateTime(r["event_track_time"])
+            });
+        }
+
+        internal static List<UnresolvedTriggerTasks> GetUnresolvedTriggerTasks(IDataReader reader)
+        {
+            return CreateModels(reader, r => new UnresolvedTriggerTasks
+            {
+                TaskId = Convert.ToInt32(r["task_id"]),
+                TaskJson = Convert.ToString(r["taskJsonDefinition"])
+            });
+        }
+
+        internal static List<string> GetDeviceIds(IDataReader reader)
+        {
+            return CreateModels(reader, r => Convert.ToString(r["device_id"]));
+        }
+
+        internal static List<DeviceAlerts> GetDeviceAlerts(IDataReader reader)
+        {
+            return CreateModels(reader, r => new DeviceAlerts
+            {
+                DeviceId = Convert.ToString(r["device_id"]),
+                Alerts = Convert.ToInt32(r["alert_flag_value"]),
+                Type = TrackedProperty.Alerts
+            });
+        }
+
+        internal static List<DeviceAlerts> GetDeviceAlertTimes(IDataReader reader)
+        {
+            return CreateModels(reader, r => new DeviceAlerts
+            {
+                DeviceId = Convert.ToString(r["device_id"]),
+                Alerts = Convert.ToInt32(r["alert_flag_value"]),
+                DateTime = Convert.ToDateTime(r["event_track_time"]),
+                Type = TrackedProperty.Alerts
+            });
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.DomainModel.Event.EventArgsModel;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
 using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.WorkerDependentBase;
 using OBROVIK.Utility.Ioc;
 
 namespace OBROVIK.Manager.Rule.EventHandler.Abstract

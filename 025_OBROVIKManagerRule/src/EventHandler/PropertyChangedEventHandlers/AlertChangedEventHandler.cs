@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using OBROVIK.Manager.Rule.Model;
 using OBROVIK.Manager.Rule.Service.Abstract;
-using OBROVIK.Utility.Common.Helpers;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.DomainModel.Polling;
 using OBROVIK.Utility.DomainModel.RuleManager.CustomFormsModules.AdvanceEventManager;

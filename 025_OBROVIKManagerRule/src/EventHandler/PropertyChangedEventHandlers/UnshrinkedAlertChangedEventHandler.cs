@@ -5,7 +5,6 @@ using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors;
 using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Descriptors.Abstract;
-using OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.Enum;
 using System.Collections.Generic;
 using System.Linq;
 using OBROVIK.DataAccess.Data.Rule.Model;

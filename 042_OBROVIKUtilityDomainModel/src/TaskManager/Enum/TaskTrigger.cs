@@ -14,6 +14,12 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         [EnumMember] Trigerred = 3,
 
-        [EnumMember] Recurring = 4
+        [EnumMember] Recurring = 4,
+
+        /// <summary>
+        /// The rule manager's names for the same triggers.
+        /// </summary>
+        RunOnce = Scheduled,
+        RunOnTrigger = Trigerred
     }
 }

@@ -85,6 +85,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         [LocalizationKey("str_lbl_departmental_address-book")]
         AddressBookIndividual,
         [LocalizationKey("str_lbl_job_log")]
-        Job
+        Job,
+
+        /// <summary>
+        /// The rule manager's name for the automatic configuration tasks its rules create.
+        /// </summary>
+        Persistent = AutomaticConfiguration
     }
 }

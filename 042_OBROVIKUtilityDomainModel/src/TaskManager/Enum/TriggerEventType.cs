@@ -46,7 +46,12 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         CertificateExpiration,
         CertificateDeleted,
         [LocalizationKey("str_opt_account-counter-exceeds")]
-        AccountCounterExceeds
+        AccountCounterExceeds,
+
+        /// <summary>
+        /// The rule manager's name for the discovery of new devices.
+        /// </summary>
+        DeviceAdded = DevicesDiscovered
     }
 
     /// <summary>
@@ -57,6 +62,14 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         OnEveryOccurrence = 1,
         NumberOfOccurrances,
         RemainsUnresolvedFor,
-        PeriodOfTime
+        PeriodOfTime,
+
+        /// <summary>
+        /// The rule manager's names for the same settings.
+        /// </summary>
+        All = OnEveryOccurrence,
+        EveryTime = OnEveryOccurrence,
+        AfterEveryXtimesEveryDay = NumberOfOccurrances,
+        AfterEveryYHoursEveryDay = RemainsUnresolvedFor
     }
 }

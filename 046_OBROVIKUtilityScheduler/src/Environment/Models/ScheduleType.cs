@@ -13,6 +13,13 @@ namespace OBROVIK.Utility.Scheduler.Environment.Models
         Daily,
         Weekly,
         DaysOfWeek,
-        Monthly
+        Monthly,
+
+        /// <summary>
+        /// The names the rule and system monitor schedulers give to a job repeated at an interval
+        /// from now on.
+        /// </summary>
+        Cyclic = CustomRepeatingImmediate,
+        Repeated = CustomRepeatingImmediate
     }
 }

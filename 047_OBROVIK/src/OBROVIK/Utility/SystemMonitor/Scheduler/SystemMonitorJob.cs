@@ -16,7 +16,7 @@ namespace OBROVIK.Utility.SystemMonitor.Scheduler;
 
 public class SystemMonitorJob : IClusteredJob
 {
-    public ClusteredSchedulerType Scheduler => ClusteredSchedulerType.SystemLevel;
+    public ClusteredSchedulerType Scheduler => ClusteredSchedulerType.SystemMonitorScheduler;
 
     /// <inheritdoc />
     public async Task Execute(IJobExecutionContext context)
