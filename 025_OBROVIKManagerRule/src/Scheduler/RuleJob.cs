@@ -24,7 +24,7 @@ namespace OBROVIK.Manager.Rule.Scheduler
         /// Execute scheduled job.
         /// </summary>
         /// <param name="context">Job execution context.</param>
-        public async Task Execute(IJobExecutionContext context)
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             // Services are resolved from the container on every run, because the scheduler creates
             // the job and passes nothing into it.

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
+using OBROVIK.Utility.Scheduler.Environment;
 using Microsoft.Extensions.Logging;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.LincenseFeature;
@@ -21,6 +22,7 @@ using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.FeatureSupport;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Utility.LicensedFeatureSupport;
+using OBROVIK.Utility.SystemMonitor;
 using Newtonsoft.Json;
 using System;
 using System.IO;
@@ -57,12 +59,14 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
             services.AddSingleton<ISystemDataAccess, SystemDataAccess>();
             services.AddSingleton<ISystemConfigurationDataAccess, SystemConfigurationDataAccess>();
             services.AddSingleton<IExpiryScheduler, ExpiryScheduler>();
+            services.AddClusteredScheduler();
             services.AddSingleton<ISelfSignedEmailSender, SelfSignedEmailSender>();
             services.AddSingleton<ILicensedFeatureSupport, LicensedFeatureSupport>();
             services.AddSingleton<ILicenseFeatureDataAccess, LicenseFeatureDataAccess>();
             services.AddSingleton<IRemoteLicenseServer, RemoteLicenseServer>();
             services.AddSingleton<IConfigurationService, ConfigurationService>();
             services.AddSingleton<IEmailSender, EmailSender>();
+            SystemMonitoring.RegisterServices(services);
         }
 
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
@@ -113,6 +117,7 @@ namespace OBROVIK.Service.SystemConfiguration.Activation
             // Runs after both files, so an exception while reading either one prevents the
             // certificate job from being scheduled.
             ScheduleSelfSignedCertificateJob();
+            SystemMonitoring.StartDiskSpaceMonitoring(new Uri(SelfHostURL).Host);
         }
         protected override void ShutdownInternal()
         {

@@ -16,10 +16,12 @@ namespace OBROVIK.Utility.Scheduler.Environment.Models
         Monthly,
 
         /// <summary>
-        /// Other spellings: a job that fires once at once, and one that repeats its interval from
-        /// its start time.
+        /// Other spellings: a job that fires once at once, one that repeats its interval from its
+        /// start time, and (the rule and system monitor schedulers) one repeated at an interval from now on.
         /// </summary>
         Immediate = OneTimeImmediate,
-        Recurring = CustomRepeating
+        Recurring = CustomRepeating,
+        Cyclic = CustomRepeatingImmediate,
+        Repeated = CustomRepeatingImmediate
     }
 }
