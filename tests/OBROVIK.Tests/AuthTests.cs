@@ -3,6 +3,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.Service.SystemConfiguration.Services;
 using OBROVIK.Utility.DomainModel.Auth;
@@ -55,6 +56,8 @@ public sealed class RunningProgram : IAsyncLifetime {
 
     public Task<HttpResponseMessage> Send(HttpMethod method, string path, object body = null) =>
         Client.SendAsync(new HttpRequestMessage(method, path) { Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json") });
+
+    public async Task<JToken> Get(string path) => JToken.Parse(await Client.GetStringAsync(path));
 
     public async Task<string> Text(HttpMethod method, string path, object body = null) => await (await Send(method, path, body)).Content.ReadAsStringAsync();
 

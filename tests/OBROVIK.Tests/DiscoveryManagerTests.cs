@@ -6,31 +6,8 @@ using Xunit;
 
 namespace OBROVIK.Tests;
 
-/// <summary>The program started as the README starts it, its licence agreement accepted and the administrator logged in.</summary>
-public sealed class RunningProgram : IDisposable {
-    private const string Master = "http://127.0.0.1:9595";
-    private readonly Process _process;
-    private readonly HttpClient _client = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = TimeSpan.FromSeconds(60) };
-
-    public RunningProgram() {
-        _process = StartTests.StartProgram().GetAwaiter().GetResult();
-        _client.PostAsync(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=true", new StringContent("")).Wait();
-        Send(HttpMethod.Post, "/authentication-service/login", new JObject { ["login"] = "admin", ["password"] = "admin" }).Wait();
-    }
-
-    public Task<HttpResponseMessage> Send(HttpMethod method, string route, JToken body = null) =>
-        _client.SendAsync(new HttpRequestMessage(method, Master + route) { Content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json") });
-
-    public async Task<JToken> Get(string route) => JToken.Parse(await _client.GetStringAsync(Master + route));
-
-    public void Dispose() {
-        _client.PostAsync(Master + "/service-registry/shutdown", new StringContent("")).Wait();
-        _process.WaitForExit(20000);
-        _process.Dispose();
-    }
-}
-
-public class DiscoveryManagerTests : IClassFixture<RunningProgram> {
+[Collection("program")]
+public class DiscoveryManagerTests {
     private readonly RunningProgram _program;
 
     public DiscoveryManagerTests(RunningProgram program) => _program = program;

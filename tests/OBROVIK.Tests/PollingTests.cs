@@ -5,7 +5,8 @@ using Xunit;
 
 namespace OBROVIK.Tests;
 
-public class PollingTests : IClassFixture<RunningProgram> {
+[Collection("program")]
+public class PollingTests {
     private readonly RunningProgram _program;
 
     public PollingTests(RunningProgram program) => _program = program;

@@ -21,6 +21,7 @@ public class StartTests {
             Assert.Contains("authentication-service", services);
             Assert.Contains("system-configuration-service", services);
 
+            await Client.PostAsync(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=false", new StringContent("")); // other tests accept it
             var docs = await Client.GetAsync(Master + "/apidocs/v1.0/ndmapi.json");
             Assert.Equal(HttpStatusCode.Forbidden, docs.StatusCode);
             Assert.True(docs.Headers.TryGetValues("Set-Cookie", out var cookies) && cookies.Any(c => c.StartsWith("eula_redirect_call=")));

@@ -124,7 +124,7 @@ internal class DiskSpaceMonitor : SystemMonitorJobBase
         var distributorDrive = Directory.GetParent(currentDirectory).Root;
         // First throws if no drive root matches, and the exception reaches the catch in
         // SystemMonitorJob.
-        var diskInfo = DriveInfo.GetDrives().First(d => string.Equals(d.RootDirectory.Root.Name, distributorDrive.Name, StringComparison.OrdinalIgnoreCase));
+        var diskInfo = DriveInfo.GetDrives().First(d => string.Equals(d.Name, distributorDrive.Name, StringComparison.OrdinalIgnoreCase));
         var freeSpace = diskInfo.AvailableFreeSpace;
         return freeSpace;
     }
