@@ -13,11 +13,11 @@ namespace OBROVIK.Service.DeviceSettings
         /// </summary>
         public override IEnumerable<OperationType> Operations=>new HashSet<OperationType>
         {
-            OperationType.Duplicate,
-            OperationType.Renew,
-            OperationType.UpdateDeviceImage,
-            OperationType.ProEdition,
-            OperationType.LessConfiguration,
+            OperationType.SCHEDULE_TASK_DEVICE_SETTINGS,
+            OperationType.EXTRACT_DEVICE_SETTINGS,
+            OperationType.EXTRACT_ADVANCED_DEVICE_SETTINGS,
+            OperationType.EXTRACT_PANEL_NOTE,
+            OperationType.GET_PANEL_NOTE,
         }; 
         /// <summary>
         /// Route segment the service is reached under.

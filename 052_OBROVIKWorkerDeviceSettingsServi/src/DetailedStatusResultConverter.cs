@@ -1,7 +1,6 @@
 using System;
 using OBROVIK.Worker.DeviceSettings.Services.Abstract;
 using OBROVIK.Utility.Common.Email.Abstract;
-using OBROVIK.Utility.Common.Log.Base;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
 using OBROVIK.Utility.DomainModel.DeviceSettings.MessageBoard;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
@@ -14,9 +13,6 @@ using Newtonsoft.Json;
 using System.Collections.Generic;
 using OBROVIK.Utility.DomainModel.DeviceSettings;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values.MSTE;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values.MSTE.Interface;
-using OBROVIK.Utility.DomainModel.Setting;
 using OBROVIK.Worker.DeviceSettings.Services.Mste;
 using OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo.Abstract;
 

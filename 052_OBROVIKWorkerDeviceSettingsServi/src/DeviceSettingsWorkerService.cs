@@ -1,26 +1,19 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Constants;
-using OBROVIK.AccessDevice.DeviceController.Models.Messages;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Service.Device.Filters.ExtenstionService;
 using OBROVIK.Service.DeviceSettingsCore.ResultConverters.Abstract;
-using OBROVIK.Utility.Common.Converters;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceSettings;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Extension;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.AdditionalSettings;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Constants;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
-using OBROVIK.Utility.DomainModel.Common.Constants;
-using OBROVIK.Utility.DomainModel.Common.Extensions;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.Worker.Base.Services;
 using OBROVIK.Worker.DeviceSettings.Services.Abstract;
 using OBROVIK.Worker.DeviceSettings.Services.Mste;
 using OBROVIK.Worker.DeviceSettings.Services.PasswordsProtector.Abstract;
@@ -209,7 +202,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services
 								deviceId, ex);
 				deviceResults = ids.ToDictionary(a => a, b => OperationStatusInfo.ConnectionTimeOut);
 			}
-			catch (TorlelinDeviceControllerTimeoutException ex)
+			catch (KmwsDeviceControllerTimeoutException ex)
 			{
 				logger.LogError("SetDeviceSettings(). WSDL timeout exception. Device id - {0}. Error - {1}",
 								deviceId, ex);

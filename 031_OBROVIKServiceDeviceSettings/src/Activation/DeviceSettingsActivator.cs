@@ -1,12 +1,23 @@
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.Device;
+using OBROVIK.DataAccess.Data.DeviceListView;
 using OBROVIK.DataAccess.Data.DeviceSettings;
 using OBROVIK.Service.DeviceSettings.Services;
 using OBROVIK.Service.DeviceSettings.Services.Abstract;
 using OBROVIK.Service.DeviceSettingsCore.ResultConverters;
 using OBROVIK.Service.DeviceSettingsCore.ResultConverters.Abstract;
+using OBROVIK.Service.Device.Filters;
+using OBROVIK.Service.Device.Filters.Abstract;
+using OBROVIK.Utility.Common.Compression;
+using OBROVIK.Utility.Common.Compression.Abstract;
+using OBROVIK.Utility.Common.Email;
+using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Common.Inject;
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.FeatureSupport;
+using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.DeviceSettings.Services;
 using OBROVIK.Worker.DeviceSettings.Services.Abstract;
 using OBROVIK.Worker.DeviceSettings.Services.MessageBoard;
@@ -67,7 +78,22 @@ namespace OBROVIK.Service.DeviceSettings.Activation
             services.AddSingleton<IMessageBoardWorkerService, MessageBoardWorkerService>();
             services.AddSingleton<IDetailedStatusResultConverter, DetailedStatusResultConverter>();
             services.AddSingleton<IDeviceSettingsPasswordProtectorService, DeviceSettingsPasswordProtectorService>();
+            services.AddSingleton<IDeviceFilterService, DeviceFilterService>();
+            services.AddSingleton<IDeviceDataAccess, DeviceDataAccess>();
+            services.AddSingleton<IViewDataAccess, ViewDataAccess>();
+            services.AddSingleton<ITaskManagerClient, TaskManagerClient>();
+            services.AddSingleton<ILocalizer, Localizer>();
+            services.AddSingleton<IZipService, ZipService>();
 
+        }
+
+        /// <summary>
+        /// Publishes the service with the operations its worker (the controller) takes from the task manager.
+        /// </summary>
+        protected override void ActivateInternal(IDependencyInjection dependencyContainer)
+        {
+            var descriptor = new DeviceSettingsDescriptor();
+            RegisterService(descriptor.UriName, descriptor.Name, descriptor.Operations.ToArray());
         }
 
         /// <summary>

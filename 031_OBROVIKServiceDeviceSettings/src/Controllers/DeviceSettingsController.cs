@@ -156,7 +156,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(int))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(int))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceId", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceId", false, false, false)]
         public async Task<IActionResult> RefreshDeviceSettings([FromRoute] string deviceId)
         {
             logger.LogDebug($"RefreshDeviceSettings({deviceId}) started");
@@ -184,7 +184,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(DeviceSettingsValues))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(DeviceSettingsValues))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceId", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceId", false, false, false)]
         public async Task<IActionResult> GetDeviceSettings([FromQuery]string deviceId)
         {
             logger.LogDebug($"GetDeviceSettings({deviceId}) started");
@@ -208,7 +208,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(Dictionary<DeviceSettingsUISection, DeviceSettingsSectionValues>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(Dictionary<DeviceSettingsUISection, DeviceSettingsSectionValues>))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceIds", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceIds", false, false, false)]
         public async Task<IActionResult> GetDeviceConstrains([FromQuery]string[] deviceIds)
         {
             logger.LogDebug($"GetDeviceConstarints {string.Join(" ,", deviceIds)}");
@@ -231,7 +231,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [SwaggerRequestExamples(typeof(ScheduleTaskRequest), typeof(CreateSetDeviceSettingsExample))]
         [SwaggerResponse(HttpStatusCode.OK, "Task id that was created. Used for task status tracking", typeof(int))]
         [Versions(new[] { "v0.8", "v1.0" })]
-        [DeviceStatus(parameterName: "deviceIds", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceIds", false, false, false)]
         [CreateScheduledTaskAccess(typeof(ScheduleTaskDeviceSettingsRequestScheduleAccessor))]
         [CreateTriggeredTaskAccess(typeof(ScheduleTaskDeviceSettingsRequestScheduleAccessor))]
         public async Task<IActionResult> SetDeviceSettingsTask(
@@ -303,7 +303,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(int))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(int))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceId", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceId", false, false, false)]
         public async Task<IActionResult> RefreshAdvancedDeviceSettings([FromRoute]string deviceId)
         {
             logger.LogDebug($"RefreshAdvancedDeviceSettings {deviceId}");
@@ -331,7 +331,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(DeviceSettingsValues))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(DeviceSettingsValues))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceId", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceId", false, false, false)]
         public async Task<IActionResult> GetAdvancedSettings([FromQuery]string deviceId)
         {
             logger.LogDebug($"GetAdvancedDeviceSettings {deviceId}");
@@ -400,7 +400,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [SwaggerResponse(HttpStatusCode.OK, "Parsed device settings from uploaded configuration file", typeof(DeviceSettingsSectionsValues))]
         [SwaggerResponseExamples(typeof(DeviceSettingsSectionsValues), typeof(GetDeviceSettingsExample))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceIds", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceIds", false, false, false)]
         public async Task<IActionResult> LoadDeviceSettingsTemplate(
                 [FromQuery] string[] deviceIds,
                 [FromForm(Name = "file")] IFormFile file)
@@ -606,7 +606,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(IEnumerable<RestartTypeResult>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(GetRestartTypeExample))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceIds", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceIds", false, false, false)]
         public IActionResult GetRestartType([FromQuery] IEnumerable<int> ids
             , [FromQuery] string[] deviceIds)
         {
@@ -618,7 +618,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
             }
 
             IEnumerable<RestartTypeResult> result = null;
-            result = service.GetRestartType(deviceIds, ids);
+            result = base.service.GetRestartType(deviceIds, ids);
 
             return Ok(result);
         }
@@ -636,7 +636,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(IDictionary<string, IEnumerable<DeviceSettingValidationInfo>>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IDictionary<string, IEnumerable<DeviceSettingValidationInfo>>))]
         [Versions(new[] { "v0.8" })]
-        [DeviceStatus(parameterName: "deviceIds", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceIds", false, false, false)]
         public async Task<IActionResult> ValidateDeviceSettingValues(
             [FromQuery]string[] deviceIds,
             [FromBody]DeviceSettingsValues settings)
@@ -662,7 +662,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(int))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(int))]
         [Versions(new[] { "v0.9" })]
-        [DeviceStatus(parameterName: "deviceId", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceId", false, false, false)]
         public async Task<IActionResult> RefreshMessageBoard([FromRoute]string deviceId)
         {
             logger.LogDebug("Start RefreshMessageBoard. Deviceid - {0}", deviceId);
@@ -681,7 +681,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         [Produces(typeof(MessageBoardSettings))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(MessageBoardSettings))]
         [Versions(new[] { "v0.9" })]
-        [DeviceStatus(parameterName: "deviceId", allowedState: false, trapReceived: false, unreachable: false)]
+        [DeviceStatus("deviceId", false, false, false)]
         public async Task<IActionResult> GetMessageBoard([FromRoute]string deviceId)
         {
             logger.LogDebug($"GetMessageBoard({deviceId}) started");

@@ -110,9 +110,9 @@ namespace OBROVIK.Service.DeviceSettings.Services
         {
             TaskDetailsResult task = await this.taskClient.GetTaskDetails(taskId);
 
-            if (task.TaskDetails.StatusId == (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.TaskStatus.Completed
-                || task.TaskDetails.StatusId == (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.TaskStatus.Cancelled
-                || task.TaskDetails.StatusId == (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.TaskStatus.Failed)
+            if (task.TaskDetails.StatusId == (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.Status.Succeed
+                || task.TaskDetails.StatusId == (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.Status.Cancelled
+                || task.TaskDetails.StatusId == (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.Status.Failed)
             {
                 return await this.taskClient.ResubmitTask(taskId, taskParams);
             }

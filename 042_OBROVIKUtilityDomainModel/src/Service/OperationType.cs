@@ -43,6 +43,19 @@ namespace OBROVIK.Utility.DomainModel.Service
         [Category(OperationCategory.DeviceSettings)] GetDeviceSettings = 11,
         [Category(OperationCategory.DeviceSettings)] SetDeviceSettings = 12,
 
+        // Names the device settings service (031) and its worker (052) use for the settings and message board
+        // operations.
+        GetSettings = GetDeviceSettings,
+        EXTRACT_DEVICE_SETTINGS = GetDeviceSettings,
+        SetDeviceSettingsTask = SetDeviceSettings,
+        SCHEDULE_TASK_DEVICE_SETTINGS = SetDeviceSettings,
+        EXTRACT_ADVANCED_DEVICE_SETTINGS = GetAdvancedSettings,
+        SendMessage = RefreshMessageBoard,
+        EXTRACT_PANEL_NOTE = RefreshMessageBoard,
+        MessageBoardTask = ModifyMessageBoard,
+        MessageBoardModify = ModifyMessageBoard,
+        GET_PANEL_NOTE = ModifyMessageBoard,
+
         #endregion
 
         #region Export/Print

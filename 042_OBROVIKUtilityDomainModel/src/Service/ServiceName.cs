@@ -60,6 +60,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobAccountingService,
         MediaCatalogService,
         AddressBookIndividualService,
-        JobService
+        JobService,
+        // The name the device settings service (031) registers under.
+        DeviceSettingManagement = DeviceSettings
     }
 }

@@ -6,6 +6,10 @@ namespace OBROVIK.Worker.Base.Models
         Failed = 3,
         Succeed_Skipped_Not_Applicable = 7,
         CredentialsMissing,
-        Error = Failed
+        Error = Failed,
+        // Names the device settings worker (052) uses.
+        SUCCESS = Succeed,
+        Done = Succeed,
+        FAILED = Failed
     }
 }

@@ -8,5 +8,9 @@ namespace OBROVIK.Worker.Base.Models
         Sixty = 60,
         Eighty = 80,
         Hundred = 100,
+        // Stages the device settings worker (052) reports: setting the values, restarting, done.
+        FifthStage = Sixty,
+        SixthStage = Eighty,
+        ProgressCompleted = Hundred,
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OBROVIK.Service.DeviceSettingsCore.Abstract.Controller;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.Service.Device.Filters.ExtenstionService.Abstract;
 using OBROVIK.Utility.DomainModel.Device;
@@ -8,7 +7,6 @@ using OBROVIK.Utility.DomainModel.DeviceSettings.Models;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values.SetResultsStrategies;
 
 namespace OBROVIK.Worker.DeviceSettings.Services.Abstract
 {

@@ -262,7 +262,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.Mste
 						new XElement(GetRootTagName(category))));
 
 			Lazy<EncryptionDesHelper> passwordHelper =
-				new Lazy<EncryptionDesHelper>(() => new EncryptionDesHelper(isSaltNeed: true));
+				new Lazy<EncryptionDesHelper>(() => new EncryptionDesHelper(true));
 
 			foreach (var value in (Dictionary<int, object>)values)
 			{
@@ -374,7 +374,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.Mste
 		private void Deserialize(XDocument file, DeviceSettingsValues outValues,
 			Dictionary<int, string> additionalSettings, IDeviceControllerAdapter deviceController = null)
 		{
-			var passwordHelper = new Lazy<EncryptionDesHelper>(() => new EncryptionDesHelper(isSaltNeed: false));
+			var passwordHelper = new Lazy<EncryptionDesHelper>(() => new EncryptionDesHelper(false));
 
 			if (outValues == null)
 			{

@@ -114,7 +114,8 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
                      deviceSettingsPropertiesInformation.ColorFirmware1,
                      deviceSettingsPropertiesInformation.ColorFirmware2,
                      deviceSettingsPropertiesInformation.IsScanExtensionActivated,
-                     deviceSettingsPropertiesInformation.IsPdfSearchable);
+                     deviceSettingsPropertiesInformation.IsPdfSearchable,
+                     deviceSettingsPropertiesInformation.IsWifiConnected);
                 // Devices that produce no info are left out, so the result may be shorter than
                 // deviceIds and its order follows the data access result, not the input.
                 var propInfo = GetDeviceModelInfo(device, getAdvancedSettings);
@@ -211,7 +212,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
                 return null;
             }
             List<PropertyMapEntry> allProperties = propertyMap.GetAllProperties();
-            var deviceProperties = new Dictionary<int, DeviceModelPropertyInfo>();
+            var deviceProperties = new Dictionary<int, DeviceCommonSettingInfo>();
             var deviceGrids = new Dictionary<DeviceSettingsGridId, DeviceModelGridInfo>();
             foreach (PropertyMapEntry entry in allProperties)
             {
@@ -313,7 +314,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
                 else if (gridProperty != null)
                 {
                     int? maxRowCount = null;
-                    var gridPropertiesValues = new Dictionary<int, DeviceModelPropertyInfo>();
+                    var gridPropertiesValues = new Dictionary<int, DeviceCommonSettingInfo>();
                     foreach (CommonPropertyInfo item in gridProperty.Properties)
                     {
                         DeviceControllerPropertyInfo gridPropInfo = deviceController.GetProperty(item.SupportId);
@@ -405,12 +406,15 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
             Dictionary<int, DevicePropertyConstraints> propertyConstraints = valuesValidator.GetDeviceConstraints(deviceController, device.ModelName, deviceProperties.Keys);
             AddConstrains(deviceGrids, deviceProperties, propertyConstraints);
 
-            return new DeviceSettingsDeviceInfo(device, deviceProperties, deviceGrids, advancedSettings);
+            // Restart counts as supported: the device filters let only devices that support it through to device
+            // settings.
+            return new DeviceSettingsDeviceInfo(device, deviceProperties.ToDictionary(pair => pair.Key, pair => (DeviceSettingInfo)pair.Value),
+                deviceGrids, true, advancedSettings);
         }
 
         #region Constrains
 
-        private void AddConstrains(Dictionary<DeviceSettingsGridId, DeviceModelGridInfo> grids, Dictionary<int, DeviceModelPropertyInfo> properties,
+        private void AddConstrains(Dictionary<DeviceSettingsGridId, DeviceModelGridInfo> grids, Dictionary<int, DeviceCommonSettingInfo> properties,
             Dictionary<int, DevicePropertyConstraints> constraints)
         {
             // Grid rows are matched against the same constraint map by their own ids.
@@ -421,9 +425,9 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
             }
         }
 
-        private void AddConstrains(Dictionary<int, DeviceModelPropertyInfo> properties, Dictionary<int, DevicePropertyConstraints> constraints)
+        private void AddConstrains(Dictionary<int, DeviceCommonSettingInfo> properties, Dictionary<int, DevicePropertyConstraints> constraints)
         {
-            foreach (KeyValuePair<int, DeviceModelPropertyInfo> pair in properties)
+            foreach (KeyValuePair<int, DeviceCommonSettingInfo> pair in properties)
             {
                 DevicePropertyConstraints value;
                 // A property with no entry keeps whatever constraints it already had.
@@ -460,13 +464,13 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
             return @params;
         }
 
-        private static DeviceModelPropertyInfo CreateDeviceProperty(CommonPropertyInfo property, string[] supportedParameters,
+        private static DeviceCommonSettingInfo CreateDeviceProperty(CommonPropertyInfo property, string[] supportedParameters,
             DeviceControllerPropertyInfo propInfo, bool readOnly = false)
         {
             // The second argument is true when the ReadWrite bit of LogicType is set. Properties
             // belonging to the envelope feeder, cassette and bulk feeder grids are never marked
             // read-only, whatever the device or caller says.
-            return new DeviceModelPropertyInfo(
+            return new DeviceCommonSettingInfo(
                     property,
                     (propInfo.LogicType & (int)DeviceSettingsPropertyType.ReadWrite) != 0,
                     supportedParameters,

@@ -37,6 +37,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Constants
         WasteTonerBox1,
         WasteTonerBox2,
         WeeklyTimer,
-        WeeklyTimerGrid
+        WeeklyTimerGrid,
+        CassettesForGrouppingTrayID
     }
 }

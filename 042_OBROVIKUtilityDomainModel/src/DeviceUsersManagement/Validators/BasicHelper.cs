@@ -3,12 +3,12 @@ using System.Linq;
 
 namespace OBROVIK.Utility.DomainModel.DeviceUsersManagement.Validators
 {
-    public sealed class BasicHelper
+    public static class BasicHelper
     {
         /// <summary>
         /// A null sequence counts the same as a sequence with no elements.
         /// </summary>
-        public static bool IsNullOrEmpty<T>(IEnumerable<T> enumerable)
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> enumerable)
         {
             return (enumerable == null || !enumerable.Any());
         }
@@ -37,7 +37,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceUsersManagement.Validators
         /// <summary>
         /// Joins with commas, so [1,2,3] gives "1,2,3"; null gives an empty string.
         /// </summary>
-        public static string GetString<T>(IEnumerable<T> enumerable)
+        public static string GetString<T>(this IEnumerable<T> enumerable)
         {
             return string.Join(",", enumerable ?? new T[] { });
         }

@@ -12,5 +12,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Cancelled = 5,
         NotStarted,
         Succeed_Skipped_Not_Applicable,
+        // Names the device settings worker (052) uses.
+        Done = Succeed,
+        Success = Succeed,
     }
 }

@@ -60,6 +60,19 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// added above would collide with this value.
         /// </summary>
         MoreThanOneErrorInSubOperations = 22,
+        // Names the device settings worker (052) uses.
+        NoError = Empty,
+        Failure = UnknownError,
+        GeneralError = UnknownError,
+        ProcessingError = InternalError,
+        Unreachable = DeviceIsNotConnected,
+        ConnectionTimeOut = OperationTimeout,
+        ProtocolTimeoutError = OperationTimeout,
+        DeviceNoResponseError = NoResponse,
+        InvalidCredentialsError = AuthenticationError,
+        DeviceDoesNotSupportThisFeature = OperationIsNotSupported,
+        SettingNotSupportedByDevice = Setting_UnsupportedSetting,
+        SkippedByLocal = Setting_InvalidParameter,
         /// <summary>
         /// HyPAS UI message : 1C0280
         /// </summary>

@@ -24,6 +24,22 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         AdvancedSettings,
         ValidateDevices,
         /// <summary>
+        /// The restart that applies changed device settings (052): a full device restart, or a reboot of the
+        /// network part only.
+        /// </summary>
+        SUBJOB_APPLY_CONFIGURATION_FROM_RESTART_DEVICE,
+        SUBJOB_APPLY_CONFIGURATION_FROM_REBOOT_DEVICE,
+        // Names the device settings worker (052) uses.
+        DEVICESETTINGS_APPLY_SCHEDULE_TASK_DEVICE_SETTINGS = ValidateDevices,
+        SetOptionInNetwork = NetworkSettings,
+        SetOptionInWAN = NetworkSettings,
+        SetOptionOnManagement = SystemSettings,
+        SetAdvancedOptions = AdvancedSettings,
+        MessageBoardCreate = PanelNoteAdd,
+        MessageBoardDelete = PanelNoteDelete,
+        MessageBoardEdit = PanelNoteEdit,
+        MessageBoardModify = PanelNoteEdit,
+        /// <summary>
         /// The address book block runs from 300 to ExportAddressBook at 310.
         /// </summary>
         AddContact = 300,

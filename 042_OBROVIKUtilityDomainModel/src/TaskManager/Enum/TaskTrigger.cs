@@ -14,6 +14,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         [EnumMember] Trigerred = 3,
 
-        [EnumMember] Recurring = 4
+        [EnumMember] Recurring = 4,
+
+        // Names the device settings service (031) uses for its tasks that run at once.
+        Immediately = Immediate,
+        Single = Immediate
     }
 }

@@ -85,6 +85,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         [LocalizationKey("str_lbl_departmental_address-book")]
         AddressBookIndividual,
         [LocalizationKey("str_lbl_job_log")]
-        Job
+        Job,
+        // Names the device settings service (031) gives its settings and message board tasks.
+        Addon = DeviceSettings,
+        SendMessage = PanelNote,
+        ModifyMessageBoard = PanelNote
     }
 }

@@ -10,7 +10,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.Mste.Convertors
         /// Walks path from baseNode, reusing the first existing child at each level and creating
         /// missing ones, then always appends a new leaf.
         /// </summary>
-        public static XElement AddStringValue(this XElement baseNode, IReadOnlyList<string> path, string value)
+        public static XElement AddStringValue(this XElement baseNode, IReadOnlyList<string> path, string value = null)
         {
             if (baseNode == null) throw new ArgumentNullException(nameof(baseNode));
             if (path == null) throw new ArgumentNullException(nameof(path));

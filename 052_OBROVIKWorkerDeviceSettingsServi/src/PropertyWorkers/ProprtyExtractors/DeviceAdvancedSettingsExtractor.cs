@@ -91,7 +91,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtracto
 
 							// Throws if the controller answers for a key missing from the info
 							// map; the catch below then stores null for that key.
-							var common = deviceAdvancedInfos[answer.Key].Common;
+							var common = (CommonPropertyInfo)deviceAdvancedInfos[answer.Key].PropertyInfo;
 							advancedSettings[answer.Key] =
 											   deviceSettingsUIConverter
 											   .ConvertToUi(answer.Key, common, extractedValue);

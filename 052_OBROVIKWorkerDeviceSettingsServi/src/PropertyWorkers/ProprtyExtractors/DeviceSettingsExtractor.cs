@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.DeviceController.Types;
-using OBROVIK.Utility.DomainModel.Constants;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values;
@@ -79,7 +78,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtracto
 		private void ExtractAndAddSimpleProperties(IDeviceController controller,
 												   DeviceSettingsValues resultProperties,
 												   DeviceSettingsUIConverter converter,
-												   Dictionary<int, DeviceModelPropertyInfo> supportedProperties,
+												   Dictionary<int, DeviceSettingInfo> supportedProperties,
 												   Dictionary<int, PropertyMapEntry> propFromXml)
 		{
 			var requestIds = new HashSet<int>(supportedProperties.Keys);

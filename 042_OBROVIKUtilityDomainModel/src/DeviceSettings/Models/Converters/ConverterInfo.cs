@@ -83,7 +83,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters
             return apiValue;
         }
 
-		public virtual object MsteToUi(object msteValue, byte spType)
+		public virtual string MsteToUi(object msteValue, byte spType = 0)
         {
 		    return msteValue == null ? null : msteValue.ToString();
         }

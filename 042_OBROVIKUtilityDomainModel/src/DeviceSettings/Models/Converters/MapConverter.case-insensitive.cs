@@ -17,7 +17,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters
         {
         }
 
-        public override object MsteToUi(object msteValue, byte spType)
+        public override string MsteToUi(object msteValue, byte spType)
         {
             if (msteValue == null)
             {

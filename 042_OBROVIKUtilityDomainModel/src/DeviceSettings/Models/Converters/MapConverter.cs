@@ -75,7 +75,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters
             return mapValue == null ? null : mapValue.GetUIValue(spType);
         }
 
-        public override object MsteToUi(object msteValue, byte spType)
+        public override string MsteToUi(object msteValue, byte spType = 0)
         {
             if (msteValue == null)
             {

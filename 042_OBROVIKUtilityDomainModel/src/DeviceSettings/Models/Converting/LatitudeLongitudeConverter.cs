@@ -38,7 +38,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converting
             return mste.ToString();
         }
 
-		public override object MsteToUi(object msteValue, byte spType)
+		public override string MsteToUi(object msteValue, byte spType)
         {
             if (msteValue == null)
             {

@@ -21,13 +21,9 @@ using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Worker.DeviceSettings.Services.Abstract;
 using OBROVIK.Worker.DeviceSettings.Services.MessageBoard.Abstract;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo.Adapters;
-using OBROVIK.Utility.DomainModel.DeviceAdditionalSettings.Models;
 using OBROVIK.AccessDevice.RestartDeviceController;
-using OBROVIK.Service.DeviceSettingsCore.Extensions;
 using OBROVIK.Service.Device.Filters.Abstract;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
-using OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values.Log;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceSettings.MessageBoard;
 using Newtonsoft.Json;
@@ -412,8 +408,9 @@ namespace OBROVIK.Worker.DeviceSettings.Controllers
                 // The restart is checked over SNMP only when the restart request returns true.
                 // When it returns false, nothing is checked and the restart is still counted as
                 // success.
+                var restartUtcTime = DateTime.UtcNow;
                 var checkResult = service.RestartDevice(adaptorParams, restartMode) ?
-                    RestartDeviceController.CheckRestartResult(
+                    RestartDeviceController.CheckRestartResult(restartUtcTime,
                         restartMode == DeviceSettingsRestartMode.HARD_RESTART,
                             new AdaptorParams(adaptorParams).AdaptorSnmpParams, deviceId) : true;
 
