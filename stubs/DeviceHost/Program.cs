@@ -10,7 +10,8 @@
 //     box enumeration: create, get_box_information, destroy), and for any other "get_X"/"set_X" pair the
 //     section X kept per service namespace (a set_X merges the given elements, get_X returns them);
 //     the installed extension applications are listed (count and enumeration) from the service's
-//     "applications" section;
+//     "applications" section; the message board's notes (digital notes: add, update, delete, move one place
+//     up or down the list, enumeration) are the service's "digital_notes" section, in display order;
 //   - the same SOAP operations over HTTPS on the secure port (TLS with a self-signed certificate made at
 //     start, each connection handed on to the plain listener), as the code that forces SSL calls them.
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
@@ -569,11 +570,62 @@ namespace DeviceHost
                     XElement found = Section(service, "users").Elements().FirstOrDefault(u => (string)u.Element(ns + field) == (string)Param(field));
                     return found == null ? Answer(notFound) : Answer(success, new XElement(ns + "user_information", found.Elements()));
                 }
+                case "add_digital_note":
+                {
+                    // A new note gets the next free id and goes to the end of the board.
+                    XElement notes = Section(service, "digital_notes");
+                    int nextId = notes.Elements().Select(n => (int?)n.Element(ns + "id") ?? 0).DefaultIfEmpty(0).Max() + 1;
+                    foreach (XElement note in op.Elements().Where(e => e.Name.LocalName == "information"))
+                    {
+                        var copy = Requalify(note, ns);
+                        copy.Elements(ns + "id").Remove();
+                        copy.AddFirst(new XElement(ns + "id", nextId++));
+                        notes.Add(copy);
+                    }
+                    Renumber(notes, ns);
+                    return Answer(success);
+                }
+                case "update_digital_note":
+                {
+                    XElement notes = Section(service, "digital_notes");
+                    foreach (XElement note in op.Elements().Where(e => e.Name.LocalName == "information"))
+                    {
+                        var copy = Requalify(note, ns);
+                        XElement old = notes.Elements().FirstOrDefault(n => (string)n.Element(ns + "id") == (string)copy.Element(ns + "id"));
+                        if (old == null) return Answer(notFound);
+                        Merge(old, copy);
+                    }
+                    return Answer(success);
+                }
+                case "delete_digital_note":
+                {
+                    XElement notes = Section(service, "digital_notes");
+                    foreach (string id in op.Elements().Where(e => e.Name.LocalName == "id").Select(e => e.Value))
+                        notes.Elements().Where(n => (string)n.Element(ns + "id") == id).Remove();
+                    Renumber(notes, ns);
+                    return Answer(success);
+                }
+                case "change_priority_digital_note":
+                {
+                    // DOWN moves the note one place toward the top of the board, UP one place toward its end.
+                    var notes = Section(service, "digital_notes");
+                    var list = notes.Elements().ToList();
+                    int index = list.FindIndex(n => (string)n.Element(ns + "id") == (string)Param("id"));
+                    if (index < 0) return Answer(notFound);
+                    int to = (string)Param("mode") == "DOWN" ? index - 1 : index + 1;
+                    if (to < 0 || to >= list.Count) return Answer(notFound);
+                    (list[index], list[to]) = (list[to], list[index]);
+                    notes.RemoveNodes();
+                    notes.Add(list);
+                    Renumber(notes, ns);
+                    return Answer(success);
+                }
                 case "get_user_information_count":
                 case "get_hypas_application_count":
                     return Answer(success, new XElement(ns + "count", Section(service, ListOf(name)).Elements().Count()));
                 case "create_user_information_enumeration":
                 case "create_hypas_application_enumeration":
+                case "create_digital_note_enumeration":
                 {
                     string id = (++_lastEnumeration).ToString();
                     _enumerations[id] = new Queue<XElement>(Section(service, ListOf(name)).Elements().Select(u => new XElement(u)));
@@ -583,6 +635,7 @@ namespace DeviceHost
                 }
                 case "get_user_information_list":
                 case "get_hypas_application_list":
+                case "get_digital_note_list":
                 {
                     string id = (string)Param("enumeration");
                     if (id == null || !_enumerations.TryGetValue(id, out Queue<XElement> queue)) return Answer(notFound);
@@ -595,6 +648,7 @@ namespace DeviceHost
                 }
                 case "destroy_user_information_enumeration":
                 case "destroy_hypas_application_enumeration":
+                case "destroy_digital_note_enumeration":
                 {
                     string id = (string)Param("enumeration") ?? "";
                     _enumerations.Remove(id); _enumerations.Remove(id + ":n");
@@ -674,8 +728,16 @@ namespace DeviceHost
             return Convert.ToBase64String(des.EncryptEcb(Encoding.UTF8.GetBytes(password), System.Security.Cryptography.PaddingMode.PKCS7));
         }
 
-        /// <summary>The section an enumerated list operation walks: the users or the installed applications.</summary>
-        private static string ListOf(string operation) => operation.Contains("hypas_application") ? "applications" : "users";
+        /// <summary>The section an enumerated list operation walks: the users, the installed applications or the notes.</summary>
+        private static string ListOf(string operation) =>
+            operation.Contains("hypas_application") ? "applications" : operation.Contains("digital_note") ? "digital_notes" : "users";
+
+        /// <summary>Each note's priority is its place on the board, from 1.</summary>
+        private static void Renumber(XElement notes, XNamespace ns)
+        {
+            int priority = 1;
+            foreach (XElement note in notes.Elements()) note.SetElementValue(ns + "priority", priority++);
+        }
 
         private static XElement Section(XElement service, string name)
         {

@@ -406,8 +406,8 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
             Dictionary<int, DevicePropertyConstraints> propertyConstraints = valuesValidator.GetDeviceConstraints(deviceController, device.ModelName, deviceProperties.Keys);
             AddConstrains(deviceGrids, deviceProperties, propertyConstraints);
 
-            // Restart counts as supported: the device filters let only devices that support it through to device
-            // settings.
+            // The model tables say nothing of restart: the info reports the restart each setting needs, and the worker
+            // asks the device whether it supports a restart before it restarts it.
             return new DeviceSettingsDeviceInfo(device, deviceProperties.ToDictionary(pair => pair.Key, pair => (DeviceSettingInfo)pair.Value),
                 deviceGrids, true, advancedSettings);
         }

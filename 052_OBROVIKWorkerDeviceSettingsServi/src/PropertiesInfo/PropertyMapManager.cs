@@ -240,7 +240,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertiesInfo
                 }
                 //Init UI part
                 string uiRawCategory = GetRequiredAttributeValue(uiElement, UiCategoryAttributeName, id).ToUpper();
-                if (!Enum.TryParse(uiRawCategory, out DeviceSettingsUICategory uiCategory))
+                if (!Enum.TryParse(uiRawCategory, true, out DeviceSettingsUICategory uiCategory))
                 {
                     throw new FormatException(string.Format(@"Invalid UI category: {0}", uiRawCategory));
                 }

@@ -6,6 +6,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Constants
     public enum DeviceSettingsUISection
     {
         COMMON_ADVANCED,
-        ADVANCED_ADVANCED
+        ADVANCED_ADVANCED,
+        NETWORK_GENERAL
     }
 }

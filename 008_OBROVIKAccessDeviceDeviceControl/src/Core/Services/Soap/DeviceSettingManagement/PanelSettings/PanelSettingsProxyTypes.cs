@@ -1262,6 +1262,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute("information")]
         public DIGITAL_NOTE_INFORMATION_ENTRY[] information {
             get {
                 return this.informationField;

@@ -1,0 +1,59 @@
+using System.Net;
+using System.Text;
+using OBROVIK.AccessDevice.DeviceController;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
+using OBROVIK.AccessDevice.DeviceController.Extensions;
+using OBROVIK.DataAccess.Data.Device;
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.DomainModel.Device;
+using OBROVIK.Utility.DomainModel.Device.Enums;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using Xunit;
+
+namespace OBROVIK.Tests;
+
+/// <summary>
+/// A device setting changed through the device settings route: the task manager hands the task to the settings
+/// worker of the started program, which writes it to the stand-in device.
+/// </summary>
+public class DeviceSettingsTests : IClassFixture<StandInDevice> {
+    private const string Master = "http://127.0.0.1:9595";
+    private const string Model = "Standin MFP 1000";
+    private const int JobLogMaximum = 2104500; // Conf/device-settings-property-map.xml
+
+    [Fact]
+    public async Task A_setting_set_through_the_route_reaches_the_device() {
+        new DeviceDataAccess().InsertOrUpdate(new DeviceModel {
+            DeviceId = "ds-1", IpAddress = "127.0.0.1", SerialNumber = "SMFP0001000", ModelName = Model, BaseModelName = Model, BrandName = "Jalrovik", Status = DeviceStatus.Ready,
+            ConnParams = new DeviceConnectionParams { LoginUserName = "Admin", LoginPassword = "Admin" }, // the device's login (stand-in state)
+            Firmware = new DeviceFirmware { SystemFirmware = "2S0_2000.001.001" },
+        });
+        using var master = await StartTests.StartProgram();
+        using var client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Master) };
+        try {
+            await client.PostAsync("/system-configuration-service/set-license-agreement?isEndUserAgreed=true", null);
+            await client.PostAsync("/authentication-service/login", Json("{\"login\":\"admin\",\"password\":\"admin\"}"));
+
+            var set = await client.PostAsync("/device-settings/settings/?deviceIds=ds-1",
+                Json("{\"taskName\":\"job log\",\"schedule\":1,\"params\":{\"values\":{\"" + JobLogMaximum + "\":\"300\"}}}"));
+            Assert.Equal(HttpStatusCode.OK, set.StatusCode);
+            var taskId = int.Parse(await set.Content.ReadAsStringAsync());
+
+            var tasks = new TaskManagerClient(new RegistryClient(Master));
+            var status = Status.OnHold;
+            for (var i = 0; i < 60 && status != Status.Succeed && status != Status.Failed; i++) {
+                await Task.Delay(500);
+                status = (await tasks.CheckTaskProgress(taskId)).TaskStatus;
+            }
+            Assert.Equal(Status.Succeed, status);
+
+            var device = KmwsDeviceController.GetController(Model, new AdaptorParams(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 }));
+            Assert.Equal(300, device.GetIntegerProperty(JobLogMaximum));
+        } finally {
+            await client.PostAsync("/service-registry/shutdown", null);
+            master.WaitForExit(20000);
+        }
+    }
+
+    private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
+}
