@@ -65,6 +65,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         /// <summary>
         /// The device service under the name its callers use.
         /// </summary>
-        Device = DeviceService
+        Device = DeviceService,
+        // The name the device settings service (031) registers under.
+        DeviceSettingManagement = DeviceSettings
     }
 }

@@ -20,6 +20,9 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// The rule manager's names for the same triggers.
         /// </summary>
         RunOnce = Scheduled,
-        RunOnTrigger = Trigerred
+        RunOnTrigger = Trigerred,
+        // Names the device settings service (031) uses for its tasks that run at once.
+        Immediately = Immediate,
+        Single = Immediate
     }
 }

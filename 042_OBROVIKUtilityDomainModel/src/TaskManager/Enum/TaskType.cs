@@ -90,6 +90,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// <summary>
         /// The rule manager's name for the automatic configuration tasks its rules create.
         /// </summary>
-        Persistent = AutomaticConfiguration
+        Persistent = AutomaticConfiguration,
+        // Names the device settings service (031) gives its settings and message board tasks.
+        Addon = DeviceSettings,
+        SendMessage = PanelNote,
+        ModifyMessageBoard = PanelNote
     }
 }
