@@ -12,6 +12,10 @@ using OBROVIK.DataAccess.Data.DocumentBox;
 using OBROVIK.DataAccess.Data.FileStorage;
 using OBROVIK.Utility.AuditLogCore;
 using OBROVIK.Utility.AuditLogCore.Abstract;
+using OBROVIK.Service.Device.Filters;
+using OBROVIK.Service.Device.Filters.Abstract;
+using OBROVIK.Utility.Communication.Clients;
+using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Common.Email;
 using OBROVIK.Utility.Common.Email.Abstract;
 using OBROVIK.Utility.Common.Inject;
@@ -61,7 +65,9 @@ namespace CALBETIA.Service.Main.Activation
                     .AddSingleton<IDeviceWorkerDataAccess, DeviceWorkerDataAccess>()
                     .AddSingleton<IAuditEmailSender, AuditEmailSender>()
                     .AddSingleton<ICalbetiaMainDataAccess, CalbetiaMainDataAccess>()
-                    .AddSingleton<IEmailSender, EmailSender>();
+                    .AddSingleton<IEmailSender, EmailSender>()
+                    .AddSingleton<ITaskManagerClient, TaskManagerClient>()
+                    .AddSingleton<IDeviceFilterService, DeviceFilterService>();
         }
 
         /// <summary>
@@ -71,7 +77,7 @@ namespace CALBETIA.Service.Main.Activation
         protected override void ActivateInternal(IDependencyInjection dependencyContainer)
         {
             // Register the main service flow for events and operations it's responsible for.
-            RegisterService("main-service", ServiceName.Main, new[] { ServiceOperationType.Discovery, (ServiceOperationType)DrsOperationType.DownloadFirmwarePackage }, new[] { ApplicationEventType.Shutdown, ApplicationEventType.DataReset });
+            RegisterService("main-service", ServiceName.Main, new[] { ServiceOperationType.Discovery, (ServiceOperationType)DrsOperationType.DownloadFirmwarePackage }, new[] { ApplicationEventType.ApplicationStarted, ApplicationEventType.Shutdown, ApplicationEventType.DataReset });
         }
 
         /// <summary>

@@ -6,16 +6,14 @@ using System.Text;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using OBROVIK.Utility.DomainModel.Class;
 using OBROVIK.Utility.DomainModel.Discovery;
-using OBROVIK.Utility.DomainModel.DeviceRegistration;
 using OBROVIK.Utility.DomainModel.RegisterDevice;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
 
 using CALBETIA.Service.Main.Models;
-using CALBETIA.Service.Main.Assets.Converters.ConverterRepository;
+using static CALBETIA.Service.Main.Assets.Converters.ConverterRepository;
 using OBROVIK.Utility.Communication.Helpers;
 using CALBETIA.Service.Main.Models.Integration;
 using OBROVIK.Utility.DomainModel.RegisterDevice.Enum;

@@ -1,24 +1,15 @@
-using AmazonDrs;
 using CALBETIA.Service.Main.Assets;
-using CALBETIA.Service.Main.Assets.Cache;
 using CALBETIA.Service.Main.Models;
 using CALBETIA.Service.Main.Models.Integration;
-using CALBETIA.Service.Main.Models.Proxy;
 using CALBETIA.Service.Main.Services;
 using CALBETIA.Service.Main.Services.Abstract;
-using CALBETIA.Service.Main.Services.Abstract.Integration;
-using CALBETIA.Service.Main.Services.Integration;
 using CALBETIA.Service.Main.Services.Settings;
-using CALBETIA.Service.Main.Services.Usb;
-using CALBETIA.Service.Main.Services.Web.Integration.DrsDevice;
-using CALBETIA.Service.Main.Streams;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Service.Device;
 using OBROVIK.Service.Device.Filters.Attribute;
 using OBROVIK.Utility.Common.Filters;
-using OBROVIK.Utility.Communication.Framework.Communication.UrlRequests;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
@@ -26,9 +17,6 @@ using OBROVIK.Utility.DomainModel.Auth;
 using OBROVIK.Utility.DomainModel.Discovery;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.FileStorage;
-using OBROVIK.Worker.Base.ApplicationEvents;
-using OBROVIK.Worker.Base.AsyncTask;
-using OBROVIK.Worker.Base.AsyncTask.Abstract;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
 using Newtonsoft.Json;
 using Swashbuckle.SwaggerGen.Annotations;
@@ -755,7 +743,7 @@ namespace CALBETIA.Service.Main.Controllers
         [Produces(typeof(CommunicationSettings))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(CommunicationSettings))]
         [Versions("v0.90")]
-        [DeviceStatus("deviceId", validateConnectionParams: false, validateDeviceRegistration: false, validateDordalixUrl: false)]
+        [DeviceStatus("deviceId")]
         public async Task<IActionResult> GetConnectionSettings(string deviceId)
         {
             // The DeviceStatus filter runs before this check with all of its validations turned
@@ -783,7 +771,7 @@ namespace CALBETIA.Service.Main.Controllers
         [Produces(typeof(OkResult))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(OkResult))]
         [Versions("v0.90")]
-        [DeviceStatus("deviceId", validateConnectionParams: false, validateDeviceRegistration: false, validateDordalixUrl: false)]
+        [DeviceStatus("deviceId")]
         public async Task<IActionResult> UpdateConnectionSettings(string deviceId, [FromBody]CommunicationSettings connectionParams)
         {
             _logger.LogDebug($"UpdateConnectionSettings({deviceId}, {Util.ToLog(connectionParams)}) started");

@@ -1,10 +1,8 @@
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
-using OBROVIK.Utility.DomainModel.EventManager.Abstract;
 using OBROVIK.Utility.DomainModel.Event;
 using OBROVIK.Utility.EventBase.Controllers;
 using OBROVIK.Utility.Ioc;
-using CALBETIA.Service.Main.Options;
 using CALBETIA.Service.Main.Services;
 using CALBETIA.Service.Main.Services.Abstract;
 using System;

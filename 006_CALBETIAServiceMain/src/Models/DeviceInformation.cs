@@ -1,6 +1,7 @@
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using OBROVIK.Utility.DomainModel.Device;
+using OBROVIK.Utility.DomainModel.Gateway;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 
 namespace CALBETIA.Service.Main.Models

@@ -450,5 +450,22 @@ namespace OBROVIK.Utility.DomainModel.Service
         [Category(OperationCategory.DocumentBox)] DocumentBoxGetAllDocuments = 201,
         [Category(OperationCategory.DocumentBox)] DocumentBoxGetAllDocumentPages = 202,
         #endregion
+
+        #region Main service (CALBETIA)
+        /// <summary>
+        /// The firmware package download that the main service schedules and its worker takes; the same
+        /// value as CALBETIA's DrsOperationType.DownloadFirmwarePackage, which its activator registers.
+        /// </summary>
+        DownloadFirmwarePackage = 100000,
+        FirmwareDownload = DownloadFirmwarePackage,
+        /// <summary>
+        /// Named by the main service's descriptor and activator only; nothing schedules them (the
+        /// discovery operation is Discover, which the main service's worker does not execute).
+        /// </summary>
+        D_Q = 100001,
+        DataFetching = 100002,
+        Discovery = 100003,
+        DeviceFirmwareUpgrade = DevicesFirmwareUpgrade,
+        #endregion
     }
 }

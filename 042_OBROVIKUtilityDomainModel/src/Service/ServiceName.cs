@@ -60,6 +60,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobAccountingService,
         MediaCatalogService,
         AddressBookIndividualService,
-        JobService
+        JobService,
+        Main,
+        CALBETIA = Main
     }
 }

@@ -112,4 +112,5 @@ public enum FileType
 	/// A DocumentBox DocumentPagePreview file
 	/// </summary>
 	DocumentPagePreview = 21,
+	Firmware = FirmwarePackage,
 }

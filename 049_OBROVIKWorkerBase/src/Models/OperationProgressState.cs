@@ -8,5 +8,6 @@ namespace OBROVIK.Worker.Base.Models
         Sixty = 60,
         Eighty = 80,
         Hundred = 100,
+        Completed = Hundred,
     }
 }

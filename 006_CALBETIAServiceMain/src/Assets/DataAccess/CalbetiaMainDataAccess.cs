@@ -8,7 +8,6 @@ using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.DbController.Models;
 using OBROVIK.Utility.Ioc;
-using OBROVIK.Utility.Ioc.Wrapper;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -59,7 +58,7 @@ namespace CALBETIA.Service.Main.Assets.DataAccess
 	            ""d"".""device_id""
 	            ,""base_model_name""
 	            ,""brand_name""
-	            ,""ip_address""
+	            ,""dbi"".""ip_address""
 	            ,""host_name""
 	            ,""model_name""
 	            ,""serial_number""
@@ -98,7 +97,7 @@ namespace CALBETIA.Service.Main.Assets.DataAccess
 	             ""d"".""device_id""
 	            ,""base_model_name""
 	            ,""brand_name""
-	            ,""ip_address""
+	            ,""dbi"".""ip_address""
 	            ,""host_name""
 	            ,""model_name""
 	            ,""serial_number""
@@ -139,7 +138,7 @@ namespace CALBETIA.Service.Main.Assets.DataAccess
 	            ""d"".""device_id""
 	            ,""base_model_name""
 	            ,""brand_name""
-	            ,""ip_address""
+	            ,""dbi"".""ip_address""
 	            ,""host_name""
 	            ,""model_name""
 	            ,""serial_number""
@@ -178,7 +177,7 @@ namespace CALBETIA.Service.Main.Assets.DataAccess
 	             ""d"".""device_id""
 	            ,""base_model_name""
 	            ,""brand_name""
-	            ,""ip_address""
+	            ,""dbi"".""ip_address""
 	            ,""host_name""
 	            ,""model_name""
 	            ,""serial_number""

@@ -1,6 +1,7 @@
 using CALBETIA.Service.Main.Models;
 using OBROVIK.DataAccess.DbController.Extensions;
 using OBROVIK.Utility.DomainModel.Device;
+using OBROVIK.Utility.DomainModel.Gateway;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using OBROVIK.Utility.DomainModel.StoredProcedureParam;
 
 namespace CALBETIA.Service.Main.Assets.DataAccess
 {

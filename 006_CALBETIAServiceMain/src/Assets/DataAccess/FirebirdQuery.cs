@@ -1,6 +1,3 @@
-using OBROVIK.Utility.FileStorage.Assets;
-using OBROVIK.Utility.DomainModel.Models;
-using OBROVIK.Utility.DomainModel.StoredProcedureParam;
 
 namespace CALBETIA.Service.Main.Assets.DataAccess
 {

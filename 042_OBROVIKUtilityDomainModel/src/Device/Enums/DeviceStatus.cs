@@ -44,6 +44,13 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [LocalizationKey("str_lbl_AnyError")]
         AnyError = 16,
         [LocalizationKey("str_lbl_OfflineManually")]
-        OfflineManually = 17
+        OfflineManually = 17,
+        /// <summary>
+        /// An engine or system error, which the device shows as a call for service.
+        /// </summary>
+        [LocalizationKey("str_lbl_CallForService")]
+        EngineError = CallForService,
+        [LocalizationKey("str_lbl_CallForService")]
+        SystemError = CallForService
     }
 }

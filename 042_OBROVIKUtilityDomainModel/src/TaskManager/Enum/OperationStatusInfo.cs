@@ -1679,5 +1679,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         BadInputParams = InvalidDeviceId,
         JSONResultDeleted = DeviceIsDeleted,
         LocalDeviceAgent = DeviceIsConnectedViaLocalDeviceAgent,
+        NoInfo = Empty,
+        /// <summary>
+        /// The main service's failed firmware package download; the value of its
+        /// DrsOperationStatusInfo.FailedDownloadFirmwarePackage.
+        /// </summary>
+        FirmwareNotDownded = 10001,
     }
 }

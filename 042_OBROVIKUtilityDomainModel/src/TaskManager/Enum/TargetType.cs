@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// Values run from 0 (DeviceId) to 5 (List) in declaration order. The misspelt IpAdress name is
+    /// Values run from 0 (DeviceId) to 6 (ModelName) in declaration order. The misspelt IpAdress name is
     /// kept as it stands.
     /// </summary>
     public enum TargetType
@@ -15,6 +15,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         File,
         Host,
         List,
+        /// <summary>
+        /// A model name, the target of the main service's firmware package download.
+        /// </summary>
+        ModelName,
         Device = DeviceId,
         DeviceGroup = View
     }

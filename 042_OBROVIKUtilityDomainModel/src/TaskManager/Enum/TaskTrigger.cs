@@ -14,6 +14,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         [EnumMember] Trigerred = 3,
 
-        [EnumMember] Recurring = 4
+        [EnumMember] Recurring = 4,
+        Immediately = Immediate
     }
 }

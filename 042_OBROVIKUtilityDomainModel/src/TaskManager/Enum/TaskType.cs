@@ -85,6 +85,13 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         [LocalizationKey("str_lbl_departmental_address-book")]
         AddressBookIndividual,
         [LocalizationKey("str_lbl_job_log")]
-        Job
+        Job,
+        [LocalizationKey("str_lbl_firmware-upgrade")]
+        FirmwareDownload,
+        /// <summary>
+        /// A task run once on request (the main service's firmware upgrade).
+        /// </summary>
+        [LocalizationKey("str_lbl_firmware-upgrade")]
+        OnDemand
     }
 }

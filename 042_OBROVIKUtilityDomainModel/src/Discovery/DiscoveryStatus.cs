@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+using OBROVIK.Utility.DomainModel.TaskManager;
+
+namespace OBROVIK.Utility.DomainModel.Discovery
+{
+    /// <summary>
+    /// The state of a discovery task: its progress and how many devices it found.
+    /// </summary>
+    [DataContract(Name = "discoveryStatus")]
+    public class DiscoveryStatus
+    {
+        [DataMember(Name = "statusResult")]
+        public TaskStatusResult StatusResult { get; set; }
+
+        [DataMember(Name = "newlyDiscovered")]
+        public int NewlyDiscovered { get; set; }
+
+        [DataMember(Name = "previouslyDiscovered")]
+        public int PreviouslyDiscovered { get; set; }
+
+        [DataMember(Name = "previouslyDeleted")]
+        public int PreviouslyDeleted { get; set; }
+    }
+}
