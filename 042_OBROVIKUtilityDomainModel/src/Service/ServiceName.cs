@@ -67,6 +67,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         /// </summary>
         Device = DeviceService,
         // The name the device settings service (031) registers under.
-        DeviceSettingManagement = DeviceSettings
+        DeviceSettingManagement = DeviceSettings,
+        Main,
+        CALBETIA = Main
     }
 }

@@ -10,6 +10,7 @@ namespace OBROVIK.Worker.Base.Models
         // Names the device settings worker (052) uses.
         SUCCESS = Succeed,
         Done = Succeed,
-        FAILED = Failed
+        FAILED = Failed,
+        Succeeded = Succeed
     }
 }

@@ -12,5 +12,6 @@ namespace OBROVIK.Worker.Base.Models
         FifthStage = Sixty,
         SixthStage = Eighty,
         ProgressCompleted = Hundred,
+        Completed = Hundred,
     }
 }

@@ -46,6 +46,13 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [LocalizationKey("str_lbl_OfflineManually")]
         OfflineManually = 17,
         // The status the device settings worker (052) stores for a device it cannot reach.
-        FAILED = NotConnected
+        FAILED = NotConnected,
+        /// <summary>
+        /// An engine or system error, which the device shows as a call for service.
+        /// </summary>
+        [LocalizationKey("str_lbl_CallForService")]
+        EngineError = CallForService,
+        [LocalizationKey("str_lbl_CallForService")]
+        SystemError = CallForService
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 {
     /// <summary>
-    /// Values run from 0 (DeviceId) to 6 (Target) in declaration order. The misspelt IpAdress name is
+    /// Values run from 0 (DeviceId) in declaration order. The misspelt IpAdress name is
     /// kept as it stands.
     /// </summary>
     public enum TargetType
@@ -22,6 +22,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// A gateway's proxy for its USB devices.
         /// </summary>
         Target,
+        /// <summary>
+        /// A model name, the target of the main service's firmware package download.
+        /// </summary>
+        ModelName,
         Device = DeviceId,
         DeviceGroup = View
     }

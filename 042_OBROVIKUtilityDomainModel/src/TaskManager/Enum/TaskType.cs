@@ -94,6 +94,13 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         // Names the device settings service (031) gives its settings and message board tasks.
         Addon = DeviceSettings,
         SendMessage = PanelNote,
-        ModifyMessageBoard = PanelNote
+        ModifyMessageBoard = PanelNote,
+        [LocalizationKey("str_lbl_firmware-upgrade")]
+        FirmwareDownload,
+        /// <summary>
+        /// A task run once on request (the main service's firmware upgrade).
+        /// </summary>
+        [LocalizationKey("str_lbl_firmware-upgrade")]
+        OnDemand
     }
 }
