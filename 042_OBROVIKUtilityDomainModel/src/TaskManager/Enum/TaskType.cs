@@ -86,6 +86,13 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         AddressBookIndividual,
         [LocalizationKey("str_lbl_job_log")]
         Job,
+        [LocalizationKey("str_lbl_firmware-upgrade")]
+        FirmwareDownload,
+        /// <summary>
+        /// A task run once on request (the main service's firmware upgrade).
+        /// </summary>
+        [LocalizationKey("str_lbl_firmware-upgrade")]
+        OnDemand,
 
         /// <summary>
         /// The rule manager's name for the automatic configuration tasks its rules create.
@@ -94,13 +101,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         // Names the device settings service (031) gives its settings and message board tasks.
         Addon = DeviceSettings,
         SendMessage = PanelNote,
-        ModifyMessageBoard = PanelNote,
-        [LocalizationKey("str_lbl_firmware-upgrade")]
-        FirmwareDownload,
-        /// <summary>
-        /// A task run once on request (the main service's firmware upgrade).
-        /// </summary>
-        [LocalizationKey("str_lbl_firmware-upgrade")]
-        OnDemand
+        ModifyMessageBoard = PanelNote
     }
 }
