@@ -21,6 +21,7 @@ using OBROVIK.Utility.DomainModel.Device.Certificates.Exceptions;
 using OBROVIK.Utility.DomainModel.Device.Certificates.Models;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Common.Security;
 using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement.RESULT_CODE_TYPE;
 
 namespace OBROVIK.AccessDevice.CertificateController
@@ -178,7 +179,7 @@ namespace OBROVIK.AccessDevice.CertificateController
 
                             if (certificateDataRequestResult.result == RESULT_CODE_TYPE.RESULT_CODE_SUCCESS)
                             {
-                                var cert = new CertificateWrapper(CertificateType.Root, entry.status, entry.installation_area);
+                                var cert = new CertificateWrapper(CertificateType.Root, (CertificateStatusType)entry.status, (RootCertificateInstallationAreaType)entry.installation_area);
 
                                 // Decode the certificate
                                 CertificateHelper certHelper = new CertificateHelper(certificateDataRequestResult.data.Value);
@@ -189,14 +190,14 @@ namespace OBROVIK.AccessDevice.CertificateController
                             }
                             else
                             {
-                                CertificateWrapper cert = new CertificateWrapper(CertificateType.Root, CertificateStatusType.NotInstalled, entry.installation_area);
+                                CertificateWrapper cert = new CertificateWrapper(CertificateType.Root, CertificateStatusType.NotInstalled, (RootCertificateInstallationAreaType)entry.installation_area);
 
                                 certsList.Add(cert);
                             }
                         }
                         else
                         {
-                            CertificateWrapper cert = new CertificateWrapper(CertificateType.Root, CertificateStatusType.NotInstalled, entry.installation_area);
+                            CertificateWrapper cert = new CertificateWrapper(CertificateType.Root, CertificateStatusType.NotInstalled, (RootCertificateInstallationAreaType)entry.installation_area);
 
                             certsList.Add(cert);
                         }
@@ -990,7 +991,7 @@ namespace OBROVIK.AccessDevice.CertificateController
 
                             if(certificateDataRequestResult.result == RESULT_CODE_TYPE.RESULT_CODE_SUCCESS)
                             {
-                                var cert = new CertificateWrapper(CertificateType.Root, entry.status, entry.installation_area);
+                                var cert = new CertificateWrapper(CertificateType.Root, (CertificateStatusType)entry.status, (RootCertificateInstallationAreaType)entry.installation_area);
                                 if(entry.status.Equals(CERTIFICATE_STATUS_TYPE.CERTIFICATE_STATUS_ACTIVE))
                                 {
                                     // Decode the certificate
@@ -1024,7 +1025,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                     // Each matching root certificate is deleted through the area overload, which
                     // performs its own login and logout. The status of the last deletion is
                     // returned.
-                    operationStatus = DeleteRootCertificate(certificate.RootInstallationArea);
+                    operationStatus = DeleteRootCertificate((ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE)certificate.RootInstallationArea);
                 }
 
             }
@@ -1366,7 +1367,7 @@ namespace OBROVIK.AccessDevice.CertificateController
             _deviceSettingsService.UserToken.token = _service.UserToken.token;
             // The capability counts as activated only if reading the setting succeeds. The value
             // that is read is not inspected.
-            bool isUG33Supported = _deviceSettingsService.get_network_setting(req).result == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE.RESULT_CODE_SUCCESS;
+            bool isUG33Supported = _deviceSettingsService.get_network_setting(req).result == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE.SUCCESS;
 
             logger.LogDebug("SoapCertificateController.IsThinPrintActivated(): Finished. Is UG-33 activated: {0}", isUG33Supported);
 
@@ -1390,7 +1391,7 @@ namespace OBROVIK.AccessDevice.CertificateController
 
                 // ESCL over SSL counts as supported only when the read succeeds and an escl
                 // section is present. Any exception counts as unsupported.
-                EsclOverSslSupported = response.result == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE.RESULT_CODE_SUCCESS && response.information.escl != null;
+                EsclOverSslSupported = response.result == DeviceController.Core.Services.Soap.DeviceSettingManagement.DeviceSettings.RESULT_CODE_TYPE.SUCCESS && response.information.escl != null;
 
                 logger.LogDebug("SoapCertificateController.isDevicePrinter() finished. Is ESCL supported:", EsclOverSslSupported);
             }
@@ -1414,7 +1415,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                 var response = _deviceInfoService.get_device_identification_information(req);
                 // Wi-Fi counts as supported only when a wireless LAN section is present in the
                 // identification response. Any exception counts as unsupported.
-                WifiSupported = response.result == DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.RESULT_CODE_TYPE.RESULT_CODE_SUCCESS
+                WifiSupported = response.result == DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceInformation.RESULT_CODE_TYPE.SUCCESS
                     && response.information.unique_information.network_setting_information.wireless_lan_information != null;
             }
             catch(System.Exception ex)
@@ -1480,7 +1481,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                     {
                         logger.LogInformation("SoapCertificateController.GetExistingDeviceCertificates(): certificateDataRequestResult.result = RESULT_CODE_TYPE.SUCCESS");
 
-						var cert = new CertificateWrapper(CertificateType.Self, entry.status, entry.installation_area);
+						var cert = new CertificateWrapper(CertificateType.Self, (CertificateStatusType)entry.status, (DeviceCertificateInstallationAreaType)entry.installation_area);
 
 						// The certificate is stored both as an X509 object and as an encoded
 						// string.
@@ -1529,7 +1530,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                     {
                         // An active entry whose certificate data could not be fetched is still
                         // listed, as Installed, but without certificate content or expiration.
-                        CertificateWrapper cert = new CertificateWrapper(CertificateType.Self, CertificateStatusType.Installed, entry.installation_area);
+                        CertificateWrapper cert = new CertificateWrapper(CertificateType.Self, CertificateStatusType.Installed, (DeviceCertificateInstallationAreaType)entry.installation_area);
 
                         certsList.Add(cert);
                     }
@@ -1540,7 +1541,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                     // left out, which keeps them out of subject matching.
                     if (!onlyActive)
                     {
-                        CertificateWrapper cert = new CertificateWrapper(CertificateType.Self, CertificateStatusType.NotInstalled, entry.installation_area);
+                        CertificateWrapper cert = new CertificateWrapper(CertificateType.Self, CertificateStatusType.NotInstalled, (DeviceCertificateInstallationAreaType)entry.installation_area);
                         cert.Expiration = null;
                         certsList.Add(cert);
                     }
@@ -1639,7 +1640,7 @@ namespace OBROVIK.AccessDevice.CertificateController
 
                     var statusResponse = _loginService.get_user_information(req);
 
-                    if (statusResponse.result != DeviceController.Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.RESULT_CODE_SUCCESS)
+                    if (statusResponse.result != DeviceController.Core.Services.Soap.AuthenticationAuthorization.RESULT_CODE_TYPE.SUCCESS)
                     {
                         logger.LogInformation("SoapCertificateController.checkIfUserIsAdminBRAVALIA(): statusResponse.result = {0}", statusResponse.result);
                         return false;

@@ -17,9 +17,9 @@ namespace OBROVIK.Service.Device
         public override ServiceName Name { get { return ServiceName.DeviceService; } }
 
         /// <summary>
-        /// <see cref="ApplicationServiceDescriptor.Operations" />
+        /// <see cref="ApplicationServiceDescriptor.Operations" />: the operations the device worker (DeviceWorkerController) runs
         /// </summary>
-        public override IEnumerable<OperationType> Operations { get { return new HashSet<OperationType>() { OperationType.GET, OperationType.ADD, OperationType.UPDATE, OperationType.DELETE, OperationType.LOGIN, OperationType.PACKAGE_UPLOAD, OperationType.SCAN }; } }
+        public override IEnumerable<OperationType> Operations { get { return new HashSet<OperationType>() { OperationType.ExtractDeviceProperties, OperationType.PollingGeneralProperties, OperationType.ExtractTonerLevel, OperationType.PollingTonerLevel, OperationType.ExtractCounters, OperationType.PollingDeviceCounters, OperationType.ExtractDeviceAlerts, OperationType.PollingDeviceAlerts, OperationType.SetDeviceLocation, OperationType.ExtractDeviceCertificates, OperationType.UpdateAuthenticationMode, OperationType.UpdateDeviceStatus, OperationType.SetDeviceProperties }; } }
 
         /// <summary>
         /// <see cref="ApplicationServiceDescriptor.UriName" />

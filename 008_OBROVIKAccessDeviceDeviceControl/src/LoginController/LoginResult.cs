@@ -32,7 +32,13 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
             NotSupportedError,
             KerberosSkewError,
             InvalidTokenError,
-            InvalidAuthenticationTypeError
+            InvalidAuthenticationTypeError,
+            LOGIN_OK = Success,
+            WRONG_PASSWORD = InvalidPasswordError,
+            WRONG_USER = InvalidUserIdError,
+            ACCOUNT_TEMPORARY_LOCK = AccountLockoutError,
+            WRONG_CLIENT_CERT = AuthenticationError,
+            EXSLUSIVE_CONTROL = OutOfLoginSessionError,
         }
     }
 }

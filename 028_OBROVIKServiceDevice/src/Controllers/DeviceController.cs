@@ -30,6 +30,7 @@ using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.DeviceList.RequestModels;
 using Newtonsoft.Json;
 using OBROVIK.Utility.DomainModel.Device.Certificates;
+using OBROVIK.Utility.DomainModel.Gateway;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Worker.Device.Controllers;
 using OBROVIK.Worker.Device.Services;

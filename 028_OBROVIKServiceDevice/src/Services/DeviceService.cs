@@ -8,7 +8,6 @@ using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Service.Device.Services.Abstract;
 using OBROVIK.Service.SystemConfiguration.Services.Abstract;
-using OBROVIK.Utility.Common.Abstract;
 using OBROVIK.Utility.Common.Common;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Common.Security.Abstract;
@@ -17,6 +16,7 @@ using OBROVIK.Utility.DomainModel;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Alerts;
 using OBROVIK.Utility.DomainModel.Device.Certificates;
+using OBROVIK.Utility.DomainModel.Gateway;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.DeviceList.Deprecated;
@@ -26,9 +26,10 @@ using OBROVIK.Utility.DomainModel.Search;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.Ioc;
 using Newtonsoft.Json;
+using Microsoft.Extensions.Options;
+using OBROVIK.Utility.DomainModel.Application;
 using System.Net;
 using System.Threading.Tasks;
-using OBROVIK.Utility.DomainModel.DeviceList.Filters;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using GetDevicesRequest = OBROVIK.Utility.DomainModel.DeviceList.RequestModels.GetDevicesRequest;
 using GetDevicesWithSpecificColumnsRequest = OBROVIK.Utility.DomainModel.DeviceList.RequestModels.GetDevicesWithSpecificColumnsRequest;
@@ -377,10 +378,10 @@ namespace OBROVIK.Service.Device.Services
             var view = await this.GetView(viewId);
             var columns = new List<string>
             {
-                ColumnIdToDbNameConverter.Map[ColumnsTypes.ModelName],
+                ColumnIdToDbNameConverter.Map[ColumnsTypes.Modelname],
                 ColumnIdToDbNameConverter.Map[ColumnsTypes.BaseModelName],
                 ColumnIdToDbNameConverter.Map[ColumnsTypes.SerialNumber],
-                ColumnIdToDbNameConverter.Map[ColumnsTypes.IpAddress],
+                ColumnIdToDbNameConverter.Map[ColumnsTypes.IPAddress],
                 ColumnIdToDbNameConverter.Map[ColumnsTypes.IsLocalDeviceAgent],
                 ColumnIdToDbNameConverter.Map[ColumnsTypes.Description]
             };
@@ -394,9 +395,9 @@ namespace OBROVIK.Service.Device.Services
                     BaseModelName = device.Properties[ColumnsTypes.BaseModelName].Value,
                     DeviceId = device.DeviceId,
                     Description = device.Properties[ColumnsTypes.Description].Value,
-                    IpAddress = device.Properties[ColumnsTypes.IpAddress].Value,
+                    IpAddress = device.Properties[ColumnsTypes.IPAddress].Value,
                     IsLocalDeviceAgent = isLocalDeviceAgent,
-                    ModelName = device.Properties[ColumnsTypes.ModelName].Value,
+                    ModelName = device.Properties[ColumnsTypes.Modelname].Value,
                     SerialNumber = device.Properties[ColumnsTypes.SerialNumber].Value
                 });
             }
@@ -738,7 +739,7 @@ namespace OBROVIK.Service.Device.Services
         /// </summary>
         private async Task<ViewModel> GetView(int viewId)
         {
-            return IoC.Instance().Get<IViewDataAccess>().GetView(viewId);
+            return IoC.Instance().Get<IViewDataAccess>().GetView(viewId, IoC.Instance().Get<IOptions<AppSettings>>().Value.FeatureSet);
         }
 
         /// <summary>
@@ -770,16 +771,16 @@ namespace OBROVIK.Service.Device.Services
 
             // An IP address column also pulls in IsLocalDeviceAgent. It is added only if absent,
             // so the list never holds it twice.
-            if (columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.IpAddress]) && !columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.IsLocalDeviceAgent]))
+            if (columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.IPAddress]) && !columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.IsLocalDeviceAgent]))
             {
                 columnsNames.Add(ColumnIdToDbNameConverter.Map[ColumnsTypes.IsLocalDeviceAgent]);
             }
 
             //NDOP-1073
-            if (columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.DORDALIXUrl])
-                    && !columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.DORDALIXDevice]))
+            if (columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.ServerUrl])
+                    && !columnsNames.Contains(ColumnIdToDbNameConverter.Map[ColumnsTypes.ManagementStatus]))
             {
-                columnsNames.Add(ColumnIdToDbNameConverter.Map[ColumnsTypes.DORDALIXDevice]);
+                columnsNames.Add(ColumnIdToDbNameConverter.Map[ColumnsTypes.ManagementStatus]);
             }
 
             return columnsNames;
@@ -803,16 +804,16 @@ namespace OBROVIK.Service.Device.Services
             // DORDALIXDevice may be present only because GetSelectColumns added it. When the caller did
             // not ask for DORDALIXDevice, the value is read and then removed from each row, so the
             // caller gets back only the columns it requested.
-            bool isSelectedColumns = columns.Contains(ColumnsTypes.DORDALIXDevice);
+            bool isSelectedColumns = columns.Contains(ColumnsTypes.ManagementStatus);
 
             foreach (var r in rows)
             {
                 if (r != null && r.Properties != null)
                 {
-                    if (r.Properties.TryGetValue(ColumnsTypes.DORDALIXUrl, out PropertyValue value))
+                    if (r.Properties.TryGetValue(ColumnsTypes.ServerUrl, out PropertyValue value))
                     {
                         bool isEnabledDevice = false;
-                        if (r.Properties.TryGetValue(ColumnsTypes.DORDALIXDevice, out PropertyValue urlHasKFSMInstalled))
+                        if (r.Properties.TryGetValue(ColumnsTypes.ManagementStatus, out PropertyValue urlHasKFSMInstalled))
                         {
                             // The flag is compared with bool.TrueString ("True") exactly, so
                             // "true" or "1" counts as not enabled.
@@ -820,7 +821,7 @@ namespace OBROVIK.Service.Device.Services
 
                             if (!isSelectedColumns)
                             {
-                                r.Properties.Remove(ColumnsTypes.DORDALIXDevice);
+                                r.Properties.Remove(ColumnsTypes.ManagementStatus);
                             }
 
                             // The template service is asked at most once per call, and only when

@@ -35,11 +35,13 @@ namespace OBROVIK.Service.Device.Filters.Attribute
         protected IDeviceFilterService service => lazyService.Value;
 
         /// <summary>
-        /// paramName must match the action argument name holding the device id(s). The flags are
-        /// passed unchanged to IDeviceFilterService.FilterDevices.
+        /// paramName must match the action argument name holding the device id(s). The first three
+        /// flags are passed unchanged to IDeviceFilterService.FilterDevices; the device states a
+        /// route names as allowed (operating, power saving, service) are accepted as given.
         /// </summary>
         public DeviceStatusAttribute(string paramName, bool isOperation = false,
-            bool allowNotJalrovik = false, bool allowUSBDevices = false)
+            bool allowNotJalrovik = false, bool allowUSBDevices = false,
+            bool allowedOperatingState = false, bool allowedPowerState = false, bool allowedServiceState = false)
         {
             this.paramName = paramName;
             this.isOperation = isOperation;

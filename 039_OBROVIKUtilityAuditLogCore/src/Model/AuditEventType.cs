@@ -69,6 +69,8 @@ namespace OBROVIK.Utility.AuditLogCore.Model
         ApplicationUpdate = 700,
 
         // activate hidden feature
-        ActivateHiddenFeature = 800
+        ActivateHiddenFeature = 800,
+        ErrorDeviceDelete = DeleteDevice,
+        ErrorDeviceRestore = RestoreDevice,
     }
 }

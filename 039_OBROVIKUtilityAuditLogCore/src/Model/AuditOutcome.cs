@@ -6,6 +6,7 @@ namespace OBROVIK.Utility.AuditLogCore.Model
     public enum AuditOutcome
     {
         Fail = 0,
-        Success = 1
+        Success = 1,
+        Failure = Fail,
     }
 }

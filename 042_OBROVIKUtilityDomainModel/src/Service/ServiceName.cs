@@ -60,6 +60,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         JobAccountingService,
         MediaCatalogService,
         AddressBookIndividualService,
-        JobService
+        JobService,
+        TonerReplacementPrediction = TonerReplacementPredictionService,
     }
 }

@@ -6,6 +6,8 @@ namespace OBROVIK.Worker.Base.Models
         Failed = 3,
         Succeed_Skipped_Not_Applicable = 7,
         CredentialsMissing,
-        Error = Failed
+        Error = Failed,
+        Succeeded = Succeed,
+        Successful = Succeed,
     }
 }

@@ -8,5 +8,7 @@ namespace OBROVIK.Worker.Base.Models
         Sixty = 60,
         Eighty = 80,
         Hundred = 100,
+        Commit = Eighty,
+        Completed = Hundred,
     }
 }

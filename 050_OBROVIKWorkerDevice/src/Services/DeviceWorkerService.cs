@@ -6,21 +6,17 @@ using OBROVIK.Analytics.TonerPrediction.Abstract;
 using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.Service.Device.Filters.ExtenstionService;
 using OBROVIK.Service.Device.Filters.ExtenstionService.Abstract;
-using OBROVIK.Service.DeviceSettingsCore.Helper;
 using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel;
 using OBROVIK.Utility.DomainModel.CertificateManagement;
-using OBROVIK.Utility.DomainModel.DeviceInstallationOutOfBox;
 using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
-using OBROVIK.Utility.DomainModel.DeviceSolutions.Constants;
 using OBROVIK.Utility.DomainModel.HyPASApplications;
 using OBROVIK.Utility.DomainModel.TonerReplacementPrediction;
 using OBROVIK.Utility.DomainModel.TonerReplacementPrediction.Enum;
 using OBROVIK.Utility.Ioc;
 using OBROVIK.Worker.Base.Models;
-using OBROVIK.Worker.Device.Services.Abstract;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -210,7 +206,7 @@ namespace OBROVIK.Worker.Device.Services
 
         public Utility.DomainModel.Device.GeneralDeviceExtractionProperties GetGeneralDeviceProperties(string deviceId)
         {
-            return Utility.DomainModel.Device.Converters.DevicePropertiesConverter.Convert(deviceDataAccess.Value.GetDeviceProperties(deviceId));
+            return Utility.DomainModel.Device.DevicePropertiesConverter.Convert(deviceDataAccess.Value.GetDeviceProperties(deviceId));
         }
 
         public OperationExecutionResult UpdateDeviceProperties(string deviceId,

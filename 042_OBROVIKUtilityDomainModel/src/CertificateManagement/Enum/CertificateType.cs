@@ -13,6 +13,7 @@ namespace OBROVIK.Utility.DomainModel.CertificateManagement.Enum
         /// <summary>
         /// Root certificate.
         /// </summary>
-        Root
+        Root,
+        Self = Device,
     }
 }

@@ -18,6 +18,7 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         /// <summary>
         /// Network authentication.
         /// </summary>
-        Network
+        Network,
+        None = Off,
     }
 }

@@ -11,5 +11,6 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         Past3Months = 4,
         Past30Days = 5,
         Past7Days = 6,
+        Month = Past30Days,
     }
 }

@@ -44,6 +44,8 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [LocalizationKey("str_lbl_AnyError")]
         AnyError = 16,
         [LocalizationKey("str_lbl_OfflineManually")]
-        OfflineManually = 17
+        OfflineManually = 17,
+        Blackbox = 18,
+        BlackBoxMode = 19,
     }
 }

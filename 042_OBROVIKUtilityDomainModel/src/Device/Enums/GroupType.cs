@@ -10,6 +10,7 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         None = 0,
         Firmware = 1,
         DocumentBox = 2,
-        ModelGroupId = 3
+        ModelGroupId = 3,
+        BaseName = 4,
     }
 }

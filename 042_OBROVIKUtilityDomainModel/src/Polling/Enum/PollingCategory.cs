@@ -11,6 +11,9 @@ namespace OBROVIK.Utility.DomainModel.Polling.Enum
         DeviceInformation = 3,
         DecrementActivityRating = 4,
         DeviceCertificates = 5,
-        UsbDeviceInfo = 6
+        UsbDeviceInfo = 6,
+        Status = DeviceInformation,
+        Toners = TonerLevel,
+        Alerts = DeviceAlerts,
     }
 }

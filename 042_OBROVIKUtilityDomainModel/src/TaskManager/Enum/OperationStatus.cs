@@ -12,5 +12,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Cancelled = 5,
         NotStarted,
         Succeed_Skipped_Not_Applicable,
+        Succeeded = Succeed,
     }
 }

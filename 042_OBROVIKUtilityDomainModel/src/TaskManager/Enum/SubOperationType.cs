@@ -435,5 +435,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ExportJob,
 
         #endregion
+        DeviceProperties = Device,
     }
 }

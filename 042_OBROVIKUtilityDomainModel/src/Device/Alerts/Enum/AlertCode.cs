@@ -127,6 +127,7 @@ namespace OBROVIK.Utility.DomainModel.Device.Alerts.Enum
 		/// <summary>
 		/// Its hundreds, 18, match AlertGroup.Alert.
 		/// </summary>
-		AlertRemovalOfBinaryChangeEntry = 1801
+		AlertRemovalOfBinaryChangeEntry = 1801,
+		CodeNA = 0,
 	}
 }

@@ -251,7 +251,9 @@ namespace OBROVIK.Utility.DomainModel.Device.Alerts.Enum
         /// <summary>
         /// 7777777 lies outside every other range.
         /// </summary>
-        DevicePhantomMark = 7777777
+        DevicePhantomMark = 7777777,
+        BlackBoxWithoutUserDocs = 7777778,
+        BlackBoxUserDocs = 7777779,
     }
 
 }

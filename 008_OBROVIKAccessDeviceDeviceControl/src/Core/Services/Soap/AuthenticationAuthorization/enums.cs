@@ -102,6 +102,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.Authenticatio
         USER,
         
         SERVICE_MASTER,
+        
+        ACCESS_LEVEL_USER = USER,
     }
 
     [GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -1,4 +1,3 @@
-using RESULT_CODE_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceInformationManagement.DeviceMaintance.RESULT_CODE_TYPE;
 #pragma warning disable 1591
 
 namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.CertificationManagement {
@@ -39,6 +38,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
     public partial class CERTIFICATE_AND_PROTOCOL_COMBINATION_ENTRY {
+
+        public DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE certificate { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("protocol")]
+        public ASSIGNMENT_PROTOCOL_TYPE[] protocol { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -51,10 +55,94 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
     public enum DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE {
         
+        DEVICE_1,
+        DEVICE_2,
+        DEVICE_3,
+        DEVICE_4,
+        DEVICE_5,
+        CLIENT_TLS,
         ICS_STORE,
+    }
+
+    // The areas, statuses, categories and protocols below are in the order of the domain model's enums
+    // (RootCertificateInstallationAreaType, AssignmentProtocolType as 1 << value), which CertificateController casts to.
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public enum ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE {
+        ROOT_1,
+        ROOT_2,
+        ROOT_3,
+        ROOT_4,
+        ROOT_5,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public enum ASSIGNMENT_PROTOCOL_TYPE {
+        ASSIGNMENT_PROTOCOL_NONE,
+        ASSIGNMENT_PROTOCOL_IPSEC,
+        ASSIGNMENT_PROTOCOL_THINPRINT,
+        ASSIGNMENT_PROTOCOL_WIFI,
+        ASSIGNMENT_PROTOCOL_DSM_SCAN,
+        ASSIGNMENT_PROTOCOL_ESCL_SSL,
+        ASSIGNMENT_PROTOCOL_USB_CONNECTION,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public enum CERTIFICATE_STATUS_TYPE {
+        CERTIFICATE_STATUS_NONE,
+        CERTIFICATE_STATUS_ACTIVE,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public enum DEVICE_CERTIFICATE_CATEGORY_TYPE {
+        DEVICE_CERTIFICATE_CATEGORY_SELF,
+        DEVICE_CERTIFICATE_CATEGORY_CA_ISSUED,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public enum RESULT_CODE_TYPE {
+        RESULT_CODE_SUCCESS,
+        RESULT_CODE_CANT_DEL_USED,
+        RESULT_CODE_CANT_IMPORT,
+        RESULT_CODE_IMPORT_UNSUCCESS,
+        RESULT_CODE_INVALID_CERT,
+        RESULT_CODE_NO_SPACE_AREA,
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public partial class DEVICE_CERTIFICATE_STATUS_ENTRY {
+
+        public DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area { get; set; }
+
+        public CERTIFICATE_STATUS_TYPE status { get; set; }
+
+        public DEVICE_CERTIFICATE_CATEGORY_TYPE category { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool categorySpecified { get; set; }
+
+        public System.DateTime? expiration { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute("assignment_protocol")]
+        public ASSIGNMENT_PROTOCOL_TYPE[] assignment_protocol { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management")]
+    public partial class ROOT_CERTIFICATE_STATUS_ENTRY {
+
+        public ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area { get; set; }
+
+        public CERTIFICATE_STATUS_TYPE status { get; set; }
+
+        public System.DateTime? expiration { get; set; }
     }
     
     public interface ICertificateManagementService {
+
+        string Url { get; set; }
+
+        int Timeout { get; set; }
+
+        OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.USERTOKEN_ENTRY UserToken { get; set; }
         
         get_service_informationResponse get_service_information(get_service_informationRequest get_service_informationRequest);
         
@@ -192,9 +280,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management", IsNullable=false)]
     public partial class delete_root_certificateRequest {
         
-        private DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
+        private ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
         
-        public DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area {
+        public ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area {
             get {
                 return this.installation_areaField;
             }
@@ -292,6 +380,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+
+        public BINARY_DATA_TYPE data { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -328,6 +418,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+
+        public BINARY_DATA_TYPE data { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -353,6 +445,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public DEVICE_CERTIFICATE_STATUS_ENTRY[] information { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -378,6 +473,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+
+        [System.Xml.Serialization.XmlElementAttribute("information")]
+        public ROOT_CERTIFICATE_STATUS_ENTRY[] information { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
@@ -386,9 +484,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.jalrovikmita.com/ws/km-wsdl/setting/certificate_management", IsNullable=false)]
     public partial class get_root_certificate_view_dataRequest {
         
-        private DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
+        private ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
         
-        public DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area {
+        public ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area {
             get {
                 return this.installation_areaField;
             }
@@ -414,6 +512,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
                 this.resultField = value;
             }
         }
+
+        public BINARY_DATA_TYPE data { get; set; }
     }
     
 
@@ -551,7 +651,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         
         private BINARY_DATA_TYPE dataField;
         
-        private DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
+        private ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_areaField;
         
         public BINARY_DATA_TYPE data {
             get {
@@ -562,7 +662,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             }
         }
         
-        public DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area {
+        public ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE installation_area {
             get {
                 return this.installation_areaField;
             }

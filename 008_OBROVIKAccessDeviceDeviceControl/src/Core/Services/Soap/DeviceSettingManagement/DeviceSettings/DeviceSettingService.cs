@@ -6,6 +6,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
 
     public interface IDeviceSettingService
     {
+        string Url { get; set; }
+        int Timeout { get; set; }
+        USERTOKEN_ENTRY UserToken { get; set; }
         get_system_settingResponse get_system_setting(get_system_settingRequest get_system_settingRequest);
         set_system_settingResponse set_system_setting(set_system_settingRequest set_system_settingRequest);
         get_network_settingResponse get_network_setting(get_network_settingRequest get_network_settingRequest);

@@ -3951,6 +3951,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         WSD_PRINT,
         
         HTTP_PROXY,
+        
+        NETWORK_SETTING_ENTRY_TYPE_UG33_ENABLE,
+        
+        NETWORK_SETTING_ENTRY_TYPE_UG33_ID,
+        
+        NETWORK_SETTING_ENTRY_TYPE_OVER_SSL_ENABLE,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

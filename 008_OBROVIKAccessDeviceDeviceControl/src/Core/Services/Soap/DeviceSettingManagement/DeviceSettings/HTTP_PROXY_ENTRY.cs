@@ -46,6 +46,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
     public partial class NETWORK_SETTING_ENTRY {
         
         public HTTP_PROXY_ENTRY http_proxy { get; set; }
+        
+        public System.Xml.XmlElement escl { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
