@@ -348,7 +348,7 @@ namespace OBROVIK.Service.Device.Services
         {
             var view = await this.GetView(viewId);
 
-            var columns = Enum.GetValues(typeof(ColumnsTypes)).Cast<ColumnsTypes>().Select(column => ColumnIdToDbNameConverter.Map[column]);
+            var columns = Enum.GetValues(typeof(ColumnsTypes)).Cast<ColumnsTypes>().Where(ColumnIdToDbNameConverter.Map.ContainsKey).Select(column => ColumnIdToDbNameConverter.Map[column]);
 
             var result = this.deviceDataAccess.GetDevicesForView(view, columns, request, userLanguage);
 

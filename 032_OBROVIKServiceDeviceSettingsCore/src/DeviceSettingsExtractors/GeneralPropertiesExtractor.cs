@@ -13,8 +13,9 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
     /// <summary>
     /// Reads the general properties of a device in one request: firmware, capability, units and
     /// wireless state through their own extractors, plus location (5002), print speed (5005), asset
-    /// number (5013), host name (5021), equipment id (5040) and panel messages (5750). Returns null
-    /// when the device answered none of them.
+    /// number (5013), host name (5021), equipment id (5040) and panel messages (5750); no panel
+    /// message read is an empty list. Returns null when the device answered none
+    /// of them.
     /// </summary>
     public class GeneralPropertiesExtractor : ParallelPropertiesExtractor<GeneralDeviceExtractionProperties>
     {
@@ -71,7 +72,7 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
                 AssetNumber = controller.GetStringProperty(result, 5013),
                 HostName = controller.GetStringProperty(result, 5021),
                 EquipmentId = controller.GetStringProperty(result, 5040),
-                PanelMessages = controller.GetVectorValue(result, 5750, logger)?.Cast<object>().Select(m => m?.ToString()).ToList()
+                PanelMessages = controller.GetVectorValue(result, 5750, logger)?.Cast<object>().Select(m => m?.ToString()).ToList() ?? new List<string>()
             };
         }
     }

@@ -114,14 +114,13 @@ CREATE TABLE "Device" (
     "gw_consumable_polling_count" INTEGER,
     "gw_counter_polling_count" INTEGER,
     "import_status" SMALLINT,
-    "ip_address" VARCHAR(254),
     "is_local_device_agent" BOOLEAN,
     "is_tdrs_device" BOOLEAN,
     "mac_address" VARCHAR(17),
     "oem_brand_name" VARCHAR(64),
     "pnp_id" INTEGER,
     "print_speed" INTEGER,
-    "registered_to_dordalix" SMALLINT,
+    "registered_to_dordalix" SMALLINT DEFAULT 0,
     "server_url" VARCHAR(261),
     "status" SMALLINT,
     "subnet_mask" VARCHAR(16),
@@ -199,7 +198,7 @@ CREATE TABLE "DeviceAuthenticationSetting" (
 
 CREATE TABLE "DeviceBaseInfo" (
     "base_model_name" VARCHAR(64),
-    "connection_status" SMALLINT,
+    "connection_status" SMALLINT DEFAULT 0,
     "description" VARCHAR(256),
     "device_id" VARCHAR(64) NOT NULL,
     "domain_name" VARCHAR(256),
@@ -211,9 +210,9 @@ CREATE TABLE "DeviceBaseInfo" (
     "post_consumable_result_time" TIMESTAMP,
     "post_counter_result_time" TIMESTAMP,
     "serial_number" VARCHAR(64),
-    "signal_strength" INTEGER,
+    "signal_strength" INTEGER DEFAULT 0,
     "sortable_ip" VARCHAR(32),
-    "wifi_supported" BOOLEAN,
+    "wifi_supported" BOOLEAN DEFAULT FALSE,
     PRIMARY KEY ("device_id")
 );
 
@@ -519,6 +518,7 @@ CREATE TABLE "DeviceFirmware" (
     "copy_app" VARCHAR(256),
     "device_id" VARCHAR(64) NOT NULL,
     "document_processor_firmware" VARCHAR(256),
+    "duplex_document_processor" VARCHAR(256),
     "ecm_firmware" VARCHAR(256),
     "engine_firmware" VARCHAR(32),
     "enhancement_package" VARCHAR(256),
@@ -1474,14 +1474,3 @@ CREATE TABLE "ViewTree" (
 
 CREATE SEQUENCE "GEN_DeviceListView_ID";
 
-/* "Device"."ip_address" repeats the device's address in "DeviceBaseInfo", which the device inserts and updates write. */
-SET TERM ^ ;
-CREATE TRIGGER "Device_ip_address" FOR "Device" BEFORE INSERT AS
-BEGIN
-    NEW."ip_address" = (SELECT "ip_address" FROM "DeviceBaseInfo" WHERE "device_id" = NEW."device_id");
-END^
-CREATE TRIGGER "DeviceBaseInfo_ip_address" FOR "DeviceBaseInfo" AFTER UPDATE AS
-BEGIN
-    UPDATE "Device" SET "ip_address" = NEW."ip_address" WHERE "device_id" = NEW."device_id";
-END^
-SET TERM ; ^

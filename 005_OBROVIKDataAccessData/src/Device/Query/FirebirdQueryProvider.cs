@@ -489,7 +489,7 @@ namespace OBROVIK.DataAccess.Data.Device.Query {
 	            ""Device"".""brand_name"",
 	            ""Device"".""status"",
 	            ""Device"".""is_local_device_agent"",
-	            CASE WHEN ""Device"".""device_id"" IS NULL THEN CAST(1 AS BOOLEAN) ELSE CAST(0 AS BOOLEAN) END AS ""is_deleted""
+	            CASE WHEN ""Device"".""device_id"" IS NULL THEN TRUE ELSE FALSE END AS ""is_deleted""
             FROM
 	            ""DeviceBaseInfo"" LEFT OUTER JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
             WHERE 
@@ -517,8 +517,8 @@ namespace OBROVIK.DataAccess.Data.Device.Query {
           ,""Device"".""mac_address""
           ,CASE 
               WHEN ""Device"".""device_id"" IS NOT NULL
-                  THEN CAST(0 AS BOOLEAN)
-              ELSE CAST(1 AS BOOLEAN)
+                  THEN FALSE
+              ELSE TRUE
               END AS ""is_deleted""
           ,""DeviceConnectionParams"".*
           ,""DeviceCapability"".*

@@ -52,8 +52,8 @@ namespace OBROVIK.DataAccess.Data.Device.Query
         /// </summary>
         internal static string IsJalrovikDeviceFirebird = @"SELECT 
                                                                 CASE
-                                                         		    WHEN LOWER(""brand_name"") = 'jalrovik' THEN CAST(1 AS BOOLEAN)
-                                                         		    ELSE CAST(0 AS BOOLEAN)
+                                                         		    WHEN LOWER(""brand_name"") = 'jalrovik' THEN TRUE
+                                                         		    ELSE FALSE
                                                                 END AS ""is_jalrovik_device""
                                                             FROM ""Device""
                                                             WHERE ""device_id"" = @device_id";
