@@ -42,6 +42,7 @@ public class TaskManagerTests {
             });
             Assert.Equal((int)Status.Succeed, (await client.GetTaskDetails(taskId)).TaskDetails.StatusId);
         } finally {
+            await PostHelper.PostRequest(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=false"); // as the start test expects it
             await PostHelper.PostRequest(Master + "/service-registry/shutdown");
             master.WaitForExit(20000);
         }

@@ -23,7 +23,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
 
         const string prefix = "ns1";
 
-        public USERTOKEN_ENTRY UserToken { get; set; }
+        public USERTOKEN_ENTRY UserToken { get; set; } = new USERTOKEN_ENTRY();
 
         public DeviceSettingService() : base(string.Format("http://{0}{1}", "127.0.0.1:9090", "/ws/km-wsdl/setting/device_setting"))
         {
