@@ -28,6 +28,9 @@ namespace OBROVIK.Utility.DomainModel.Polling.Enum
         DeviceStatus = Counters,
         ConsumableStatus = TonerLevel,
         SupplyStatus = DeviceInformation,
-        UsbStatus = UsbDeviceInfo
+        UsbStatus = UsbDeviceInfo,
+        Status = DeviceInformation,
+        Toners = TonerLevel,
+        Alerts = DeviceAlerts,
     }
 }

@@ -458,5 +458,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         ExportJob,
 
         #endregion
+        DeviceProperties = Device,
     }
 }

@@ -6,6 +6,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
 
     public interface IDeviceSettingService
     {
+        string Url { get; set; }
+        int Timeout { get; set; }
+        USERTOKEN_ENTRY UserToken { get; set; }
         get_system_settingResponse get_system_setting(get_system_settingRequest get_system_settingRequest);
         set_system_settingResponse set_system_setting(set_system_settingRequest set_system_settingRequest);
         get_network_settingResponse get_network_setting(get_network_settingRequest get_network_settingRequest);
@@ -20,7 +23,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
 
         const string prefix = "ns1";
 
-        public USERTOKEN_ENTRY UserToken { get; set; }
+        public USERTOKEN_ENTRY UserToken { get; set; } = new USERTOKEN_ENTRY();
 
         public DeviceSettingService() : base(string.Format("http://{0}{1}", "127.0.0.1:9090", "/ws/km-wsdl/setting/device_setting"))
         {
