@@ -118,6 +118,7 @@ CREATE TABLE "Device" (
     "gw_consumable_polling_count" INTEGER DEFAULT 0,
     "gw_counter_polling_count" INTEGER DEFAULT 0,
     "import_status" SMALLINT,
+    "ip_address" VARCHAR(254),
     "is_local_device_agent" BOOLEAN,
     "is_tdrs_device" BOOLEAN,
     "mac_address" VARCHAR(17),
@@ -1603,3 +1604,14 @@ CREATE TABLE "ViewTree" (
 
 CREATE SEQUENCE "GEN_DeviceListView_ID";
 
+/* "Device"."ip_address" repeats the device's address in "DeviceBaseInfo", which the device inserts and updates write. */
+SET TERM ^ ;
+CREATE TRIGGER "Device_ip_address" FOR "Device" BEFORE INSERT AS
+BEGIN
+    NEW."ip_address" = (SELECT "ip_address" FROM "DeviceBaseInfo" WHERE "device_id" = NEW."device_id");
+END^
+CREATE TRIGGER "DeviceBaseInfo_ip_address" FOR "DeviceBaseInfo" AFTER UPDATE AS
+BEGIN
+    UPDATE "Device" SET "ip_address" = NEW."ip_address" WHERE "device_id" = NEW."device_id";
+END^
+SET TERM ; ^
