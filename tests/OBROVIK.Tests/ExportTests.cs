@@ -1,43 +1,64 @@
-using Microsoft.Extensions.Logging.Abstractions;
-using Microsoft.Extensions.Options;
+using System.Net;
+using Newtonsoft.Json.Linq;
 using OBROVIK.DataAccess.Data.Device;
-using OBROVIK.DataAccess.Data.DeviceListView;
-using OBROVIK.Utility.DomainModel.Application;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
-using OBROVIK.Utility.DomainModel.DeviceList;
-using OBROVIK.Utility.DomainModel.DeviceList.Enums;
-using OBROVIK.Utility.DomainModel.FeatureSupport;
-using OBROVIK.Utility.FileStorage;
-using OBROVIK.Utility.Ioc;
-using OBROVIK.Utility.Resources;
-using OBROVIK.Worker.Base.Models;
-using OBROVIK.Worker.Export.Services;
 using Xunit;
 
 namespace OBROVIK.Tests;
 
-public class ExportTests {
-    public ExportTests() => _ = TestHost.Database;
+/// <summary>
+/// Folders and views through the view service of the started program, and a view exported by its export worker: the
+/// task manager hands the export to the worker, which stores the file in the file storage service.
+/// </summary>
+[Collection("program")]
+public class ExportTests(RunningProgram program) {
+    private const string Views = "/view-service/";
+
+    private static void InsertDevice(string deviceId, string model, string serialNumber) => new DeviceDataAccess().InsertOrUpdate(new DeviceModel {
+        DeviceId = deviceId, IpAddress = "127.0.0.2", SerialNumber = serialNumber, ModelName = model, Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware(),
+    });
+
+    private async Task<int> Created(string path, object body) {
+        var answer = await program.Send(HttpMethod.Post, Views + path, body);
+        Assert.Equal(HttpStatusCode.Created, answer.StatusCode);
+        return int.Parse(await answer.Content.ReadAsStringAsync());
+    }
 
     [Fact]
-    public void A_view_is_exported_as_csv_and_as_pdf_into_the_file_storage() {
-        var devices = new DeviceDataAccess();
-        devices.InsertOrUpdate(new DeviceModel { DeviceId = "dev-export", IpAddress = "127.0.0.2", SerialNumber = "SN200", ModelName = "Standin MFP 2000", Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
-        var views = new ViewDataAccess();
-        var columns = new[] { ColumnsTypes.Modelname, ColumnsTypes.SerialNumber };
-        var viewId = views.AddView(new StaticViewModel { Name = "Export", Columns = columns, DeviceIds = new[] { "dev-export" } }, views.AddFolder("Exports", null))!.Value;
-        var service = new ExportService(views, devices, null, new ResourceManager(NullLogger<IResourceManager>.Instance), Options.Create(new AppSettings { FeatureSet = FeatureSet.Advanced }));
+    public async Task A_view_is_exported_as_csv_and_as_pdf_and_the_files_are_fetched_from_the_file_storage() {
+        await program.LogInAsAdmin();
+        InsertDevice("dev-export", "Standin MFP 2000", "SN200");
+        var folderId = await Created("folders", "Exports");
+        var viewId = await Created($"folders/{folderId}/views/fixed", new JObject { ["name"] = "Export", ["columns"] = new JArray(28, 37), ["deviceIds"] = new JArray("dev-export") });
+        Assert.Equal(new[] { "dev-export" }, (await program.Get($"{Views}views/{viewId}/deviceIds")).ToObject<string[]>());
 
-        string Export(ExportFormat format) {
-            var result = service.ExportView(new ExportViewParams(viewId, "Export", ViewType.Static, columns, format) { ClientLocale = "en" });
-            Assert.Equal(OperationExecutionStatus.Succeed, result.Status);
-            var file = IoC.Instance().Get<IFileStorage>().RetrieveFile(result.OperationOutputResult.AdditionalParams["ExportView"]).Result;
-            Assert.Equal("Export." + format.ToString().ToLower(), file.FriendlyFileName);
-            return new StreamReader(file.FileStream).ReadToEnd();
+        async Task<string> Export(string format) {
+            var taskId = await program.Text(HttpMethod.Get, $"{Views}views/{viewId}/export?exportFormat={format}");
+            string fileId = null;
+            for (var i = 0; i < 40 && fileId == null; i++) {
+                await Task.Delay(500);
+                var details = await program.Text(HttpMethod.Get, $"{Views}views/export/tasks/{taskId}/details");
+                fileId = details.Length == 0 ? null : (string)JObject.Parse(details)["AdditionalParams"]["ExportView"];
+            }
+            return await program.Text(HttpMethod.Get, $"/file-storage-service/{fileId}/files");
         }
 
-        Assert.Equal(new[] { "Modelname,SerialNumber", "Standin MFP 2000,SN200" }, Export(ExportFormat.CSV).Trim().Split(Environment.NewLine));
-        Assert.StartsWith("%PDF", Export(ExportFormat.PDF));
+        var csv = await Export("CSV");
+        Assert.Equal(new[] { "Modelname,SerialNumber", "Standin MFP 2000,SN200" }, csv.Trim('\uFEFF').Trim().Split(Environment.NewLine));
+        Assert.StartsWith("%PDF", await Export("PDF"));
+    }
+
+    [Fact]
+    public async Task A_dynamic_view_holds_the_devices_its_filter_matches_until_it_is_deleted() {
+        await program.LogInAsAdmin();
+        InsertDevice("dev-dynamic", "Dynamic MFP 3000", "SN300");
+        var filter = new JObject { ["property"] = 28, ["condition"] = 0, ["value"] = "dynamic mfp" }; // Modelname contains
+        var viewId = await Created("folders/0/views/dynamic", new JObject { ["name"] = "Dynamic", ["columns"] = new JArray(28), ["constraint"] = new JObject { ["filters"] = new JArray(filter), ["matchAllCriteria"] = true } });
+
+        Assert.Equal(new[] { "dev-dynamic" }, (await program.Get($"{Views}views/{viewId}/deviceIds")).ToObject<string[]>());
+        Assert.Contains(viewId, (await program.Get($"{Views}views/containing-device/dev-dynamic")).ToObject<int[]>());
+        Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Delete, $"{Views}views/{viewId}")).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await program.Send(HttpMethod.Get, $"{Views}views/{viewId}/deviceIds")).StatusCode);
     }
 }

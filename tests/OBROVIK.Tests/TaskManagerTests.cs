@@ -10,7 +10,8 @@ namespace OBROVIK.Tests;
 
 /// <summary>
 /// A task scheduled through the services' client runs on the task manager of the started program: its Quartz job
-/// puts the operation in memory, a worker (this test, over the workers' routes) takes it and reports it finished.
+/// puts the operation in memory, a worker (this test, over the workers' routes) takes it, reports its progress and
+/// reports it finished.
 /// </summary>
 public class TaskManagerTests {
     private const string Master = "http://127.0.0.1:9595";
@@ -35,12 +36,18 @@ public class TaskManagerTests {
                 assigned = await PostHelper.GetRequest<AssignOperationResult>(TaskRoutes.TaskRouteHelper(operations, "operations/{type}/assign", nameof(OperationType.Discover)));
             }
             Assert.Equal("127.0.0.1", assigned.Target.Target);
-            Assert.Equal(Status.Processing, (await client.CheckTaskProgress(taskId)).TaskStatus);
+            await PostHelper.PostRequest(TaskRoutes.TaskRouteHelper(operations, "operations/report-progress"), new OperationProgressUpdate {
+                OperationId = assigned.OperationId, OperationKind = assigned.OperationKind, Progress = OperationProgress.Sixty,
+            });
+            var progress = await client.CheckTaskProgress(taskId);
+            Assert.Equal((Status.Processing, 60), (progress.TaskStatus, progress.PercentageDone));
 
             await PostHelper.PostRequest(TaskRoutes.TaskRouteHelper(operations, "operations/notify-finished"), new OperationStatusUpdate {
                 OperationId = assigned.OperationId, OperationKind = assigned.OperationKind, Status = OperationStatus.Succeed, ContinueTargetExecutionChain = true,
             });
             Assert.Equal((int)Status.Succeed, (await client.GetTaskDetails(taskId)).TaskDetails.StatusId);
+            using var http = new HttpClient();
+            Assert.Equal(System.Net.HttpStatusCode.InternalServerError, (await http.GetAsync(TaskRoutes.TaskRouteHelper(operations, "tasks/{taskId}/progress", "999999"))).StatusCode); // an unknown task
         } finally {
             await PostHelper.PostRequest(Master + "/service-registry/shutdown");
             master.WaitForExit(20000);

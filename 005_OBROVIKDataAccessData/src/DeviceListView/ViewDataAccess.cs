@@ -61,7 +61,8 @@ namespace OBROVIK.DataAccess.Data.DeviceListView
                 int parentFolderId = dbController.ExecuteNonQuery(queryProvider.GetParentFoldeId, dbParams);
 
                 dbParams = ViewDbParamsHelper.CreateViewFolderIdParams(dbController, folderId);
-                if (dbController.ExecuteNonQuery(queryProvider.DeleteFolder, dbParams) < 1)
+                // Firebird's EXECUTE BLOCK reports no count (-1), as the view edits expect; a count of 0 deletes nothing.
+                if (dbController.ExecuteNonQuery(queryProvider.DeleteFolder, dbParams) == 0)
                 {
                     logger.LogError("Folder was not deleted");
                     return false;
@@ -346,7 +347,7 @@ namespace OBROVIK.DataAccess.Data.DeviceListView
                 int folderParentId = dbController.Select(queryProvider.GetParentFoldeIdByViewId, dbParams, ViewConverter.GetFolderId);
 
                 dbParams = ViewDbParamsHelper.CreateViewIdParams(dbController, viewId);
-                if (dbController.ExecuteNonQuery(queryProvider.DeleteView, dbParams) <= 0)
+                if (dbController.ExecuteNonQuery(queryProvider.DeleteView, dbParams) == 0)
                 {
                     logger.LogError("View was not deleted");
                     return false;

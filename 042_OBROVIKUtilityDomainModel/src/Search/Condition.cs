@@ -28,7 +28,6 @@ namespace OBROVIK.Utility.DomainModel.Search
         DateRange,
         DateTimeRange,
         IS,
-        Like,
         NotLike,
         Between,
         NotBetween,
@@ -38,6 +37,8 @@ namespace OBROVIK.Utility.DomainModel.Search
         NotEquals,
         BeginsWith,
         StartWith,
-        EndWith
+        EndWith,
+        // Contains, under the name the dynamic views' parameters (005 DeviceDbParamsHelper) give it.
+        Like = Contains
     }
 }
