@@ -7,6 +7,7 @@ namespace OBROVIK.Utility.AuditLogCore.Model
     {
         Fail = 0,
         Success = 1,
-        Failed = Fail
+        Failed = Fail,
+        Failure = Fail,
     }
 }

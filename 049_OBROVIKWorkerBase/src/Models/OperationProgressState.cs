@@ -12,6 +12,7 @@ namespace OBROVIK.Worker.Base.Models
         FifthStage = Sixty,
         SixthStage = Eighty,
         ProgressCompleted = Hundred,
+        Commit = Eighty,
         Completed = Hundred,
     }
 }

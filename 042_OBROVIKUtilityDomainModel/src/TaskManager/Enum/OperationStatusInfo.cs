@@ -1698,5 +1698,24 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// DrsOperationStatusInfo.FailedDownloadFirmwarePackage.
         /// </summary>
         FirmwareNotDownded = 10001,
+        UnableConnect = ConnectionError,
+        InvalidParameters = Setting_InvalidParameter,
+        DeviceStatusOffline = DeviceIsNotConnected,
+        DeviceIsOffline = DeviceIsNotConnected,
+        TaskDevComplete = Success,
+        TaskDevErrUnknown = UnknownError,
+        TaskDevErrCommunication = DeviceCommunicationError,
+        TaskDevErrSoapConnectionError = ConnectionError,
+        TaskDevErrAuthentication = AuthenticationError,
+        TaskDevErrDetailsNotFound = Certificate_NotFound,
+        TaskDevErrDependentNotAvailable = Certificate_ReachedMaxCertificates,
+        TaskDevErrCertificateUnsupportedSignatureAlgorithm = Certificate_InvalidCertificate,
+        TaskDevErrUndeletable = Certificate_CannotDeleteFirstCertificate,
+        TaskDevErrAssignTypeUnavailable = Certificate_ProtocolNotSupported,
+        IpSecIPsecOptionError = Certificate_FailedToSendDataWithHTTPS,
+        IpSecIKEPhase1AuthError = Certificate_FailedToSendDataWithEnhancedWsdOverSsl,
+        FileErrInvalidData = Certificate_InvalidPassword,
+        FileErrNotFound = Certificate_FileAccessError,
+        ExclusiveCtrlIsActive = Certificate_DeepSleepNowError,
     }
 }
