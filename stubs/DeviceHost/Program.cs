@@ -12,6 +12,11 @@
 //     the installed extension applications are listed (count and enumeration) from the service's
 //     "applications" section; the message board's notes (digital notes: add, update, delete, move one place
 //     up or down the list, enumeration) are the service's "digital_notes" section, in display order;
+//   - the maintenance service: get_service_information answers the registration status; register_to_maintenance_manager
+//     registers the device with the remote maintenance server at the given URL as a device does (a token for the
+//     given access code or user, then the device posted under its serial number, see stubs/MaintenanceServer),
+//     answering HTTP_COMMUNICATION_ERROR when the server cannot be reached and HTTP_AUTHENTICATION_ERROR when it
+//     refuses the credential; unregister_from_maintenance_manager ends the registration;
 //   - the same SOAP operations over HTTPS on the secure port (TLS with a self-signed certificate made at
 //     start, each connection handed on to the plain listener), as the code that forces SSL calls them.
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
@@ -529,6 +534,19 @@ namespace DeviceHost
                     return Answer(success);
                 case "restart_network":
                     return Answer(success);
+                case "get_service_information":
+                    return Answer(success, new XElement(ns + "device_registration_status", (string)service.Attribute("registration") ?? "NON_REGISTRATION"));
+                case "register_to_maintenance_manager":
+                {
+                    if ((string)service.Attribute("registration") == "REGISTRATION_COMPLETED") return Answer("OVERLAPPED_REGISTRATION_ERROR");
+                    string result = RegisterWithServer((string)Param("url"), Param("remote_maintenance_credential"));
+                    if (result == success) service.SetAttributeValue("registration", "REGISTRATION_COMPLETED");
+                    return Answer(result);
+                }
+                case "unregister_from_maintenance_manager":
+                    if ((string)service.Attribute("registration") != "REGISTRATION_COMPLETED") return Answer("NON_REGISTRATION_ERROR");
+                    service.SetAttributeValue("registration", "NON_REGISTRATION");
+                    return Answer(success);
                 case "add_user_information":
                 {
                     XElement users = Section(service, "users");
@@ -714,6 +732,35 @@ namespace DeviceHost
                 return Answer(success, section.Elements().Select(e => Requalify(e, ns)));
             }
             throw new InvalidOperationException($"operation {name} ({ns.NamespaceName}) is not offered by this device");
+        }
+
+        /// <summary>Gets a token from the maintenance server for the credential and posts this device to it; the
+        /// result code of the maintenance service.</summary>
+        private string RegisterWithServer(string url, XElement credential)
+        {
+            string Field(string local) => (string)credential?.Elements().FirstOrDefault(e => e.Name.LocalName == local);
+            string serial = (string)_device.Soap.Descendants().FirstOrDefault(e => e.Name.LocalName == "serial_number") ?? "";
+            try
+            {
+                using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+                string Post(string route, XElement body, string token)
+                {
+                    var message = new HttpRequestMessage(HttpMethod.Post, url.TrimEnd('/') + "/" + route) { Content = new StringContent(body.ToString(), Encoding.UTF8, "text/xml") };
+                    if (token != null) message.Headers.TryAddWithoutValidation("Authorization", $"TmmsAuth access-token=\"{token}\", client-id=\"{serial}\"");
+                    using var response = http.Send(message);
+                    if (response.StatusCode == HttpStatusCode.Unauthorized) throw new UnauthorizedAccessException();
+                    response.EnsureSuccessStatusCode();
+                    return new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+                }
+                var granted = XElement.Parse(Post("api/auth/token", new XElement("request", new XElement("client-id", serial), new XElement("client-ref", "DEVICE_AGENT"),
+                    new XElement("grant-type", Field("user_name") == null ? "code" : "password"), new XElement("code", Field("access_code")),
+                    new XElement("username", Field("user_name")), new XElement("password", Field("password"))), null));
+                Post("api/devices", new XElement("request", new XElement("device", new XElement("device_id", serial),
+                    new XElement("device_properties", new XElement("model_name", _device.ModelName), new XElement("serial_number", serial)))), (string)granted.Element("access-token"));
+                return "SUCCESS";
+            }
+            catch (UnauthorizedAccessException) { return "HTTP_AUTHENTICATION_ERROR"; }
+            catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException || ex is UriFormatException || ex is InvalidOperationException) { return "HTTP_COMMUNICATION_ERROR"; }
         }
 
         /// <summary>The login password as the web services carry it: 3DES (ECB, PKCS7) under a key made of

@@ -2670,18 +2670,18 @@ namespace OBROVIK.DataAccess.Data.Device
                 // they were already requested, so no column is listed twice.
                 if (deviceComplexTypes.ContainsKey(column))
                 {
-                    queryColumns.Append(@"""" + column + @""",");
+                    queryColumns.Append(QueryColumn(column) + ",");
                     foreach (var c in deviceComplexTypes[column])
                     {
                         if (!dbColumnNames.Contains(c))
                         {
-                            queryColumns.Append(@"""" + c + @""",");
+                            queryColumns.Append(QueryColumn(c) + ",");
                         }
                     }
                 }
                 else
                 {
-                    queryColumns.Append(@"""" + column + @""",");
+                    queryColumns.Append(QueryColumn(column) + ",");
                 }
             }
             if (queryColumns.Length > 0)
@@ -2693,6 +2693,12 @@ namespace OBROVIK.DataAccess.Data.Device
 
             return queryColumns.ToString();
         }
+
+        /// <summary>
+        /// The address is named by its table "d": "Device" repeats the base info's for the task queries.
+        /// </summary>
+        private static string QueryColumn(string column) =>
+            column == "ip_address" ? @"""d"".""ip_address""" : @"""" + column + @"""";
 
         private static string CreateDevicesConstraint(IEnumerable<string> deviceIds)
         {

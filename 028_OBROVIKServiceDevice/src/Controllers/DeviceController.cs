@@ -19,6 +19,7 @@ using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.Device;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Logging;
@@ -530,6 +531,7 @@ namespace OBROVIK.Service.Device.Controllers
 
         //get devices
         [HttpGet]
+        [AllowAnonymous] // the task manager resolves a view's devices through it, server to server, with no session
         [Versions(new[] { "v0.8" })]
         [Route("devices")]
         [Produces(typeof(IEnumerable<DeviceRow>))]

@@ -18,6 +18,7 @@ using Newtonsoft.Json;
 namespace OBROVIK.Service.DeviceRegistration.Services
 {
     using Abstract;
+    using TaskDetailStatusType = OBROVIK.Utility.DomainModel.TaskManager.Enum.Status;
     internal class DeviceRegistrationService : IDeviceRegistrationService
     {
         #region Private Properties

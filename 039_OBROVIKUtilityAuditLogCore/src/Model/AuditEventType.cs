@@ -79,5 +79,8 @@ namespace OBROVIK.Utility.AuditLogCore.Model
         DevicePollingSettingsChanged = EditSmartPollingSettings,
         ErrorDeviceDelete = DeleteDevice,
         ErrorDeviceRestore = RestoreDevice,
+        // The registration workers' names: direct (051) and gateway (056) registration.
+        DeviceRegister = DeviceRegistration,
+        RegisterDevice = GatewayRegistration,
     }
 }

@@ -6,7 +6,8 @@ namespace OBROVIK.Utility.DomainModel.Gateway
     public enum DeviceRegistrationMode
     {
         FULL,
-        PARTIAL
+        PARTIAL,
+        Partial = PARTIAL
     }
 
 }

@@ -9,7 +9,8 @@ namespace OBROVIK.Utility.DomainModel.Gateway
     {
         password,
         code,
-        refresh
+        refresh,
+        RefreshToken = refresh
     }
 
     public enum TokenInfoCode

@@ -19,5 +19,8 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         /// Indicates trial mode state
         /// </summary>
         TrialMode = 2,
+        // The gateway registration worker's (056) names.
+        Available = Activated,
+        Unavailable = NotActivated,
     }
 }

@@ -513,5 +513,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         Device_UpdateProperties = SetDeviceProperties,
         DatabaseSynchronization = GetGeneraDeviceProperties,
         AbortAllOperations = GetDeviceStatus,
+        // The names the gateway device registration worker (056) uses.
+        DeviceRegistration = GatewayRegisterDevice,
+        DhFaceDataPush = PostDeviceData,
     }
 }

@@ -71,5 +71,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         Main,
         CALBETIA = Main,
         TonerReplacementPrediction = TonerReplacementPredictionService,
+        // The name the device registration service (030) registers under.
+        DeviceRegistrationService = DeviceRegistration,
     }
 }

@@ -49,6 +49,39 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
             _handler.Proxy = proxy;
         }
 
+        /// <summary>
+        /// A client that authenticates its calls with the token that the token request obtains on the first call.
+        /// </summary>
+        public HttpRemoteServerClient(string baseRoute, ApiLevel level, GetTokenRequest tokenRequest) : this(baseRoute, level)
+        {
+            _tokenRequest = tokenRequest;
+        }
+
+        public Task<PostAgentsResponse> PostAgentAsync(PostAgentRequest request)
+        {
+            return PostWithTokenAsync<PostAgentsResponse>(AgentsRoute, request);
+        }
+
+        public Task<PostAgentsResponse> PostAgentAsync(PostAgentMode mode, PostAgentRequest request)
+        {
+            return PostWithTokenAsync<PostAgentsResponse>($"{AgentsRoute}?mode={mode.ToString().ToLowerInvariant()}", request);
+        }
+
+        public Task<PostDevicesResponse> PostDevicesAsync(PostDeviceMode mode, PostDevicesRequest request)
+        {
+            return PostWithTokenAsync<PostDevicesResponse>($"{DevicesRoute}?mode={mode.ToString().ToLowerInvariant()}", request);
+        }
+
+        private async Task<T> PostWithTokenAsync<T>(string route, GenericRequestType request) where T : GenericResponseType
+        {
+            if (_token == null)
+            {
+                var response = await PostAsync<GetTokenResponse>(TokenRoute, _tokenRequest).ConfigureAwait(false);
+                _token = new Token { AccessToken = response.accesstoken, ClientId = _tokenRequest.clientid, RefreshToken = response.refreshtoken };
+            }
+            return await PostAsync<T>(route, request, _token).ConfigureAwait(false);
+        }
+
         public Task<T> GetAsync<T>(string route, Token token = null) where T: GenericResponseType
         {
             return SendAsync<T>(HttpMethod.Get, route, token);
@@ -188,8 +221,8 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
         }
 
         /// <summary>
-        /// Maps the enum to the header value: Two sends "1", Three sends "2"; any other value
-        /// throws when the client is constructed.
+        /// Maps the enum to the header value: Two sends "1", Three sends "2", Media "3"; any other
+        /// value throws when the client is constructed.
         /// </summary>
         private int GetApiLevel(ApiLevel level)
         {
@@ -197,10 +230,17 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
             {
                 case ApiLevel.Two: return 1;
                 case ApiLevel.Three: return 2;
+                case ApiLevel.Media: return 3;
                 default: throw new ArgumentOutOfRangeException(nameof(level));
             }
         }
 
+        private const string TokenRoute = "api/auth/token";
+        private const string AgentsRoute = "api/agents";
+        private const string DevicesRoute = "api/devices";
+
+        private readonly GetTokenRequest _tokenRequest;
+        private Token _token;
         private readonly string _apiLevel;
         private readonly string _baseRoute;
 

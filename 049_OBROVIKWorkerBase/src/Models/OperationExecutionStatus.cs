@@ -13,5 +13,8 @@ namespace OBROVIK.Worker.Base.Models
         FAILED = Failed,
         Succeeded = Succeed,
         Successful = Succeed,
+        // Names the registration workers (051, 056) use.
+        Completed = Succeed,
+        Failure = Failed,
     }
 }

@@ -14,5 +14,11 @@ namespace OBROVIK.Worker.Base.Models
         ProgressCompleted = Hundred,
         Commit = Eighty,
         Completed = Hundred,
+        // Steps the gateway registration worker (056) reports.
+        Porgress020 = Twenty,
+        Porgress040 = Fourty,
+        Porgress060 = Sixty,
+        Porgress080 = Eighty,
+        Processing100 = Hundred,
     }
 }

@@ -38,7 +38,7 @@ using OBROVIK.Utility.RemoteMaintenance.Clients;
 
             // The token request is built once here and handed to the client, so every call below
             // authenticates as this agent.
-            var client = new RemoteServerClient(_options.ServerUrl, ApiLevel.Media, BuildGetTokenRequest());
+            var client = new HttpRemoteServerClient(_options.ServerUrl, ApiLevel.Media, BuildGetTokenRequest());
 
             await client.PostAgentAsync(BuildPostAgentRequest());
 

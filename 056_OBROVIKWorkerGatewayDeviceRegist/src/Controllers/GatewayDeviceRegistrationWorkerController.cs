@@ -1,9 +1,6 @@
 using System;
-using OBROVIK.AccessDevice.VideoAnalyticsDevice;
-using OBROVIK.Utility.Common.DeviceToServices;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
-using OBROVIK.Utility.DomainModel.TaskManager.Interface;
 using OBROVIK.Worker.Base.Controllers;
 using OBROVIK.Worker.Base.Models;
 using OBROVIK.Worker.Base.RequestProcessing.Abstract;
@@ -171,7 +168,7 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Controllers
                             // The sub-operation type is DeviceRegistration even for the data push
                             // path.
                             Type = SubOperationType.DeviceRegistration,
-                            Result = status,
+                            Result = (OperationStatus)status,
                             Reason = statusInfo,
                         }
                     },

@@ -39,6 +39,9 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
     using OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.Enum;
     using Enum = OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.Enum;
     using TonerType = OBROVIK.Utility.DomainModel.Consumables.TMMSConsumableDefinition.Enum.TonerType;
+    using TonerConfiguration = OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.TonerConfiguration;
+    using DeviceProperties = OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.DeviceProperties;
+    using DeviceCapability = OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegistration.DeviceCapability;
     using System.Linq;
     using System.Xml.Linq;
 

@@ -413,7 +413,7 @@ namespace OBROVIK.DataAccess.Data.Device.Query {
                   ,""model_name""
                   ,""base_model_name""
                   ,""serial_number""
-                  ,""ip_address""
+                  ,""dbi"".""ip_address""
                   ,""description""
                   ,""d"".""is_local_device_agent""
               FROM ""DeviceBaseInfo"" ""dbi""

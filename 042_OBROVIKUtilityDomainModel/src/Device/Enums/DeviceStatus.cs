@@ -56,5 +56,8 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         SystemError = CallForService,
         Blackbox = 18,
         BlackBoxMode = 19,
+        // Names the registration workers (051, 056) use.
+        Not_Connected = NotConnected,
+        OffLine = Offline,
     }
 }

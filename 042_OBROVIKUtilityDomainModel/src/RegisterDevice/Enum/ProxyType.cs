@@ -18,6 +18,9 @@ namespace OBROVIK.Utility.DomainModel.RegisterDevice.Enum
         /// <summary>
         /// ExternalProxy
         /// </summary>
-        ExternalProxy
+        ExternalProxy,
+        // The registration worker's (051) names: its local agent's proxy, and the proxy the user gives.
+        VrmAgent = InternalProxy,
+        Manual = ExternalProxy
     }
 }

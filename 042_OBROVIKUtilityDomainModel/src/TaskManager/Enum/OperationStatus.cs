@@ -16,5 +16,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Done = Succeed,
         Success = Succeed,
         Succeeded = Succeed,
+        Completed = Succeed,
     }
 }

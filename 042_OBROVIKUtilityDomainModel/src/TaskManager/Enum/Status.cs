@@ -27,6 +27,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// Pinned to 7, so the value 6 is left unused between Cancelled and this member.
         /// </summary>
         [LocalizationKey("str_lbl_succeeded_skipped")]
-        Succeed_Skipped = 7
+        Succeed_Skipped = 7,
+        /// <summary>
+        /// A task rolled back after it failed, which the device registration service resubmits; no
+        /// task of this program reaches it.
+        /// </summary>
+        RollBackCompleted = 6
     }
 }

@@ -459,5 +459,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         #endregion
         DeviceProperties = Device,
+        // The name the device registration worker (051) reports its operation under.
+        DeviceInitialization = DeviceRegistration,
     }
 }

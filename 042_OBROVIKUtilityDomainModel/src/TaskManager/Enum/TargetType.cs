@@ -27,6 +27,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// </summary>
         ModelName,
         Device = DeviceId,
-        DeviceGroup = View
+        DeviceGroup = View,
+        StaticView = View,
     }
 }

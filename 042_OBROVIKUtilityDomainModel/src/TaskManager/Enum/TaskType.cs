@@ -101,6 +101,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// A task run once on request (the main service's firmware upgrade).
         /// </summary>
         [LocalizationKey("str_lbl_firmware-upgrade")]
-        OnDemand
+        OnDemand,
+        /// <summary>
+        /// The device registration service's tasks of operations that the user composes, shown as the
+        /// task type of their one operation.
+        /// </summary>
+        DatabaseTask = AutomaticConfiguration,
     }
 }

@@ -161,6 +161,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum ApplicationCategoryType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -219,6 +221,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum MemoryDeviceType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -226,6 +230,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum MemoryDeviceUnitType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -233,6 +239,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum OptionDeviceType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -240,6 +248,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum PolicyManagerFunctionType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -247,6 +257,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum RemoteMaintenanceFeatureType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -254,6 +266,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum BackupType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -261,6 +275,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum SettingCategoryInformationType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 
     /// <summary>
@@ -268,5 +284,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceRegistrationOBROVIK.TMMSDeviceRegist
     /// </summary>
     public enum USBDeviceType
     {
+        // No file names its members; the value the registration request carries when it is not set.
+        Unknown
     }
 }
