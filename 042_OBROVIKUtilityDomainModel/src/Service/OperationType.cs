@@ -493,7 +493,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         DataFetching = 100002,
         Discovery = 100003,
         DeviceFirmwareUpgrade = DevicesFirmwareUpgrade,
-        #endregion,
+        #endregion
         ExtractDeviceProperties = GetGeneraDeviceProperties,
         PollingGeneralProperties = PollDeviceInformation,
         ExtractTonerLevel = GetDeviceTonerLevel,
@@ -513,5 +513,8 @@ namespace OBROVIK.Utility.DomainModel.Service
         Device_UpdateProperties = SetDeviceProperties,
         DatabaseSynchronization = GetGeneraDeviceProperties,
         AbortAllOperations = GetDeviceStatus,
+        // The names the gateway device registration worker (056) uses.
+        DeviceRegistration = GatewayRegisterDevice,
+        DhFaceDataPush = PostDeviceData,
     }
 }

@@ -101,6 +101,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         // Names the device settings service (031) gives its settings and message board tasks.
         Addon = DeviceSettings,
         SendMessage = PanelNote,
-        ModifyMessageBoard = PanelNote
+        ModifyMessageBoard = PanelNote,
+        /// <summary>
+        /// The device registration service's tasks of operations that the user composes, shown as the
+        /// task type of their one operation.
+        /// </summary>
+        DatabaseTask = AutomaticConfiguration,
     }
 }
