@@ -14,15 +14,14 @@ using Xunit;
 
 namespace OBROVIK.Tests;
 
-/// <summary>Starts the stand-in device (stubs/DeviceHost) on 127.0.0.1 with the ports the code uses by default.</summary>
-public sealed class StandInDevice : IDisposable {
+/// <summary>Starts a stand-in program of stubs/ (its built dll) and waits for its banner: its listeners are up.</summary>
+public abstract class StandInProgram : IDisposable {
     private readonly Process _process;
 
-    public StandInDevice() {
+    protected StandInProgram(string dll, string arguments) {
         _ = TestHost.Database;
-        var dll = Path.GetFullPath("stubs/DeviceHost/bin/Debug/net10.0/DeviceHost.dll");
-        _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --address 127.0.0.1 --broadcast 127.255.255.255") { RedirectStandardOutput = true })!;
-        _process.StandardOutput.ReadLine(); // its banner: both listeners are up
+        _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.GetFullPath(dll)}\" {arguments}") { RedirectStandardOutput = true })!;
+        _process.StandardOutput.ReadLine();
     }
 
     public void Dispose() {
@@ -30,6 +29,9 @@ public sealed class StandInDevice : IDisposable {
         _process.WaitForExit();
     }
 }
+
+/// <summary>The stand-in device (stubs/DeviceHost) on 127.0.0.1 with the ports the code uses by default.</summary>
+public sealed class StandInDevice() : StandInProgram("stubs/DeviceHost/bin/Debug/net10.0/DeviceHost.dll", "--address 127.0.0.1 --broadcast 127.255.255.255");
 
 public class DeviceControllerTests : IClassFixture<StandInDevice> {
     private const string Model = "Standin MFP 1000";

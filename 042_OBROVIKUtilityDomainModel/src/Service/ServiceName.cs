@@ -61,6 +61,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         MediaCatalogService,
         AddressBookIndividualService,
         JobService,
+        Main,
 
         /// <summary>
         /// The device service under the name its callers use.
@@ -68,7 +69,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         Device = DeviceService,
         // The name the device settings service (031) registers under.
         DeviceSettingManagement = DeviceSettings,
-        Main,
         CALBETIA = Main
     }
 }

@@ -5,6 +5,7 @@ namespace OBROVIK.Worker.Base.Models
         DeviceId = 0,
         IpAdress = 1,
         View = 2,
-        List = 3
+        List = 3,
+        ModelName = 4
     }
 }

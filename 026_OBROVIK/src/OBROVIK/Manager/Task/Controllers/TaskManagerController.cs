@@ -139,6 +139,13 @@ namespace OBROVIK.Manager.Task.Controllers
         }
 
         [HttpGet]
+        [Route("tasks/{{taskId}}/operation-progress/{taskId}")]
+        public OperationProgressResult GetOperationProgress(int taskId, [FromQuery] int? type = null)
+        {
+            return this.taskService.GetOperationProgressByTaskId(taskId, type);
+        }
+
+        [HttpGet]
         [Route("operations/{{taskId}}/tempop-result/{taskId}")]
         public IEnumerable<TempOperationResult> GetTempOperationResult(int taskId)
         {

@@ -1411,7 +1411,7 @@ namespace OBROVIK.Manager.Task.Service
                     targetTypeInfo.TargetDisplayType = TargetDisplayType.Devices;
                     task.TargetTypeInfo = targetTypeInfo;
                 }
-                else if (task.Targets.Any(x => x.TargetType == TargetType.IpAdress))
+                else if (task.Targets.Any(x => x.TargetType == TargetType.IpAdress || x.TargetType == TargetType.ModelName))
                 {
                     targetTypeInfo = new TargetTypeInfo();
                     targetTypeInfo.TargetInfo = string.Empty;
