@@ -69,6 +69,11 @@ namespace OBROVIK.AccessDevice.DeviceController
 
         public object GetProperty(int propID, Hashtable additionalParams)
         {
+            // The device status (DeviceValue 5001) by its name, as the local device agent answers it.
+            if (propID == 5001)
+            {
+                return new RequestResult(DeviceStatuses.Map(GetDeviceStatus()));
+            }
             return Run(propID, additionalParams, (op, idparam) => op.GetProperty(idparam));
         }
 

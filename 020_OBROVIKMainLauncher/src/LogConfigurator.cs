@@ -2,6 +2,13 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Debug;
 using OBROVIK.Utility.Common.Log;
+using OBROVIK.Utility.Common.Security;
+using OBROVIK.Utility.Common.Security.Exceptions.Visitors;
+using OBROVIK.Utility.Common.Security.Logger;
+using OBROVIK.Utility.Common.Security.Logger.Converters;
+using OBROVIK.Utility.Common.Security.Logger.Handlers;
+using System.Collections.Generic;
+using System.Globalization;
 using Serilog;
 using Serilog.Events;
 using Serilog.Filters;
@@ -31,6 +38,19 @@ namespace OBROVIK.Main.Launcher
             ConfigureSerilog();
             Logger.LoggerFactory.AddProvider(new DebugLoggerProvider());
             Logger.LoggerFactory.AddSerilog();
+
+            // The formats of the secure log calls (SecureLog*): values hashed, protected or hidden, or written as JSON.
+            SecureLoggerExtension.Initialize(
+                new SecureFormatProvider(CultureInfo.InvariantCulture,
+                    new Dictionary<string, ISecureValueConverter> { { SecureLoggerConverterList.json, new JsonValueConverter() } },
+                    new Dictionary<string, ISecureFormatHandler>
+                    {
+                        { SecureLoggerHandlerList.hash, new HashFormatHandler() },
+                        { SecureLoggerHandlerList.secure, new ProtectFormatHandler() },
+                        { SecureLoggerHandlerList.protect, new ProtectFormatHandler() },
+                        { SecureLoggerHandlerList.hidden, new HiddenFormatHandler("HIDDEN") }
+                    }),
+                new SecureExceptionVisitor());
         }
 
         static IConfigurationRoot Configuration { get; set; }

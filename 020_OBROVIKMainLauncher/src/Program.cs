@@ -78,17 +78,10 @@ namespace OBROVIK.Main.Launcher
 
                 var container = InversionOfControl.Instance(host.Services);
                 IoC.CreateIoC(container);
-                foreach (var activator in activators)
-                {
-                    activator.Activate(container);
-                }
-
-                var workerManager = ServiceRequestWorkerManager.Create(new ServiceRequestWorkerFactory(requestContainer), requestContainer, configuration.Profile.workersLimit);
-                workerManager.StartWorkerEngine(Utility.Common.Log.Logger.Create<IWorkerManager>());
-
                 if (isMaster)
                 {
-                    // The database's system row (instance, installation date, EULA state) is written once, on the first start.
+                    // The database's system row (instance, installation date, EULA state) is written once, on the first
+                    // start, before the services activate: the EULA choice the system configuration applies goes to it.
                     container.Get<ISystemDataAccess>()?.InitSystemInformation(new SystemInformation
                     {
                         InstanceId = Guid.NewGuid().ToString(),
@@ -99,6 +92,17 @@ namespace OBROVIK.Main.Launcher
                         DatabaseType = DatabaseSettings.DatabaseType,
                         StartTime = DateTime.UtcNow,
                     });
+                }
+                foreach (var activator in activators)
+                {
+                    activator.Activate(container);
+                }
+
+                var workerManager = ServiceRequestWorkerManager.Create(new ServiceRequestWorkerFactory(requestContainer), requestContainer, configuration.Profile.workersLimit);
+                workerManager.StartWorkerEngine(Utility.Common.Log.Logger.Create<IWorkerManager>());
+
+                if (isMaster)
+                {
                     StartProcesses(configuration.Profile, container, registryUrl);
                 }
 

@@ -25,14 +25,14 @@ public class TaskManagerTests {
                 TaskName = "discover", Persistent = true, Schedule = TaskTrigger.Immediate, TaskType = TaskType.Discovery,
                 ScheduleTime = DateTimeUtil.DateTimeToMilliSec(DateTime.UtcNow),
                 Targets = new List<OperationTarget> { new() { Target = "127.0.0.1", TargetType = TargetType.IpAdress } },
-                Operations = new List<Operation> { new() { Type = OperationType.Discover, Parameters = "" } },
+                Operations = new List<Operation> { new() { Type = OperationType.DocumentBoxGetAllDocuments, Parameters = "" } },
             });
 
             var operations = TaskRoutes.GetMainUrl(Master);
             AssignOperationResult assigned = null;
             for (var i = 0; i < 40 && assigned?.Target == null; i++) {
                 await Task.Delay(500);
-                assigned = await PostHelper.GetRequest<AssignOperationResult>(TaskRoutes.TaskRouteHelper(operations, "operations/{type}/assign", nameof(OperationType.Discover)));
+                assigned = await PostHelper.GetRequest<AssignOperationResult>(TaskRoutes.TaskRouteHelper(operations, "operations/{type}/assign", nameof(OperationType.DocumentBoxGetAllDocuments)));
             }
             Assert.Equal("127.0.0.1", assigned.Target.Target);
             Assert.Equal(Status.Processing, (await client.CheckTaskProgress(taskId)).TaskStatus);

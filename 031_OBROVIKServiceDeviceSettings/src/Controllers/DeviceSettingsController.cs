@@ -495,6 +495,7 @@ namespace OBROVIK.Service.DeviceSettings.Controllers
         /// <returns>Task Operations</returns>
         [HttpPost]
         [Route("settings/operations")]
+        [AllowAnonymous] // the rule manager calls it server to server, with no session
         [Produces(typeof(List<Operation>))]
         [Versions(new[] { "v0.8" })]
         public async Task<IActionResult> GetOperations(

@@ -141,14 +141,14 @@ namespace OBROVIK.Utility.Scheduler.Quartz
 
         public void DeleteJob(string jobName)
         {
-            Scheduler.DeleteJob(new JobKey(jobName, SchedulerName));
+            Scheduler.DeleteJob(new JobKey(jobName, SchedulerName)).GetAwaiter().GetResult();
         }
 
         public void DeleteJobs(IEnumerable<string> jobNames)
         {
             var jobKeys = jobNames.Select(MapToJobKey);
 
-            Scheduler.DeleteJobs(jobKeys.ToList());
+            Scheduler.DeleteJobs(jobKeys.ToList()).GetAwaiter().GetResult();
         }
 
         public async Task<bool> CheckExist(JobKey jobKey)
@@ -272,9 +272,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
               .WithSchedule(trigSchedule)
               .Build();
 
-            // ScheduleJob is not awaited, so a duplicate key or store failure does not reach the
-            // caller.
-            Scheduler.ScheduleJob(job, trigger);
+            Scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
         }
 
         public void ScheduleJob<T>(string jobName, IDictionary dataMap) where T : IJob
@@ -297,7 +295,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
               .WithIdentity(jobName, SchedulerName)
               .Build();
 
-            Scheduler.ScheduleJob(job, trigger);
+            Scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
         }
 
         public void ScheduleJob<T>(string jobName, IDictionary dataMap, DateTime startAtDateTime) where T : IJob
@@ -320,7 +318,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
               .StartAt(startAtDateTime)
               .Build();
 
-            Scheduler.ScheduleJob(job, trigger);
+            Scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
         }
 
         public void ScheduleJob<T>(string jobName, IDictionary dataMap, DateTime startAtDateTime, int intervalInSeconds) where T : IJob
@@ -347,7 +345,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
                   .RepeatForever())
               .Build();
 
-            Scheduler.ScheduleJob(job, trigger);
+            Scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
         }
 
         public void ScheduleJob<T>(string jobName, IDictionary dataMap, int intervalInSeconds) where T : IJob
@@ -373,7 +371,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
                   .RepeatForever())
               .Build();
 
-            Scheduler.ScheduleJob(job, trigger);
+            Scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
         }
 
         private async Task<IScheduler> GetScheduler(ClusteredSchedulerType type)

@@ -8,6 +8,10 @@ namespace OBROVIK.Worker.Base.Models
         Sixty = 60,
         Eighty = 80,
         Hundred = 100,
+        // Stages the discovery worker (053) reports: the operation read, the discovery started, the target done.
+        OperationParsed = Twenty,
+        OperationExecutionStarted = Fourty,
+        OperationTargetOperationCompleted = Eighty,
         // Stages the device settings worker (052) reports: setting the values, restarting, done.
         FifthStage = Sixty,
         SixthStage = Eighty,

@@ -62,7 +62,7 @@ namespace OBROVIK.Worker.Discovery.Controllers
         {
             // Target type is checked before anything else, so a job of the wrong type fails
             // without its Target or Parameters being read.
-            if (operationDetails.TargetType != OperationTargetType.Discovery)
+            if (operationDetails.TargetType != OperationTargetType.IpAdress)
             {
                 logger.LogWarning("{0}(): Unexpected target type: {1}", nameof(ExecuteRequestedOperation), operationDetails.TargetType);
                 return new OperationExecutionResult
@@ -112,11 +112,11 @@ namespace OBROVIK.Worker.Discovery.Controllers
 
             logger.LogDebug("{0}(): Started. Operation: [{1}]; Target: {2}", nameof(ExecuteRequestedOperation), operationDetails.OperationType, operationDetails.Target);
 
-            // Only DeviceDiscovery is handled; any other operation type falls to the default
+            // Only Discover is handled; any other operation type falls to the default
             // branch and is reported as Canceled rather than FailedInternal.
             switch (operationDetails.OperationType)
             {
-                case OBROVIK.Utility.DomainModel.Service.OperationType.DeviceDiscovery:
+                case OBROVIK.Utility.DomainModel.Service.OperationType.Discover:
                     // A null, empty or "null" Parameters string gives a null DiscoveryDetails and
                     // is caught below; malformed JSON throws and is not caught in this method.
                     DiscoveryDetails discoveryDetails = Newtonsoft.Json.JsonConvert.DeserializeObject<DiscoveryDetails>(operationDetails.Parameters);
@@ -289,7 +289,7 @@ namespace OBROVIK.Worker.Discovery.Controllers
                     // keeping every field it filled in.
                     return new OperationExecutionResult()
                     {
-                        Status = OperationExecutionStatus.Successful,
+                        Status = OperationExecutionStatus.Succeed,
                         StatusInfo = OBROVIK.Utility.DomainModel.TaskManager.Enum.OperationStatusInfo.Finished,
                         OperationOutputResult = new OBROVIK.Utility.DomainModel.TaskManager.OperationDetailedJSONResult
                         {

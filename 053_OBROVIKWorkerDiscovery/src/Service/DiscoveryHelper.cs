@@ -46,9 +46,7 @@ namespace OBROVIK.Worker.Discovery.Service
         public static Hashtable CommunicationSettingsToTargetInfo(this DeviceConnectionParams communicationSettings, IPAddress ipAddress)
         {
             var result = new Hashtable();
-            // Settings hold the timeout in seconds while the target info expects milliseconds, for
-            // example 5 becomes 5000.
-            int snmpTimeoutMs = (int)System.TimeSpan.FromSeconds(communicationSettings.SnmpTimeout).TotalMilliseconds;
+            int snmpTimeoutMs = communicationSettings.SnmpTimeoutMs();
 
             result.Add("address", ipAddress.ToString());
             result.Add("snmp-version", (communicationSettings.IsUseSnmpv1v2 ? ProtocolVersion.USE_SNMP_V1_V2c : ProtocolVersion.USE_SNMP_V3));
@@ -66,6 +64,15 @@ namespace OBROVIK.Worker.Discovery.Service
             return result;
         }
 
+        /// <summary>
+        /// The SNMP timeout in milliseconds: the settings hold milliseconds (10000 by default); a value
+        /// under 100 is taken as seconds, as AdaptorParams reads it.
+        /// </summary>
+        public static int SnmpTimeoutMs(this DeviceConnectionParams connectionParams)
+        {
+            return connectionParams.SnmpTimeout < 100 ? connectionParams.SnmpTimeout * 1000 : connectionParams.SnmpTimeout;
+        }
+
         public static bool IsJalrovik(this string brandName)
         {
             // Case-insensitive match against the constant brand name; null or blank is never a
@@ -79,7 +86,7 @@ namespace OBROVIK.Worker.Discovery.Service
                        {
                            WriteCommunity = connectionParams.WriteCommunity,
                            ReadCommunity = connectionParams.ReadCommunity,
-                           Timeout = (int)System.TimeSpan.FromSeconds(connectionParams.SnmpTimeout).TotalMilliseconds,
+                           Timeout = connectionParams.SnmpTimeoutMs(),
                            Retry = connectionParams.SnmpRetries,
                            User = connectionParams.SnmpV3UserName,
                            Password = connectionParams.SnmpV3Password,
@@ -186,7 +193,7 @@ namespace OBROVIK.Worker.Discovery.Service
 
         public static AuthenticateMode GetAuthenticateMode(string autheticationMode)
         {
-            AuthenticateMode authenticateMode = AuthenticateMode.None;
+            AuthenticateMode authenticateMode = AuthenticateMode.Off;
             if (autheticationMode.Contains("Local"))
             {
                 authenticateMode = AuthenticateMode.Local;

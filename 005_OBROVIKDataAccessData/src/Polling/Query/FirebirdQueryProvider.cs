@@ -55,7 +55,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Query
         public override string SelectUsbDeviceIds => @"SELECT ""d"".""device_id"", ""dbi"".""ip_address""
               FROM ""Device"" AS ""d"" 
               INNER JOIN ""DeviceBaseInfo"" AS ""dbi"" ON ""dbi"".""device_id"" = ""d"".""device_id""
-              WHERE ""is_local_device_agent""=1 AND ""registered_to_dordalix"" = 1;";
+              WHERE ""is_local_device_agent"" = TRUE AND ""registered_to_dordalix"" = 1;";
 
         public override string SelectDeviceActivityHistory => "SELECT \"device_id\", \"activity_rating\" FROM \"DeviceActivityHistory\" WHERE \"device_id\" = @DeviceId";
 

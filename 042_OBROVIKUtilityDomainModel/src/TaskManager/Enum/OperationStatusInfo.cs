@@ -1637,6 +1637,11 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Error = UnknownError,
         ERROR_UNKNOWN = UnknownError,
         FailInternal = InternalError,
+        // Names the discovery worker (053) uses; no device answering at an address is its warning.
+        FailedInternal = InternalError,
+        Canceled = TaskCancelledByUser,
+        Finished = Empty,
+        FinishedWithWarnings = NoResponse,
         Timeout = OperationTimeout,
         ERROR_NO_RESPONSE = NoResponse,
         FailWithoutResponse = NoResponse,

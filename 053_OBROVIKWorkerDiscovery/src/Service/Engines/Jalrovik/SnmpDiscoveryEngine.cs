@@ -170,14 +170,10 @@ namespace OBROVIK.Worker.Discovery.Service.Engines.Jalrovik
 
             Hashtable addParams = new Hashtable();
 
-            // SnmpTimeout is in seconds. The cast truncates fractional milliseconds.
-            var delayMs = (int) TimeSpan
-                .FromSeconds(connectionParams.SnmpTimeout)
-                .TotalMilliseconds;
+            var delayMs = connectionParams.SnmpTimeoutMs();
 
             // Floors of 3 retries and 15000 ms apply to property reads during discovery even when
-            // the configured values are lower. For example, SnmpTimeout 5 gives 5000 ms, which is
-            // raised to 15000.
+            // the configured values are lower. For example, SnmpTimeout 5000 is raised to 15000.
             addParams["snmp-retry"] = Math.Max(3, connectionParams.SnmpRetries);
             addParams["snmp-timeout"] = Math.Max(15000, delayMs);
 
@@ -462,7 +458,7 @@ namespace OBROVIK.Worker.Discovery.Service.Engines.Jalrovik
             // not as an error.
             if (requestResult == null || requestResult.isError())
             {
-                device.AuthenticationMode = AuthenticateMode.EnableOff;
+                device.AuthenticationMode = AuthenticateMode.Off;
                 return;
             }
 
@@ -528,7 +524,7 @@ namespace OBROVIK.Worker.Discovery.Service.Engines.Jalrovik
                 // One GET of prtGeneralReset instance 1 works as the reachability probe. Any
                 // exception, including setup failures, is reported as "no response".
                 var data = snmpProcessor.SendGet(snmpTarget, INITIAL_OID);
-                var result = data != null && data.OpStatus == OperationStatus.eOK;
+                var result = data != null && data.OpStatus == OperationStatus.Success;
 
                 logger.LogDebug($"CheckSnmpResponce(): ipAddress[{ipAddress}]: Finished, result: {result}");
 
