@@ -69,6 +69,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         Device = DeviceService,
         // The name the device settings service (031) registers under.
         DeviceSettingManagement = DeviceSettings,
-        CALBETIA = Main
+        CALBETIA = Main,
+        TonerReplacementPrediction = TonerReplacementPredictionService,
     }
 }

@@ -11,6 +11,7 @@ namespace OBROVIK.Worker.Base.Models
         SUCCESS = Succeed,
         Done = Succeed,
         FAILED = Failed,
-        Succeeded = Succeed
+        Succeeded = Succeed,
+        Successful = Succeed,
     }
 }

@@ -16,6 +16,7 @@ namespace OBROVIK.Worker.Base.Models
         FifthStage = Sixty,
         SixthStage = Eighty,
         ProgressCompleted = Hundred,
+        Commit = Eighty,
         Completed = Hundred,
     }
 }
