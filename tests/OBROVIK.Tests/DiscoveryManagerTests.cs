@@ -18,16 +18,8 @@ public class DiscoveryManagerTests {
         ["connectionParams"] = (await _program.Get("/discovery-service/settings"))["connectionParams"],
     };
 
-    /// <summary>The scheduler stores and removes the jobs in the background (its ScheduleJob is not awaited): waits a while for the list to show the label, or no longer to show it.</summary>
-    private async Task<string> JobNameOf(string label, bool listed = true) {
-        for (var i = 0; ; i++) {
-            var name = (string)(await _program.Get("/discovery-service/view-scheduled")).SingleOrDefault(t => (string)t["label"] == label)?["jobName"];
-            if ((name != null) == listed || i == 40) {
-                return name;
-            }
-            await Task.Delay(250);
-        }
-    }
+    private async Task<string> JobNameOf(string label) =>
+        (string)(await _program.Get("/discovery-service/view-scheduled")).SingleOrDefault(t => (string)t["label"] == label)?["jobName"];
 
     [Fact]
     public async Task A_saved_discovery_task_is_listed_viewed_edited_and_deleted() {
@@ -46,11 +38,11 @@ public class DiscoveryManagerTests {
 
         details["label"] = "Floor 3";
         Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Put, "/discovery-service/edit/" + jobName, details)).StatusCode);
-        Assert.Null(await JobNameOf("Floor 2", false));
+        Assert.Null(await JobNameOf("Floor 2"));
         var editedName = await JobNameOf("Floor 3");
 
         Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Delete, "/discovery-service/delete?jobNames=" + editedName)).StatusCode);
-        Assert.Null(await JobNameOf("Floor 3", false));
+        Assert.Null(await JobNameOf("Floor 3"));
     }
 
     [Fact]

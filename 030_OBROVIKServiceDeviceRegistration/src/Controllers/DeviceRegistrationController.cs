@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using OBROVIK.Service.DeviceRegistration.Services.Abstract;
 using OBROVIK.Service.View.Services;
@@ -49,6 +50,7 @@ namespace OBROVIK.Service.DeviceRegistration.Controllers
         /// <returns>If the operation was created successfully then returns HTTP status code OK (200) and operation Id. 
         /// Otherwise - an error HTTP status code with a description of the error</returns>
         [HttpPost]
+        [AllowAnonymous] // the main service calls it server to server, with no session
         [Route("register-device")]
         [Produces(typeof(int))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(int))]
