@@ -69,6 +69,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         // The name the device settings service (031) registers under.
         DeviceSettingManagement = DeviceSettings,
         Main,
-        CALBETIA = Main
+        CALBETIA = Main,
+        TonerReplacementPrediction = TonerReplacementPredictionService,
     }
 }

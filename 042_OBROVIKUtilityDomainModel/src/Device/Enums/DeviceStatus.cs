@@ -53,6 +53,8 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         [LocalizationKey("str_lbl_CallForService")]
         EngineError = CallForService,
         [LocalizationKey("str_lbl_CallForService")]
-        SystemError = CallForService
+        SystemError = CallForService,
+        Blackbox = 18,
+        BlackBoxMode = 19,
     }
 }

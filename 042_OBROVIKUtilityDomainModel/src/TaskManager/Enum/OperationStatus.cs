@@ -15,5 +15,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         // Names the device settings worker (052) uses.
         Done = Succeed,
         Success = Succeed,
+        Succeeded = Succeed,
     }
 }
