@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using OBROVIK.Utility.DomainModel.Account;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.ServiceRegistry;
-using OBROVIK.Utility.Worker;
 using OBROVIK.Worker.FirmwareUpgrade;
+using MicroService = OBROVIK.Utility.DomainModel.Service.ServiceName;
 
 namespace OBROVIK.Service.FirmwareUpgrade
 {

@@ -3,7 +3,8 @@
 // firmware and not a library: it answers
 //   - SNMP v1/v2c get, getnext, getbulk and set over UDP (own small BER encoder/decoder), from the
 //     variables listed in device-state.xml; sysUpTime counts from the (re)start, and a set of
-//     prtGeneralReset (1.3.6.1.2.1.43.5.1.1.3.1) to 4 or 5 restarts it;
+//     prtGeneralReset (1.3.6.1.2.1.43.5.1.1.3.1) to 4 or 5 restarts it; the security lock object unlocks ("F")
+//     when set to the SNMP log-in message (login and password, each after its length) of the device's account;
 //   - the SOAP 1.2 operations the SOAP proxies post to http://<address>:<port>/ws/km-wsdl/...:
 //     login_system/logout_system, restart_device/restart_network, the user_list operations
 //     (add/update/delete, search, enumeration, list, count), the document box operations (add_box and the
@@ -12,6 +13,9 @@
 //     the installed extension applications are listed (count and enumeration) from the service's
 //     "applications" section; the message board's notes (digital notes: add, update, delete, move one place
 //     up or down the list, enumeration) are the service's "digital_notes" section, in display order;
+//     start_firmware_update fetches the firmware from the HTTP server the request names (the master file, then the
+//     image of each part it lists) and get_download_status reports it stored, after which the device restarts
+//     with the master file's system version (VER_CTRL) as its firmware version;
 //   - the same SOAP operations over HTTPS on the secure port (TLS with a self-signed certificate made at
 //     start, each connection handed on to the plain listener), as the code that forces SSL calls them.
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
@@ -222,6 +226,7 @@ namespace DeviceHost
         private const byte GetRequest = 0xA0, GetNextRequest = 0xA1, Response = 0xA2, SetRequest = 0xA3, GetBulkRequest = 0xA5;
         private const int NoSuchName = 2, BadValue = 3, GenErr = 5, NotWritable = 17;
         private static readonly Oid PrtGeneralReset = Oid.Parse("1.3.6.1.2.1.43.5.1.1.3.1");
+        private static readonly Oid SecurityLock = Oid.Parse("1.3.6.1.4.1.1347.42.1.2.1.1.1.2.1");
         private readonly Device _device;
         private readonly IPEndPoint _endPoint;
         private readonly IPAddress _broadcast;
@@ -327,6 +332,8 @@ namespace DeviceHost
                                 {
                                     if (newValue == "4" || newValue == "5") _device.Restart();
                                 }
+                                else if (oids[i].Equals(SecurityLock))
+                                    v.Value = IsLogin(values[i].Data) ? "F" : newValue.Trim('F').Length == 0 ? newValue : v.Value;
                                 else v.Value = newValue;
                                 result[i] = (oids[i], Encode(v));
                             }
@@ -345,6 +352,14 @@ namespace DeviceHost
             var bindList = result.Select(r => Ber.Seq(Ber.Sequence, Ber.OidValue(r.Item1), r.Item2)).ToArray();
             byte[] responsePdu = Ber.Seq(Response, Ber.Int(requestId), Ber.Int(errorStatus), Ber.Int(errorIndex), Ber.Seq(Ber.Sequence, bindList));
             return Ber.Seq(Ber.Sequence, Ber.Int(version), Ber.Encode(Ber.OctetString, Encoding.ASCII.GetBytes(community)), responsePdu);
+        }
+
+        /// <summary>The SNMP log-in message: login length, login, password length, password (and a local flag).</summary>
+        private bool IsLogin(byte[] m)
+        {
+            if (m.Length < 2 || 2 + m[0] > m.Length || 2 + m[0] + m[1 + m[0]] > m.Length) return false;
+            string user = Encoding.UTF8.GetString(m, 1, m[0]), password = Encoding.UTF8.GetString(m, 2 + m[0], m[1 + m[0]]);
+            return _device.Soap.Elements("account").Any(a => (string)a.Attribute("user") == user && (string)a.Attribute("password") == password);
         }
 
         private Oid Next(Oid oid)
@@ -442,6 +457,8 @@ namespace DeviceHost
         private readonly HttpListener _listener = new HttpListener();
         private readonly HashSet<string> _tokens = new HashSet<string>();
         private readonly Dictionary<string, Queue<XElement>> _enumerations = new Dictionary<string, Queue<XElement>>();
+        private readonly Dictionary<string, string> _downloads = new Dictionary<string, string>(); // id -> system version, null when not stored
+        private static readonly Oid FirmwareVersion = Oid.Parse("1.3.6.1.4.1.65535.1.1.1.1.1"); // kcprtFirmwareVersion.1.1
         private int _lastEnumeration;
 
         public SoapHost(Device device, string address, int port)
@@ -694,6 +711,40 @@ namespace DeviceHost
                 case "destroy_box_enumeration":
                     _enumerations.Remove((string)Param("enumeration") ?? "");
                     return Answer(success);
+                case "start_firmware_update":
+                {
+                    // The master file lists each part as "VER_<part> <version>"; the part's image is the file named
+                    // like the master with _NWDL replaced by _<part>.
+                    XElement host = Param("host_information");
+                    string address = host?.Elements().Where(e => e.Name.LocalName == "ipv4_address" || e.Name.LocalName == "host_name")
+                        .Select(e => e.Value).FirstOrDefault(v => v.Length > 0);
+                    string folder = $"http://{address}:{(string)Param("port_number")}{(string)Param("path")}/", master = (string)Param("master_file_name");
+                    string id = (++_lastEnumeration).ToString();
+                    try
+                    {
+                        using var http = new HttpClient();
+                        var parts = http.GetStringAsync(folder + master).Result.Split('\n').Select(l => l.Trim().Split(' ', 2))
+                            .Where(f => f.Length == 2 && f[0].StartsWith("VER_")).ToDictionary(f => f[0].Substring(4), f => f[1].Trim());
+                        foreach (string part in parts.Keys)
+                            Console.WriteLine($"firmware {part}: {http.GetByteArrayAsync(folder + master.Replace("_NWDL", "_" + part)).Result.Length} bytes");
+                        _downloads[id] = parts.GetValueOrDefault("CTRL");
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.Error.WriteLine("firmware download failed: " + ex.Message);
+                        _downloads[id] = null;
+                    }
+                    return Answer(success, new XElement(ns + "id", id));
+                }
+                case "get_download_status":
+                {
+                    if (!_downloads.TryGetValue((string)Param("id") ?? "", out string version)) return Answer(notFound);
+                    if (version == null) return Answer("STORING_ERROR");
+                    _downloads.Remove((string)Param("id"));
+                    // The stored firmware is installed by a restart a moment after the status is read.
+                    _ = Task.Delay(2000).ContinueWith(_ => { lock (_device.Lock) { _device.Vars[FirmwareVersion].Value = version; _device.Restart(); } });
+                    return Answer(success, new XElement(ns + "status", "COMPLETE"));
+                }
             }
 
             if (name.StartsWith("set_"))

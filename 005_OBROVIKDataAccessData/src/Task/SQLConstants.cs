@@ -62,7 +62,7 @@ FROM ""Tasks"" AS tasks
 			WHEN taskDeviceTrigger.cnt=1 THEN taskDeviceTrigger.device_id
 			ELSE NULL END)
     LEFT JOIN ""Device"" ON ""dbi"".""device_id"" = ""Device"".""device_id""
-    LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+    LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
     LEFT JOIN ""TriggerData"" AS triggerData ON tasks.""task_id"" = triggerData.""task_id""
     {AdditionalJoins}
 WHERE 
@@ -143,7 +143,7 @@ FROM ""Tasks"" AS tasks
 			WHEN taskDeviceTrigger.cnt=1 THEN taskDeviceTrigger.device_id
 			ELSE NULL END)
     LEFT JOIN ""Device"" ON ""dbi"".""device_id"" = ""Device"".""device_id""
-    LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+    LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
     LEFT JOIN ""TriggerData"" AS triggerData ON tasks.""task_id"" = triggerData.""task_id""
     {AdditionalJoins}
 WHERE 
@@ -201,7 +201,7 @@ WHERE {SearchColumns}";
         internal const string GetDeviceBaseInfoById = @"SELECT ""serial_number"", ""model_name"", ""DeviceNetworkInterfaces"".""ip_address""
               FROM ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               WHERE ""DeviceBaseInfo"".""device_id"" = @deviceId";
 
         #endregion
@@ -371,7 +371,7 @@ WHERE {SearchColumns}";
               from ""DeviceBaseInfo""
               RIGHT JOIN ""Operations"" ON ""DeviceBaseInfo"".""device_id"" = ""Operations"".""target""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               where ""Operations"".""target_type"" = 0 and ""Operations"".""task_id"" = @taskId";
 
         /// <summary>
@@ -391,7 +391,7 @@ WHERE {SearchColumns}";
                  ""Operations"".""operation_status_id"" 
               from ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               RIGHT JOIN  ""Operations"" ON ""DeviceNetworkInterfaces"".""ip_address"" = ""Operations"".""target"" OR ""DeviceNetworkInterfaces"".""host_name"" = ""Operations"".""target""
               where ""Operations"".""target_type"" = 1 and 
                     ""Operations"".""task_id"" = @taskId";
@@ -408,7 +408,7 @@ WHERE {SearchColumns}";
               from ""DeviceBaseInfo""
               RIGHT JOIN ""Operations"" ON ""DeviceBaseInfo"".""device_id"" = ""Operations"".""target""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               where ""Operations"".""target_type"" = 0 and 
                    ""Operations"".""task_id"" = @taskId and 
                    ""DeviceBaseInfo"".""device_id"" = @deviceId";
@@ -436,7 +436,7 @@ WHERE {SearchColumns}";
                 COALESCE(""Operations"".""operation_progress"",""TempOperations"".""operation_progress"") as ""operation_progress"" 
               FROM ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               INNER JOIN ""TaskDeviceMapping"" ON ""DeviceBaseInfo"".""device_id"" = ""TaskDeviceMapping"".""device_id"" 
               LEFT JOIN ""Operations"" ON ""DeviceBaseInfo"".""device_id"" = ""Operations"".""target"" AND ""Operations"".""task_id"" = @taskId
               LEFT JOIN ""TempOperations"" ON ""DeviceBaseInfo"".""device_id"" = ""TempOperations"".""target"" AND ""TempOperations"".""task_id"" = @taskId

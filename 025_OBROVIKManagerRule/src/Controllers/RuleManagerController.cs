@@ -43,6 +43,7 @@ namespace OBROVIK.Manager.Rule.Controllers
 
         [HttpPost]
         [Route("events/report")]
+        [AllowAnonymous] // the task manager and the services report events server to server, with no session
         [Versions("v0.8")]
         [Produces(typeof(OkResult))]
         public IActionResult ReportEvent([FromBody]ApplicationEvent request)

@@ -19,6 +19,7 @@ using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.DomainModel.AspNetCore.Mvc;
 using OBROVIK.Utility.DomainModel.Device;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Logging;
@@ -532,6 +533,7 @@ namespace OBROVIK.Service.Device.Controllers
         [HttpGet]
         [Versions(new[] { "v0.8" })]
         [Route("devices")]
+        [AllowAnonymous] // the task manager resolves a view's devices server to server, with no session
         [Produces(typeof(IEnumerable<DeviceRow>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<DeviceRow>))]
         public async Task<IActionResult> GetDevices([FromQuery] int viewId)
@@ -702,6 +704,7 @@ namespace OBROVIK.Service.Device.Controllers
         [HttpPost]
         [Versions(new[] { "v0.8" })]
         [Route("devices/properties")]
+        [AllowAnonymous] // the firmware upgrade service and its worker read them server to server, with no session
         [Produces(typeof(IEnumerable<PropertyRow>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PropertyRow>))]
         [SwaggerResponseExamples(typeof(IEnumerable<PropertyRow>), typeof(PropertyRowCollectionExample))]
@@ -730,6 +733,7 @@ namespace OBROVIK.Service.Device.Controllers
         [HttpPost]
         [Versions(new[] { "v0.8" })]
         [Route("devices/baseinfo")]
+        [AllowAnonymous] // the task manager reads the devices of a task's details server to server, with no session
         [Produces(typeof(IEnumerable<DeviceBaseInfoLight>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<DeviceBaseInfoLight>))]
         [SwaggerResponseExamples(typeof(IEnumerable<DeviceBaseInfoLight>), typeof(DeviceBaseInfoLightCollectionExample))]

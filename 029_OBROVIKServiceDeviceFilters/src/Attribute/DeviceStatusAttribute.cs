@@ -37,11 +37,12 @@ namespace OBROVIK.Service.Device.Filters.Attribute
         /// <summary>
         /// paramName must match the action argument name holding the device id(s). The first three
         /// flags are passed unchanged to IDeviceFilterService.FilterDevices; the device states a
-        /// route names as allowed (operating, power saving, service) are accepted as given.
+        /// route names as allowed (operating, power saving, service) and the conflict flags are accepted as given.
         /// </summary>
         public DeviceStatusAttribute(string paramName, bool isOperation = false,
             bool allowNotJalrovik = false, bool allowUSBDevices = false,
-            bool allowedOperatingState = false, bool allowedPowerState = false, bool allowedServiceState = false)
+            bool allowedOperatingState = false, bool allowedPowerState = false, bool allowedServiceState = false,
+            bool createConflictOnExecuted = true, bool createConflictOnUnreachable = true, bool createConflictOnPending = true)
         {
             this.paramName = paramName;
             this.isOperation = isOperation;

@@ -485,9 +485,9 @@ namespace OBROVIK.Service.FirmwareUpgrade.Controllers
         /// <inheritdoc cref="EventDependendController{T}.HandleNotifyEventRequest"/>
         protected override void HandleNotifyEventRequest(ApplicationEvent applicationEvent)
         {
-            // Only TaskFinished and TaskFailed reach the service; every other event type is
-            // ignored here.
-            if (applicationEvent.EventType == ApplicationEventType.TaskFinished ||
+            // Only the finish of a persistent task (the upgrade tasks are persistent) and TaskFailed
+            // reach the service; every other event type is ignored here.
+            if (applicationEvent.EventType == ApplicationEventType.PersisTaskFinished ||
                 applicationEvent.EventType == ApplicationEventType.TaskFailed)
             {
                 // Called synchronously from the event handler, so this runs on the notification

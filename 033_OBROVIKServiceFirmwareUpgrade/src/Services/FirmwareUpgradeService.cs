@@ -29,6 +29,9 @@ using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel.Device.Enums;
+using Microsoft.Extensions.Options;
+using OBROVIK.Utility.DomainModel.Application;
+using OBROVIK.Utility.Ioc;
 using IAccessDeviceFwUpgradeService = OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.IFirmwareUpgradeService;
 using TaskManager = OBROVIK.Utility.DomainModel.TaskManager;
 
@@ -70,7 +73,7 @@ namespace OBROVIK.Service.FirmwareUpgrade.Services
         /// </summary>
         public async Task<PackageValidationResult> UploadPackageForView(IFormFile package, int viewId)
         {
-            var view = _viewDataAccess.GetView(viewId);
+            var view = _viewDataAccess.GetView(viewId, IoC.Instance().Get<IOptions<AppSettings>>().Value.FeatureSet);
             if (view == null)
             {
                 throw new ViewNotFoundException(viewId);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using OBROVIK.Utility.Common.Compression.Abstract;
 
 namespace OBROVIK.Utility.Common.Compression
@@ -40,6 +41,28 @@ namespace OBROVIK.Utility.Common.Compression
             }
 
             return result;
+        }
+
+        public IEnumerable<string> GetFileNames(Stream archive)
+        {
+            using (var zip = new ZipArchive(archive, ZipArchiveMode.Read, true))
+            {
+                return zip.Entries.Where(e => !string.IsNullOrEmpty(e.Name)).Select(e => e.FullName).ToList();
+            }
+        }
+
+        public void ExtractToFileSystem(Stream archive, string destination, string filterPath)
+        {
+            string prefix = string.IsNullOrEmpty(filterPath) ? string.Empty : filterPath.Replace('\\', '/').TrimEnd('/') + "/";
+            using (var zip = new ZipArchive(archive, ZipArchiveMode.Read, true))
+            {
+                foreach (var entry in zip.Entries.Where(e => !string.IsNullOrEmpty(e.Name) && e.FullName.StartsWith(prefix)))
+                {
+                    string target = Path.Combine(destination, entry.FullName.Substring(prefix.Length));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    entry.ExtractToFile(target, true);
+                }
+            }
         }
     }
 }

@@ -105,7 +105,7 @@ namespace OBROVIK.Utility.Communication.Helpers
         /// Writes with the shared settings and decodes the buffer as UTF-8, the encoding
         /// DataContractJsonSerializer writes by default.
         /// </summary>
-        public static string Serialize<T>(T value)
+        public static string Serialize<T>(this T value)
         {
             string json;
             var ser = new DataContractJsonSerializer(typeof(T), _defaultJsonSettings);

@@ -28,6 +28,16 @@ namespace OBROVIK.Utility.DomainModel.FirmwareUpgrade
         /// <summary>
         /// Indicates the version is in a custome evaluation
         /// </summary>
-        CustomEvaluation = 4
+        CustomEvaluation = 4,
+
+        /// <summary>
+        /// The release types the firmware upgrade service (033) reads from a version's tenth character:
+        /// '0' normal (the official release), 'T' AWS, 'X' USA, 'E' error, any other unknown.
+        /// </summary>
+        Normal = Official,
+        AWS = 5,
+        USA = 6,
+        Error = 7,
+        Unknow = 8
     }
 }

@@ -13,6 +13,9 @@ namespace OBROVIK.Utility.DomainModel.FirmwareUpgrade
         /// </summary>
         None = 0,
         Http = 1,
-        Ftp = 2
+        Ftp = 2,
+        Tftp = Ftp,
+        // A firmware type no server is started for.
+        Unknown = None
     }
 }

@@ -67,6 +67,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         #region FW Upgrade
 
         [Category(OperationCategory.FirmwareUpgrade)] DevicesFirmwareUpgrade = 14,
+        // Names the firmware upgrade service (033) and its worker (055) give the same operation.
+        UpgradeFirmware = DevicesFirmwareUpgrade,
+        FirmwareUpgrade = DevicesFirmwareUpgrade,
+        // The device properties refresh the firmware upgrade service (033) asks for after an upgrade.
+        RefreshProperties = GetGeneraDeviceProperties,
 
         #endregion
 

@@ -71,5 +71,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         Main,
         CALBETIA = Main,
         TonerReplacementPrediction = TonerReplacementPredictionService,
+        // The device service, whose devices/properties route the firmware upgrade worker (055) reads.
+        DMCommAgent = DeviceService,
     }
 }

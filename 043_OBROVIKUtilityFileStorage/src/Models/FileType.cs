@@ -113,4 +113,5 @@ public enum FileType
 	/// </summary>
 	DocumentPagePreview = 21,
 	Firmware = FirmwarePackage,
+	Package = FirmwarePackage,
 }

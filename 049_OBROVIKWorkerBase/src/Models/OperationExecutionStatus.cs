@@ -13,5 +13,6 @@ namespace OBROVIK.Worker.Base.Models
         FAILED = Failed,
         Succeeded = Succeed,
         Successful = Succeed,
+        Success = Succeed,
     }
 }

@@ -14,5 +14,6 @@ namespace OBROVIK.Worker.Base.Models
         ProgressCompleted = Hundred,
         Commit = Eighty,
         Completed = Hundred,
+        Started = Zero,
     }
 }

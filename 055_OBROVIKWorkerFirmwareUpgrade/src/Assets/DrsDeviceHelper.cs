@@ -8,7 +8,6 @@ using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.FirmwareUpgradeController;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController;
 using OBROVIK.DataAccess.Data.Abstract;
-using OBROVIK.DataAccess.Data.Models;
 using OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Device;

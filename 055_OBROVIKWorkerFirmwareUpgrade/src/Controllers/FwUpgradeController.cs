@@ -79,7 +79,11 @@ namespace OBROVIK.Worker.FirmwareUpgrade.Controllers
             string nwdlFilePath = operationDetails.Parameters;
 
             DrsDeviceHelper fwHelper = new DrsDeviceHelper();
-            FirmwareUpgradeInfo fwUpgradeInfo = await fwHelper.DownloadFirmwarePackage(operationDetails.Parameters);
+            // The main service's task gives the package's address; the firmware upgrade service's gives
+            // the uploaded package's upgrade info.
+            FirmwareUpgradeInfo fwUpgradeInfo = Uri.IsWellFormedUriString(operationDetails.Parameters, UriKind.Absolute)
+                ? await fwHelper.DownloadFirmwarePackage(operationDetails.Parameters)
+                : JsonHelpers.CreateFromJsonString<FirmwareUpgradeInfo>(operationDetails.Parameters);
             // A failed download yields no category or version, so empty strings are reported and a
             // retry is not attempted.
             if (fwUpgradeInfo == null)

@@ -11,7 +11,6 @@ using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.HttpServer;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.TftpServer;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade;
-using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Abstract;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models;
 using OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models.Exceptions;
 using OBROVIK.Service.Device.Filters.ExtenstionService;
@@ -510,7 +509,8 @@ namespace OBROVIK.Worker.FirmwareUpgrade.Services
             {
                 foreach (var networkInterface in networkInterfaces)
                 {
-                    if (IsValidNetworkInterface(networkInterface))
+                    // The device's own subnet may be the loopback one (a device on this machine).
+                    if (networkInterface.Supports(NetworkInterfaceComponent.IPv4))
                     {
                         foreach (var unicastAddress in networkInterface.GetIPProperties().UnicastAddresses)
                         {

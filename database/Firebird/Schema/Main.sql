@@ -993,7 +993,7 @@ CREATE TABLE "FileStorage" (
 
 CREATE TABLE "FirmwareServerAgentInfo" (
     "file_path" VARCHAR(256),
-    "is_extraction_started" BOOLEAN,
+    "is_extraction_started" BOOLEAN DEFAULT FALSE,
     "package_id" VARCHAR(256),
     "server_subnet" VARCHAR(256),
     "server_type" INTEGER,

@@ -15,7 +15,7 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         public override string SelectBaseInfo { get {return  @"SELECT ""serial_number"", ""model_name"", ""DeviceNetworkInterfaces"".""ip_address""
               FROM ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               WHERE ""DeviceBaseInfo"".""device_id"" = @deviceId";} }
         public override string TryGetTempOperation { get { return @" SELECT ""operation_id"" FROM ""TempOperations"" WHERE ""task_id"" = @taskId AND ""operation_type"" = @operationType AND ""target"" = @target";} }
 
@@ -137,7 +137,7 @@ namespace OBROVIK.DataAccess.Data.Task.Query
               from ""DeviceBaseInfo""
               RIGHT JOIN ""Operations"" ON ""DeviceBaseInfo"".""device_id"" = ""Operations"".""target""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               where ""Operations"".""target_type"" = 0 and ""Operations"".""task_id"" = @taskId";
         } }
         /// <summary>
@@ -157,7 +157,7 @@ namespace OBROVIK.DataAccess.Data.Task.Query
                  ""Operations"".""operation_status_id"" 
               from ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               RIGHT JOIN  ""Operations"" ON ""DeviceNetworkInterfaces"".""ip_address"" = ""Operations"".""target"" OR ""DeviceNetworkInterfaces"".""host_name"" = ""Operations"".""target""
               where ""Operations"".""target_type"" = 1 and 
                     ""Operations"".""task_id"" = @taskId"; 
@@ -179,7 +179,7 @@ namespace OBROVIK.DataAccess.Data.Task.Query
               from ""DeviceBaseInfo""
               RIGHT JOIN ""Operations"" ON ""DeviceBaseInfo"".""device_id"" = ""Operations"".""target""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               where ""Operations"".""target_type"" = 0 and 
                    ""Operations"".""task_id"" = @taskId and 
                    ""DeviceBaseInfo"".""device_id"" = @deviceId";
@@ -203,7 +203,7 @@ namespace OBROVIK.DataAccess.Data.Task.Query
                 COALESCE(""Operations"".""operation_progress"",""TempOperations"".""operation_progress"") as ""operation_progress"" 
               FROM ""DeviceBaseInfo""
               LEFT JOIN ""Device"" ON ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id""
-              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""Device"".""ip_address"" = ""DeviceNetworkInterfaces"".""ip_address""
+              LEFT JOIN ""DeviceNetworkInterfaces"" ON ""Device"".""device_id"" = ""DeviceNetworkInterfaces"".""device_id"" AND ""DeviceNetworkInterfaces"".""ip_address"" = (SELECT ""ip_address"" FROM ""DeviceBaseInfo"" WHERE ""DeviceBaseInfo"".""device_id"" = ""Device"".""device_id"")
               INNER JOIN ""TaskDeviceMapping"" ON ""DeviceBaseInfo"".""device_id"" = ""TaskDeviceMapping"".""device_id"" 
               LEFT JOIN ""Operations"" ON ""DeviceBaseInfo"".""device_id"" = ""Operations"".""target"" AND ""Operations"".""task_id"" = @taskId
               LEFT JOIN ""TempOperations"" ON ""DeviceBaseInfo"".""device_id"" = ""TempOperations"".""target"" AND ""TempOperations"".""task_id"" = @taskId

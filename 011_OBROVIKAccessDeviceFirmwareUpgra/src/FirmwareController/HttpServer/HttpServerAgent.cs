@@ -89,9 +89,9 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Http
             if (serverPath != null && file.StartsWith(serverPath))
             {
                 string tempPath = file.Substring(serverPath.Length);
-                int separatorIndex = tempPath.LastIndexOf("\\");
+                int separatorIndex = tempPath.LastIndexOf(Path.DirectorySeparatorChar);
                 tempPath = separatorIndex >= 0 ? tempPath.Substring(0, separatorIndex) : string.Empty;
-                return tempPath.Replace("\\", "/");
+                return tempPath.Replace(Path.DirectorySeparatorChar, '/');
             }
             else
             {

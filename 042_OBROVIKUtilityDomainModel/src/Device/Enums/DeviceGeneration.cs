@@ -32,5 +32,10 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         /// All = 0xFFF, twelve bits; a new generation bit must be added here too.
         /// </summary>
         All = SF | WC1 | WC2Falcon3 | WC2Stratos | WC3Cassiopeia | WC3Saturn | RICOH | GDI2 | GDI3 | Fox | Neo | Pegasus,
+        /// <summary>
+        /// The firmware upgrade service's (033) name of the generation whose firmware is not upgraded (the
+        /// device filters' firmware upgrade check excludes Pegasus alone).
+        /// </summary>
+        Arnold = Pegasus,
     }
 }

@@ -56,5 +56,10 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         SystemError = CallForService,
         Blackbox = 18,
         BlackBoxMode = 19,
+        // The firmware upgrade worker's (055) names: a device being upgraded, one it cannot reach.
+        [LocalizationKey("str_lbl_Upgrading")]
+        Busy = Upgrading,
+        [LocalizationKey("str_lbl_NotConnected")]
+        Error = NotConnected,
     }
 }

@@ -1717,5 +1717,16 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         FileErrInvalidData = Certificate_InvalidPassword,
         FileErrNotFound = Certificate_FileAccessError,
         ExclusiveCtrlIsActive = Certificate_DeepSleepNowError,
+        // Names the firmware upgrade worker (055) uses.
+        OperationSuccessfullyCompleted = Empty,
+        WrongOperationType = InvalidOperationType,
+        DeviceUnreachable = DeviceIsNotConnected,
+        UnavailableDevice = DeviceIsNotConnected,
+        DeviceFwuFail = FirmwareUpgrade_BadFirmwarePackage,
+        InvalidDeviceFirmware = FirmwareUpgrade_BadFirmwarePackage,
+        InvalidFirmware = FirmwareUpgrade_PackageIsNotSupportedByDevice,
+        DeviceBusy = FirmwareUpgrade_DeviceStatusError,
+        FirmwareVersionIsHigher = FirmwareUpgrade_TheOperationWasSkippedBecauseOfVersionsConflict,
+        FirmwareAlreadyUpToDate = FirmwareUpgrade_NotApplicable,
     }
 }

@@ -23,6 +23,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         RunOnTrigger = Trigerred,
         // Names the device settings service (031) uses for its tasks that run at once.
         Immediately = Immediate,
-        Single = Immediate
+        Single = Immediate,
+        // The firmware upgrade service's (033) name for the same.
+        OnTimeRunNow = Immediate
     }
 }

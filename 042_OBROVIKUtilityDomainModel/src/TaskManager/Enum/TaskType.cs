@@ -101,6 +101,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// A task run once on request (the main service's firmware upgrade).
         /// </summary>
         [LocalizationKey("str_lbl_firmware-upgrade")]
-        OnDemand
+        OnDemand,
+        /// <summary>
+        /// The firmware upgrade service's (033) tasks: the upgrade and the device refresh after it.
+        /// </summary>
+        DeviceOperation = FirmwareUpgrade
     }
 }

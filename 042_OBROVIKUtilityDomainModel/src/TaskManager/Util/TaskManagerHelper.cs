@@ -8,7 +8,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Util
         /// A status is final when the task succeeded, failed, was cancelled or succeeded with
         /// skips; any other status counts as still in progress.
         /// </summary>
-        public static bool IsCompletedStatus(Status status)
+        public static bool IsCompletedStatus(this Status status)
         {
             return status == Status.Succeed ||
                    status == Status.Failed ||
