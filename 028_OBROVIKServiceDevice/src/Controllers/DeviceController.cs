@@ -704,6 +704,7 @@ namespace OBROVIK.Service.Device.Controllers
         [HttpPost]
         [Versions(new[] { "v0.8" })]
         [Route("devices/properties")]
+        [AllowAnonymous] // the firmware upgrade service and its worker read them server to server, with no session
         [Produces(typeof(IEnumerable<PropertyRow>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<PropertyRow>))]
         [SwaggerResponseExamples(typeof(IEnumerable<PropertyRow>), typeof(PropertyRowCollectionExample))]
@@ -732,6 +733,7 @@ namespace OBROVIK.Service.Device.Controllers
         [HttpPost]
         [Versions(new[] { "v0.8" })]
         [Route("devices/baseinfo")]
+        [AllowAnonymous] // the task manager reads the devices of a task's details server to server, with no session
         [Produces(typeof(IEnumerable<DeviceBaseInfoLight>))]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<DeviceBaseInfoLight>))]
         [SwaggerResponseExamples(typeof(IEnumerable<DeviceBaseInfoLight>), typeof(DeviceBaseInfoLightCollectionExample))]

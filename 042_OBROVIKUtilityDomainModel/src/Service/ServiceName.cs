@@ -73,5 +73,6 @@ namespace OBROVIK.Utility.DomainModel.Service
         TonerReplacementPrediction = TonerReplacementPredictionService,
         // The name the device registration service (030) registers under.
         DeviceRegistrationService = DeviceRegistration,
+        DMCommAgent = DeviceService,
     }
 }

@@ -16,5 +16,6 @@ namespace OBROVIK.Worker.Base.Models
         // Names the registration workers (051, 056) use.
         Completed = Succeed,
         Failure = Failed,
+        Success = Succeed,
     }
 }

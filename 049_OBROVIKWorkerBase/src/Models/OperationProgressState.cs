@@ -24,5 +24,6 @@ namespace OBROVIK.Worker.Base.Models
         Porgress060 = Sixty,
         Porgress080 = Eighty,
         Processing100 = Hundred,
+        Started = Zero,
     }
 }

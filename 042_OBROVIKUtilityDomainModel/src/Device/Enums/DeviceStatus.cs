@@ -59,5 +59,10 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         // Names the registration workers (051, 056) use.
         Not_Connected = NotConnected,
         OffLine = Offline,
+        // The firmware upgrade worker's (055) names: a device being upgraded, one it cannot reach.
+        [LocalizationKey("str_lbl_Upgrading")]
+        Busy = Upgrading,
+        [LocalizationKey("str_lbl_NotConnected")]
+        Error = NotConnected,
     }
 }

@@ -1782,5 +1782,16 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         REGISTRATION_NOT_ENALBEDFORDEVICE,
         OBROVIK_DEVICEDATAPOSTING_ERROR,
         OBROVIK_DEVICEREGISTRATION_NONJALROVIKBRANDNAME = NotJalrovikBrand,
+        // Names the firmware upgrade worker (055) uses.
+        OperationSuccessfullyCompleted = Empty,
+        WrongOperationType = InvalidOperationType,
+        DeviceUnreachable = DeviceIsNotConnected,
+        UnavailableDevice = DeviceIsNotConnected,
+        DeviceFwuFail = FirmwareUpgrade_BadFirmwarePackage,
+        InvalidDeviceFirmware = FirmwareUpgrade_BadFirmwarePackage,
+        InvalidFirmware = FirmwareUpgrade_PackageIsNotSupportedByDevice,
+        DeviceBusy = FirmwareUpgrade_DeviceStatusError,
+        FirmwareVersionIsHigher = FirmwareUpgrade_TheOperationWasSkippedBecauseOfVersionsConflict,
+        FirmwareAlreadyUpToDate = FirmwareUpgrade_NotApplicable,
     }
 }

@@ -107,5 +107,6 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// task type of their one operation.
         /// </summary>
         DatabaseTask = AutomaticConfiguration,
+        DeviceOperation = FirmwareUpgrade,
     }
 }
