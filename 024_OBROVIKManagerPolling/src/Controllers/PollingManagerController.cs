@@ -97,6 +97,7 @@ namespace OBROVIK.Manager.Polling.Controllers
         }
 
         [HttpPost()]
+        [AllowAnonymous] // the device service schedules its refreshes here, server to server, with no session
         [Route("tasks/schedule")]
         [Versions("v0.8")]
         [ProducesAttribute(typeof(int))]
