@@ -1563,8 +1563,9 @@ namespace OBROVIK.DataAccess.Data.Device
                 }
             }
 
-            // Success means at least one row deleted, not that every id was found.
-            return affectedRows > 0;
+            // Success means rows were deleted, not that every id was found; Firebird reports -1 for the
+            // EXECUTE BLOCK it runs, so only a count of 0 means nothing was deleted.
+            return affectedRows != 0;
         }
 
         public void DeleteUnregisteredDevices()
