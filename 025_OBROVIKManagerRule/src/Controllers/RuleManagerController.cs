@@ -43,6 +43,7 @@ namespace OBROVIK.Manager.Rule.Controllers
 
         [HttpPost]
         [Route("events/report")]
+        [AllowAnonymous] // the managers report server to server, with no session
         [Versions("v0.8")]
         [Produces(typeof(OkResult))]
         public IActionResult ReportEvent([FromBody]ApplicationEvent request)
@@ -70,6 +71,7 @@ namespace OBROVIK.Manager.Rule.Controllers
         /// </summary>
         [HttpPost]
         [Route("properties/report-changed/{deviceId}")]
+        [AllowAnonymous] // the managers report server to server, with no session
         [Versions("v0.8")]
         [Produces(typeof(OkResult))]
         public IActionResult ReportPropertyChanged(string deviceId, [FromBody]PropertyEvent request)

@@ -94,6 +94,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         /// <returns>Return SMTP server settings</returns>
         [HttpGet("smtp-server-settings-internal")]
         [ApiExplorerSettings(IgnoreApi = true)]
+        [AllowAnonymous] // the services' mail senders read it server to server, with no session
         public IActionResult GetSmtpSettingsInternal()
         {
             return Ok(_smtpServerSettingsService.GetConfiguration(true));

@@ -76,6 +76,8 @@ namespace OBROVIK.Utility.AuditLogCore.Model
         TaskManager_UpdateTaskTemplate = EditDiscoverySettings,
         TaskManager_DeleteTaskTemplate = DeleteDiscoverySettings,
         Discovery_DeviceDiscovered = AddDevice,
-        DevicePollingSettingsChanged = EditSmartPollingSettings
+        DevicePollingSettingsChanged = EditSmartPollingSettings,
+        ErrorDeviceDelete = DeleteDevice,
+        ErrorDeviceRestore = RestoreDevice,
     }
 }

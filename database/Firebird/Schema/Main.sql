@@ -125,7 +125,7 @@ CREATE TABLE "Device" (
     "oem_brand_name" VARCHAR(64),
     "pnp_id" INTEGER,
     "print_speed" INTEGER,
-    "registered_to_dordalix" SMALLINT,
+    "registered_to_dordalix" SMALLINT DEFAULT 0,
     "server_url" VARCHAR(261),
     "status" SMALLINT,
     "subnet_mask" VARCHAR(16),
@@ -203,7 +203,7 @@ CREATE TABLE "DeviceAuthenticationSetting" (
 
 CREATE TABLE "DeviceBaseInfo" (
     "base_model_name" VARCHAR(64),
-    "connection_status" SMALLINT,
+    "connection_status" SMALLINT DEFAULT 0,
     "description" VARCHAR(256),
     "device_id" VARCHAR(64) NOT NULL,
     "domain_name" VARCHAR(256),
@@ -215,9 +215,9 @@ CREATE TABLE "DeviceBaseInfo" (
     "post_consumable_result_time" TIMESTAMP,
     "post_counter_result_time" TIMESTAMP,
     "serial_number" VARCHAR(64),
-    "signal_strength" INTEGER,
+    "signal_strength" INTEGER DEFAULT 0,
     "sortable_ip" VARCHAR(32),
-    "wifi_supported" BOOLEAN,
+    "wifi_supported" BOOLEAN DEFAULT FALSE,
     PRIMARY KEY ("device_id")
 );
 
@@ -523,6 +523,7 @@ CREATE TABLE "DeviceFirmware" (
     "copy_app" VARCHAR(256),
     "device_id" VARCHAR(64) NOT NULL,
     "document_processor_firmware" VARCHAR(256),
+    "duplex_document_processor" VARCHAR(256),
     "ecm_firmware" VARCHAR(256),
     "engine_firmware" VARCHAR(32),
     "enhancement_package" VARCHAR(256),
