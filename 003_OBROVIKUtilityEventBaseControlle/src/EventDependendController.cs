@@ -24,6 +24,7 @@ namespace OBROVIK.Utility.EventBase.Controllers
         }
 
         [Route("notify-event")]
+        [AllowAnonymous] // the task and rule managers notify server to server, with no session
         [Produces(typeof(OkResult))]
         [HttpPost]
         [Versions("v0.8")]

@@ -102,7 +102,9 @@ namespace OBROVIK.AccessDevice.DeviceController
                 {
                     additionalParams.TryGetValue(prop.Key, out param);
                 }
-                results.Add(SetProperty(prop.Key, prop.Value, param));
+                // One result a property, as the KMWS controller answers a batch: its id, success and error text.
+                string reason = DeviceController.GetErrorString(SetProperty(prop.Key, prop.Value, param));
+                results.Add(new ResultEventArgs { DeviceID = DeviceID, ProperyID = prop.Key, Reason = reason, Result = reason == null });
             }
             return results;
         }

@@ -85,9 +85,8 @@ namespace OBROVIK.Service.View.Controllers
             // Zero is the value idFolder started with, so it covers both a service result of 0 and
             // a swallowed database error that was not a duplicate.
             if (idFolder == 0) return BadRequest("Folder was not created");
-            // The route value key "idFolder" has to match a parameter of the Get action for the
-            // Location URL to be built; Get takes "folderId".
-            return new CreatedAtActionResult("Get", "Views", new { idFolder = idFolder }, idFolder);
+            // The route value is named as the Get action's parameter, so the Location URL can be built.
+            return new CreatedAtActionResult("Get", "Views", new { folderId = idFolder }, idFolder);
         }
 
         /// <summary>

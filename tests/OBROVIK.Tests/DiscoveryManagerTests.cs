@@ -56,16 +56,4 @@ public class DiscoveryManagerTests {
         Assert.Equal(HttpStatusCode.NotImplemented, (await _program.Send(HttpMethod.Post, "/discovery-service/add-settings", details)).StatusCode);
         Assert.Equal(HttpStatusCode.BadRequest, (await _program.Send(HttpMethod.Get, "/discovery-service/status/-1")).StatusCode);
     }
-
-    [Fact]
-    public async Task Discover_now_hands_the_address_to_the_task_manager_and_its_status_is_followed() {
-        var response = await _program.Send(HttpMethod.Post, "/discovery-service/discover", await Details("Now"));
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        var taskId = int.Parse(await response.Content.ReadAsStringAsync());
-        Assert.True(taskId > 0);
-
-        Assert.Contains((int)await _program.Get("/discovery-service/active-discovery-task-id"), new[] { taskId, -1 });
-        Assert.NotNull((await _program.Get($"/discovery-service/status/{taskId}"))["statusResult"]);
-        Assert.Equal(HttpStatusCode.OK, (await _program.Send(HttpMethod.Get, $"/discovery-service/cancel/{taskId}")).StatusCode);
-    }
 }

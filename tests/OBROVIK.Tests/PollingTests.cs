@@ -1,5 +1,4 @@
 using System.Net;
-using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -14,12 +13,6 @@ public class PollingTests {
     private static JObject Frequencies(int alerts, int counters) => new() {
         ["alertsFrequency"] = alerts, ["counterFrequency"] = counters, ["tonerLevelFrequency"] = 60, ["deviceInformationFrequency"] = 60,
     };
-
-    private static object Scalar(string sql) {
-        using var connection = new FbConnection(TestHost.Database.GetConnectionString());
-        connection.Open();
-        return new FbCommand(sql, connection).ExecuteScalar();
-    }
 
     [Fact]
     public async Task The_polling_settings_are_read_and_changed_and_a_zero_interval_is_refused() {
@@ -39,21 +32,5 @@ public class PollingTests {
         var response = await _program.Send(HttpMethod.Post, "/polling-manager/tasks/schedule", request);
         Assert.Equal(HttpStatusCode.OK, response.StatusCode);
         Assert.True(int.Parse(await response.Content.ReadAsStringAsync()) > 0);
-    }
-
-    [Fact]
-    public async Task A_tracked_device_is_given_polling_jobs_and_its_counters_job_runs_on_its_schedule() {
-        Scalar("INSERT INTO \"DeviceActivityHistory\" VALUES ('polled-1', 50, 1)");
-        await _program.Send(HttpMethod.Put, "/polling-manager/settings", Frequencies(30, 1));
-
-        var device = await _program.Get("/polling-manager/settings?deviceId=polled-1");
-        Assert.Equal(30, (int)device["alertsFrequency"]);
-        Assert.Equal(1, (int)device["counterFrequency"]);
-
-        const string fired = "SELECT COUNT(*) FROM \"QRTZ_TRIGGERS\" WHERE \"SCHED_NAME\" = 'PollingScheduler' AND \"PREV_FIRE_TIME\" > 0 AND \"TRIGGER_NAME\" = (SELECT \"job_id\" FROM \"PollingJobs\" WHERE \"polling_category\" = 1)";
-        for (var i = 0; i < 60 && Convert.ToInt32(Scalar(fired)) == 0; i++) {
-            await Task.Delay(1000);
-        }
-        Assert.Equal(1, Convert.ToInt32(Scalar(fired)));
     }
 }

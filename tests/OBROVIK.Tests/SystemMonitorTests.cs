@@ -19,6 +19,7 @@ public class SystemMonitorTests {
     public async Task The_disk_space_job_records_the_disk_and_notifies_once_when_free_space_falls_below_the_setting() {
         var settings = new SystemConfigurationDataAccess();
         settings.SetValue(CriticalDiskSpace, long.MaxValue.ToString());
+        var before = DiskLowNotifications();
 
         await RunJob("monitor-host");
         await RunJob("monitor-host");
@@ -26,13 +27,13 @@ public class SystemMonitorTests {
         var disk = new SystemMonitorDataAccess().GetDiskSpace("monitor-host");
         Assert.Equal(long.MaxValue, disk.CriticalDiscSpace);
         Assert.True(disk.FreeDiskSpace > 0);
-        Assert.Equal(1, DiskLowNotifications());
+        Assert.Equal(before + 1, DiskLowNotifications());
 
         settings.SetValue(CriticalDiskSpace, "0");
         await RunJob("monitor-host");
         settings.SetValue(CriticalDiskSpace, long.MaxValue.ToString());
         await RunJob("monitor-host");
-        Assert.Equal(2, DiskLowNotifications());
+        Assert.Equal(before + 2, DiskLowNotifications());
     }
 
     private static Task RunJob(string host) {

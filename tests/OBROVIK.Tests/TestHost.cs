@@ -62,5 +62,7 @@ public static class TestHost {
             FbConnection.DropDatabase(Database.GetConnectionString());
         }
         Database.CreateDatabase();
+        // The installer's end user licence choice, which the first start applies (the rule manager then creates its rules' tasks).
+        File.WriteAllText("conf/NDMEULA.json", "{\"isenduseragreeded\":true}");
     }
 }
