@@ -61,4 +61,21 @@ public class ExportTests(RunningProgram program) {
         Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Delete, $"{Views}views/{viewId}")).StatusCode);
         Assert.Equal(HttpStatusCode.NotFound, (await program.Send(HttpMethod.Get, $"{Views}views/{viewId}/deviceIds")).StatusCode);
     }
+
+    [Fact]
+    public async Task A_dynamic_view_lists_the_devices_whose_model_matches_exactly_or_does_not_contain_its_value() {
+        await program.LogInAsAdmin();
+        InsertDevice("dev-exact", "Exact MFP 4000", "SN400");
+        InsertDevice("dev-exact-plus", "Exact MFP 4000 Plus", "SN401");
+        async Task<string[]> Devices(int condition, string value) {
+            var filter = new JObject { ["property"] = 28, ["condition"] = condition, ["value"] = value };
+            var viewId = await Created("folders/0/views/dynamic", new JObject { ["name"] = $"Model {condition}", ["columns"] = new JArray(28), ["constraint"] = new JObject { ["filters"] = new JArray(filter), ["matchAllCriteria"] = true } });
+            return (await program.Get($"{Views}views/{viewId}/deviceIds")).ToObject<string[]>();
+        }
+
+        Assert.Equal(new[] { "dev-exact" }, await Devices(10, "exact mfp 4000")); // Matches: the whole value
+        var withoutPlus = await Devices(12, "plus"); // Absent: does not contain
+        Assert.Contains("dev-exact", withoutPlus);
+        Assert.DoesNotContain("dev-exact-plus", withoutPlus);
+    }
 }

@@ -28,17 +28,18 @@ namespace OBROVIK.Utility.DomainModel.Search
         DateRange,
         DateTimeRange,
         IS,
-        NotLike,
-        Between,
         NotBetween,
-        NumberGreaterThan,
-        NumberLessThan,
-        Equals,
-        NotEquals,
         BeginsWith,
         StartWith,
         EndWith,
-        // Contains, under the name the dynamic views' parameters (005 DeviceDbParamsHelper) give it.
-        Like = Contains
+        // The names the dynamic views' parameters (005 DeviceDbParamsHelper) give the comparisons that their
+        // query (DeviceDataAccess.CreateConstraintQuery) writes: the same value read the same way.
+        Like = Contains,
+        NotLike = Absent,
+        Equals = Matches,
+        NotEquals = NotMatches,
+        Between = NumberRange,
+        NumberGreaterThan = Greater,
+        NumberLessThan = Less
     }
 }
