@@ -6,8 +6,9 @@ namespace OBROVIK.AccessDevice.DeviceController
 {
 	/// <summary>
 	/// Runs one SNMP get or set and keeps the returned values as context data, one element per
-	/// variable, indexed by the last sub-identifier of its OID. A get of an OID the agent does not
-	/// hold as an instance walks the table below it.
+	/// variable, indexed by the last sub-identifier of its OID (an octet string as its raw bytes, which
+	/// read as text or as a number on demand). A get of an OID the agent does not hold as an instance
+	/// walks the table below it.
 	/// </summary>
 	public class SnmpContext : AdaptorContext
 	{
@@ -117,6 +118,9 @@ namespace OBROVIK.AccessDevice.DeviceController
 				case SnmpValue.TIMETICKS:
 					int number = (int) value.Num;
 					cxData.addInteger(ref number, index);
+					break;
+				case SnmpValue.OCTET_STRING:
+					cxData.addBytes(value.Octet ?? new byte[0], index);
 					break;
 				default:
 					cxData.addString(value.ToString() ?? string.Empty, index);

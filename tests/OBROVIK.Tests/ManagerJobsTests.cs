@@ -96,6 +96,7 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
         Assert.True((int)await program.Get($"/discovery-service/discovered-devices/{found}") > 0);
         var device = (await program.Get("/device-service/devices/baseinfo/all")).Single(d => (string)d["deviceId"] == "PD_KYSMFP0001000");
         Assert.Equal(("127.0.0.1", "Standin MFP 1000", "SMFP0001000"), ((string)device["ipAddress"], (string)device["modelName"], (string)device["serialNumber"]));
+        Assert.Equal("020000001000", (string)(await program.Get("/device-service/devices/PD_KYSMFP0001000/general-info"))["baseInfo"]["macAddress"]); // ifPhysAddress
 
         var none = await Discover(Range("127.0.3.1", "127.0.3.3"));
         Assert.Equal(Status.Failed, await program.Finished($"/discovery-service/status/{none}"));
