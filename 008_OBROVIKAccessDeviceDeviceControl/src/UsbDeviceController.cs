@@ -27,7 +27,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         /// Resolved against the directory of this assembly. Each element maps an integer id
         /// attribute to a parser class name.
         /// </summary>
-        private const string USB_PROPERTY_MAP_FILE_PATH = @"Conf\usbproperty-map.xml";
+        private static readonly string USB_PROPERTY_MAP_FILE_PATH = Path.Combine("Conf", "usbproperty-map.xml");
         /// <summary>
         /// The "ipAddress" token is replaced by the host in GetServiceUrl.
         /// </summary>

@@ -26,7 +26,11 @@
 // State lives in memory, starting from device-state.xml; nothing is written back to the file.
 //   With --broadcast (e.g. 127.255.255.255) it also takes SNMP requests sent to that broadcast address
 //   and answers them from its own address, as a device on a subnet answers a discovery sweep.
+//   With --lda-port (e.g. 9000) it also plays a computer at --lda-address (127.0.0.2 unless given) whose local device
+//   agent reports one USB printer (LocalDeviceAgent.cs, the "lda" section of device-state.xml); discovery takes the
+//   first engine that finds a device at an address, so the computer has an address of its own.
 // Usage: DeviceHost [--address 127.0.0.1] [--broadcast addr] [--snmp-port 161] [--soap-port 9090] [--soap-tls-port 9091] [--state file]
+//                   [--lda-port 9000] [--lda-address 127.0.0.2]
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -44,6 +48,7 @@ namespace DeviceHost
         {
             string address = "127.0.0.1", broadcast = null, statePath = Path.Combine(AppContext.BaseDirectory, "device-state.xml");
             int snmpPort = 161, soapPort = 9090, soapTlsPort = 9091;
+            string ldaAddress = "127.0.0.2", ldaPort = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -54,17 +59,22 @@ namespace DeviceHost
                     case "--soap-port": soapPort = int.Parse(args[i + 1]); break;
                     case "--soap-tls-port": soapTlsPort = int.Parse(args[i + 1]); break;
                     case "--state": statePath = args[i + 1]; break;
+                    case "--lda-port": ldaPort = args[i + 1]; break;
+                    case "--lda-address": ldaAddress = args[i + 1]; break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
             }
-            var device = new Device(XDocument.Load(statePath).Root);
+            XElement state = XDocument.Load(statePath).Root;
+            var device = new Device(state);
             var snmp = new SnmpAgent(device, new IPEndPoint(IPAddress.Parse(address), snmpPort), broadcast == null ? null : IPAddress.Parse(broadcast));
             var soap = new SoapHost(device, address, soapPort);
             var soapTls = new TlsFront(address, soapTlsPort, soapPort);
             // All bind before their first await, so the banner says that the listeners are up.
             Task snmpRun = snmp.RunAsync(), soapRun = soap.RunAsync(), soapTlsRun = soapTls.RunAsync();
-            Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/ and https://{address}:{soapTlsPort}/");
-            Task.WaitAll(snmpRun, soapRun, soapTlsRun);
+            Task ldaRun = ldaPort == null ? Task.CompletedTask : new LocalDeviceAgent(state.Element("lda"), device.Lock, ldaAddress, int.Parse(ldaPort)).RunAsync();
+            Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/ and https://{address}:{soapTlsPort}/"
+                + (ldaPort == null ? "" : $", local device agent http://{ldaAddress}:{ldaPort}/Jalrovik/LDA/"));
+            Task.WaitAll(snmpRun, soapRun, soapTlsRun, ldaRun);
             return 0;
         }
     }

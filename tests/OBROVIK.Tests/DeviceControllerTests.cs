@@ -30,8 +30,9 @@ public abstract class StandInProgram : IDisposable {
     }
 }
 
-/// <summary>The stand-in device (stubs/DeviceHost) on 127.0.0.1 with the ports the code uses by default.</summary>
-public sealed class StandInDevice() : StandInProgram("stubs/DeviceHost/bin/Debug/net10.0/DeviceHost.dll", "--address 127.0.0.1 --broadcast 127.255.255.255");
+/// <summary>The stand-in device (stubs/DeviceHost) on 127.0.0.1 with the ports the code uses by default, and the computer at
+/// 127.0.0.2 whose local device agent (port 9000, as the device controller calls it) reports its USB printer.</summary>
+public sealed class StandInDevice() : StandInProgram("stubs/DeviceHost/bin/Debug/net10.0/DeviceHost.dll", "--address 127.0.0.1 --broadcast 127.255.255.255 --lda-port 9000");
 
 public class DeviceControllerTests : IClassFixture<StandInDevice> {
     private const string Model = "Standin MFP 1000";

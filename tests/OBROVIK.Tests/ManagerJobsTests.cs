@@ -111,6 +111,24 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
     }
 
     [Fact]
+    public async Task Discovery_finds_the_usb_printer_of_a_computer_through_its_agent_and_a_general_info_refresh_reads_it_there() {
+        var task = await Discover(new JObject { ["byAddresses"] = new JObject { ["addresses"] = new JArray("127.0.0.1", "127.0.0.2") } });
+        Assert.Equal(Status.Succeed_Skipped, await program.Finished($"/discovery-service/status/{task}"));
+        var devices = (await program.Get("/device-service/devices/baseinfo/all")).Select(d => ((string)d["deviceId"], (string)d["ipAddress"], (bool)d["isLocalDeviceAgent"]));
+        Assert.Contains(("PD_KYSMFP0001000", "127.0.0.1", false), devices);
+        Assert.Contains(("PD_KYSUSB0000200", "127.0.0.2", true), devices); // the serial number the agent enumerates
+
+        const string usb = "/device-service/devices/PD_KYSUSB0000200/general-info";
+        await program.Send(HttpMethod.Post, usb + "/refresh");
+        JToken info = null;
+        for (var i = 0; i < 30 && info?["printSpeed"]?.Type is not JTokenType.Integer; i++) {
+            await Task.Delay(1000);
+            info = (await program.Get(usb))["baseInfo"];
+        }
+        Assert.Equal(("Lab, desk 2", 20), ((string)info["sysLocation"], (int)info["printSpeed"])); // the agent's location and print speed, which discovery does not read
+    }
+
+    [Fact]
     public async Task The_counters_polling_job_updates_the_status_and_counters_of_a_tracked_device_from_the_device() {
         ProgramWithDevice.AddStandIn("poll-1");
         ProgramWithDevice.Scalar("UPDATE OR INSERT INTO \"DeviceActivityHistory\" VALUES ('poll-1', 50, 1) MATCHING (\"device_id\")");
