@@ -10,7 +10,8 @@ namespace OBROVIK.Tests;
 
 /// <summary>
 /// The device routes of the started program against the stand-in device: a location written through the route runs
-/// as a task that the device worker takes, reaches the device and comes back in the device's general info.
+/// as a task that the device worker takes, reaches the device and comes back in the device's general info; a device's
+/// image is its brand's placeholder of lib/device-images.
 /// </summary>
 public class DeviceServiceTests : IClassFixture<StandInDevice> {
     private const string Devices = "http://127.0.0.1:9595/device-service/devices/";
@@ -45,6 +46,30 @@ public class DeviceServiceTests : IClassFixture<StandInDevice> {
             Assert.Contains("no-such-device", await unknown.Content.ReadAsStringAsync());
         } finally {
             // The agreement is kept in the database the whole run shares; the start test expects it not given.
+            await client.PostAsync("http://127.0.0.1:9595/system-configuration-service/set-license-agreement?isEndUserAgreed=false", new StringContent(""));
+            await client.PostAsync("http://127.0.0.1:9595/service-registry/shutdown", new StringContent(""));
+            master.WaitForExit(20000);
+        }
+    }
+
+    [Fact]
+    public async Task The_image_route_answers_the_brand_placeholder_for_a_model_with_no_image_of_its_own() {
+        var data = new DeviceDataAccess();
+        data.InsertOrUpdate(new DeviceModel { DeviceId = "img-own", IpAddress = "127.0.0.1", ModelName = "Standin MFP 1000", BrandName = "Jalrovik", ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
+        data.InsertOrUpdate(new DeviceModel { DeviceId = "img-other", IpAddress = "127.0.0.2", ModelName = "Other Laser 10", BrandName = "Otherbrand", ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
+        using var master = await StartTests.StartProgram();
+        using var client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+        try {
+            await client.PostAsync("http://127.0.0.1:9595/system-configuration-service/set-license-agreement?isEndUserAgreed=true", new StringContent(""));
+            await client.PostAsync("http://127.0.0.1:9595/authentication-service/login", new StringContent("{\"login\":\"admin\",\"password\":\"admin\"}", System.Text.Encoding.UTF8, "application/json"));
+
+            foreach (var (device, image) in new[] { ("img-own", "jalrovik.jpg"), ("img-other", "generic.jpg") }) {
+                var answer = await client.GetAsync(Devices + device + "/image");
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                Assert.Equal("image/jpg", answer.Content.Headers.ContentType?.MediaType);
+                Assert.Equal(File.ReadAllBytes(Path.Combine("lib", "device-images", image)), await answer.Content.ReadAsByteArrayAsync());
+            }
+        } finally {
             await client.PostAsync("http://127.0.0.1:9595/system-configuration-service/set-license-agreement?isEndUserAgreed=false", new StringContent(""));
             await client.PostAsync("http://127.0.0.1:9595/service-registry/shutdown", new StringContent(""));
             master.WaitForExit(20000);

@@ -132,7 +132,7 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
         var device = DeviceController.GetController(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Standin MFP 1000", SnmpTimeout = 2 });
         Assert.Equal("Off", device.GetStringProperty(5022));
 
-        var rule = Convert.ToInt32(ProgramWithDevice.Scalar("SELECT MIN(\"task_id\") FROM \"Tasks\" WHERE \"task_name\" LIKE '%ECOPRINTRULE'"));
+        var rule = Convert.ToInt32(ProgramWithDevice.Scalar("SELECT MIN(\"task_id\") FROM \"Tasks\" WHERE \"task_name\" = 'Eco print rule'"));
         var details = (await program.Get($"/task-service/tasks/%7BtaskId%7D/details/{rule}"))["taskDetails"];
         Assert.Contains("\\\"5022\\\":\\\"On\\\"", (string)details["jsonDefinitions"]);
         Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/task-service/tasks/%7Btoggle%7D/ToggleTasks/true", new JObject { ["taskIds"] = new JArray(rule) })).StatusCode);

@@ -91,12 +91,17 @@ public class RuleTests {
 
     [Fact]
     public void The_rule_job_is_recorded_once_for_the_database() {
+        var recordedBefore = new CommonDataAccess().GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.Rule);
         var scheduler = new RuleScheduler(new InMemoryClusteredScheduler());
 
         scheduler.ScheduleRuleJob();
         scheduler.ScheduleRuleJob();
 
         Assert.Equal(1, new CommonDataAccess().GetSystemLevelQuartzJobCount(SystemLevelQuartzJobType.Rule));
+        if (recordedBefore == 0) {
+            // Left recorded, the program's first start on this database would take itself for a later one and create no rule tasks.
+            Exec("DELETE FROM \"SystemLevelQuartzJob\" WHERE \"job_type\" = @t", ("t", (int)SystemLevelQuartzJobType.Rule));
+        }
     }
 
     private static int AddTask(bool enabled, int triggerType, int? property, TriggerSettings setting) {
