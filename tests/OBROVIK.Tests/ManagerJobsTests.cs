@@ -58,7 +58,8 @@ public sealed class ProgramWithDevice : IAsyncLifetime {
         var status = Status.OnHold;
         for (var i = 0; i < 60 && status is Status.OnHold or Status.Processing or Status.Cancelling; i++) {
             await Task.Delay(1000);
-            status = (Status)(int)(await Get(progressPath)).SelectToken("..taskStatus");
+            var progress = await Get(progressPath);
+            status = (Status)(int)(progress.SelectToken("..taskStatus") ?? progress["taskStatusId"]);
         }
         return status;
     }
@@ -120,12 +121,9 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
         Assert.Contains(("PD_KYSUSB0000200", "127.0.0.2", true), devices); // the serial number the agent enumerates
 
         const string usb = "/device-service/devices/PD_KYSUSB0000200/general-info";
-        await program.Send(HttpMethod.Post, usb + "/refresh");
-        JToken info = null;
-        for (var i = 0; i < 30 && info?["printSpeed"]?.Type is not JTokenType.Integer; i++) {
-            await Task.Delay(1000);
-            info = (await program.Get(usb))["baseInfo"];
-        }
+        var refresh = await (await program.Send(HttpMethod.Post, usb + "/refresh")).Content.ReadAsStringAsync();
+        Assert.Equal(Status.Succeed, await program.Finished($"/task-service/tasks/%7BtaskId%7D/operation-progress/{refresh}"));
+        var info = (await program.Get(usb))["baseInfo"];
         Assert.Equal(("Lab, desk 2", 20), ((string)info["sysLocation"], (int)info["printSpeed"])); // the agent's location and print speed, which discovery does not read
     }
 

@@ -422,7 +422,8 @@ namespace OBROVIK.DataAccess.Data.Device
                         _queryProvider.InsertOrUpdateDeviceMemory,
                         deviceMemoryParams);
 
-                    effectedResult &= deviceMemoryResult == 1;
+                    // Firebird reports -1 for the EXECUTE BLOCK of its upsert; only 0 means nothing was written.
+                    effectedResult &= deviceMemoryResult != 0;
                 }
 
                 // An upgrade or configuration in progress takes precedence over the status the
@@ -909,12 +910,13 @@ namespace OBROVIK.DataAccess.Data.Device
             {
                 var arrayOfParams = DbParamsHelper.CreateInsertOrUpdateDeviceCapabilityParams(
                     dbController, deviceId, deviceCapability);
-                // The gateway feature set uses its own upsert query for capabilities.
+                // The gateway feature set uses its own upsert query for capabilities. Firebird reports -1
+                // for the EXECUTE BLOCK of either; only 0 means nothing was written.
                 return dbController.ExecuteNonQuery(
                     IsGatewayFeatureSet ? 
                         _queryProvider.InserOrUpdateDeviceCapabilitiesGateway : 
                         _queryProvider.InserOrUpdateDeviceCapabilities, 
-                    arrayOfParams) == 1;
+                    arrayOfParams) != 0;
             }
 
             return false;
