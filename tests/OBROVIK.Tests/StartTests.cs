@@ -28,9 +28,10 @@ public class StartTests {
 
             var accept = await Client.PostAsync(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=true", new StringContent(""));
             Assert.Equal(HttpStatusCode.OK, accept.StatusCode);
+            foreach (var host in new[] { Master, Replica }) // the replica reads the agreement from the same database
             foreach (var version in new[] { "v0.8", "v0.9", "v1.0", "v1.1" }) { // the versions Startup declares
-                var document = await Client.GetAsync(Master + "/apidocs/" + version + "/ndmapi.json");
-                Assert.True(document.StatusCode == HttpStatusCode.OK, version + " answered " + document.StatusCode);
+                var document = await Client.GetAsync(host + "/apidocs/" + version + "/ndmapi.json");
+                Assert.True(document.StatusCode == HttpStatusCode.OK, host + " " + version + " answered " + document.StatusCode);
             }
             Assert.Contains("/system-configuration-service/", await Client.GetStringAsync(Master + "/apidocs/v1.0/ndmapi.json"));
             Assert.Equal(HttpStatusCode.Unauthorized, (await Client.GetAsync(Master + "/system-configuration-service/smtp-server-settings")).StatusCode);

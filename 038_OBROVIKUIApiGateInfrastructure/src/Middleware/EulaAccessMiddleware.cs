@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using OBROVIK.DataAccess.Data.Abstract;
+using OBROVIK.DataAccess.Data.System;
 using OBROVIK.Utility.Communication.Routes;
 using OBROVIK.Utility.DomainModel.Common;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
@@ -65,11 +66,9 @@ namespace OBROVIK.UI.ApiGate.Infrastructure.Middleware
         {
             try
             {
-                var systemDataAccess = IoC.Instance().Get<ISystemDataAccess>();
-                if (systemDataAccess != null)
-                {
-                    return systemDataAccess.GetSystemInformation().EulaAccepted;
-                }
+                // A process that hosts no system configuration service (the replica) reads the same database.
+                var systemDataAccess = IoC.Instance().Get<ISystemDataAccess>() ?? new SystemDataAccess();
+                return systemDataAccess.GetSystemInformation().EulaAccepted;
             }
             catch (Exception ex)
             {
