@@ -22,7 +22,7 @@ public class DeviceSettingsTests : IClassFixture<StandInDevice> {
     private const int JobLogMaximum = 2104500; // Conf/device-settings-property-map.xml
 
     [Fact]
-    public async Task A_setting_set_through_the_route_reaches_the_device() {
+    public async Task A_setting_and_the_message_board_switch_set_through_the_routes_reach_the_device() {
         new DeviceDataAccess().InsertOrUpdate(new DeviceModel {
             DeviceId = "ds-1", IpAddress = "127.0.0.1", SerialNumber = "SMFP0001000", ModelName = Model, BaseModelName = Model, BrandName = "Jalrovik", Status = DeviceStatus.Ready,
             ConnParams = new DeviceConnectionParams { LoginUserName = "Admin", LoginPassword = "Admin" }, // the device's login (stand-in state)
@@ -40,15 +40,23 @@ public class DeviceSettingsTests : IClassFixture<StandInDevice> {
             var taskId = int.Parse(await set.Content.ReadAsStringAsync());
 
             var tasks = new TaskManagerClient(new RegistryClient(Master));
-            var status = Status.OnHold;
-            for (var i = 0; i < 60 && status != Status.Succeed && status != Status.Failed; i++) {
-                await Task.Delay(500);
-                status = (await tasks.CheckTaskProgress(taskId)).TaskStatus;
+            async Task<Status> Finished(int id) {
+                var status = Status.OnHold;
+                for (var i = 0; i < 60 && status != Status.Succeed && status != Status.Failed; i++) {
+                    await Task.Delay(500);
+                    status = (await tasks.CheckTaskProgress(id)).TaskStatus;
+                }
+                return status;
             }
-            Assert.Equal(Status.Succeed, status);
+            Assert.Equal(Status.Succeed, await Finished(taskId));
 
             var device = KmwsDeviceController.GetController(Model, new AdaptorParams(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 }));
             Assert.Equal(300, device.GetIntegerProperty(JobLogMaximum));
+
+            // The message board's switch (30600, SNMP) is written in the same set as the board's notes (30601, SOAP).
+            var board = await client.PostAsync("/device-settings/message-board/?deviceIds=ds-1", Json("{\"taskName\":\"board\",\"schedule\":1,\"params\":{\"messageBoardEnabled\":true}}"));
+            Assert.Equal(Status.Succeed, await Finished(int.Parse(await board.Content.ReadAsStringAsync())));
+            Assert.Equal("On", DeviceController.GetController(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, SnmpTimeout = 2 }).GetStringProperty(30600));
         } finally {
             await client.PostAsync("/service-registry/shutdown", null);
             master.WaitForExit(20000);

@@ -1,5 +1,9 @@
 using System.Net;
+using Newtonsoft.Json.Linq;
+using OBROVIK.AccessDevice.DeviceController;
+using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.Utility.DomainModel.Auth;
+using OBROVIK.Utility.DomainModel.Device;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -8,7 +12,7 @@ namespace OBROVIK.Tests;
 public sealed class StandInDrsApp() : StandInProgram("stubs/DrsApp/bin/Debug/net10.0/DrsApp.dll", "");
 
 [Collection("program")]
-public class MainServiceTests(RunningProgram program) : IClassFixture<StandInDrsApp> {
+public class MainServiceTests(RunningProgram program) : IClassFixture<StandInDrsApp>, IClassFixture<StandInDevice> {
     private const string Main = "/main-service/";
 
     [Fact]
@@ -27,5 +31,29 @@ public class MainServiceTests(RunningProgram program) : IClassFixture<StandInDrs
         Assert.Equal(2, (int)(await program.Get(Main + "task/operation-progress?taskId=" + taskId))["taskStatusId"]); // succeeded
 
         Assert.Equal(HttpStatusCode.BadRequest, (await program.Send(HttpMethod.Get, Main + "task/operation-progress?taskId=0")).StatusCode);
+    }
+
+    [Fact]
+    public async Task A_discovered_device_is_upgraded_with_the_package_the_drs_app_names_for_its_base_model() {
+        Assert.Contains("\"result\":0", await program.Text(HttpMethod.Post, Main + "login", new LoginRequest { Login = "admin", Password = "admin" }));
+        var discovery = await program.Text(HttpMethod.Post, Main + "discovery-manager/discover", JObject.Parse("""
+            {"label":"Lab","byAddresses":{"addresses":["127.0.0.1"]},"connectionParams":{"timeout":2000,"isUseSnmpv1v2":true,
+             "readCommunity":"public","writeCommunity":"public","loginUserName":"Admin","loginPassword":"Admin","snmpV3UserName":"Admin"}}
+            """));
+        Assert.Equal(7, await Finished("discovery-manager/status/" + discovery, "statusResult.taskStatus")); // succeeded, found
+
+        var upgrade = await program.Text(HttpMethod.Post, Main + "devices/upgrade?deviceIds=PD_KYSMFP0001000"); // needs the base model (5004)
+        Assert.Equal(2, await Finished("task/operation-progress?taskId=" + upgrade, "taskStatusId")); // succeeded
+        var device = DeviceController.GetController(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Standin MFP 1000", SnmpTimeout = 2 });
+        Assert.Equal("2S0_2000.001.002", device.GetStringProperty(5014)); // VER_CTRL of stubs/DrsApp/packages/standin-mfp-1000-fw.zip
+    }
+
+    private async Task<int> Finished(string progress, string status) {
+        var value = 0;
+        for (var i = 0; i < 180 && value is 0 or 1; i++) { // on hold, processing
+            await Task.Delay(1000);
+            value = (int)(await program.Get(Main + progress)).SelectToken(status);
+        }
+        return value;
     }
 }

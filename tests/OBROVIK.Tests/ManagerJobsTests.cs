@@ -4,6 +4,7 @@ using System.Text;
 using FirebirdSql.Data.FirebirdClient;
 using Newtonsoft.Json.Linq;
 using OBROVIK.AccessDevice.DeviceController;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.DataAccess.Data.Device;
 using OBROVIK.DataAccess.Data.System;
@@ -95,7 +96,7 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
         Assert.Equal(Status.Succeed_Skipped, await program.Finished($"/discovery-service/status/{found}"));
         Assert.True((int)await program.Get($"/discovery-service/discovered-devices/{found}") > 0);
         var device = (await program.Get("/device-service/devices/baseinfo/all")).Single(d => (string)d["deviceId"] == "PD_KYSMFP0001000");
-        Assert.Equal(("127.0.0.1", "Standin MFP 1000", "SMFP0001000"), ((string)device["ipAddress"], (string)device["modelName"], (string)device["serialNumber"]));
+        Assert.Equal(("127.0.0.1", "Standin MFP 1000", "Standin MFP 1000", "SMFP0001000"), ((string)device["ipAddress"], (string)device["modelName"], (string)device["baseModelName"], (string)device["serialNumber"]));
 
         var none = await Discover(Range("127.0.3.1", "127.0.3.3"));
         Assert.Equal(Status.Failed, await program.Finished($"/discovery-service/status/{none}"));
@@ -143,6 +144,24 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
             await Task.Delay(1000);
         }
         Assert.Equal("On", device.GetStringProperty(5022));
+    }
+
+    [Fact]
+    public async Task The_sleep_timer_and_enhanced_wsd_rules_enabled_set_the_sleep_timer_over_snmp_and_enhanced_wsd_over_soap() {
+        ProgramWithDevice.AddStandIn("1"); // the device the sleep timer rule's task names; it runs once when enabled
+        var device = DeviceController.GetController(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Standin MFP 1000", SnmpTimeout = 2 });
+        var soap = KmwsDeviceController.GetController("Standin MFP 1000", new AdaptorParams(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = "Standin MFP 1000" }));
+        (int?, string) SleepTimerAndEnhancedWsd() => (device.GetIntegerProperty(5030), ((RequestResult)soap.GetProperty(10233)).getValue()?.ToString());
+        Assert.Equal((60, "OFF"), SleepTimerAndEnhancedWsd());
+
+        var rules = new JArray(new[] { "SLEEPTIMERRULE", "ENHANCEDWSDRULE" }.Select(r => Convert.ToInt32(ProgramWithDevice.Scalar($"SELECT MIN(\"task_id\") FROM \"Tasks\" WHERE \"task_name\" LIKE '%{r}'"))));
+        Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/task-service/tasks/%7Btoggle%7D/ToggleTasks/true", new JObject { ["taskIds"] = rules })).StatusCode);
+        var discovered = new JObject { ["eventType"] = 1, ["eventArgs"] = new JObject { ["value"] = "{\"deviceIds\":[\"1\"]}" } };
+        Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/rule-service/events/report", discovered)).StatusCode);
+        for (var i = 0; i < 90 && SleepTimerAndEnhancedWsd() != (10, "ON"); i++) { // a past run-once time fires as a misfire (within a minute)
+            await Task.Delay(1000);
+        }
+        Assert.Equal((10, "ON"), SleepTimerAndEnhancedWsd());
     }
 
     [Fact]
