@@ -171,7 +171,7 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
         (int?, string) SleepTimerAndEnhancedWsd() => (device.GetIntegerProperty(5030), ((RequestResult)soap.GetProperty(10233)).getValue()?.ToString());
         Assert.Equal((60, "OFF"), SleepTimerAndEnhancedWsd());
 
-        var rules = new JArray(new[] { "SLEEPTIMERRULE", "ENHANCEDWSDRULE" }.Select(r => Convert.ToInt32(ProgramWithDevice.Scalar($"SELECT MIN(\"task_id\") FROM \"Tasks\" WHERE \"task_name\" LIKE '%{r}'"))));
+        var rules = new JArray(new[] { "Sleep timer rule", "Enhanced WSD rule" }.Select(r => Convert.ToInt32(ProgramWithDevice.Scalar($"SELECT MIN(\"task_id\") FROM \"Tasks\" WHERE \"task_name\" = '{r}'"))));
         Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/task-service/tasks/%7Btoggle%7D/ToggleTasks/true", new JObject { ["taskIds"] = rules })).StatusCode);
         var discovered = new JObject { ["eventType"] = 1, ["eventArgs"] = new JObject { ["value"] = "{\"deviceIds\":[\"1\"]}" } };
         Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/rule-service/events/report", discovered)).StatusCode);
