@@ -33,15 +33,7 @@ namespace DeviceHost
             _listener.Prefixes.Add($"http://{address}:{port}/Jalrovik/LDA/");
         }
 
-        public async Task RunAsync()
-        {
-            _listener.Start();
-            while (true)
-            {
-                HttpListenerContext ctx = await _listener.GetContextAsync();
-                _ = Task.Run(() => Serve(ctx));
-            }
-        }
+        public Task RunAsync() => SoapHost.Listen(_listener, Serve);
 
         private void Serve(HttpListenerContext ctx)
         {
@@ -58,12 +50,7 @@ namespace DeviceHost
                 status = 500;
                 body = Envelope(new XElement(Env + "Fault", new XElement("faultcode", "s:Server"), new XElement("faultstring", ex.Message)));
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = "text/xml; charset=utf-8";
-            ctx.Response.ContentLength64 = bytes.Length;
-            ctx.Response.OutputStream.Write(bytes);
-            ctx.Response.Close();
+            SoapHost.Reply(ctx, status, "text/xml; charset=utf-8", body);
         }
 
         private static string Envelope(XElement content) =>

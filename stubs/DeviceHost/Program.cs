@@ -482,14 +482,27 @@ namespace DeviceHost
             _listener.Prefixes.Add($"http://{address}:{port}/");
         }
 
-        public async Task RunAsync()
+        public Task RunAsync() => Listen(_listener, Serve);
+
+        /// <summary>Serves each request that comes to the listener on a task of its own.</summary>
+        public static async Task Listen(HttpListener listener, Action<HttpListenerContext> serve)
         {
-            _listener.Start();
+            listener.Start();
             while (true)
             {
-                HttpListenerContext ctx = await _listener.GetContextAsync();
-                _ = Task.Run(() => Serve(ctx));
+                HttpListenerContext ctx = await listener.GetContextAsync();
+                _ = Task.Run(() => serve(ctx));
             }
+        }
+
+        public static void Reply(HttpListenerContext ctx, int status, string contentType, string body)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            ctx.Response.StatusCode = status;
+            ctx.Response.ContentType = contentType;
+            ctx.Response.ContentLength64 = bytes.Length;
+            ctx.Response.OutputStream.Write(bytes);
+            ctx.Response.Close();
         }
 
         private void Serve(HttpListenerContext ctx)
@@ -511,12 +524,7 @@ namespace DeviceHost
                     new XElement(Env + "Code", new XElement(Env + "Value", "env:Receiver")),
                     new XElement(Env + "Reason", new XElement(Env + "Text", ex.Message)))).ToString(SaveOptions.DisableFormatting);
             }
-            byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + body);
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = "application/soap+xml; charset=utf-8";
-            ctx.Response.ContentLength64 = bytes.Length;
-            ctx.Response.OutputStream.Write(bytes);
-            ctx.Response.Close();
+            Reply(ctx, status, "application/soap+xml; charset=utf-8", "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + body);
         }
 
         private static XElement Envelope(XElement content) =>
