@@ -73,9 +73,23 @@ public class ExportTests(RunningProgram program) {
             return (await program.Get($"{Views}views/{viewId}/deviceIds")).ToObject<string[]>();
         }
 
-        Assert.Equal(new[] { "dev-exact" }, await Devices(10, "exact mfp 4000")); // Matches: the whole value
-        var withoutPlus = await Devices(12, "plus"); // Absent: does not contain
+        Assert.Equal(new[] { "dev-exact" }, await Devices(2, "exact mfp 4000")); // Equal (Matches): the whole value
+        var withoutPlus = await Devices(1, "plus"); // NotContains (Absent): does not contain
         Assert.Contains("dev-exact", withoutPlus);
         Assert.DoesNotContain("dev-exact-plus", withoutPlus);
+    }
+
+    [Fact]
+    public async Task A_views_devices_are_searched_for_a_model_that_matches_exactly_or_does_not_contain_a_value() {
+        await program.LogInAsAdmin();
+        InsertDevice("dev-search", "Search MFP 5000", "SN500");
+        InsertDevice("dev-search-plus", "Search MFP 5000 Plus", "SN501");
+        var viewId = await Created("folders/0/views/fixed", new JObject { ["name"] = "Search", ["columns"] = new JArray(28), ["deviceIds"] = new JArray("dev-search", "dev-search-plus") });
+        static string[] Ids(JToken page) => page["rows"].Select(row => (string)row["deviceId"]).ToArray();
+
+        var criteria = new JObject { ["property"] = "Modelname", ["condition"] = "Equal", ["value"] = "Search MFP 5000" };
+        var exact = await program.Text(HttpMethod.Post, $"/device-service/devices/{viewId}", new JObject { ["pageNumber"] = 1, ["devicesPerPage"] = 20, ["searchExpression"] = new JObject { ["criterias"] = new JArray(criteria), ["subExpressions"] = new JArray() } });
+        Assert.Equal(new[] { "dev-search" }, Ids(JToken.Parse(exact)));
+        Assert.Equal(new[] { "dev-search" }, Ids(await program.Get($"/device-service/devices/{viewId}/search?searchColumns=28&searchValues=plus&conditions=NotContains")));
     }
 }

@@ -167,7 +167,7 @@ namespace OBROVIK.DataAccess.Data.Device
                 else
                 {
                     // This is the lower-cased default used by the Equals, NumberGreaterThan,
-                    // NumberLessThan and BeginsWith cases unless a column rule replaces it. Other
+                    // and NumberLessThan cases unless a column rule replaces it. Other
                     // cases rebuild the value from the raw filter value.
                     string value = filter.Value.ToLowerInvariant();
 
@@ -273,14 +273,6 @@ namespace OBROVIK.DataAccess.Data.Device
                                 paramList.Add(dbController.CreateParameter(string.Format("filter{0}", index), long.Parse(value)));
                             }
 
-                            break;
-                        case Condition.BeginsWith: // begins with also known as Starts with
-                            if (filter.Property == ColumnsTypes.IPAddress)
-                            {
-                                value = filter.Value + "%"; // starts with
-                            }
-
-                            paramList.Add(dbController.CreateParameter(string.Format("filter{0}", index), value));
                             break;
                     }
 
@@ -425,14 +417,6 @@ namespace OBROVIK.DataAccess.Data.Device
                                 paramList.Add(dbController.CreateParameter(string.Format("searchFilter{0}", index), long.Parse(value)));
                             }
 
-                            break;
-                        case Condition.BeginsWith: // begins with also known as Starts with
-                            if (filter.Property.GetColumn() == ColumnsTypes.IPAddress)
-                            {
-                                value = filter.Value + "%"; // starts with
-                            }
-
-                            paramList.Add(dbController.CreateParameter(string.Format("searchFilter{0}", index), value));
                             break;
                     }
 

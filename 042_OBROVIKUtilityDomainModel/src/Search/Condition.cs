@@ -13,12 +13,7 @@ namespace OBROVIK.Utility.DomainModel.Search
         EndsWith,
         GreaterThan,
         LessThan,
-        Greater,
-        Less,
-        Matches,
-        NotMatches,
-        Absent,
-        HasError,
+        HasError = 13,
         HasWarning,
         In,
         InRange,
@@ -29,17 +24,23 @@ namespace OBROVIK.Utility.DomainModel.Search
         DateTimeRange,
         IS,
         NotBetween,
-        BeginsWith,
-        StartWith,
-        EndWith,
-        // The names the dynamic views' parameters (005 DeviceDbParamsHelper) give the comparisons that their
-        // query (DeviceDataAccess.CreateConstraintQuery) writes: the same value read the same way.
+        // The names that the search's query (005 SearchHelper), its and the dynamic views' parameters
+        // (DeviceDbParamsHelper) and the dynamic views' query (DeviceDataAccess.CreateConstraintQuery) give one
+        // comparison: the same value read the same way (8 to 12 were Greater, Less, Matches, NotMatches, Absent).
         Like = Contains,
-        NotLike = Absent,
-        Equals = Matches,
-        NotEquals = NotMatches,
+        NotLike = NotContains,
+        Absent = NotContains,
+        Equals = Equal,
+        Matches = Equal,
+        NotEquals = NotEqual,
+        NotMatches = NotEqual,
+        StartWith = StartsWith,
+        BeginsWith = StartsWith,
+        EndWith = EndsWith,
         Between = NumberRange,
-        NumberGreaterThan = Greater,
-        NumberLessThan = Less
+        NumberGreaterThan = GreaterThan,
+        Greater = GreaterThan,
+        NumberLessThan = LessThan,
+        Less = LessThan
     }
 }
