@@ -17,7 +17,8 @@
 //     registers the device with the remote maintenance server at the given URL as a device does (a token for the
 //     given access code or user, then the device posted under its serial number, see stubs/MaintenanceServer),
 //     answering HTTP_COMMUNICATION_ERROR when the server cannot be reached and HTTP_AUTHENTICATION_ERROR when it
-//     refuses the credential; unregister_from_maintenance_manager ends the registration;
+//     refuses the credential; the URL of a registration is kept (and answered over SNMP as kmRemoteMaintenanceUrl) until
+//     unregister_from_maintenance_manager ends the registration;
 //     start_firmware_update fetches the firmware from the HTTP server the request names (the master file, then the
 //     image of each part it lists) and get_download_status reports it stored, after which the device restarts
 //     with the master file's system version (VER_CTRL) as its firmware version;
@@ -474,6 +475,7 @@ namespace DeviceHost
         private readonly Dictionary<string, Queue<XElement>> _enumerations = new Dictionary<string, Queue<XElement>>();
         private readonly Dictionary<string, string> _downloads = new Dictionary<string, string>(); // id -> system version, null when not stored
         private static readonly Oid FirmwareVersion = Oid.Parse("1.3.6.1.4.1.65535.1.1.1.1.1"); // kcprtFirmwareVersion.1.1
+        private static readonly Oid RegistrationUrl = Oid.Parse("1.3.6.1.4.1.65535.1.4.9.0"); // kmRemoteMaintenanceUrl
         private int _lastEnumeration;
 
         public SoapHost(Device device, string address, int port)
@@ -576,11 +578,13 @@ namespace DeviceHost
                     if ((string)service.Attribute("registration") == "REGISTRATION_COMPLETED") return Answer("OVERLAPPED_REGISTRATION_ERROR");
                     string result = RegisterWithServer((string)Param("url"), Param("remote_maintenance_credential"));
                     if (result == success) service.SetAttributeValue("registration", "REGISTRATION_COMPLETED");
+                    if (result == success) _device.Vars[RegistrationUrl].Value = (string)Param("url");
                     return Answer(result);
                 }
                 case "unregister_from_maintenance_manager":
                     if ((string)service.Attribute("registration") != "REGISTRATION_COMPLETED") return Answer("NON_REGISTRATION_ERROR");
                     service.SetAttributeValue("registration", "NON_REGISTRATION");
+                    _device.Vars[RegistrationUrl].Value = "";
                     return Answer(success);
                 case "add_user_information":
                 {
