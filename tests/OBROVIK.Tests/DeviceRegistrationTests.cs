@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Text;
 using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
 using OBROVIK.DataAccess.Data.Device;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.DomainModel.Device;
@@ -63,4 +64,28 @@ public class DeviceRegistrationTests : IClassFixture<StandInDevice> {
     }
 
     private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
+}
+
+/// <summary>The remote maintenance server stand-in (stubs/MaintenanceServer) on 127.0.0.1:9610.</summary>
+public sealed class StandInMaintenanceServer() : StandInProgram("stubs/MaintenanceServer/bin/Debug/net10.0/MaintenanceServer.dll", "");
+
+/// <summary>The gateway registration worker (056) registers a device with the server of the gateway's agent and posts its data there.</summary>
+public class GatewayRegistrationTests(ProgramWithDevice program) : IClassFixture<ProgramWithDevice>, IClassFixture<StandInMaintenanceServer> {
+    [Fact]
+    public async Task A_device_without_a_stored_print_speed_is_registered_with_the_one_it_reports_and_its_data_is_posted() {
+        ProgramWithDevice.AddStandIn("gw-dev"); // no print speed stored: the worker reads 5005 from the device
+        RuleTests.Scalar("UPDATE OR INSERT INTO \"Agent\" (\"agent_id\", \"device_rest_url\", \"access_code\", \"access_token\", \"connection_mode\", \"device_registration_mode\", " +
+            "\"refresh_token\") VALUES ('gw-1', @url, '', '', 0, 0, @token) MATCHING (\"agent_id\")", ("url", "http://127.0.0.1:9610"), ("token", "gateway-refresh-token"));
+        foreach (var operation in new[] { 44, 69 }) { // GatewayRegisterDevice, PostDeviceData
+            var task = JObject.Parse($"{{\"taskName\":\"gw\",\"schedule\":1,\"persistent\":true,\"targets\":[{{\"target\":\"gw-dev\",\"targetType\":0}}],\"operations\":[{{\"type\":{operation}}}]}}");
+            var id = await (await program.Send(HttpMethod.Post, "/task-service/tasks/schedule", task)).Content.ReadAsStringAsync();
+            Assert.Equal(Status.Succeed, await program.Finished($"/task-service/tasks/%7BtaskId%7D/progress/{id}"));
+        }
+        var token = XElement.Parse(await (await program.Client.PostAsync("http://127.0.0.1:9610/api/auth/token", new StringContent("<request><code>1234</code></request>"))).Content.ReadAsStringAsync());
+        var kept = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1:9610/api/devices/gw-dev");
+        kept.Headers.TryAddWithoutValidation("Authorization", $"TmmsAuth access-token=\"{(string)token.Element("access-token")}\"");
+        var device = await (await program.Client.SendAsync(kept)).Content.ReadAsStringAsync();
+        Assert.Contains("<print_speed_bw>30</print_speed_bw>", device); // kmPrintSpeed of the stand-in
+        Assert.Contains("<serial_number>SMFP0001000</serial_number>", device);
+    }
 }

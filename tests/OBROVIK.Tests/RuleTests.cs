@@ -113,7 +113,7 @@ public class RuleTests {
 
     private static void Exec(string sql, params (string Name, object? Value)[] parameters) => Scalar(sql, parameters);
 
-    private static object? Scalar(string sql, params (string Name, object? Value)[] parameters) {
+    internal static object? Scalar(string sql, params (string Name, object? Value)[] parameters) {
         using var connection = new FbConnection(TestHost.Database.GetConnectionString());
         connection.Open();
         using var command = new FbCommand(sql, connection);

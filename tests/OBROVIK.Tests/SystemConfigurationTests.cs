@@ -29,6 +29,7 @@ public class SystemConfigurationTests(RunningProgram program) {
             Assert.Equal(HttpStatusCode.OK, (await program.Send(group.Method, Config + group.Set, group.Body)).StatusCode);
             Assert.Contains(group.Read, await program.Text(HttpMethod.Get, Config + group.Get));
         }
+        await program.Send(HttpMethod.Post, Config + "delete-proxy-settings"); // the gateway test reaches its server with no proxy
 
         Assert.Contains("\"status\":0", await program.Text(HttpMethod.Post, Config + "smtp-test-connection", RunningProgram.Smtp(1025)));
         Assert.Contains("\"status\":1", await program.Text(HttpMethod.Post, Config + "smtp-test-connection", RunningProgram.Smtp(1026)));
