@@ -9,7 +9,10 @@
 //   GetLastError: the code of the printer's last failed call, 0 when it had none; ClearCache: nothing to clear.
 // An unknown printer or property answers "ERROR: ..." (what UsbDeviceController reads as a failure) and sets the
 // last error: 1 for an unknown printer, 2 for a property the printer does not have (codes of our own).
+// It also answers the agents' discovery sweep (a datagram to UDP 9072 of a broadcast address) from the computer's
+// address, echoing the query, as the sweep takes any reply's sender for an agent.
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Xml.Linq;
 
@@ -34,6 +37,17 @@ namespace DeviceHost
         }
 
         public Task RunAsync() => SoapHost.Listen(_listener, Serve);
+
+        public static async Task AnswerSweepAsync(IPAddress broadcast, string address)
+        {
+            using var sweep = new UdpClient(new IPEndPoint(broadcast, 9072));
+            using var reply = new UdpClient(new IPEndPoint(IPAddress.Parse(address), 0));
+            while (true)
+            {
+                UdpReceiveResult query = await sweep.ReceiveAsync();
+                await reply.SendAsync(query.Buffer, query.Buffer.Length, query.RemoteEndPoint);
+            }
+        }
 
         private void Serve(HttpListenerContext ctx)
         {

@@ -72,9 +72,10 @@ namespace DeviceHost
             // All bind before their first await, so the banner says that the listeners are up.
             Task snmpRun = snmp.RunAsync(), soapRun = soap.RunAsync(), soapTlsRun = soapTls.RunAsync();
             Task ldaRun = ldaPort == null ? Task.CompletedTask : new LocalDeviceAgent(state.Element("lda"), device.Lock, ldaAddress, int.Parse(ldaPort)).RunAsync();
+            Task ldaSweepRun = ldaPort == null || broadcast == null ? Task.CompletedTask : LocalDeviceAgent.AnswerSweepAsync(IPAddress.Parse(broadcast), ldaAddress);
             Console.WriteLine($"DeviceHost '{device.ModelName}': SNMP udp {address}:{snmpPort}, SOAP http://{address}:{soapPort}/ and https://{address}:{soapTlsPort}/"
                 + (ldaPort == null ? "" : $", local device agent http://{ldaAddress}:{ldaPort}/Jalrovik/LDA/"));
-            Task.WaitAll(snmpRun, soapRun, soapTlsRun, ldaRun);
+            Task.WaitAll(snmpRun, soapRun, soapTlsRun, ldaRun, ldaSweepRun);
             return 0;
         }
     }

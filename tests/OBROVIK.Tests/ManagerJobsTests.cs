@@ -114,8 +114,8 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
     }
 
     [Fact]
-    public async Task Discovery_finds_the_usb_printer_of_a_computer_through_its_agent_and_a_general_info_refresh_reads_it_there() {
-        var task = await Discover(new JObject { ["byAddresses"] = new JObject { ["addresses"] = new JArray("127.0.0.1", "127.0.0.2") } });
+    public async Task Discovery_of_the_local_network_finds_the_usb_printer_of_a_computer_through_its_agent_and_a_general_info_refresh_reads_it_there() {
+        var task = await Discover(new JObject { ["byLocalNetwork"] = new JObject { ["useIPv4"] = true } }); // the SNMP and agent sweeps
         Assert.Equal(Status.Succeed_Skipped, await program.Finished($"/discovery-service/status/{task}"));
         var devices = (await program.Get("/device-service/devices/baseinfo/all")).Select(d => ((string)d["deviceId"], (string)d["ipAddress"], (bool)d["isLocalDeviceAgent"]));
         Assert.Contains(("PD_KYSMFP0001000", "127.0.0.1", false), devices);

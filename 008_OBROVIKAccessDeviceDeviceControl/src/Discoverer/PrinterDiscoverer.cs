@@ -104,6 +104,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Discoverer
                 {
                     var cmd = new byte[] { 1 };
                     var dest = new IPEndPoint(ipAddress, LdaDiscoveryUdpPort);
+                    client.EnableBroadcast = true;
 
                     await client.SendAsync(cmd, cmd.Length, dest);
 
@@ -111,10 +112,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Discoverer
                     // duplicate senders.
                     while (true)
                     {
-                        // The query has already been sent at this point, so this setting only
-                        // matters for the receives that follow.
-                        client.EnableBroadcast = true;
-
                         Task<UdpReceiveResult> receiveCommandResponseTask = client.ReceiveAsync();
 
                         // Each reply restarts the timeout, so the total wait is at least

@@ -8,7 +8,7 @@ namespace OBROVIK.Manager.Discovery.Helpers
     public interface ILocalNetworkAddressesProvider
     {
         /// <summary>
-        /// The addresses on the local networks that answer SNMP, as discovery targets.
+        /// The addresses on the local networks that answer SNMP or a local device agent's sweep, as discovery targets.
         /// </summary>
         Task<List<OperationTarget>> GetLocalNetworkTargetsForDiscovering(DiscoveryDetails discoveryDetails);
     }

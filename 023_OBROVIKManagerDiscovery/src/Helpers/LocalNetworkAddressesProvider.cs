@@ -11,18 +11,24 @@ namespace OBROVIK.Manager.Discovery.Helpers
 {
     /// <summary>
     /// Sweeps the broadcast addresses of the local IPv4 networks and the IPv6 all-nodes multicast
-    /// addresses with an SNMP request; every device that answers becomes a target.
+    /// addresses with an SNMP request, and the IPv4 ones for local device agents (UDP 9072) too;
+    /// every device and every agent's computer that answers becomes a target.
     /// </summary>
     public class LocalNetworkAddressesProvider : ILocalNetworkAddressesProvider
     {
         private const int SnmpPort = 161;
+        private const int AgentSweepTimeout = 500; // "A Sweep usually finishes within 500 ms" (PrinterDiscoverer)
 
         public async Task<List<OperationTarget>> GetLocalNetworkTargetsForDiscovering(DiscoveryDetails discoveryDetails)
         {
             var sweepAddresses = new List<IPAddress>();
+            var agentSweepAddresses = new List<IPAddress>();
             if (discoveryDetails.ByLocalNetwork.UseIPv4)
             {
-                sweepAddresses.AddRange(PrinterDiscoverer.BroadcastAddresses());
+                agentSweepAddresses.AddRange(PrinterDiscoverer.BroadcastAddresses());
+                // BroadcastAddresses leaves the loopback interface out; this machine's own network is local too.
+                agentSweepAddresses.Add(PrinterDiscoverer.GetBroadcastAddress(IPAddress.Loopback, PrinterDiscoverer.SubnetMaskClassA));
+                sweepAddresses.AddRange(agentSweepAddresses);
             }
 
             if (discoveryDetails.ByLocalNetwork.UseIPv6)
@@ -35,6 +41,11 @@ namespace OBROVIK.Manager.Discovery.Helpers
             foreach (var address in sweepAddresses)
             {
                 found.UnionWith(await PrinterDiscoverer.DiscoverAllAsync(address, SnmpPort, connectionParams.ReadCommunity, connectionParams.SnmpTimeout));
+            }
+
+            foreach (var address in agentSweepAddresses)
+            {
+                found.UnionWith(await PrinterDiscoverer.DiscoverLocalDeviceAgents(address, AgentSweepTimeout));
             }
 
             return found.Select(address => new OperationTarget { Target = address.ToString(), TargetType = TargetType.IpAdress }).ToList();
