@@ -90,8 +90,8 @@ namespace OBROVIK.DataAccess.Data.Dashboard.Query
 
         /// <summary>
         /// The inner query gives each active task its operation count and mean operation progress.
-        /// The outer query divides the sum of those means by the total operation count. Example:
-        /// two tasks with means 50 and 100 over 2 and 3 operations give 150 / 5 = 30. With no
+        /// The outer query averages those means over the tasks. Example:
+        /// two tasks with means 50 and 100 over 2 and 3 operations give 150 / 2 = 75. With no
         /// active operations the sums are null, so the result is null.
         /// </summary>
         internal override string SelectActiveTasksAverageProgress
@@ -101,7 +101,7 @@ namespace OBROVIK.DataAccess.Data.Dashboard.Query
                 return @"SELECT
                   CAST(SUM(""opi"".""average_progress"") AS INTEGER) AS ""total_task_progress"",
                   CAST(SUM(""opi"".""operation_count"") AS INTEGER) AS ""total_operations"",
-                  CAST(SUM(""opi"".""average_progress"") / SUM(""opi"".""operation_count"") AS INTEGER) AS ""average_task_progress""
+                  CAST(AVG(""opi"".""average_progress"") AS INTEGER) AS ""average_task_progress""
             FROM
             (
                   SELECT ""t"".""task_id"",
