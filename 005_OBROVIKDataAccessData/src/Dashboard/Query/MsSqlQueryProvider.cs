@@ -78,7 +78,7 @@ namespace OBROVIK.DataAccess.Data.Dashboard.Query
                 return @"SELECT
 	            SUM(opi.average_progress) AS total_task_progress,
 	            SUM(opi.operation_count) AS total_operations,
-	            SUM(opi.average_progress) / SUM(opi.operation_count) AS average_task_progress
+	            SUM(opi.average_progress) / COUNT(opi.task_id) AS average_task_progress
             FROM
             (
 	            SELECT t.task_id,
