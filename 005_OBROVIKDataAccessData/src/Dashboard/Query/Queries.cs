@@ -46,7 +46,7 @@ namespace OBROVIK.DataAccess.Data.Dashboard.Query
             @"SELECT
 	            SUM(opi.average_progress) AS total_task_progress,
 	            SUM(opi.operation_count) AS total_operations,
-	            SUM(opi.average_progress) / SUM(opi.operation_count) AS average_task_progress
+	            AVG(opi.average_progress) AS average_task_progress
             FROM
             (
 	            SELECT t.task_id,
