@@ -45,7 +45,7 @@ namespace OBROVIK.DataAccess.Data.Dashboard.Query
         internal const string SelectActiveTasksAverageProgress = @"SELECT
                   CAST(SUM(""opi"".""average_progress"") AS INTEGER) AS ""total_task_progress"",
                   CAST(SUM(""opi"".""operation_count"") AS INTEGER) AS ""total_operations"",
-                  CAST(SUM(""opi"".""average_progress"") / SUM(""opi"".""operation_count"") AS INTEGER) AS ""average_task_progress""
+                  CAST(AVG(""opi"".""average_progress"") AS INTEGER) AS ""average_task_progress""
             FROM
             (
                   SELECT ""t"".""task_id"",
