@@ -177,12 +177,16 @@ namespace OBROVIK.DataAccess.Data.Device
         /// <returns>Device properties </returns>
         internal static DeviceProperties DeviceFrom(IDataReader dataReader)
         {
-            // This throws on an empty result because FirstOrDefault returns null. Passwords are
+            // An empty result gives null because FirstOrDefault returns null. Passwords are
             // blanked so this single-device result never carries decrypted credentials.
             var deviceProperties = DevicesFrom(dataReader).FirstOrDefault();
-            deviceProperties.ConnectionParams.CommandCenterPassword = string.Empty;
-            deviceProperties.ConnectionParams.LoginPassword = string.Empty;
-            deviceProperties.ConnectionParams.SnmpV3Password = string.Empty;
+            if (deviceProperties?.ConnectionParams != null)
+            {
+                deviceProperties.ConnectionParams.CommandCenterPassword = string.Empty;
+                deviceProperties.ConnectionParams.LoginPassword = string.Empty;
+                deviceProperties.ConnectionParams.SnmpV3Password = string.Empty;
+            }
+
             return deviceProperties;
         }
 
@@ -365,11 +369,11 @@ namespace OBROVIK.DataAccess.Data.Device
             while (dataReader.Read())
             {
                 var baseInfo = GetOneDeviceBaseInfoLight(dataReader);
-                // Substring(0, 6) throws when a non-null firmware string is shorter than 6
-                // characters. A NULL firmware string becomes null and joins as an empty part, for
+                // Up to the first 6 characters are taken; a shorter firmware string is used whole.
+                // A NULL firmware string becomes empty and joins as an empty part, for
                 // example "/ABCDEF".
-                string systemFirmware = dataReader.GetStringNullable("system_firmware")?.Substring(0, 6);
-                string engineFirmware = dataReader.GetStringNullable("engine_firmware")?.Substring(0, 6);
+                string systemFirmware = new string(dataReader.GetStringNullable("system_firmware")?.Take(6).ToArray());
+                string engineFirmware = new string(dataReader.GetStringNullable("engine_firmware")?.Take(6).ToArray());
 
                 // Devices are grouped by the first six characters of system and engine firmware
                 // together. Example: "2S0_20.../2S0_40..." and "2S0_20.../2S0_40..." fall into one
@@ -418,8 +422,7 @@ namespace OBROVIK.DataAccess.Data.Device
         internal static DeviceConnectionParams GetDeviceConnectionParamsFrom(IDataReader dataReader)
         {
             // A device row with both SNMP flags NULL is treated as having no connection settings.
-            // Callers such as DeviceFrom then dereference ConnectionParams, which throws for such
-            // rows.
+            // Callers that dereference ConnectionParams throw for such rows; DeviceFrom checks it.
             if (dataReader.IsDBNull(dataReader.GetOrdinal("use_snmpv1_v2")) && dataReader.IsDBNull(dataReader.GetOrdinal("use_snmpv3")))
             {
                 return null;
@@ -2145,13 +2148,13 @@ namespace OBROVIK.DataAccess.Data.Device
 
         /// <summary>
         /// Returns the model name up to, but not including, the first whitespace or '-'. Example:
-        /// "ECOSYS M2040dn" gives "ECOSYS". A null model throws in the foreach.
+        /// "ECOSYS M2040dn" gives "ECOSYS". A null model gives an empty string.
         /// </summary>
         private static string GetFirmwareGroupName(string model)
         {
             var firmwareGroupName = new StringBuilder();
 
-            foreach (var ch in model)
+            foreach (var ch in model ?? string.Empty)
             {
                 if (char.IsWhiteSpace(ch) || ch == '-')
                 {
