@@ -909,8 +909,9 @@ namespace OBROVIK.DataAccess.Data.Device
             }
 
             // The device id is bound after the view's @filterN parameters on the same query.
-            var query = "SELECT \"d\".\"device_id\" " + _queryProvider.FromTablesQueryPart + " " + CreateConstraintQuery(view)
-                        + " AND \"d\".\"device_id\"=@deviceId";
+            var constraintPart = CreateConstraintQuery(view);
+            var query = "SELECT \"d\".\"device_id\" " + _queryProvider.FromTablesQueryPart + " " + constraintPart
+                        + (constraintPart.Length > 0 ? " AND " : " WHERE ") + "\"d\".\"device_id\"=@deviceId";
 
             var viewParams = DeviceDbParamsHelper.CreateDynamicViewParams(
                 dbController,
@@ -1130,6 +1131,11 @@ namespace OBROVIK.DataAccess.Data.Device
                 var pname = "@d" + parameterNames.Count.ToString();
                 parameterNames.Add(pname);
                 parameters.Add(dbController.CreateParameter(pname, getDeviceId(row)));
+            }
+
+            if (parameterNames.Count == 0)
+            {
+                return;
             }
 
             var dbres = dbController.SelectMultiple(
@@ -2434,11 +2440,10 @@ namespace OBROVIK.DataAccess.Data.Device
                                         query.Append($"LOWER(\"{columnName}\") LIKE @filter{index} ");
                                         break;
                                     case Condition.NotMatches:
-                                        // The IS NULL and NOT LIKE parts are joined by OR with no
-                                        // parentheses of their own. Mixing them with other filters
-                                        // relies on AND/OR precedence inside the outer "WHERE
-                                        // (...)".
-                                        query.Append($"\"{columnName}\" IS NULL OR LOWER(\"{columnName}\") NOT LIKE @filter{index} ");
+                                        // The IS NULL and NOT LIKE parts are joined by OR inside
+                                        // their own parentheses, so they combine with other
+                                        // filters inside the outer "WHERE (...)".
+                                        query.Append($"(\"{columnName}\" IS NULL OR LOWER(\"{columnName}\") NOT LIKE @filter{index}) ");
                                         break;
                                     case Condition.HasError:
                                     case Condition.HasWarning:
@@ -2463,7 +2468,7 @@ namespace OBROVIK.DataAccess.Data.Device
                                         }
                                         break;
                                     case Condition.Absent:
-                                        query.Append($"\"{columnName}\" IS NULL OR LOWER(\"{columnName}\") NOT LIKE @filter{index} ");
+                                        query.Append($"(\"{columnName}\" IS NULL OR LOWER(\"{columnName}\") NOT LIKE @filter{index}) ");
                                         break;
                                     case Condition.DateTimeRange:
                                         query.Append($"LOWER(\"{columnName}\") LIKE @filter{index} ");
