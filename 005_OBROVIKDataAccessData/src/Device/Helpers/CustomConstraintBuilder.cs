@@ -200,6 +200,7 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
                             }
                             else 
                             {
+                                daysFromToday = daysFromToday.Date;
                                 parameterList.Add(dbController.CreateParameter(String.Format("{0}{1}", filterName, index), daysFromToday));
                                 index++;
                             }
@@ -257,9 +258,8 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
                     break;
                 case Condition.Equal:
                 case Condition.NotEqual:
-                    // Equal and NotEqual keep the original case, while the other conditions
-                    // lowercase the value.
-                    tagSearchParameterValue = "[\"" + value + "\"]";
+                    // Equal and NotEqual lowercase the value like the other conditions.
+                    tagSearchParameterValue = "[\"" + value?.ToLower() + "\"]";
                     break;
             }
             return tagSearchParameterValue;
