@@ -10,12 +10,12 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
     public static class SearchHelper<T>
     {
         /// <summary>
-        /// The root's Criterias list is modified in place: every nested filter is appended to it,
-        /// so calling this twice duplicates entries.
+        /// Returns a new list holding the root's Criterias followed by every nested filter;
+        /// the expression itself is not modified.
         /// </summary>
         public static List<Filter<T>> GetFilterList(SearchExpression<T> searchExpression)
         {
-            var filterList = searchExpression.Criterias;
+            var filterList = new List<Filter<T>>(searchExpression.Criterias);
             foreach (var subExpression in searchExpression.SubExpressions)
             {
                 filterList.AddRange(GetFilterList(subExpression));
@@ -42,9 +42,12 @@ namespace OBROVIK.DataAccess.Data.Device.Helpers
 
             foreach (var criteria in searchExpression.SubExpressions)
             {
-                // An empty sub-expression still appends the operation, which can leave a doubled
-                // operator.
+                // An empty sub-expression is skipped so it adds no operation.
                 var subExpressionString = GenerateSearchQuery(criteria, ref queryParameterIndex);
+                if (string.IsNullOrEmpty(subExpressionString))
+                {
+                    continue;
+                }
 
                 //+ 1 is a space between words
                 whereStringBuilder.Append(subExpressionString + " " + operation + " ");
