@@ -255,7 +255,8 @@ namespace OBROVIK.DataAccess.Data.Device.Query
 
         internal override string IsDeviceDeleted => @"SELECT [device_id]
               FROM [DeviceBaseInfo]
-              WHERE NOT EXISTS (SELECT [device_id] FROM [Device] WHERE [device_id] = @device_id)";
+              WHERE [device_id] = @device_id
+                  AND NOT EXISTS (SELECT [device_id] FROM [Device] WHERE [device_id] = @device_id)";
 
         internal override string GetDeviceAuthenticationMode => @"SELECT [Device].[authenticate_mode]
               FROM [Device]
@@ -1712,10 +1713,10 @@ namespace OBROVIK.DataAccess.Data.Device.Query
                       WHERE ""id"" = @id";
 
         /// <summary>
-        /// FIRST (1) is not SQL Server syntax, so this text fails on this provider. The inner join
+        /// TOP (1) returns only the latest reading by added_time. The inner join
         /// to DeviceCapability drops devices without a capability row.
         /// </summary>
-        internal override string SelectTonersGateway => @"SELECT FIRST (1) ""t"".""toner_level_black""
+        internal override string SelectTonersGateway => @"SELECT TOP (1) ""t"".""toner_level_black""
                           ,""t"".""toner_index_black""
                           ,""t"".""toner_level_cyan""
                           ,""t"".""toner_index_cyan""
@@ -3483,22 +3484,22 @@ ORDER BY ""DeviceOfflineLog"".""offline_time"" DESC";
                     ,@time
                     ,@reason)";
         /// <summary>
-        /// The filter is on device only, so every log row of the device gets the new online and
-        /// update times, including outages closed earlier.
+        /// Only the open log row of the device gets the new online and update times; outages
+        /// closed earlier keep their recorded times.
         /// </summary>
         internal override string UpdateDeviceOfflineLog => @"UPDATE ""DeviceOfflineLog""
                 SET
                     ""online_time"" = @time
                     ,""update_time"" = @time
-                WHERE ""device_id"" = @device_id";
+                WHERE ""device_id"" = @device_id AND ""online_time"" IS NULL";
 
         /// <summary>
-        /// The intent is to keep roughly the newest 100 outages by offline_time. FIRST/SKIP is not
-        /// SQL Server syntax, so this text fails on this provider.
+        /// The intent is to keep roughly the newest 100 outages by offline_time. Rows older than the
+        /// 101st newest offline_time are removed.
         /// </summary>
         internal override string DeleteDeviceOfflineLog => @"DELETE FROM ""DeviceOfflineLog""
-	WHERE ""offline_time"" < (SELECT FIRST 1 SKIP 100 ""offline_time"" FROM ""DeviceOfflineLog"" ORDER BY
-	""DeviceOfflineLog"".""offline_time"" DESC)";
+	WHERE ""offline_time"" < (SELECT MIN(""newest"".""offline_time"") FROM (SELECT TOP (101) ""offline_time"" FROM ""DeviceOfflineLog"" ORDER BY
+	""DeviceOfflineLog"".""offline_time"" DESC) AS ""newest"" HAVING COUNT(*) > 100)";
 
         /// <summary>
         /// Drops log rows of any device not currently in status 12, including devices that no
