@@ -26,7 +26,7 @@ namespace OBROVIK.DataAccess.Data.DeviceListView.Query
                                                     @parentFolder, 
                                                     @folderName,
                                                     CASE 
-                                                        WHEN @parentFolder IS NULL THEN (SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL)
+                                                        WHEN @parentFolder IS NULL THEN COALESCE((SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL),1)
 									    ELSE COALESCE((SELECT MAX(position)+1 FROM ViewTree WHERE [parent_folder_id] = @parentFolder),1)
 									END);                                                     
                                                     SELECT id from @table
@@ -136,7 +136,7 @@ namespace OBROVIK.DataAccess.Data.DeviceListView.Query
                                                     @folderId, 
                                                     @viewName,
                                                      CASE 
-                                                        WHEN @folderId IS NULL THEN (SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL)
+                                                        WHEN @folderId IS NULL THEN COALESCE((SELECT MAX (position)+1 FROM ViewTree WHERE [parent_folder_id] IS NULL),1)
 									    ELSE COALESCE((SELECT MAX(position)+1 FROM ViewTree WHERE [parent_folder_id] = @folderId),1)
 									END)
                                             SELECT id from @table;                                         
@@ -209,29 +209,29 @@ namespace OBROVIK.DataAccess.Data.DeviceListView.Query
 		/// stay in place.
 		/// </summary>
 		public const string DeleteView = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
-                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
+                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[parent_folder_id] 
                                 WHERE [DeviceListFolder].[is_custom_folder] = 1 AND ViewTree.view_id = @id)
                     OR EXISTS(SELECT [view_id]
                                 FROM [ViewTree]
-                                WHERE [folder_id] IS NULL AND view_id = @id)) 
+                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) 
                                         BEGIN
                                             DELETE FROM [DeviceListView] WHERE view_id = @id;
                                             DELETE FROM [ViewDevices] WHERE view_id = @id;
                                         END";
 
 		public const string DeleteViewDevices = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
-                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
+                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[parent_folder_id] 
                                 WHERE [DeviceListFolder].[is_custom_folder] = 1 AND ViewTree.view_id = @id)
                     OR EXISTS(SELECT [view_id]
                                 FROM [ViewTree]
-                                WHERE [folder_id] IS NULL AND view_id = @id)) DELETE FROM [ViewDevices] WHERE view_id = @id";
+                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) DELETE FROM [ViewDevices] WHERE view_id = @id";
 
 		public const string DeleteViewColumns = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
-                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
+                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[parent_folder_id] 
                                 WHERE [DeviceListFolder].[is_custom_folder] = 1 AND ViewTree.view_id = @id)
                     OR EXISTS(SELECT [view_id]
                                 FROM [ViewTree]
-                                WHERE [folder_id] IS NULL AND view_id = @id)) DELETE FROM [ViewColumns] WHERE view_id = @id";
+                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) DELETE FROM [ViewColumns] WHERE view_id = @id";
 
 		/// <summary>
 		/// Edits a dynamic view. If its parent changes, it first moves the view to the end of the
@@ -597,11 +597,11 @@ WHERE v.[view_id]=@id";
 	    /// caller appends the statement to run when the guard holds.
 	    /// </summary>
 	    public const string FolderIsCustom = @"IF (EXISTS (SELECT [ViewTree].[view_id] 
-                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[folder_id] 
+                                FROM [ViewTree] INNER JOIN [DeviceListFolder] ON [DeviceListFolder].[folder_id] = [ViewTree].[parent_folder_id] 
                                 WHERE [DeviceListFolder].[is_custom_folder] = 1 AND ViewTree.view_id = @id)
                     OR EXISTS(SELECT [view_id]
                                 FROM [ViewTree]
-                                WHERE [folder_id] IS NULL AND view_id = @id)) ";
+                                WHERE [parent_folder_id] IS NULL AND view_id = @id)) ";
 
 	    /// <summary>
 	    /// Returns 0 or 1, since view_id identifies a single view row.
