@@ -68,7 +68,7 @@ namespace OBROVIK.DataAccess.Data.DeviceListView.Query
                                             :folderId,
                                             :viewName,
                                              CASE 
-                                               WHEN :folderId IS NULL THEN (SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL)
+                                               WHEN :folderId IS NULL THEN COALESCE((SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL),1)
 											   ELSE COALESCE((SELECT MAX(""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" = :folderId),1)
 										    END);
                                    SUSPEND;	
@@ -86,12 +86,12 @@ namespace OBROVIK.DataAccess.Data.DeviceListView.Query
                                           BEGIN
                                         SELECT ""ViewTree"".""view_id""
                                         FROM ""ViewTree""
-                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""folder_id""
+                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""parent_folder_id""
                                         WHERE ""DeviceListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = :id into :Result;
                                         
                                         SELECT ""view_id""
                                         FROM ""ViewTree""
-                                        WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
+                                        WHERE ""parent_folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
                                           IF(Result IS NOT NULL OR RootView IS NOT NULL) then ";
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace OBROVIK.DataAccess.Data.DeviceListView.Query
                                                         :parentFolder,
                                                         :folderName,
                                                         CASE
-                                                            WHEN :parentFolder IS NULL THEN (SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL)
+                                                            WHEN :parentFolder IS NULL THEN COALESCE((SELECT MAX (""position"")+1 FROM ""ViewTree"" WHERE ""parent_folder_id"" IS NULL),1)
 
                                                             ELSE COALESCE((SELECT (MAX(""position"")+1) FROM ""ViewTree"" WHERE ""parent_folder_id"" = :parentFolder),1)
 													    END	);
@@ -326,12 +326,12 @@ WHERE v.""view_id"" = @id";
                                           BEGIN
                                         SELECT ""ViewTree"".""view_id""
                                         FROM ""ViewTree""
-                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""folder_id""
+                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""parent_folder_id""
                                         WHERE ""DeviceListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = :id into :Result;
                                         
                                         SELECT ""view_id""
                                         FROM ""ViewTree""
-                                        WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
+                                        WHERE ""parent_folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
                                           IF(Result IS NOT NULL OR RootView IS NOT NULL) then 
                                           BEGIN
                                              DELETE FROM ""ViewTree"" WHERE ""view_id"" = :id;
@@ -351,12 +351,12 @@ WHERE v.""view_id"" = @id";
                                           BEGIN
                                         SELECT ""ViewTree"".""view_id""
                                         FROM ""ViewTree""
-                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""folder_id""
+                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""parent_folder_id""
                                         WHERE ""DeviceListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = :id into :Result;
                                         
                                         SELECT ""view_id""
                                         FROM ""ViewTree""
-                                        WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
+                                        WHERE ""parent_folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
                                           IF(Result IS NOT NULL OR RootView IS NOT NULL) then  DELETE FROM ""ViewDevices"" WHERE ""view_id"" = :id; end";
 
         /// <summary>
@@ -370,12 +370,12 @@ WHERE v.""view_id"" = @id";
                                           BEGIN
                                         SELECT ""ViewTree"".""view_id""
                                         FROM ""ViewTree""
-                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""folder_id""
+                                        INNER JOIN ""DeviceListFolder"" ON ""DeviceListFolder"".""folder_id"" = ""ViewTree"".""parent_folder_id""
                                         WHERE ""DeviceListFolder"".""is_custom_folder"" = 1 AND ""view_id"" = :id into :Result;
                                         
                                         SELECT ""view_id""
                                         FROM ""ViewTree""
-                                        WHERE ""folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
+                                        WHERE ""parent_folder_id"" IS NULL AND ""view_id"" = :id into :RootView;
                                           IF(Result IS NOT NULL OR RootView IS NOT NULL) then  DELETE FROM ""ViewColumns"" WHERE ""view_id"" = :id; end";
 
         /// <summary>
