@@ -94,7 +94,7 @@ WHERE vd.""device_id""=@deviceId";
         public string SelectDynamicViews => @"
 SELECT d.""view_id"", v.""name"" AS view_name, d.""view_type"", d.""constraints_json"", v.""parent_folder_id"",  v.""position""
 FROM ""DeviceListView"" as d
-    INNER JOIN ""ViewTree"" as v On d.""view_id"" = v.""view_id ""
+    INNER JOIN ""ViewTree"" as v On d.""view_id"" = v.""view_id""
 WHERE d.""view_type"" in (1, 4)";
 
         /// <summary>
