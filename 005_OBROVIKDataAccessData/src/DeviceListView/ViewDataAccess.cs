@@ -56,9 +56,9 @@ namespace OBROVIK.DataAccess.Data.DeviceListView
             {
                 //select parent folder id 
                 var dbParams = ViewDbParamsHelper.CreateViewFolderIdParams(dbController, folderId);
-                // The result of ExecuteNonQuery is used here as the parent id. The parent id is
+                // The scalar result is used here as the parent id. The parent id is
                 // read before the delete, because the folder row is gone afterwards.
-                int parentFolderId = dbController.ExecuteNonQuery(queryProvider.GetParentFoldeId, dbParams);
+                int.TryParse(dbController.ExecuteScalar(queryProvider.GetParentFoldeId, dbParams)?.ToString(), out int parentFolderId);
 
                 dbParams = ViewDbParamsHelper.CreateViewFolderIdParams(dbController, folderId);
                 // Firebird's EXECUTE BLOCK reports no count (-1), as the view edits expect; a count of 0 deletes nothing.
@@ -193,10 +193,13 @@ namespace OBROVIK.DataAccess.Data.DeviceListView
                 {
                     StaticViewModel staticVIew = view as StaticViewModel;
                     // A static view needs at least one device, and every listed device must
-                    // already exist. Otherwise null is returned, although the view row inserted
-                    // above stays in place.
+                    // already exist. Otherwise the view row inserted above is removed again and
+                    // null is returned.
                     if (staticVIew.DeviceIds == null || !staticVIew.DeviceIds.Any() || !CheckDeviceExistance(dbController, staticVIew.DeviceIds, queryProvider.CheckDeviceExistance))
+                    {
+                        dbController.ExecuteNonQuery(queryProvider.DeleteView, ViewDbParamsHelper.CreateViewIdParams(dbController, viewId));
                         return null;
+                    }
                     AddDeviceViews(dbController, staticVIew.DeviceIds, viewId);
                 }
                 AddColumns(dbController, view.Columns, viewId);
