@@ -259,7 +259,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement.Query
                 ,[duplex_restriction] = @duplexRestriction
                 ,[combine_restriction] = @combineRestriction
                 ,[eco_print_restriction] = @ecoPrintRestriction
-            WHERE [network_group_id] = @networkGroupId";
+            WHERE [network_group_id] = @networkGroupId AND [device_id] = @deviceId";
 
         internal static string SaveNetworkGroup = @"UPDATE [DeviceNetworkGroup]
             SET  [device_id] = @deviceId
@@ -277,7 +277,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement.Query
                 ,[duplex_restriction] = @duplexRestriction
                 ,[combine_restriction] = @combineRestriction
                 ,[eco_print_restriction] = @ecoPrintRestriction
-            WHERE [network_group_id] = @networkGroupId
+            WHERE [network_group_id] = @networkGroupId AND [device_id] = @deviceId
             IF @@ROWCOUNT = 0
             INSERT INTO [DeviceNetworkGroup]
                ([device_id]
