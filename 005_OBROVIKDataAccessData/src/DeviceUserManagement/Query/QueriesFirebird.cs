@@ -173,8 +173,8 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement.Query
                ,@ecoPrintRestriction)";
 
         /// <summary>
-        /// Matches on network_group_id alone, not device_id, so every row with that group id is
-        /// updated and given the passed device_id.
+        /// Matches on device_id and network_group_id together, so only the passed device's row
+        /// with that group id is updated.
         /// </summary>
         internal const string UpateNetworkGroup = @"UPDATE ""DeviceNetworkGroup""
             SET  ""device_id"" = @deviceId
@@ -192,7 +192,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement.Query
                 ,""duplex_restriction"" = @duplexRestriction
                 ,""combine_restriction"" = @combineRestriction
                 ,""eco_print_restriction"" = @ecoPrintRestriction
-            WHERE ""network_group_id"" = @networkGroupId";
+            WHERE ""device_id"" = @deviceId AND ""network_group_id"" = @networkGroupId";
 
         /// <summary>
         /// The ids are joined into the text, not bound, which is possible because uint renders only
