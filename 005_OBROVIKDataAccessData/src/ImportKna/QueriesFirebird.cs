@@ -114,6 +114,7 @@ namespace OBROVIK.DataAccess.Data.ImportKna
                     ,""print_speed""
                     ,""is_local_device_agent""
                     ,""import_status""
+                    ,""discovered_on""
                 )
                 VALUES 
                 (
@@ -127,6 +128,7 @@ namespace OBROVIK.DataAccess.Data.ImportKna
                 ,:print_speed
                 ,:is_local_device_agent
                 ,:import_status
+                ,:discovered_on
                 );
 
                 INSERT INTO ""DeviceCapability""
