@@ -116,6 +116,7 @@ namespace OBROVIK.DataAccess.Data.ImportKna.Query
                     ,""print_speed""
                     ,""is_local_device_agent""
                     ,""import_status""
+                    ,""discovered_on""
                 )
                 VALUES 
                 (
@@ -129,6 +130,7 @@ namespace OBROVIK.DataAccess.Data.ImportKna.Query
                 ,:print_speed
                 ,:is_local_device_agent
                 ,:import_status
+                ,:discovered_on
                 );
 
                 INSERT INTO ""DeviceCapability""
