@@ -13,8 +13,8 @@ namespace OBROVIK.DataAccess.Data.NotificationTemplates.Queries
             get
             {
                 // The LEFT JOIN followed by IS NOT NULL keeps only templates that have at least
-                // one task. A template whose tasks differ in isEnable gets one row per distinct
-                // value, so it takes extra row numbers.
+                // one task. IsEnabled is read from the first task row of the template, so each
+                // template gets one row.
                 return @"
 SELECT *
 FROM
@@ -27,7 +27,13 @@ FROM
 			) AS RowNumber,
 		dnt.device_notification_template_id AS Id,
 		dnt.name AS Name,
-		dt.isEnable AS IsEnabled,
+		(
+			SELECT TOP 1 t.isEnable
+			FROM DeviceNotificationTemplateTasks AS dntt
+			INNER JOIN Tasks AS t
+				ON t.task_id = dntt.task_id
+			WHERE dntt.device_notification_template_id = dnt.device_notification_template_id
+		) AS IsEnabled,
         dnt.template_trgt as SourceType,
 		dnt.is_sent_to_inbox AS IsSentToInbox,
 		(
@@ -51,8 +57,7 @@ FROM
 	LEFT JOIN
 	(
 		SELECT DISTINCT
-			dntt.device_notification_template_id,
-			t.isEnable
+			dntt.device_notification_template_id
 		FROM DeviceNotificationTemplateTasks AS dntt
 		INNER JOIN Tasks AS t
 			ON t.task_id = dntt.task_id
@@ -141,8 +146,7 @@ WHERE dt.device_notification_template_id IS NOT NULL";
         }
 
         /// <summary>
-        /// The IsEnabled subquery has no filter on the template, so it reads the first task row of
-        /// any template. It also has no ORDER BY.
+        /// The IsEnabled subquery reads the first task row of the template. It also has no ORDER BY.
         /// </summary>
         public override string SelectTemplate
         {
@@ -158,6 +162,7 @@ SELECT
 		FROM DeviceNotificationTemplateTasks AS dntt
 		INNER JOIN Tasks AS t
 			ON t.task_id = dntt.task_id
+		WHERE dntt.device_notification_template_id = dnt.device_notification_template_id
 	) AS IsEnabled,
     dnt.is_sent_to_inbox AS IsSentToInbox,
     dnt.create_time AS CreateTime,
