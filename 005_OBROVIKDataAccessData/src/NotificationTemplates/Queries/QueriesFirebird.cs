@@ -36,7 +36,8 @@ LEFT JOIN
     INNER JOIN ""Tasks"" AS t
         ON t.""task_id"" = dntt.""task_id""
 ) AS dt ON dt.""device_notification_template_id"" = dnt.""device_notification_template_id""
-WHERE dt.""device_notification_template_id"" IS NOT NULL";
+WHERE dt.""device_notification_template_id"" IS NOT NULL
+ORDER BY dnt.""create_time"", dnt.""device_notification_template_id""";
 
         /// <summary>
         /// Uses the same task filter and counts as the paged query, but returns every row in
@@ -112,7 +113,8 @@ SELECT
         (SELECT count(*)
         FROM ""DeviceNotificationTemplateTasks"" AS dntt
         INNER JOIN ""Tasks"" AS t
-            ON t.""task_id"" = dntt.""task_id"")
+            ON t.""task_id"" = dntt.""task_id""
+        WHERE dntt.""device_notification_template_id"" = dnt.""device_notification_template_id"")
     ) AS IsEnabled,
     dnt.""is_sent_to_inbox"" AS IsSentToInbox,
     dnt.""create_time"" AS CreateTime,
