@@ -213,10 +213,23 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
             return $@"SELECT COUNT(1) AS ""Count""
                       FROM(
                           SELECT FIRST {Limit}
-                              n.""title"" AS Title
+                              n.""notification_id"" AS Id,
+                              n.""category"" AS Category,
+                              n.""title"" AS Title,
+                              n.""message"" AS ""Message"",
+                              n.""message_args"" AS MessageArgs,
+                              n.""timestamp"" AS ""Timestamp"",
+                              inb.""importance"" AS Importance,
+                              inb.""is_readen"" AS IsReaden,
+                              sn.""event_type"" AS EventType,
+                              tn.""task_id"" AS TaskId
                           FROM ""InboxNotifications"" AS inb
                               INNER JOIN ""Notifications"" AS n
                                   ON n.""notification_id"" = inb.""notification_id""
+                              LEFT JOIN ""SystemNotifications"" AS sn
+                                  ON sn.""notification_id"" = n.""notification_id""
+                              LEFT JOIN ""TaskNotifications"" AS tn
+                                  ON tn.""notification_id"" = n.""notification_id""
                           WHERE
                               inb.""user_id"" = @userId AND n.""category"" = @systemCategory
                       )
@@ -230,7 +243,16 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
             return $@"SELECT COUNT(1) AS ""Count""
                       FROM(
                           SELECT FIRST {Limit}
-                              n.""title"" AS Title
+                              n.""notification_id"" AS Id,
+                              n.""category"" AS Category,
+                              n.""title"" AS Title,
+                              n.""message"" AS ""Message"",
+                              n.""message_args"" AS MessageArgs,
+                              n.""timestamp"" AS ""Timestamp"",
+                              inb.""importance"" AS Importance,
+                              inb.""is_readen"" AS IsReaden,
+                              un.""created_by_user_id"" AS CreatedByUserId,
+                              u.""login"" AS CreatedByUserLogin
                           FROM ""InboxNotifications"" AS inb
                               INNER JOIN ""Notifications"" AS n
                                   ON n.""notification_id"" = inb.""notification_id""
