@@ -157,7 +157,7 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
 
             return $@"SELECT FIRST (@max-@min+1) SKIP (@min-1) *
                       FROM (
-                          SELECT FIRST {filter.Page.Items}
+                          SELECT
                               n.""notification_id"" AS Id,
                               n.""category"" AS Category,
                               n.""title"" AS Title,
@@ -183,9 +183,8 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
         }
 
         /// <summary>
-        /// Inner join on UserNotifications keeps only notifications created by a user; unlike the
-        /// system list, the inner query has no ORDER BY, so which Page.Items rows FIRST keeps is
-        /// not fixed.
+        /// Inner join on UserNotifications keeps only notifications created by a user; the outer
+        /// FIRST and SKIP page the whole list.
         /// </summary>
         public new static string GetSelectUserNotifications(NotificationFilter filter)
         {
@@ -194,7 +193,7 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
 
             return $@"SELECT FIRST (@max-@min+1) SKIP (@min-1) *
                       FROM (
-                          SELECT FIRST {filter.Page.Items}
+                          SELECT
                               n.""notification_id"" AS Id,
                               n.""category"" AS Category,
                               n.""title"" AS Title,
