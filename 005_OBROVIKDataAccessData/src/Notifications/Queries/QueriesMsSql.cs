@@ -140,7 +140,7 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
                           SELECT ROW_NUMBER() OVER ({orderBy}) AS RowNumber, t.*
                           FROM
                           (
-                            SELECT TOP {filter.Page.Items}
+                            SELECT TOP 100 PERCENT
                               n.notification_id AS Id,
                                       n.category AS Category,
                               n.title AS Title,
@@ -187,7 +187,7 @@ namespace OBROVIK.DataAccess.Data.Notifications.Queries
                           SELECT ROW_NUMBER() OVER ({orderBy}) AS RowNumber, t.*
                           FROM
                           (
-                            SELECT TOP {filter.Page.Items}
+                            SELECT
                               n.notification_id AS Id,
                                       n.category AS Category,
                               n.title AS Title,
