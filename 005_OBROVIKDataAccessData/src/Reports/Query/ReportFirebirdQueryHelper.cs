@@ -41,11 +41,11 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                 whereExpression = BuildWhereExpression(searchByColumn, searchValue, langLoc);
             }
 
-            // Worked example: PageNumber 3 and ItemsPerPage 10 give lowerPage 21 and upperPage 31,
-            // which become ROWS 21 TO 31. The result is null when either input is null, but then
+            // Worked example: PageNumber 3 and ItemsPerPage 10 give lowerPage 21 and upperPage 30,
+            // which become ROWS 21 TO 30. The result is null when either input is null, but then
             // abstractPaging is false and no ROWS clause is written.
             int? lowerPage = (request.PageNumber - 1) * request.ItemsPerPage + 1;
-            int? upperPage = lowerPage + request.ItemsPerPage;
+            int? upperPage = lowerPage + request.ItemsPerPage - 1;
 
             // The inner select is wrapped as "res" so that ORDER BY and ROWS act on the already
             // filtered rows.
@@ -251,7 +251,14 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             {
                 result.Append(string.Format("{0} ,", t));
             }
-            result.Length = result.Length - 1;
+            if (values.Count > 0)
+            {
+                result.Length = result.Length - 1;
+            }
+            else
+            {
+                result.Append("NULL");
+            }
             result.Append(") ");
         }
     }
