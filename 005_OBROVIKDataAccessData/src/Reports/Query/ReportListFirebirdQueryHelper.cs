@@ -25,9 +25,9 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             var orderByExpression = GenerateOrderByExpression(request.SortColumn, langLoc, orderBy);
             var whereExpression = GenerateWhereExpression(request.SearchColumn, request.SearchValue, langLoc);
 
-            // Worked example: page 2 with 25 templates per page gives ROWS 26 TO 51.
+            // Worked example: page 2 with 25 templates per page gives ROWS 26 TO 50.
             int lowerPage = (request.PageNumber - 1) * request.TemplatesPerPage + 1;
-            int upperPage = lowerPage + request.TemplatesPerPage;
+            int upperPage = lowerPage + request.TemplatesPerPage - 1;
 
             // source_count is computed per row from the devices table when source_type is 1 and
             // from the views table when it is 2; other types give NULL. The outer "res" select
@@ -213,6 +213,10 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
         void AppendEnum(StringBuilder result, string columnName, List<int> values)
         {
             result.Append("\"" + columnName + "\" IN (");
+            if (values.Count == 0)
+            {
+                result.Append("NULL ,");
+            }
             foreach (var t in values)
             {
                 result.Append(string.Format("{0} ,", t));
