@@ -192,8 +192,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
 
         /// <summary>
         /// Writes "column IN (a ,b )". The trailing comma is trimmed by shortening the builder by
-        /// one character. With an empty list the open parenthesis is trimmed instead, which leaves
-        /// no valid SQL.
+        /// one character. With an empty list the list holds only NULL, which matches no row.
         /// </summary>
         private void AppendEnum(StringBuilder result, string columnName, List<int> values)
         {
@@ -201,6 +200,10 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             foreach (var order in values)
             {
                 result.Append($"{order} ,");
+            }
+            if (values.Count == 0)
+            {
+                result.Append("NULL ,");
             }
             result.Length = result.Length - 1;
             result.Append(") ");
