@@ -151,11 +151,10 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
                         return "priority_flag";
                     case ReportGridColumn.Source:
                         var traceTypeOrder = new EnumerationFilterHelper<ReportSourceType>(localizer).GetOrders();
-                        // Here source_type itself is sorted first by its raw value, then by
-                        // source_count, and only then by the localized CASE. The localized order
-                        // therefore only separates rows that tie on both.
-                        query.Append(" [source_type],[source_count] " + ascOrDesc + ", ");
+                        // Here source_type is sorted first by its localized CASE, then by
+                        // source_count, both in the requested direction.
                         AppendOrderBy(query, "source_type", traceTypeOrder);
+                        query.Append(" " + ascOrDesc + ", [source_count]");
                         return query.ToString();
                     case ReportGridColumn.FileFormat:
                         var reportFormatOrder = new EnumerationFilterHelper<ReportFileFormat>(localizer).GetOrders();
@@ -277,7 +276,7 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
 
         /// <summary>
         /// Restricts the column to the enum values whose localized names match the typed text. When
-        /// no name matches, AppendEnum writes no valid SQL.
+        /// no name matches, the expression matches no rows.
         /// </summary>
         private static void AppendInRangeExpression<T>(StringBuilder query, string columnName, string value, ILanguageLocalizer localizer) where T : struct, IConvertible
         {
@@ -306,8 +305,8 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
         }
 
         /// <summary>
-        /// Writes "column IN (a ,b )" by trimming the last comma. An empty list leaves malformed
-        /// SQL.
+        /// Writes "column IN (a ,b )" by trimming the last comma. An empty list writes
+        /// "column IN (NULL)", which matches no rows.
         /// </summary>
         private static void AppendEnum(StringBuilder result, string columnName, List<int> values)
         {
@@ -316,7 +315,10 @@ namespace OBROVIK.DataAccess.Data.Reports.Query
             {
                 result.Append($"{order} ,");
             }
-            result.Length = result.Length - 1;
+            if (values.Count > 0)
+                result.Length = result.Length - 1;
+            else
+                result.Append("NULL");
             result.Append(") ");
 
         }
