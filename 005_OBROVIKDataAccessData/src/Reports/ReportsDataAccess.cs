@@ -443,7 +443,11 @@ namespace OBROVIK.DataAccess.Data.Reports
 
                 var colorParameters = Device.DbParamsHelper.CreateSelectDevicesParams(dbController, deviceIds.ToArray(), _provider.SelectDeviceColorCapability);
 
-                var devicesColorCapability = dbController.Select(colorParameters.Query, colorParameters.ParametersArray,
+                var devicesColorCapability = BaseUnlimitedHelper
+                    .IsQueryWithParametersAllowed(dbController.GetDatabaseName(), deviceIds.Count(), addedParameters: 1)
+                    ? dbController.Select(colorParameters.Query, colorParameters.ParametersArray,
+                                                                 reader => ReportsConverter.GetDevicesCapability(reader))
+                    : dbController.Select(new DataAccessUnlimitedHelper(dbController).GetSelectUnlimitedQuery(deviceIds.Select(x => new { DeviceIds = x }), _provider.SelectDeviceColorCapability, "@deviceIds"),
                                                                  reader => ReportsConverter.GetDevicesCapability(reader));
 
                 var tonersResult = new List<TonersReport>();
@@ -605,6 +609,7 @@ namespace OBROVIK.DataAccess.Data.Reports
 
         void InsertTemplateDeviceTargets(IDbController dbController, int templateId, IEnumerable<string> targets)
         {
+            var completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -630,18 +635,20 @@ namespace OBROVIK.DataAccess.Data.Reports
                         query.ExecuteNonQuery();
                     }
                 }
+                completed = true;
             }
             finally
             {
-                // Commit runs in finally, so when an insert throws, the rows already inserted are
-                // committed before the exception propagates; the target list can end up partially
-                // written.
-                dbController.Commit();
+                // Commit runs only when every insert succeeded; when an insert throws, the
+                // transaction is left uncommitted and the exception propagates.
+                if (completed)
+                    dbController.Commit();
             }
         }
 
         void InsertTemplateViewsTargets(IDbController dbController, int templateId, IEnumerable<string> targets)
         {
+            var completed = false;
             try
             {
                 dbController.BeginTransaction();
@@ -663,14 +670,17 @@ namespace OBROVIK.DataAccess.Data.Reports
                         query.ExecuteNonQuery();
                     }
                 }
+                completed = true;
             }
             catch (Exception ex)
             {
                 logger.LogError($"InsertTemplateViewsTargets() has failed. Exception details: {ex}");
+                throw;
             }
             finally
             {
-                dbController.Commit();
+                if (completed)
+                    dbController.Commit();
             }
         }
 
