@@ -29,17 +29,16 @@ namespace OBROVIK.DataAccess.Data.Scep.Query
             WHERE ""device_id"" = @device_id and ""cert_id"" = @previousThumbprint";
 
         /// <summary>
-        /// The EXISTS subquery has no link to the outer row, so all of the device's mappings are
-        /// deleted as soon as any mapped certificate in the table has expired.
+        /// The EXISTS subquery is linked to the outer row, so only the device's mappings of expired
+        /// certificates are deleted.
         /// </summary>
         internal const string DeleteExpiredCertificatesUsedOnDevice =
             @"DELETE FROM ""SCEPCertificatesDevice""
 	           WHERE ""device_id"" = @device_id 
                 AND EXISTS(
                         SELECT *      
-                        FROM   ""SCEPCertificatesDevice"" 
-                        INNER JOIN ""SCEPCertificates""
-	                        ON ""cert_id"" = ""thumbprint""
+                        FROM   ""SCEPCertificates""
+	                        WHERE ""thumbprint"" = ""SCEPCertificatesDevice"".""cert_id""
 	                        AND ""expiration_date"" < @datetime_now_utc)";
 
         /// <summary>
@@ -361,12 +360,12 @@ SELECT @encr_password = [encr_password] FROM @table";
         #endregion
 
         /// <summary>
-        /// The expiry test sits in the join condition, not in WHERE, so expired and unmapped
+        /// The expiry test sits in WHERE, so expired certificates are left out while unmapped
         /// certificates are still returned. DISTINCT removes duplicates caused by several mappings.
         /// </summary>
         internal const string GetActiveInactiveCertificates = @"SELECT DISTINCT ""sc"".""content"",""sc"".""password_hash"",""sc"".""thumbprint"",""sc"".""subject"" FROM ""SCEPCertificates"" ""sc""
               LEFT JOIN ""SCEPCertificatesDevice"" ""scd"" ON 
               ""sc"".""thumbprint"" = ""scd"".""cert_id""
-              AND ""sc"".""expiration_date"" > @datetime_now_utc";
+              WHERE ""sc"".""expiration_date"" > @datetime_now_utc";
     }
 }
