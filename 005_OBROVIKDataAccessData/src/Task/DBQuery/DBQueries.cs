@@ -1023,8 +1023,8 @@ and Operations.operation_type in (8,9) and Operations.target_type=0 and Operatio
                 )
                 AND T.status_id IN (2, 3, 5)
                 AND T.isPersistent = 1 AND T.task_id<>@taskId
-                AND T.start_time >= (SELECT T1.start_time FROM Tasks AS T1 WHERE T1.task_id = @taskId)
-                AND T.finish_time <= (SELECT T1.start_time FROM Tasks AS T1 WHERE T1.task_id = @taskId)
+                AND T.start_time <= (SELECT T1.finish_time FROM Tasks AS T1 WHERE T1.task_id = @taskId)
+                AND T.finish_time >= (SELECT T1.start_time FROM Tasks AS T1 WHERE T1.task_id = @taskId)
             ";
 
         internal static string SelectDeviceActiveTasksByTaskQuery = @"
