@@ -589,7 +589,7 @@ public class DbParamHelpers
         int iCount = 0;
         foreach (var constraint in constraints)
         {
-            if (whereClauseBuilder.Length > 0)
+            if (whereClauseBuilder.Length > 0 && constraint.Filters.Any(f => !string.IsNullOrEmpty(f.Value)))
             {
                 // As a search query, constraints must all hold. Otherwise any one of them is
                 // enough.
