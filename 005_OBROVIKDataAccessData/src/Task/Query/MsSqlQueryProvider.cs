@@ -679,6 +679,7 @@ and Operations.operation_type in (8,9) and Operations.target_type=0 and Operatio
                 INNER JOIN [TasksTimeline] AS TML ON TML.task_id=T.[task_id]
 	            INNER JOIN [ViewTree] AS DLV ON DLV.[view_id] = TVM.[view_id]
 	            WHERE TML.schedule_time >= @currentTime AND TML.schedule_time <= @endTime AND TVM.[view_id] = @viewId 
+                AND T.status_id IN (0, 1, 4)
                 AND T.isPersistent = 1
                 AND T.[task_id] <> @taskId
             ";
@@ -728,8 +729,8 @@ and Operations.operation_type in (8,9) and Operations.target_type=0 and Operatio
             ";
 
         /// <summary>
-        /// The view mapping is joined through TD.task_id. When a task has no TriggerData row,
-        /// task_view_mapping_id comes back NULL even if a view mapping exists. A task with several
+        /// The view mapping is joined through T.task_id, so task_view_mapping_id is filled whenever
+        /// a view mapping exists, even without a TriggerData row. A task with several
         /// trigger or view rows produces more than one row.
         /// </summary>
         public override string GetTaskType =>
@@ -741,7 +742,7 @@ and Operations.operation_type in (8,9) and Operations.target_type=0 and Operatio
                        TVM.task_view_mapping_id
                 FROM Tasks AS T
                 LEFT JOIN TriggerData AS TD ON TD.task_id = t.task_id
-                LEFT JOIN TaskViewMapping AS TVM ON TD.task_id = TVM.task_id
+                LEFT JOIN TaskViewMapping AS TVM ON T.task_id = TVM.task_id
                 WHERE t.task_id = @taskId
             ";
         public override string ConflictTasksForCompleteTaskList => DBQueries.SelectDeviceFinishedOverlapsByTaskQuery;
