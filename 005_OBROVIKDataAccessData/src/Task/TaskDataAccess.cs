@@ -157,7 +157,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             // On Firebird the total comes from a separate count query that reuses the same search
             // clause and parameters. The same constraints must therefore produce the same
             // placeholders in both queries.
-            string query1 = _queryProvider.taskCountTypes[request.TaskType];
+            string query1 = _queryProvider.taskCountTypes[request.TaskType ?? string.Empty];
 
             query1 = query1.Replace("{SearchColumns}", queryComponent ?? "1=1");
             result.TaskCount = (int) dbController.Select(query1, parameters.ToArray(), x => TaskConverter.TaskCount(x));
