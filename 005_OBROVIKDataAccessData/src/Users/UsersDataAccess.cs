@@ -291,9 +291,9 @@ namespace OBROVIK.DataAccess.Data.Users
                 count = dbController.Select(this._queryProvider.GetObrovikUserCount, UserConverters.GetTotalUserCount);
             }
 
-            // Equality, not "at least": if the count ever exceeds 500 through another path, this
-            // returns false. For example 499 users gives false and 500 gives true.
-            return count == MaxUserCount;
+            // "At least", not equality: a count above 500 reached through another path also
+            // returns true. For example 499 users gives false and 500 gives true.
+            return count >= MaxUserCount;
         }
 
         /// <inheritdoc />
