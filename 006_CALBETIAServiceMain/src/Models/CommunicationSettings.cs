@@ -163,13 +163,13 @@ namespace CALBETIA.Service.Main.Models
             sb.AppendFormat($"communication timeout: {_communicationTimeout}");
             sb.AppendFormat($"retries: {_snmpCommunicationRetries}");
             sb.AppendFormat($"use SNMPv1v2: {_useSnmpv1v2}");
-            sb.AppendFormat($"write сommunity: {_writeCommunity}");
-            sb.AppendFormat($"read community: {_readCommunity}");
+            sb.Append($"write сommunity: {_writeCommunity}");
+            sb.Append($"read community: {_readCommunity}");
             sb.AppendFormat($"use SNMPv3: {_useSnmpv3}");
-            sb.AppendFormat($"SNMPv3 user name: {_snmpV3Username}");
+            sb.Append($"SNMPv3 user name: {_snmpV3Username}");
             // This string includes the SNMPv3 password and community names, so anything logging it
             // records them.
-            sb.AppendFormat($"SNMPv3 password: {_snmpV3Password}");
+            sb.Append($"SNMPv3 password: {_snmpV3Password}");
             sb.AppendFormat($"use SNMPv3 authentycation: {_useSnmpV3Authentycation}");
             sb.AppendFormat($"use SNMPv3 encription: {_useSnmpV3Encription}");
             sb.AppendFormat($"use SSL: {_useSSL}");
