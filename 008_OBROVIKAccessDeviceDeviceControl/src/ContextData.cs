@@ -203,8 +203,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         {
             /// <summary>
             /// Counts the nodes handed out by getNext over the list's whole life. It is shared by
-            /// every enumerator and not reset by clear, so once it reaches Count, getNext returns
-            /// null even for a fresh enumerator.
+            /// every enumerator and not reset by clear; getNext stops when its enumerator ends.
             /// </summary>
             private int position;
             private ContextData enclosingInstance;
@@ -248,11 +247,10 @@ namespace OBROVIK.AccessDevice.DeviceController
 
             public override CxsNode getNext(IEnumerator e)
             {
-                if (hasNextElement())
+                if (e.MoveNext())
                 {
                     // The enumerator and position advance together. An enumerator that is also
                     // moved elsewhere drifts out of step with position.
-                    e.MoveNext();
                     position++;
                     return (CxsNode)e.Current;
                 }
@@ -859,7 +857,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         {
             if (rootNode == null && proc == null)
             {
-                rootNode = new CxsNodeList(this);
+                rootNode = new CxsNode(this);
                 proc = new CxpString(this);
                 type = CDATA_TYPE_STRING;
             }
