@@ -103,8 +103,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// <returns>properly converted object value</returns>
         public object Vo2Ui(object value)
         {
-            // Lookups use plain property names on the value's own type. An entry with a dot in its
-            // name, as in the example above, finds no property and so adds null.
+            // Lookups follow dotted names, as in the example above, through nested properties.
+            // A step that finds no property or a null value adds null.
             try
             {
                 if (value == null)
@@ -115,9 +115,22 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 ArrayList result = new ArrayList();
                 foreach (string propertyName in _properties)
                 {
-                    string specifiedPropertyName = propertyName + SPECIFIED;
-                    var sourcePropertyInfo = value.GetType().GetTypeInfo().GetProperty(propertyName);
-                    var sourceSpecifiedPropertyInfo = value.GetType().GetTypeInfo().GetProperty(specifiedPropertyName);
+                    string[] nameParts = propertyName.Split('.');
+                    object source = value;
+                    for (int j = 0; j < nameParts.Length - 1 && source != null; j++)
+                    {
+                        var partInfo = source.GetType().GetTypeInfo().GetProperty(nameParts[j]);
+                        source = partInfo == null ? null : partInfo.GetValue(source, null);
+                    }
+                    if (source == null)
+                    {
+                        result.Add(null);
+                        continue;
+                    }
+                    string leafName = nameParts[nameParts.Length - 1];
+                    string specifiedPropertyName = leafName + SPECIFIED;
+                    var sourcePropertyInfo = source.GetType().GetTypeInfo().GetProperty(leafName);
+                    var sourceSpecifiedPropertyInfo = source.GetType().GetTypeInfo().GetProperty(specifiedPropertyName);
 
                     // A Specified flag that is false or cannot be read gives null at this
                     // position, so the positions stay aligned with the configured names.
@@ -125,7 +138,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     {
                         try
                         {
-                            if (!Boolean.Parse(sourceSpecifiedPropertyInfo.GetValue(value, null).ToString()))
+                            if (!Boolean.Parse(sourceSpecifiedPropertyInfo.GetValue(source, null).ToString()))
                             {
                                 result.Add(null);
                                 continue;
@@ -143,7 +156,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     }
                     else
                     {
-                        object propertyValue = sourcePropertyInfo.GetValue(value, null);
+                        object propertyValue = sourcePropertyInfo.GetValue(source, null);
                         if (_convertor != null)
                         {
                             // The element converter, such as a scaling converter, is applied to
