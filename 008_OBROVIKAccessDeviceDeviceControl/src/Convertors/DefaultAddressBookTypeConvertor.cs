@@ -125,6 +125,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     // An unrecognised string still yields EXTERNAL_ADDRESS_BOOK, with the external
                     // book left at its enum default.
                     entry.default_address_book = DEFAULT_ADDRESS_BOOK_TYPE.EXTERNAL_ADDRESS_BOOK;
+                    entry.default_address_bookSpecified = true;
                     entry.default_external_address_bookSpecified = true;
                 }
 
