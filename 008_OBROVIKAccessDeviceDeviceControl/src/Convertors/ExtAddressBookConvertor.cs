@@ -207,16 +207,16 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
             List<DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY> ldapSettings = new List<DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY>();
 
-            // GetTorlelinPropertyName knows only the 10321 to 10332 IDs; for any other ID this is
-            // null and the reflection calls below throw for any value that reaches them.
+            // GetTorlelinPropertyName knows only the 10321 to 10332 and matching 104xx IDs; for any
+            // other ID this is null and the reflection calls below throw for any value that reaches them.
             string propertyName = this.GetTorlelinPropertyName(_torlelinProperty.ID);
 
             foreach(object val in value as IEnumerable)
             {
                 DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY ldapSetting = new DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY();
-                // Values for the second group of IDs are written to generalSetting, which is never
-                // added to the result, so those cases produce empty server entries.
-                DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY generalSetting = new DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY();
+                // Values for the second group of IDs are written to generalSetting, which refers to
+                // the same entry that is added to the result.
+                DeviceSettings.MULTI_LDAP_SERVER_SETTING_ENTRY generalSetting = ldapSetting;
 
                 switch(_torlelinProperty.ID)
                 {
@@ -425,18 +425,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         {
             switch(propertyId)
             {
-                case 10321: return "enable";
-                case 10322: return "address_book_name";
-                case 10323: return "server_name";
-                case 10324: return "port_number";
-                case 10325: return "search_timeout";
-                case 10326: return "authentication_mode";
-                case 10328: return "password";
-                case 10327: return "user_name";
-                case 10329: return "max_search_result";
-                case 10330: return "search_base";
-                case 10331: return "display_mode";
-                case 10332: return "ldaps_protocol_mode";
+                case 10321: case 10420: return "enable";
+                case 10322: case 10421: return "address_book_name";
+                case 10323: case 10422: return "server_name";
+                case 10324: case 10423: return "port_number";
+                case 10325: case 10424: return "search_timeout";
+                case 10326: case 10425: return "authentication_mode";
+                case 10328: case 10427: return "password";
+                case 10327: case 10426: return "user_name";
+                case 10329: case 10428: return "max_search_result";
+                case 10330: case 10429: return "search_base";
+                case 10331: case 10440: return "display_mode";
+                case 10332: case 10441: return "ldaps_protocol_mode";
             }
 
             return null;
