@@ -57,10 +57,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 isFinisherAttached = "No";
                 foreach (var e in deviceRack)
                 {
-                    // A failed lookup sets the out value to null, so if the last bin's type is
-                    // unmapped the result is null, not "No".
-                    if (_vo2Ui.TryGetValue(e.type.ToString(), out isFinisherAttached) && String.CompareOrdinal(isFinisherAttached, "Yes") == 0)
+                    // Only a bin type that maps to "Yes" changes the result from "No".
+                    string ui;
+                    if (_vo2Ui.TryGetValue(e.type.ToString(), out ui) && String.CompareOrdinal(ui, "Yes") == 0)
                     {
+                        isFinisherAttached = ui;
                         break;
                     }
                 }
