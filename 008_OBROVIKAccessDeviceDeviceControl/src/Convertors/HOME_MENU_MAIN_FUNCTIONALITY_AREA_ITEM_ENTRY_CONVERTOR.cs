@@ -96,10 +96,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     case Types.HomeMenuMainFunctionalityAreaItemType.PROGRAM:
                     case Types.HomeMenuMainFunctionalityAreaItemType.WIZARD:
                         {
-                            // An entry with no program id still holds 0 here, so an empty id
-                            // round-trips as "0".
+                            // An entry with no program id still holds 0 here, so the id is only
+                            // taken when program_idSpecified is set; otherwise it stays null.
                             item =
-                                new Types.HomeMenuMainFunctionalityAreaItem(type, label, valuex.program_id.ToString());
+                                new Types.HomeMenuMainFunctionalityAreaItem(type, label,
+                                    valuex.program_idSpecified ? valuex.program_id.ToString() : null);
                             break;
                         }
                     default:
