@@ -137,7 +137,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     IPSecIKE2 ikePhase2 = ipSecRule.IkePhase2 = new IPSecIKE2();
                     if (ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode != null)
                     {
-                        ikePhase2.DiffieHellmanMode = ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode.diffie_hellman_mode.ToString();
+                        if (ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode.diffie_hellman_modeSpecified)
+                            ikePhase2.DiffieHellmanMode = ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode.diffie_hellman_mode.ToString();
                         if (ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode.pfs_modSpecified)
                             ikePhase2.PFSMode = ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode.pfs_mod.ToString();
                         if (ipSecRuleEntry.ike_phase2.advanced_ike_phase2_mode.protocol_modeSpecified)
