@@ -54,8 +54,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 		/// <returns>The list of values defined by UI</returns>
 		public object Vo2Ui(object value)
 		{
-			// A null value or a value of another type makes vo null, and the next line throws.
+			// A null value or a value of another type makes vo null, and null is returned.
 			ORIGINAL_SIZE_TYPE_CAPABILITY_ENTRY vo = value as ORIGINAL_SIZE_TYPE_CAPABILITY_ENTRY;
+			if (vo == null)
+			{
+				return null;
+			}
 
 			return getList_ofAvailablePaperSizes(vo.original_size);
 		}
