@@ -25,8 +25,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
         public object Vo2Ui(object value)
         {
-            // A null value throws here, because ToString is called on it.
-            return value.ToString().Trim();
+            // A null value is passed through as null.
+            return value?.ToString().Trim();
         }
 
         public object Ui2Vo(object value)
