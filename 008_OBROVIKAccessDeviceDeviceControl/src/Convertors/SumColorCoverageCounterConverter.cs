@@ -69,16 +69,15 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
         private void AddToProperties(string[] propertyParts)
         {
-            // Only a two-part "Outer.Inner" name is kept, and only the first inner name for each
-            // outer key. A second line with the same outer key, such as
-            // "TotalColorCoverage.ColorCoverage_B" after "_A", is ignored, so at most one counter
-            // is added per outer property.
+            // Only a two-part "Outer.Inner" name is kept, keyed by the full name, so several inner
+            // names under the same outer key, such as "TotalColorCoverage.ColorCoverage_B" after
+            // "_A", are all kept. A repeated full name is ignored.
             if (propertyParts.Length == 2 &&
                 !string.IsNullOrEmpty(propertyParts[0]) &&
                 !string.IsNullOrEmpty(propertyParts[1]) &&
-                !this._properties.ContainsKey(propertyParts[0])) // overwriting is not permitted, the first value will hold if there is a second definition
+                !this._properties.ContainsKey(string.Join(".", propertyParts))) // overwriting is not permitted, the first value will hold if there is a second definition
             {
-                _properties.Add(propertyParts[0], propertyParts[1]);
+                _properties.Add(string.Join(".", propertyParts), propertyParts[1]);
             }
         }
 
@@ -96,14 +95,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
 
             int result = 0;
             bool hasValue = false;
-            // Each outer property that is present adds its one inner counter to the total. For
-            // example, outer values of 10 and 25 give 35.
+            // Each listed inner counter whose outer property is present adds to the total. For
+            // example, counter values of 10 and 25 give 35.
             foreach (KeyValuePair<string, string> prop in this._properties)
             {
                 try
                 {
                     // TotalColorCoverage
-                    object outerProperty = this.GetPropertyValue(value, prop.Key);
+                    object outerProperty = this.GetPropertyValue(value, prop.Key.Split('.')[0]);
                     // A missing or unspecified outer property is skipped and does not count as a
                     // value found.
                     if (outerProperty != null)
