@@ -350,16 +350,15 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp
         {
             // Octet values become text one byte to one char, with no hex; use ToHexString for
             // binary data.
-            if ((this.type == OCTET_STRING) || (this.type == BIT_STRING))
+            if ((this.type == OCTET_STRING) || (this.type == BIT_STRING) || (this.type == OPAQUE))
             {
                 if (this.mOctetValue != null)
                 { return new string(this.mOctetValue.ToCharArray()); }
             }
             if ((this.type == INTEGER) || (this.type == SEQUENCE) || (this.type == COUNTER32) || (this.type == GAUGE32) || (this.type == TIMETICKS))
             { return Convert.ToString(this.mLongValue); }
-            // OPAQUE is converted here from the OID array, not from its bytes, so an OPAQUE value
-            // set through bytes gives null.
-            if ((this.type == OPAQUE) || (this.type == OBJECTID))
+            // OBJECTID is converted here from the OID array.
+            if (this.type == OBJECTID)
             {
                 if (this.mOidValue != null)
                 { return this.OidToString(); }
