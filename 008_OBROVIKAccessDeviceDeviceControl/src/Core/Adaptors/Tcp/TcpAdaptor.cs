@@ -114,6 +114,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp
                 CloseSocket();
                 return (TcpData.TCP_UNKNOWNERROR);
             }
+            catch (AggregateException ex)
+            {
+                logger.LogError("Connect(): Exception caught:", ex);
+                CloseSocket();
+                return (TcpData.TCP_UNKNOWNERROR);
+            }
 
             return (TcpData.TCP_SUCCESS);
 
@@ -277,10 +283,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp
                     }
                     catch (IOException ex)
                     {
-                        logger.LogError("WriteRead(): IOException caught: ", ex);
-                        resultant.ErrorStatus = TcpData.TCP_UNKNOWNERROR;
-                        CloseSocket();
-                        return resultant;
+                        if (results.Length == 0)
+                        {
+                            logger.LogError("WriteRead(): IOException caught: ", ex);
+                            resultant.ErrorStatus = TcpData.TCP_UNKNOWNERROR;
+                            CloseSocket();
+                            return resultant;
+                        }
+                        rawresults = results.ToString().Trim();
                     }
 
                     resultant.Data = rawresults;
