@@ -51,6 +51,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp
             : base(address)
         {
             this.port = port;
+            timeout = 60000;
         }
 
         /// <summary>
@@ -75,6 +76,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp
             : base((string)tcpParams["address"])
         {
 
+            port = 9100;
+            timeout = 60000;
             object obj = tcpParams[TCP_TIMEOUT];
             if (obj != null)
             {
