@@ -36,7 +36,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Tcp
             port = portNum;
 
             // Get target timeout
-            long timeoutNum = (long)targetinfo["tcp-timeout"];
+            long timeoutNum = System.Convert.ToInt64(targetinfo["tcp-timeout"]);
             timeout = timeoutNum;
         }
 
