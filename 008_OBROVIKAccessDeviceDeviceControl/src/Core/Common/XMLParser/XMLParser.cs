@@ -44,7 +44,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Common.XMLParser
             var xmlReaderSetting = new System.Xml.XmlReaderSettings();
             xmlReaderSetting.DtdProcessing = System.Xml.DtdProcessing.Ignore;
             // The argument is read as a URI or file path, not as XML text.
-            XmlReader reader = System.Xml.XmlReader.Create(url, xmlReaderSetting);
+            using (XmlReader reader = System.Xml.XmlReader.Create(url, xmlReaderSetting))
+            {
             // Only element starts, element ends and text reach the handler; attributes, CDATA and
             // whitespace nodes are passed over.
             while (reader.Read())
@@ -64,7 +65,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Common.XMLParser
                         break;
                 }
             }
-            // The reader is never disposed here, so the underlying stream stays open.
+            }
+            // The reader is disposed on leaving the block above, which closes the underlying stream.
             return handler.GetResult();
         }
     }
