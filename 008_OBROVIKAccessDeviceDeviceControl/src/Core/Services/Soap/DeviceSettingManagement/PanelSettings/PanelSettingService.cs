@@ -124,7 +124,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
         public update_panel_programResponse update_panel_program([XmlElementAttribute(Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/setting/panel_setting")] update_panel_programRequest update_panel_programRequest)
         {
             SoapRequest request = new SoapRequest(prefix, "update_panel_program", @namespace, UserToken.token);
-            request.addParam(prefix, @namespace, "update_panel_program", update_panel_programRequest.information);
+            request.addParam(prefix, @namespace, "information", update_panel_programRequest.information);
             return (update_panel_programResponse)Invoke(request, typeof(update_panel_programResponse));
         }
 
@@ -247,8 +247,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSetting
             SoapRequest request = new SoapRequest(prefix, "delete_workflow_information", @namespace, UserToken.token);
             foreach (WORKFLOW_IDENTIFICATION_INFORMATION_ENTRY entry in delete_workflow_informationRequest)
             {
-                request.addParam(prefix, @namespace, "identification", entry.id);
-                request.addParam(prefix, @namespace, "information", entry.password);
+                request.addParam(prefix, @namespace, "id", entry.id);
+                request.addParam(prefix, @namespace, "password", entry.password);
             }
             return (delete_workflow_informationResponse)Invoke(request, typeof(delete_workflow_informationResponse));
         }
