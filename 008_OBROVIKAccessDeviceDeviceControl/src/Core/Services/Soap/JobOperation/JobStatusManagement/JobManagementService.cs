@@ -13,7 +13,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.JobOperation.
 
         public USERTOKEN_ENTRY UserToken { get; set; }
 
-        public JobManagementService() : base("http://127.0.0.1:9090/ws/km-wsdl/log/job_management") {
+        public JobManagementService() : base("http://127.0.0.1:9090/ws/km-wsdl/job/job_management") {
         }
 
         [return: System.Xml.Serialization.XmlElementAttribute("get_service_informationResponse", Namespace = "http://www.jalrovikmita.com/ws/km-wsdl/job/job_management")]
