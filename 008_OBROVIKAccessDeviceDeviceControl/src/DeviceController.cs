@@ -224,7 +224,7 @@ namespace OBROVIK.AccessDevice.DeviceController
             
 			// The brand read from the device must match a table key exactly, since the default
 			// Hashtable comparison is case-sensitive.
-			bool isBrandFound = models.ContainsKey(deviceBrandName);
+			bool isBrandFound = deviceBrandName != null && models.ContainsKey(deviceBrandName);
 
 			if (isBrandFound)
 			{
@@ -560,6 +560,11 @@ namespace OBROVIK.AccessDevice.DeviceController
 					// When additionalParams is given, it must hold every key of props, because a
 					// missing key throws KeyNotFoundException.
 					controller = this.ChooseController(entry.Key, additionalParams[entry.Key]);
+				}
+
+				if (controller == null)
+				{
+					continue;
 				}
 
 				if (!devices.ContainsKey(controller))
