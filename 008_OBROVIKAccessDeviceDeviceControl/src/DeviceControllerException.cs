@@ -16,8 +16,8 @@ namespace OBROVIK.AccessDevice.DeviceController
         private string cause = string.Empty;
         /// <summary>
         /// Backs the Message property declared with new, which hides Exception.Message instead of
-        /// overriding it. The constructor message is not copied here. Read through this type,
-        /// Message stays empty until set. Code holding an Exception reference, such as
+        /// overriding it. The constructor message is copied here. Read through this type,
+        /// Message returns that text until set. Code holding an Exception reference, such as
         /// GetErrorString, sees the constructor text.
         /// </summary>
         private string message = string.Empty;
@@ -37,6 +37,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         public DeviceControllerException(string message)
             : base(message)
         {
+            this.message = message ?? string.Empty;
         }
 
         /// <summary>
@@ -49,6 +50,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         public DeviceControllerException(string message, Exception cause)
             : base(message, cause)
         {
+            this.message = message ?? string.Empty;
         }
 
         /// <summary>
