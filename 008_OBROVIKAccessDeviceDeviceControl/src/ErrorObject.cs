@@ -260,9 +260,9 @@ namespace OBROVIK.AccessDevice.DeviceController
 		/// <param name="type"> 設定するエラーの理由</param>
 		public virtual void setType(int type)
 		{
-			// Does not recompute the code, so a nonzero code keeps its old type bits until Value
-			// is set.
+			// Recomputes the code so that it carries the new type bits.
 			this.type = (sbyte)type;
+			calcCode();
 		}
 	}
 }
