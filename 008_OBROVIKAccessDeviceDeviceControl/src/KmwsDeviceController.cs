@@ -1607,7 +1607,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                     // the closest level wins.
                     bool methodSupported = false;
 
-                    if (methodList[i].Attributes.GetNamedItem("support-property-id") != null)
+                    if (methodList[i].Attributes?.GetNamedItem("support-property-id") != null)
                     {
                         try
                         {
@@ -1852,7 +1852,7 @@ namespace OBROVIK.AccessDevice.DeviceController
 
                 if (validatorValueNode == null || string.IsNullOrEmpty(validatorValueNode.Value))
                 {
-                    return null;
+                    return kmwsProperty;
                 }
 
                 // Validator names in the map are relative to this namespace. An unknown name
@@ -1866,14 +1866,14 @@ namespace OBROVIK.AccessDevice.DeviceController
                 if (type == null)
                 {
                     logger.LogError("LoadSupportedParametersValidator: Can't find validator type '{0}'", parameterValidator);
-                    return null;
+                    return kmwsProperty;
                 }
 
                 ISupportedParameteValidator validator = Activator.CreateInstance(type) as ISupportedParameteValidator;
 
                 if (validator == null)
                 {
-                    return null;
+                    return kmwsProperty;
                 }
 
 
@@ -2000,7 +2000,7 @@ namespace OBROVIK.AccessDevice.DeviceController
             int counter = 0;
             foreach (object obj in props.Values)
             {
-                logger.LogTrace("SetSection: Props[{0}] hashCode = '{1}'", counter++, obj.GetHashCode());
+                logger.LogTrace("SetSection: Props[{0}] hashCode = '{1}'", counter++, obj?.GetHashCode());
             }
 
             string op = "set_" + method;
