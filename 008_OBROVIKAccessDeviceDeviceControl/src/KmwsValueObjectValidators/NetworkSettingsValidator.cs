@@ -61,7 +61,7 @@ namespace OBROVIK.AccessDevice.DeviceController.KmwsValueObjectValidators
                             skippedProperties.Add((int)DevicePropertyKm.SubNetMask);
 
                             ipv4.default_gateway = null;
-                            skippedProperties.Add((int)DevicePropertyKm.WINSServers);
+                            skippedProperties.Add((int)DevicePropertyKm.DefaultGatewayAddress);
 
                             ipv4.domain_name = null;
                             skippedProperties.Add((int)DevicePropertyKm.Domain);
