@@ -366,14 +366,14 @@ namespace OBROVIK.AccessDevice.DeviceController
 				
 				cache = null;
 
-				iter = moCacheTable.Keys.GetEnumerator();
+				iter = new ArrayList(moCacheTable.Keys).GetEnumerator();
 				while (iter.MoveNext())
 				{
 					attrid = (string) iter.Current;
 					cache = (MOClassCache) moCacheTable[attrid];
-					// Caches are matched on MOID against motype, and each matching cache is
+					// Caches are matched on MOType against motype, and each matching cache is
 					// removed from the table before it is cleared.
-					if (motype.Equals(cache.MOID))
+					if ((cache != null) && motype.Equals(cache.MOType))
 					{
 						moCacheTable.Remove(attrid);
 						cache.clear();
