@@ -73,7 +73,15 @@ namespace OBROVIK.AccessDevice.DeviceController
 						// Instance again on the same thread, and because the lock is reentrant
 						// that call returns this object instead of building a second one.
 						instance = new Mib();
-						instance.init();
+						try
+						{
+							instance.init();
+						}
+						catch
+						{
+							instance = null;
+							throw;
+						}
 					}
 					return instance;
 				}
