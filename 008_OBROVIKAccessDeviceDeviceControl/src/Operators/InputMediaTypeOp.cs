@@ -283,6 +283,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
                     inputModelName.SetAdaptor(this.adaptor);
                     inputModelName.SetTarget(this.target);
                     RequestResult listInputName = inputModelName.GetProperty(idparam);
+                    if (listInputName != null && listInputName.isError())
+                    {
+                        return listInputName;
+                    }
+                    if (listInputName == null || listInputName.VectorValue == null)
+                    {
+                        return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+                    }
                     if (!this.IsSupportedMediaTypeForSet(listInputName.VectorValue, value))
                     {
                         err = new ErrorResult(Operator_Fields.OP_NOT_SUPPORTED);
