@@ -70,6 +70,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 
             RequestResult result = null;
 
+            containsIndex = false;
             // idparam must be a Hashtable or null; any other type throws InvalidCastException.
             if (null != idparam && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
             {
