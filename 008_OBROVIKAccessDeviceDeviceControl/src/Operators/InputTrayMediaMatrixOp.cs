@@ -50,8 +50,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
                     ArrayList re = new ArrayList();
                     Dictionary<int, string> dic = new Dictionary<int, string>();
                     // Each UTF-8 byte of the returned string is one media type code. Codes absent
-                    // from MediaNameOp.TypeValues are dropped. A repeated code throws from
-                    // dic.Add.
+                    // from MediaNameOp.TypeValues are dropped. A repeated code keeps a single
+                    // dictionary entry.
                     byte[] dt = Encoding.UTF8.GetBytes(comp2);
 
                     StringBuilder sb = new StringBuilder("InputTrayMediaMatrixOp.GetProperty(): byteIndex:", 100);
@@ -80,7 +80,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
                         if (MediaNameOp.TypeValues.ContainsKey((int)d))
                         {
                             re.Add(MediaNameOp.TypeValues[(int)d]);
-                            dic.Add((int)d, MediaNameOp.TypeValues[(int)d]);
+                            dic[(int)d] = MediaNameOp.TypeValues[(int)d];
                         }
                     }
 
