@@ -143,10 +143,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			case 1:
 			case 2:
 				logger.LogTrace("TonerCurrentLevelOp.GetProperty(): For logic type '{0}'", logicType);
-				if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
-				{
-					_containsIndex = true;
-				}
+				_containsIndex = idparam != null && ((Hashtable)idparam).ContainsKey("index");
 				_cxDataArray = new ContextData[_keyArray.Length];
 				// The three tables are read in order, and the first error stops the request. Table
 				// 0 must be read first, because its SubList becomes the result index.
