@@ -23,9 +23,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		public override RequestResult GetProperty(object idparam)
 		{
 			Hashtable hashtable = idparam as Hashtable;
-			// This subtraction changes the field itself, so each call moves propID down by another
-			// 1048576. Example: 1048676 becomes 100 on the first call.
-			propID -= 1048576;
+			// This subtraction works on a local copy, so the stored field keeps its value across calls.
+			// Example: 1048676 becomes 100.
+			int propID = this.propID - 1048576;
 			string text;
 			UiModelHandler uiModelHandler = UiModelHandler.getUiModelHandler();
 			// For "multiset", ReadWrite from either source outranks ReadOnly. If neither source
