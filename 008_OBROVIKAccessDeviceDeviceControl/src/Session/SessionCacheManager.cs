@@ -119,9 +119,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Session
             SessionRecord rec = SessionRecord.Empty;
             try
             {
-                if (SessionExists(address))
+                lock (_sync)
                 {
-                    rec = _sessions[address];
+                    if (SessionExists(address))
+                    {
+                        rec = _sessions[address];
+                    }
                 }
             }
             catch (Exception e)
@@ -172,7 +175,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Session
         /// </summary>
         public void DestroyExpiredSessions(bool onlyValid)
         {
-            List<string> sessionIds = _sessions.Keys.ToList();
+            List<string> sessionIds;
+            lock (_sync)
+            {
+                sessionIds = _sessions.Keys.ToList();
+            }
             foreach (string id in sessionIds)
             {
                 // The entry may already be gone since the key snapshot was taken.
@@ -198,7 +205,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Session
 
         public bool SessionExists(string address)
         {
-            return _sessions.ContainsKey(address);
+            lock (_sync)
+            {
+                return _sessions.ContainsKey(address);
+            }
         }
 
         /// <summary>
@@ -227,7 +237,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Session
         /// </summary>
         public void RefreshCache()
         {
-            List<string> sessionIds = _sessions.Keys.ToList();
+            List<string> sessionIds;
+            lock (_sync)
+            {
+                sessionIds = _sessions.Keys.ToList();
+            }
             foreach (string id in sessionIds)
             {
                 SessionRecord rec = GetSession(id);
@@ -247,7 +261,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Session
         /// </summary>
         public void RefreshSessionStates()
         {
-            List<string> sessionIds = _sessions.Keys.ToList();
+            List<string> sessionIds;
+            lock (_sync)
+            {
+                sessionIds = _sessions.Keys.ToList();
+            }
             foreach (string id in sessionIds)
             {
                 if (!SessionExists(id))
