@@ -89,13 +89,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Session
         /// </summary>
         public static SessionRecord CreateSession(string token, EncodingType encodingType, uint retries = LoginRetries)
         {
-            return CreateSession(token, encodingType, string.Empty, string.Empty, LoginRetries);
+            return CreateSession(token, encodingType, string.Empty, string.Empty, retries);
         }
 
         public static SessionRecord CreateSession(string token, EncodingType encodingType, string userName, string userPassord, uint retries = LoginRetries)
         {
             TokenRecord tokenRecord = TokenRecord.Create(token, encodingType);
-            return new SessionRecord(tokenRecord, userName, userPassord, LoginRetries);
+            return new SessionRecord(tokenRecord, userName, userPassord, retries);
         }
 
         /// <summary>
