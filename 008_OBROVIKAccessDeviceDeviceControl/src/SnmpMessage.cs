@@ -110,9 +110,9 @@ namespace OBROVIK.AccessDevice.DeviceController
 		
 		public virtual bool isOutofTable(string oid)
 		{
-			// An OID that does not start with this key lies outside the table, which tells a walk
-			// to stop.
-			return !oid.StartsWith(key );
+			// An OID that is not this key and does not start with this key and a dot lies outside
+			// the table, which tells a walk to stop.
+			return !(oid == key || oid.StartsWith(key + "."));
 		}
 		
 		/// <summary>
