@@ -108,9 +108,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
         }
 
         /// <summary>
-        /// Polynomial hash over the flags in a fixed order, which differs from declaration order
-        /// but must stay the same between calls. With all flags null the result is 31^8, which is
-        /// past the int range, so the value wraps.
+        /// Returns a constant, because Equals lets an unset flag match any value, so no flag
+        /// may change the hash.
         /// </summary>
         public override int GetHashCode()
         {
@@ -124,7 +123,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
             hashCode = prime*hashCode + (FullWasteTonerBox == null ? 0 : FullWasteTonerBox.GetHashCode());
             hashCode = prime*hashCode + (LowToner == null ? 0 : LowToner.GetHashCode());
             hashCode = prime*hashCode + (PaperJam == null ? 0 : PaperJam.GetHashCode());
-            return hashCode;
+            return 1;
         }
 
         public override string ToString()
