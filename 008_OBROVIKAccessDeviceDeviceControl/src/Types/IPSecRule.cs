@@ -189,6 +189,17 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
             //cấu trúc đầy đủ
             if (arr1.Length == 8)
             {
+                if (arr.Length != 8)
+                {
+                    return CompareIPv6Logic(dv_ipv6, pv_ipv6);
+                }
+                for (int k = 0; k < 8; k++)
+                {
+                    if (arr1[k].TrimStart('0').ToLower() != arr[k].TrimStart('0').ToLower())
+                    {
+                        return false;
+                    }
+                }
                 return true;
             }
             bool prefixEmpty = false;//bỏ qua prefix đầu tiên là rỗng
@@ -216,12 +227,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
                     // and a pv run of 5. The shorter dv run is allowed, and the final "1" fields
                     // are then compared.
                     int countj = 0, counti = 0;
-                    while (arr1[j] == "" || arr1[j] == "0")
+                    while (j < arr1.Length && (arr1[j] == "" || arr1[j] == "0"))
                     {
                         j++;
                         counti++;
                     }
-                    while (arr2[i] == "")
+                    while (i < arr2.Length && arr2[i] == "")
                     {
                         i++;
                         countj++;
