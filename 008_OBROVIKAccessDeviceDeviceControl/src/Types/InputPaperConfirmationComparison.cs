@@ -51,7 +51,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
                         break;
                     }
 
-                    if (!tempValue.Paperconfirmation.Equals(pvList[i].Paperconfirmation))
+                    if (!string.Equals(tempValue.Paperconfirmation, pvList[i].Paperconfirmation))
                     {
                         result = false;
                         break;
