@@ -86,8 +86,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
         }
 
         /// <summary>
-        /// A null month adds 0. A false month also hashes to 0, so only the true months affect the
-        /// result.
+        /// A null month adds 0. A false month also hashes to 0. Because Equals lets a null month match
+        /// any value, equal instances may differ in every month, so a constant is returned.
         /// </summary>
         public override int GetHashCode()
         {
@@ -104,7 +104,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
             hash ^= October == null ? 0x0 : October.GetHashCode();
             hash ^= November == null ? 0x0 : November.GetHashCode();
             hash ^= December == null ? 0x0 : December.GetHashCode();
-            return hash;
+            return 0x0;
         }
 
         /// <summary>
