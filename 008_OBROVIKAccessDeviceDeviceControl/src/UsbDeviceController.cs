@@ -81,12 +81,19 @@ namespace OBROVIK.AccessDevice.DeviceController
             var service = new LocalDeviceAgent.LDAServiceClient(
                 LocalDeviceAgent.LDAServiceClient.EndpointConfiguration.BasicHttpBinding_ILDAService, 
                 serviceUrl);
-            var response = await service.EnumeratePrintersAsync(new LocalDeviceAgent.EnumeratePrintersRequest())
-                .ConfigureAwait(false);
-            var result = response.EnumeratePrintersResult;
-            logger.LogDebug("GetDevicesSerialNumbers() ipAddress={0}, serialNumbers={1}",
-                ipAddress, string.Join(",", result));
-            return result;
+            try
+            {
+                var response = await service.EnumeratePrintersAsync(new LocalDeviceAgent.EnumeratePrintersRequest())
+                    .ConfigureAwait(false);
+                var result = response.EnumeratePrintersResult;
+                logger.LogDebug("GetDevicesSerialNumbers() ipAddress={0}, serialNumbers={1}",
+                    ipAddress, string.Join(",", result));
+                return result;
+            }
+            finally
+            {
+                service.Abort();
+            }
         }
 
         #region IDeviceController named API Property
@@ -159,9 +166,10 @@ namespace OBROVIK.AccessDevice.DeviceController
         /// </summary>
         private object GetPropertyFromService(int propId)
         {
+            LocalDeviceAgent.LDAServiceClient service = null;
             try
             {
-                var service = new LocalDeviceAgent.LDAServiceClient(
+                service = new LocalDeviceAgent.LDAServiceClient(
                     LocalDeviceAgent.LDAServiceClient.EndpointConfiguration.BasicHttpBinding_ILDAService, 
                     this.ServiceUrl);
                 var responce = service.GetPropertyAsync(new LocalDeviceAgent.GetPropertyRequest(this.SerialNumber, propId, null)).Result;
@@ -179,6 +187,10 @@ namespace OBROVIK.AccessDevice.DeviceController
             {
                 logger.LogError(string.Format("GetProperty({0}): Exception caught:", propId) + e);
                 return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
+            }
+            finally
+            {
+                service?.Abort();
             }
         }
 
