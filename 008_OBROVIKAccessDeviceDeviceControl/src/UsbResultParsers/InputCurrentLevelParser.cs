@@ -9,8 +9,8 @@ namespace OBROVIK.AccessDevice.DeviceController.UsbResultParsers
 
         /// <summary>
         /// Numeric items are kept as is. Other maps to -1, Unknown to -2, Not empty to -3 and Empty
-        /// to 0. Unrecognised items are dropped, so "50;Unknown;x;Empty" gives [50,-2,0]. Positions
-        /// then no longer line up with the reply's items.
+        /// to 0. Unrecognised items map to -2 as well, so "50;Unknown;x;Empty" gives [50,-2,-2,0].
+        /// Positions line up with the reply's items.
         /// </summary>
         public override RequestResult Parse(string usbResult)
         {
@@ -41,6 +41,10 @@ namespace OBROVIK.AccessDevice.DeviceController.UsbResultParsers
                 else if (str == "Empty")
                 {
                     arryaList.Add(0);
+                }
+                else
+                {
+                    arryaList.Add(-2);
                 }
             }
             return new RequestResult(arryaList);
