@@ -32,9 +32,8 @@ namespace OBROVIK.AccessDevice.DeviceRegistration.Strategies.Proxy
                 var postOk = CommandCenterHttpClient.TryOkPost(requestUrl, BuildRequestParameters(request), out var response);
                 _logger.Value.LogDebug($"SetProxy(): Device:{Device.Id}, url={requestUrl}, postOk={postOk}, response.Headers.ETag.Tag={response?.Headers?.ETag?.Tag}");
                 // Success is recognised only when the response ETag names the form's success page;
-                // a missing ETag here would throw a NullReferenceException rather than fall
-                // through to the next form.
-                if (postOk && response.Headers.ETag.Tag.Contains(request.SuccessFile))
+                // a missing ETag falls through to the next form.
+                if (postOk && response?.Headers?.ETag?.Tag?.Contains(request.SuccessFile) == true)
                 {
                     _logger.Value.LogDebug($"SetProxy(): Device:{Device.Id}, url={requestUrl}, return success");
                     return;
