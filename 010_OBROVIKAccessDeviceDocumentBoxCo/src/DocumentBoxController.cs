@@ -502,7 +502,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                         break;
                 }
 
-                foreach (AVAILABLE_BOX_TYPE available_box_typein in available_box_type)
+                foreach (AVAILABLE_BOX_TYPE available_box_typein in available_box_type ?? new AVAILABLE_BOX_TYPE[0])
                 {
                     if (!available_box_typein.ToString().Equals("NONE"))
                     {
@@ -2571,7 +2571,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                         position = position + (bytePoint * (long)Math.Pow(256, (double)i));
                                     }
 
-                                    restNo = position;
+                                    restNo = 0;
                                     position = reader.Seek(position, SeekOrigin.Begin);
 
                                     position = reader.Read(shortByte, 0, 2);
@@ -2653,7 +2653,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                         reader.Seek((long)jpegOffset, SeekOrigin.Begin);
                                         reader.Read(tagData, 0, jpegLength);
                                         StreamWriter fileWriter = new StreamWriter((new FileStream(
-                                            DownloadPath + strpageno + ".jpg", FileMode.OpenOrCreate)));
+                                            DownloadPath + strpageno + ".jpg", FileMode.Create)));
                                         fileWriter.BaseStream.Write(tagData, 0, tagData.Length);
                                         fileWriter.Dispose();
                                         DownloadFileValue tmp = new DownloadFileValue();
@@ -2680,7 +2680,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                 {
                                     DownloadPath = DownloadPath.Remove(DownloadPath.Length - fileExt.Length, fileExt.Length);
                                 }
-                                StreamWriter fileWriter = new StreamWriter((new FileStream(DownloadPath + fileExt, FileMode.OpenOrCreate)));
+                                StreamWriter fileWriter = new StreamWriter((new FileStream(DownloadPath + fileExt, FileMode.Create)));
                                 byte[] fileBytes = new byte[reader.Length];
                                 reader.Seek(0L, SeekOrigin.Begin);
                                 reader.Read(fileBytes, 0, (int)reader.Length);
@@ -2899,7 +2899,8 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                 if (this.downloadStatus == DLStatus.Canceling)
                 {
                     this.downloadStatus = DLStatus.None;
-                    break;
+                    em.RemoveHandler(SoapResponseParser.FileStoreCompletedEvent, fileStoredEventHandler);
+                    return StoredDataSoap.RESULT_CODE_TYPE.ERROR_INVALID_OPERATION;
                 }
             }
             while (start_downloading_dataResponse.result == StoredDataSoap.RESULT_CODE_TYPE.BUSY);
@@ -2945,12 +2946,12 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
             {
                 string filePath = Encoding.UTF8.GetString(start_downloading_dataResponse.data.binary_data.Value);
                 FileInfo oFileInfo = new FileInfo(filePath);
-                oFileInfo.CopyTo(currentFilePath);
+                oFileInfo.CopyTo(currentFilePath, true);
                 File.Delete(filePath);
             }
             catch (Exception)
             {
-                StreamWriter fileWriter = new StreamWriter((new FileStream(currentFilePath, FileMode.OpenOrCreate)));
+                StreamWriter fileWriter = new StreamWriter((new FileStream(currentFilePath, FileMode.Create)));
                 fileWriter.BaseStream.Write(start_downloading_dataResponse.data.binary_data.Value, 0, start_downloading_dataResponse.data.binary_data.Value.Length);
                 fileWriter.Dispose();
             }
@@ -3600,7 +3601,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                     {
                                         string thumbFilePath = Encoding.UTF8.GetString(thumbnail_data.binary_data.Value);
                                         FileInfo thumbFileInfo = new FileInfo(thumbFilePath);
-                                        thumbFileInfo.CopyTo(thumbnailPath);
+                                        thumbFileInfo.CopyTo(thumbnailPath, true);
                                         File.Delete(thumbFilePath);
                                     }
                                     catch (Exception)
@@ -3653,7 +3654,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                                     {
                                         string thumbFilePath = Encoding.UTF8.GetString(thumbnail_data.binary_data.Value);
                                         FileInfo thumbFileInfo = new FileInfo(thumbFilePath);
-                                        thumbFileInfo.CopyTo(thumbnailPath);
+                                        thumbFileInfo.CopyTo(thumbnailPath, true);
                                         File.Delete(thumbFilePath);
                                     }
                                     catch (Exception)
@@ -3900,7 +3901,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                             {
                                 string thumbFilePath = Encoding.UTF8.GetString(get_document_previewResponse.preview_data.binary_data.Value);
                                 FileInfo thumbFileInfo = new FileInfo(thumbFilePath);
-                                thumbFileInfo.CopyTo(previewImagePath);
+                                thumbFileInfo.CopyTo(previewImagePath, true);
                                 File.Delete(thumbFilePath);
                             }
                             catch (Exception)
@@ -3953,7 +3954,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                             {
                                 string thumbFilePath = Encoding.UTF8.GetString(get_pollingbox_document_previewResponse.preview_data.binary_data.Value);
                                 FileInfo thumbFileInfo = new FileInfo(thumbFilePath);
-                                thumbFileInfo.CopyTo(pollingImagePath);
+                                thumbFileInfo.CopyTo(pollingImagePath, true);
                                 File.Delete(thumbFilePath);
                             }
                             catch (Exception)
