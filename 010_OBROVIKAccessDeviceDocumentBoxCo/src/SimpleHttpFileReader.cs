@@ -35,6 +35,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                 int byteSum = 0;
                 int contentLen = 0;
                 bool hasReadHttpHeader = false;
+                string headerText = "";
 
                 bbb = new Byte[100000];
 
@@ -46,20 +47,33 @@ namespace OBROVIK.AccessDevice.DocumentBoxController
                     int httpHeaderLen = 0;
                     if (!hasReadHttpHeader)
                     {
-                        string headerandfile = System.Text.Encoding.UTF8.GetString(bbb, 0, recLenth);
+                        int prevHeaderLen = headerText.Length;
+                        headerText += System.Text.Encoding.UTF8.GetString(bbb, 0, recLenth);
+                        string headerandfile = headerText;
                         if (headerandfile.IndexOf("\r\n\r\n") != -1)
                         {
                             // The header length includes the four-character blank line. For
                             // example, a blank line found at index 120 gives 124 to skip in the
                             // first chunk.
-                            httpHeaderLen = headerandfile.IndexOf("\r\n\r\n") + 4;
+                            httpHeaderLen = headerandfile.IndexOf("\r\n\r\n") + 4 - prevHeaderLen;
                             recLenth -= httpHeaderLen;
 
-                            int startindex = headerandfile.IndexOf(CONTENT_LENGTH);
-                            int endindex = headerandfile.IndexOf("\r\n", startindex);
-                            contentLen = int.Parse(headerandfile.Substring(startindex + CONTENT_LENGTH.Length, endindex - startindex - CONTENT_LENGTH.Length));
+                            int startindex = headerandfile.IndexOf(CONTENT_LENGTH, 0, headerandfile.IndexOf("\r\n\r\n") + 2, StringComparison.OrdinalIgnoreCase);
+                            if (startindex != -1)
+                            {
+                                int endindex = headerandfile.IndexOf("\r\n", startindex);
+                                contentLen = int.Parse(headerandfile.Substring(startindex + CONTENT_LENGTH.Length, endindex - startindex - CONTENT_LENGTH.Length));
+                            }
+                            else
+                            {
+                                contentLen = -1;
+                            }
 
                             hasReadHttpHeader = true;
+                        }
+                        else
+                        {
+                            continue;
                         }
                     }
                     ms.Write(bbb, httpHeaderLen, recLenth);
