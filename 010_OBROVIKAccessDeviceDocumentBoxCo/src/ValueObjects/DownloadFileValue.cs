@@ -61,7 +61,7 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
         /// Compares only the document name and file path, so entries from different boxes can be
         /// equal. A null argument throws NullReferenceException.
         /// </summary>
-        public bool Equals(Object o)
+        public override bool Equals(Object o)
         {
             if (o.GetType().Equals(this.GetType()))
             {
@@ -70,6 +70,12 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                         && obj.filePath.Equals(this.filePath));
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return (documentName == null ? 0 : documentName.GetHashCode())
+                   ^ (filePath == null ? 0 : filePath.GetHashCode());
         }
     }
 }
