@@ -316,10 +316,10 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
         {
             string status;
 
-            // Both values start at -1 so that a missing reply leaves them at a sentinel;
-            // GetStatusString treats any detectedErrorState of zero or below as "no error" and
-            // then looks only at printerStatus.
-            sbyte detectedErrorState = -1;
+            // The error state starts at 0 and the printer status at -1, so a missing reply leaves
+            // them at a sentinel; GetStatusString treats a detectedErrorState of zero as
+            // "no error" and then looks only at printerStatus.
+            sbyte detectedErrorState = 0;
             sbyte printerStatus = -1;
             Dictionary<string, string> oidDictionary = ModelHandler.Instance.OidsDictionary;
             SnmpTarget target = new SnmpTarget(parameters.ToHashtable());
@@ -329,7 +329,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
             try
             {
                 SnmpData data = GetSnmpAdaptor().SendGetNext(target, oid00);
-                // A null reply is not treated as failure here; it falls through with the -1
+                // A null reply is not treated as failure here; it falls through with the zero
                 // sentinel still in place, and the status query still runs.
                 if (data != null)
                 {
@@ -340,10 +340,9 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
                         // see bits 0x01 to 0x80 of that byte and any further octets are ignored.
                         if (value.Octet.Length != 0)
                         {
-                            // Convert.ToSByte on a byte above 127 throws OverflowException, which
-                            // the catch below turns into a null status instead of letting it
-                            // escape.
-                            detectedErrorState = Convert.ToSByte(value.Octet[0]);
+                            // The byte is reinterpreted as an sbyte, so a byte above 127 becomes
+                            // negative and keeps all of its bits.
+                            detectedErrorState = unchecked((sbyte)value.Octet[0]);
                         }
                     }
                     else
@@ -1031,10 +1030,9 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
         private static string GetStatusString(sbyte detectedErrorState, sbyte printerStatus)
         {
             String result;
-            // An sbyte with the top bit set is negative, so this branch is skipped when 0x80 is
-            // set. That means the 0x80 test below is never reached, and an error byte with that
-            // bit set is reported through printerStatus instead.
-            if (detectedErrorState > 0)
+            // An sbyte with the top bit set is negative, so any non-zero value enters this
+            // branch, and the 0x80 test below can be reached.
+            if (detectedErrorState != 0)
             {
                 // The order of these tests sets the priority when several bits are set at once:
                 // jam, cover, add toner, add paper, attention, low toner, low paper, offline.
@@ -1073,8 +1071,8 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
                 }
                 else
                 {
-                    // A positive byte is non-zero, so at least one of the eight tested bits is
-                    // always set, and this branch cannot be reached.
+                    // A non-zero byte has at least one of the eight tested bits set, so this
+                    // branch cannot be reached.
                     result = STATUS_UNKNOWN;
                 }
             }
