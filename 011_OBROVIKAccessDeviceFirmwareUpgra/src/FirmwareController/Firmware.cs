@@ -87,7 +87,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController
                     var nullEnd = 123;
 
                     // search until 0x05 or 0x0B (to find where the version starts)
-                    for (; nullEnd < 1024; nullEnd++)
+                    for (; nullEnd < Math.Min(1024, data.Length); nullEnd++)
                     {
                         if (data[nullEnd] == 0x05 || data[nullEnd] == 0x0B)
                             break;
@@ -99,11 +99,11 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController
 
                     // Skip the separator byte so the version starts on the character right after
                     // it.
-                    nullEnd++;
+                    nullEnd = Math.Min(nullEnd + 1, data.Length);
                     var versionStart = nullEnd;
 
                     // search until NUL (to find the end of the version)
-                    for (; nullEnd < 1024; nullEnd++)
+                    for (; nullEnd < Math.Min(1024, data.Length); nullEnd++)
                     {
                         if (data[nullEnd] == 0x00)
                             break;
@@ -405,13 +405,15 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController
                                         {
                                             versionTotal = versionTotal + ver + ":";
                                             categoryTotal = categoryTotal + category + ":";
-
-                                            i = tdata.IndexOf(verKeyWord, i + 1);
-                                            tstr = tdata.Substring(i + verKeyWord.Length).Trim();
-                                            if (tstr.Substring(0, 1).Equals("_"))
-                                                tstr = tstr.Substring(3).Trim();
-                                            ver = tstr.Substring(0, 16).Trim();
                                         }
+
+                                        i = tdata.IndexOf(verKeyWord, i + 1);
+                                        if (i < 0)
+                                            break;
+                                        tstr = tdata.Substring(i + verKeyWord.Length).Trim();
+                                        if (tstr.Substring(0, 1).Equals("_"))
+                                            tstr = tstr.Substring(3).Trim();
+                                        ver = tstr.Substring(0, 16).Trim();
                                     }
 
                                     if (versionTotal.Length > 0)
