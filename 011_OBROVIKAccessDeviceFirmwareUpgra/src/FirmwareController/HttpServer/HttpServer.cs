@@ -54,7 +54,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Http
         /// <returns>is running</returns>
         public bool Ping()
         {
-            return listener?.Connected ?? false;
+            return listener?.IsBound ?? false;
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Http
                     #region AUTOBIND
 
                     IPAddress destination = null;
-                    if (!target.Equals(IPAddress.Loopback))
+                    if (target != null && !target.Equals(IPAddress.Loopback))
                     {
                         try
                         {
@@ -174,7 +174,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Http
                     }
 
                     // Unable to bind to correct local IP address of local machine.
-                    if (listener.Connected)
+                    if (!listener.IsBound)
                     {
                         Log("Cannot bound to any available IP Address of local machine.");
                         shutdown = true;
@@ -186,7 +186,10 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Http
                 {
                     // USER EXPLICITLY DEFINE the IP ADDRESS. WE HAVE TO TRUST HIM
                     var bindingParams = new IPEndPoint(IPAddress.Parse(parameters.Address), parameters.Port);
-                    BindSocket(bindingParams);
+                    if (!BindSocket(bindingParams))
+                    {
+                        shutdown = true;
+                    }
                 }
             }
 
