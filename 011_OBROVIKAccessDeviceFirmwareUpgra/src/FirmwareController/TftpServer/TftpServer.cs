@@ -75,6 +75,8 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
         /// </summary>
         private Dictionary<IPEndPoint /* clientEndpoint */, ClientContext /* worker thread */> clients;
 
+        private readonly object clientsLock = new object();
+
         /// <summary>
         /// TFTP server constructor
         /// </summary>
@@ -145,7 +147,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
                 if (parameters.Address.Equals("localhost"))
                 {
                     IPAddress bestAddress = null;
-                    if (!target.Equals(IPAddress.Loopback))
+                    if (target != null && !target.Equals(IPAddress.Loopback))
                     {
                         try
                         {
@@ -276,9 +278,12 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
             {
                 var clientContext = obj as ClientContext;
                 log.LogDebug("TftpServer.ProcessReadRequest()");
-                if (clients.ContainsKey(clientContext.clientEndpoint))
+                lock (clientsLock)
                 {
-                    return;
+                    if (clients.ContainsKey(clientContext.clientEndpoint))
+                    {
+                        return;
+                    }
                 }
 
                 var requestedFile =
@@ -318,7 +323,15 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
                         return;
                     }
 
-                    clients[clientContext.clientEndpoint] = clientContext;
+                    lock (clientsLock)
+                    {
+                        if (clients.ContainsKey(clientContext.clientEndpoint))
+                        {
+                            return;
+                        }
+
+                        clients[clientContext.clientEndpoint] = clientContext;
+                    }
                     log.LogDebug("TftpServer.ProcessReadRequest() Start sending file " + fileName + " to client " + clientContext.clientEndpoint + " using " + mode);
                     ProcessDataTransmission(clientContext);
                     return;
@@ -358,7 +371,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
                                      client.clientEndpoint + " and stop processing it.");
                         ffBytes = GetErrorPacket(ErrorCode.Not_defined, "Timeout expired.");
                         socket.SendTo(ffBytes, SocketFlags.None, client.clientEndpoint);
-                        clients.Remove(client.clientEndpoint);
+                        RemoveClient(client.clientEndpoint);
                         return;
                     }
 
@@ -381,7 +394,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
                             log.LogDebug("TftpServer.ProcessReadRequest() Client " + client.clientEndpoint +
                                          " returned error code " + (int) errorCode + " with message \"" +
                                          errorMessage + "\". Stop processing it.");
-                            clients.Remove(client.clientEndpoint); // finish transmission if error code
+                            RemoveClient(client.clientEndpoint); // finish transmission if error code
                             return;
                         }
 
@@ -408,7 +421,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
                                  " and stop processing it because of server shutdown.");
                     ffBytes = GetErrorPacket(ErrorCode.Not_defined, "Server shutdown.");
                     socket.SendTo(ffBytes, SocketFlags.None, client.clientEndpoint);
-                    clients.Remove(client.clientEndpoint);
+                    RemoveClient(client.clientEndpoint);
                     return;
                 }
 
@@ -416,7 +429,15 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Tftp
             }
 
             log.LogDebug("TftpServer.ProcessReadRequest() Client " + client.clientEndpoint + " was successfully processeed.");
-            clients.Remove(client.clientEndpoint);
+            RemoveClient(client.clientEndpoint);
+        }
+
+        private void RemoveClient(IPEndPoint clientEndpoint)
+        {
+            lock (clientsLock)
+            {
+                clients.Remove(clientEndpoint);
+            }
         }
 
         private byte[] GetErrorPacket(ErrorCode errorCode, string message = null)
