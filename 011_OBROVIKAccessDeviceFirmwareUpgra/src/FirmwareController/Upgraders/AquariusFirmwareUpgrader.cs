@@ -185,6 +185,8 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 Socket skt = new Socket(ipAddress?.AddressFamily ?? AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 skt.SendTimeout = tcpParams.Timeout;
                 skt.ReceiveTimeout = tcpParams.Timeout;
+                try
+                {
                 int sleepTime = 0;
                 // Each connect attempt is preceded by a 1 s sleep. After 121 failures isOk becomes
                 // false, and the method returns "No Response".
@@ -375,6 +377,11 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         break;
                     }
                 } // while end
+                }
+                finally
+                {
+                    skt.Close();
+                }
             }
             else
             {
