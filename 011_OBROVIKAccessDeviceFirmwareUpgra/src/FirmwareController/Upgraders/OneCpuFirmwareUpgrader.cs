@@ -153,7 +153,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
             var errorCount = 0;
             var waitingAlways = true;
             // The first wait is 15 s and later waits are 5 s. More than 60 polls without an answer
-            // end as Timeout, after at least 15 + 60 × 5 = 315 s. Exceptions are logged but not
+            // end as Timeout, after at least 15 + 60 × 5 = 315 s. Exceptions are logged and
             // counted.
             while (commandOK)
             {
@@ -208,6 +208,10 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 catch (Exception ex)
                 {
                     WriteLog(target, $"Caught exception: Reason: {ex.Message}", false);
+                    if (++errorCount > 60)
+                    {
+                        return Finish(target, new UpgradeResult(OperationStatusInfo.Timeout, "No response"));
+                    }
                 }
             }
 
