@@ -139,10 +139,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                             response = response.Substring(end + 1, length - (end + 1));
                             length = response.Length;
                         }
-                        if (message.Length == 0)
-                        {
-                            upgradeSucceeded = true;
-                        }
+                        upgradeSucceeded = message.Length == 0;
 
                         Thread.Sleep(800);
                         WriteLog(target, "Waiting while firmware is written", 40);
@@ -190,6 +187,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
             System.Net.IPAddress address = new System.Net.IPAddress(0);
             if( ! System.Net.IPAddress.TryParse( tcpParams2.Address, out address ) )
             {
+                address = System.Net.IPAddress.Any;
                 upgradeSucceeded = false;
             }
             System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(
@@ -297,6 +295,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                             {
                                 WriteLog(target, string.Format("Caught exception: Reason: {0}", e.Message));
 
+                                socket.Close();
                                 return Finish(target, new UpgradeResult(OperationStatusInfo.IP_LINK_DOWN, e.Message));
                             }
                         }
@@ -312,6 +311,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 {
                     WriteLog(target, "Upgrade failed. Reason: " + message);
                     // The device's message is only logged; the result carries "Unknown Error".
+                    socket.Close();
                     return Finish(target, new UpgradeResult(OperationStatusInfo.IP_LINK_DOWN, "Unknown Error"));
 
                 }
@@ -344,6 +344,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                     }
                 }
             }
+            socket.Close();
 
             if (upgradeSucceeded && !this.isFinished)
             {
