@@ -45,7 +45,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
             WriteLog(target, "Firmware upgrade started.");
             string[] firmwareTypes = Firmware.Category.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
             // All Optional Language entries share one ';'-joined version slot, so versions can be
-            // shorter than firmwareTypes. count bounds both the log loop and the final checks.
+            // shorter than firmwareTypes. count bounds the log loop.
             string tmpversion = mergeOptionalLanguages(Firmware);
             string[] versions = tmpversion.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
             bool isOptionalPackageUpgradeReserved = !string.IsNullOrEmpty(Firmware.Optional);
@@ -372,6 +372,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                                 }
                                 catch (Exception e)
                                 {
+                                    sendSocket.Close();
                                     return Finish(target, new UpgradeResult(OperationStatusInfo.Error, e.Message));
                                 }
                             }
@@ -390,6 +391,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                     if (strErrMsg.Length > 0)
                     {
                         WriteLog(target, string.Format("Upgrade failed. Reason: {0}", strErrMsg));
+                        sendSocket.Close();
                         return Finish(target, new UpgradeResult(OperationStatusInfo.Error, "Unknown error"));
                     }
 
@@ -465,6 +467,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         break;
                     }
                 }
+                sendSocket.Close();
             }
             else
             {
@@ -490,16 +493,28 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 upgradeResult = new UpgradeResult(OperationStatusInfo.Success, string.Empty);
 
                 //check if device keeps his firmware
-                for (int i = 0; i < count; i++)
+                int v = 0;
+                int langSlot = -1;
+                for (int i = 0; i < firmwareTypes.Length; i++)
                 {
-                    // Versions are taken at the category's own position i, and only the first
-                    // count categories are checked.
+                    // Versions advance separately from categories; every merged Optional
+                    // Language category reuses the one shared language slot.
+                    bool isMergedLang = tmpversion != Firmware.Version && firmwareTypes[i].Equals("Optional Language", StringComparison.OrdinalIgnoreCase);
+                    if (isMergedLang && langSlot < 0)
+                    {
+                        langSlot = v++;
+                    }
+                    if ((isMergedLang ? langSlot : v) >= versions.Length)
+                    {
+                        break;
+                    }
+                    string version = isMergedLang ? versions[langSlot] : versions[v++];
                     if (firmwareTypes[i].Equals("Optional Cassette"))
                     {
-                        CheckOptionalCassettesVersion(target, versions[i], ref upgradeResult, i);
+                        CheckOptionalCassettesVersion(target, version, ref upgradeResult, i);
                         continue;
                     }
-                    UpgradeResult checkResult = CheckResult(target.SnmpParams, firmwareTypes[i], versions[i], target);
+                    UpgradeResult checkResult = CheckResult(target.SnmpParams, firmwareTypes[i], version, target);
 
                     WriteLog(target , string.Format("Adding to results: target.Address = {0}; firmwareTypes[i] = {1}; upgradeResult.Message = {2}" , target.Address , firmwareTypes[i] , checkResult.Message),false);
 
