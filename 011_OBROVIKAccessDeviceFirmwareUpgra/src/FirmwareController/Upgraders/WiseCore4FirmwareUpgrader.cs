@@ -253,6 +253,10 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         {
                             WriteLog(target, "Establishing connection [Exception]("+ (sendSocket_connect_fail_cnt+1) +")...", false);
                             sendSocket_connect_fail_cnt = sendSocket_connect_fail_cnt + 1;
+                            sendSocket.Close();
+                            sendSocket = new Socket(ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                            sendSocket.SendTimeout = tcpParamsNew.Timeout;
+                            sendSocket.ReceiveTimeout = tcpParamsNew.Timeout;
                             if(sendSocket_connect_fail_cnt > 120)
                             {
                                 boolCmdOk = false;
@@ -352,6 +356,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                                 catch (Exception e)
                                 {
                                     WriteLog(target, string.Format("Caught exception: Reason: {0}", e.Message));
+                                    sendSocket.Close();
                                     return Finish(target, new UpgradeResult(OperationStatusInfo.Error, e.Message));
                                 }
                             }
@@ -369,6 +374,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                     if (strErrMsg.Length > 0)
                     {
                         WriteLog(target, string.Format("Upgrade failed. Reason: {0}", strErrMsg));
+                        sendSocket.Close();
                         return Finish(target, new UpgradeResult(OperationStatusInfo.Error, "Unknown error"));
                     }
 
@@ -389,6 +395,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         WriteLog(target, "Device not YET alive..continue checking.", false);
                     }
                 }
+                sendSocket.Close();
             }
             else
             {
