@@ -144,7 +144,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
         }
 
         /// <summary>
-        /// AuthMode drives two things. The hash is MD5 only for "False" or "0", otherwise SHA. The
+        /// AuthMode drives two things. The hash is MD5 only for "False", "0" or "MD5", otherwise SHA. The
         /// security level is chosen separately from the "MD5" or "SHA1" strings.
         /// </summary>
         public SnmpParams GetSnmpParams(FirmwareUpgradeModel model)
@@ -153,7 +153,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareUpgrade.Models
             var adaptorParams = new SnmpParams(model.IpAddress)
             {
                 Encryption = model.DiscoveryParams.Privacy == "AES" ? PrivProtocol.PrivAES : PrivProtocol.PrivDES,
-                Hash = (model.DiscoveryParams.AuthMode == "False" || model.DiscoveryParams.AuthMode == "0") ? AuthProtocol.AuthMD5 : AuthProtocol.AuthSHA,
+                Hash = (model.DiscoveryParams.AuthMode == "False" || model.DiscoveryParams.AuthMode == "0" || model.DiscoveryParams.AuthMode == "MD5") ? AuthProtocol.AuthMD5 : AuthProtocol.AuthSHA,
                 Level = GetSecurityLevel(model.DiscoveryParams.AuthMode, model.DiscoveryParams.Privacy),
                 Protocol = model.DiscoveryParams.UserSnmpv3 ? ProtocolVersion.Snmpv3 : ProtocolVersion.Snmpv1,
                 Password = model.DiscoveryParams.Password,
