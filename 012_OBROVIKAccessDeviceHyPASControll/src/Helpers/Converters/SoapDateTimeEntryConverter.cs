@@ -41,7 +41,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers.Converters
                 hour = dateTime.Hour,
                 minute = dateTime.Minute,
                 second = dateTime.Second,
-                yday = dateTime.Day,
+                yday = dateTime.DayOfYear - 1,
                 wday = (int)dateTime.DayOfWeek
             };
         }
