@@ -678,6 +678,7 @@ namespace OBROVIK.AccessDevice.HyPASController
             finally
             {
                 OnProgressChanged(100, null);
+                Logout(_managementService.UserToken);
             }
 
             Logger.LogDebug($"{nameof(Uninstall)}(\"{applicationId}\", \"{ippPath}\") operation returns {result}");
@@ -751,8 +752,8 @@ namespace OBROVIK.AccessDevice.HyPASController
             var isFinalList = false;
 
             // Pages are requested until the device answers RESULT_END; entries from both SUCCESS
-            // and RESULT_END pages are kept. Any other result code keeps looping, so it relies on
-            // the device eventually returning RESULT_END.
+            // and RESULT_END pages are kept. Any other result code ends the listing with an
+            // exception.
             do
             {
                 var listRequest = new DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.get_hypas_application_listRequest();
@@ -776,6 +777,11 @@ namespace OBROVIK.AccessDevice.HyPASController
                             }
                         }
                     }
+                }
+                else
+                {
+                    Logger.LogDebug($"GetInstalledApplications(): listResponse.result = {listResponse.result}");
+                    throw new HyPASControllerException("exc_unexpected");
                 }
             }
             while (!isFinalList);
@@ -1110,6 +1116,7 @@ namespace OBROVIK.AccessDevice.HyPASController
                             + $"interval=\"{PollingInterval}\", timeout=\"{PollingTimeout}\"");
             DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.RESULT_CODE_TYPE resultCode =
                 DeviceController.Core.Services.Soap.FeatureExtention.HyPasApplicationManagement.RESULT_CODE_TYPE.RESULT_CODE_SUCCESS;
+            bool completed = false;
 
             // Polling budget is counted in the same unit as PollingInterval, which is slept as
             // seconds; e.g. timeout 60 and interval 5 gives at most 12 status checks about 5
@@ -1119,6 +1126,7 @@ namespace OBROVIK.AccessDevice.HyPASController
             {
                 if (IsOperationCompleted(operationId, checkInstallStatus, out resultCode))
                 {
+                    completed = true;
                     break;
                 }
 
@@ -1126,10 +1134,13 @@ namespace OBROVIK.AccessDevice.HyPASController
             }
 
             // If the budget runs out without completion, resultCode is whatever the last poll
-            // returned (SUCCESS while an install is still in progress), so a timed-out poll is
-            // reported the same as that last status. A timeout of zero or less skips polling and
-            // reports success.
+            // returned (SUCCESS while an install is still in progress), so an unfinished install
+            // is reported as an unknown error. A timeout of zero or less skips polling.
             resultCode.ToHyPasResult(result);
+            if (checkInstallStatus && !completed)
+            {
+                result.UnknownError();
+            }
 
             // A missing-HDD result is reported as an external storage error only when neither an
             // SD card nor a hard disk is available on the device; otherwise the converted result
