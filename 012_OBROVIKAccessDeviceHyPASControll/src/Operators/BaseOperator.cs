@@ -210,6 +210,10 @@ namespace OBROVIK.AccessDevice.HyPASController.Operators
             UTF8Encoding encode = new UTF8Encoding();
             string oid = GetOid(key);
             SnmpData parsedResultSnmpData = GetSnmpAdaptor().SendGet((SnmpTarget)target, oid);
+            if (parsedResultSnmpData.OpStatus == OperationStatus.ConnectionProblem)
+            {
+                throw new HyPASControllerException("exc_timeout");
+            }
             if (parsedResultSnmpData.ErrorStatus == SNMP_ERROR_NONE)
             {
                 SnmpValue knmSnmpValue = parsedResultSnmpData.ToValue(0);
