@@ -76,9 +76,9 @@ namespace OBROVIK.AccessDevice.HyPASController
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendFormat(string.Format(" ID: {0}", ApplicationID));
-            sb.AppendFormat(string.Format(" Name: {0}", ApplicationName));
-            sb.AppendFormat(string.Format(" Version: {0}", ApplicationVersion));
+            sb.AppendFormat(" ID: {0}", ApplicationID);
+            sb.AppendFormat(" Name: {0}", ApplicationName);
+            sb.AppendFormat(" Version: {0}", ApplicationVersion);
             sb.AppendFormat(string.Format(" Is activation required: {0}", IsActivationRequired));
             sb.AppendFormat(string.Format(" Is Mobile: {0}", IsMobile));
             return sb.ToString();
