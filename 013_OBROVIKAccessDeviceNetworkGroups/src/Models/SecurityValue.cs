@@ -220,12 +220,12 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController.Models
             }
 
             // With no DomainNameEntry in the XML, the list is seeded from the single DomainName
-            // value; the default index is set to 0 only when that name is null or empty.
+            // value; the default index is set to 0 only when that name is not null or empty.
             if (DomainNamesList == null)
             {
                 DomainNamesList = new List<string> { DomainName };
 
-                if (string.IsNullOrEmpty(DomainName))
+                if (!string.IsNullOrEmpty(DomainName))
                     DefaultDomainNameIndex = 0;
             }
 
