@@ -275,9 +275,9 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController.Operators
                       $"The maximum number of {GetMaxGroupsCount()} groups has been reached.");
                 }
 
-                // Convert.ToInt32 throws OverflowException for IDs above int.MaxValue, unlike the
-                // UIntToInt mapping used for the set below.
-                int id = Convert.ToInt32(groupvalue.Id);
+                // The same UIntToInt mapping used for the set below keeps IDs above int.MaxValue
+                // intact.
+                int id = UIntToInt(groupvalue.Id);
                 if (Exists(id))
                 {
                     throw new PACControllerException(NetworkGroupErrorCode.GroupWithSpecifiedIdAlreadyExists,
