@@ -75,10 +75,9 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
                     // plus scope id) is stripped first so that the Uri can be parsed.
                     if (IPAddress.TryParse(adaptorParams.AdaptorSoapParams.Address, out ip) && ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
                     {
-                        // This branch posts to the login page, while the other branch posts
-                        // straight to the settings handler.
+                        // This branch, like the other, posts straight to the settings handler.
                         req = (HttpWebRequest)HttpWebRequest.Create
-                            (new Uri(httpVersion + "[" + adaptorParams.AdaptorSoapParams.Address.Replace("%" + ip.ScopeId, "") + "]" + defaultPostPort) + loginCgi);
+                            (new Uri(httpVersion + "[" + adaptorParams.AdaptorSoapParams.Address.Replace("%" + ip.ScopeId, "") + "]" + defaultPostPort + "/basic/set.cgi"));
                     }
                     else
                     {
