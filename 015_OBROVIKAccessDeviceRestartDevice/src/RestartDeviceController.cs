@@ -68,9 +68,12 @@ namespace OBROVIK.AccessDevice.RestartDeviceController
             if (res != null && !res.isError() && res.VectorValue != null)
             {
                 String modelGeneration = res.VectorValue[0].ToString();
-                // Enum.Parse throws if the device reports a generation name that is not in
-                // DeviceGeneration.
-                deviceGeneration = (DeviceGeneration)Enum.Parse(typeof(DeviceGeneration), modelGeneration);
+                // A generation name that is not in DeviceGeneration leaves the generation as Unknown.
+                DeviceGeneration parsedGeneration;
+                if (Enum.TryParse(modelGeneration, out parsedGeneration))
+                {
+                    deviceGeneration = parsedGeneration;
+                }
             }
 
             // The web service is preferred whenever the device supports it; SNMP is used only for
