@@ -1567,7 +1567,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 							{
 								// Local keys only store a user id, so the login name is resolved
 								// from the cached full user list. That list is loaded on first
-								// use, which logs in and out again.
+								// use within the current session.
 								var userEntry = GetUserEnrtyByIdFromCache(entry.local_user_setting.id);
 								if (userEntry == null)
 								{
@@ -2143,14 +2143,14 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 		{
 			Log.LogDebug("BRAVALIAUserController.GetUserEnrtyByIdFromCache(): Started");
 			Log.LogInformation("BRAVALIAUserController.GetUserEnrtyByIdFromCache(): Looking for user with id = {0}", id);
-			// GetUserList logs out in its finally block, which clears the session token. A caller
-			// in the middle of a session continues without a token.
+			// GetUserListNoResult reads the list within the caller's session, so the session
+			// token stays in place.
 			if (_userListCache2 == null)
 			{
-				GetUserList();
+				GetUserListNoResult();
 			}
-			// GetUserList also fills _userListCache2, so the list is non-null here unless that
-			// call throws first.
+			// GetUserListNoResult also fills _userListCache2, so the list is non-null here unless
+			// that call throws first.
 			foreach (var item in _userListCache2)
 			{
 				if (item.id == id)
@@ -2566,8 +2566,8 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 
 			if (userEntry.access_levelSpecified)
 			{
-				// access_level is only a guard here; authority comes from user_type. Only known
-				// types set authority, so other users keep the default.
+				// Authority comes from user_type, and for normal users from access_level. Only
+				// known types set authority, so other users keep the default.
 				switch (userEntry.user_type)
 				{
 					case USER_TYPE.DEVICE_ADMIN:
@@ -2579,7 +2579,7 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 						userValue.IdDefaultDeviceAdmin = true;
 						break;
 					case USER_TYPE.NORMAL:
-						userValue.UserAuthority = 1;
+						userValue.UserAuthority = userEntry.access_level == ACCESS_LEVEL_TYPE.USER ? 0 : 1;
                         if(userValue.UserLogin.Equals(currentLoginUser.UserLogin))
                            userValue.IsDefaultAdmin = true;
                         break;
@@ -2989,14 +2989,16 @@ namespace OBROVIK.AccessDevice.UserController.BRAVALIAUserController
 					{
 						var response = _service.add_user_information(newUsers1.ToArray());
 						Log.LogInformation("BRAVALIAUserController.AddUsersToDevice(): addRespounse.result = {0}", response.result);
-						// With no per-user errors and a non-OK result, a single failure entry is
-						// recorded under the login of the user at the current index, not one per
-						// batch member. The running count stays as it was.
+						// With no per-user errors and a non-OK result, a failure entry is
+						// recorded for every batch member. The running count stays as it was.
 						if (response.error_information == null && response.result != RESULT_CODE_TYPE.OK)
 						{
 							var reason = ErrorConvertor.GetFaildReason(response.result);
-							var addUserOperationResult = new UserOperationResult(false, reason, newUsers[i].login_user_name);
-							operationResults.Add(addUserOperationResult);
+							foreach (var item in newUsers1)
+							{
+								var addUserOperationResult = new UserOperationResult(false, reason, item.login_user_name);
+								operationResults.Add(addUserOperationResult);
+							}
 						}
 						else
 						{
