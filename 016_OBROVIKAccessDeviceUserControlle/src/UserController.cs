@@ -107,7 +107,7 @@ namespace OBROVIK.AccessDevice.UserController
         /// <summary>
         /// Контроллер устройства
         /// </summary>
-        protected static IDeviceController deviceController;
+        protected IDeviceController deviceController;
 
         /// <summary>
         /// Get list of users from device
@@ -439,7 +439,7 @@ namespace OBROVIK.AccessDevice.UserController
             }
 
             // After this early return, AllApplications and the model's default settings are left
-            // unset, and the static deviceController is not assigned.
+            // unset, and deviceController is not assigned.
             if (isSimpleLoginController)
             {
                 return;
@@ -556,9 +556,8 @@ namespace OBROVIK.AccessDevice.UserController
 
 
         /// <summary>
-        /// These read the static deviceController, which only the non-simple-login constructor
-        /// assigns. Every new instance replaces it for all others, so at least one such instance
-        /// must have been built.
+        /// These read this instance's deviceController, which only the non-simple-login constructor
+        /// assigns, so they need a non-simple-login instance.
         /// </summary>
         public string GetDefaultLanguage()
         {
