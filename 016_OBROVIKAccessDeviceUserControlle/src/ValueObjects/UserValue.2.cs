@@ -585,6 +585,8 @@ namespace OBROVIK.AccessDevice.UserController.ValueObjects
                     string.Compare(this.UserAccountCode, user.UserAccountCode) == 0 &&
                     string.Compare(this.UserNewLogin, user.UserNewLogin) == 0 &&
                     string.Compare(this.UserNameKana, user.UserNameKana) == 0 &&
+                    this.IsChangePassword == user.IsChangePassword &&
+                    this.IsDefaultAdmin == user.IsDefaultAdmin &&
                     string.Compare(this.UserLanguage, user.UserLanguage) == 0 &&
                     string.Compare(this.UserDefaultOperation, user.UserDefaultOperation) == 0 &&
                     string.Compare(this.UserDefaultAddressBook, user.UserDefaultAddressBook) == 0 &&
