@@ -719,7 +719,7 @@ namespace OBROVIK.Analytics.TonerPrediction.Abstract
 
         // A flagged day is replaced by the previous known level plus the typical daily drop, the
         // median of the non-positive changes.
-        adjustedTonerHistory[td] = adjustedTonerHistory[lookUpDate] + lastMonthHistoryMedian;
+        adjustedTonerHistory[td] = Math.Max(0D, adjustedTonerHistory[lookUpDate].Value + lastMonthHistoryMedian);
 
         var innerCurrentDateLoop = td.AddDays(1);
 
@@ -727,7 +727,7 @@ namespace OBROVIK.Analytics.TonerPrediction.Abstract
         // does not shift the whole run after it.
         while (lastMonthHistory.ContainsKey(innerCurrentDateLoop) && lastMonthHistory[innerCurrentDateLoop] != null && lastMonthHistory[innerCurrentDateLoop] <= 0)
         {
-          adjustedTonerHistory[innerCurrentDateLoop] = adjustedTonerHistory[innerCurrentDateLoop.AddDays(-1)] + lastMonthHistory[innerCurrentDateLoop];
+          adjustedTonerHistory[innerCurrentDateLoop] = Math.Max(0D, (adjustedTonerHistory[innerCurrentDateLoop.AddDays(-1)] + lastMonthHistory[innerCurrentDateLoop]).Value);
           innerCurrentDateLoop = innerCurrentDateLoop.AddDays(1);
         }
       }
@@ -738,7 +738,7 @@ namespace OBROVIK.Analytics.TonerPrediction.Abstract
       {
         if (ath.Value != null)
         {
-          // Convert.ToUInt16 rounds the value and throws if the adjusted level goes negative.
+          // Convert.ToUInt16 rounds the value; the adjusted levels above stay at zero or more.
           AdjustedTonerHistory.Add(ath.Key, Convert.ToUInt16(ath.Value));
         }
       }
