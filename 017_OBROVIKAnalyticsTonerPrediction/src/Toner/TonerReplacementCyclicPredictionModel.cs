@@ -663,8 +663,9 @@ namespace OBROVIK.Analytics.TonerPrediction.Toner
 
             var diffCount = GetCyclicPredictionDifference(samplingEndDate);
             // When the cyclic curve misses the history by more than 100 days either way, the
-            // linear date is returned, keeping the cyclic confidence bounds. UsedLinear is never
-            // reset here.
+            // linear date is returned, keeping the cyclic confidence bounds. UsedLinear records
+            // which date was returned.
+            UsedLinear = false;
             if (diffCount > FALLBACK_THRESHOLD || diffCount < FALLBACK_THRESHOLD * -1)
             {
                 result = new Tuple<DateTime, int, int>(LinearPredictionReplacementDate, confInt.Item1, confInt.Item2);
