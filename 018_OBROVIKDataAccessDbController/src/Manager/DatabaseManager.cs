@@ -203,8 +203,8 @@ namespace OBROVIK.DataAccess.DbController.Manager
 
         public bool MigrateDatabase(DbConnection connection, string version, string pathMigrationFolder)
         {
-            // Files come back sorted by name, not by number, so "platform-100.sql" runs before
-            // "platform-20.sql" unless the numbers are zero-padded to one width.
+            // Files come back sorted by version number, so "platform-20.sql" runs before
+            // "platform-100.sql".
             IEnumerable<FileInfo> migrationFiles = GetMigrationFiles(version, pathMigrationFolder);
 
             if (migrationFiles.Any())
@@ -251,7 +251,7 @@ namespace OBROVIK.DataAccess.DbController.Manager
                 .Where(@file => @file.Name.ToLower().Contains("platform-"))
                 .ToList()
                 .Where(@file => int.Parse(@file.Name.Replace("platform-", "").Replace(".sql", "")) > int.Parse(version))
-                .OrderBy(fileInfo => fileInfo.Name);
+                .OrderBy(fileInfo => int.Parse(fileInfo.Name.Replace("platform-", "").Replace(".sql", "")));
 
             return migrationFiles;
         }
