@@ -434,9 +434,9 @@ namespace OBROVIK.DataAccess.DbController.Manager
 
         protected override DbConnection GetConnection()
         {
-            // Uses the encrypted-password string, unlike every other connection this manager
+            // Uses the plain-password string, like every other connection this manager
             // opens.
-            return new FirebirdSql.Data.FirebirdClient.FbConnection(GetConnectionString(true));
+            return new FirebirdSql.Data.FirebirdClient.FbConnection(GetConnectionString(false));
         }
     }
 
