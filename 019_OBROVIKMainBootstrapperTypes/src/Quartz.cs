@@ -57,8 +57,10 @@ namespace OBROVIK.Main.Bootstrapper.Types
             // quartz_threadPool_threadCount gives "quartz.threadPool.threadCount".
             foreach (var f in typeof(Quartz).GetFields())
             {
-                // Every field must be set, since ToString on a null value throws.
-                var c = new NameValueCollection{{f.Name.Replace("_","."), f.GetValue(this).ToString() }};
+                // Unset fields are skipped, since ToString on a null value throws.
+                var value = f.GetValue(this);
+                if (value == null) continue;
+                var c = new NameValueCollection{{f.Name.Replace("_","."), value.ToString() }};
                 collection.Add(c);
             }
             return collection;
