@@ -72,13 +72,14 @@ namespace OBROVIK.Main.Launcher
                 .AddEnvironmentVariables();
             Configuration = builder.Build();
 
-            // Default file size limit of 102400 bytes; it is overwritten only when Convert.ToInt64
-            // succeeds, and a missing key yields zero rather than an exception.
+            // Default file size limit of 102400 bytes; it is overwritten only when the key is present
+            // and Convert.ToInt64 succeeds.
             long? maxLogSize = 102400;
             try
             {
                 var fromConfig = Configuration["Logging:LogMaxSize"];
-                maxLogSize = Convert.ToInt64(fromConfig);
+                if (fromConfig != null)
+                    maxLogSize = Convert.ToInt64(fromConfig);
             }
             catch
             {
@@ -86,11 +87,12 @@ namespace OBROVIK.Main.Launcher
 
             var defaultLogLevel = LogEventLevel.Warning;
             // Both settings share one try, so an unparsable LogMaxCount also keeps the level at
-            // Warning, and a missing LogMaxCount sets the count to zero.
+            // Warning, and a missing LogMaxCount keeps the count at its default.
             try
             {
                 var fromConfig = Configuration["Logging:LogLevel:Default"];
-                logMaxCount = Convert.ToInt32(Configuration["Logging:LogMaxCount"]);
+                if (Configuration["Logging:LogMaxCount"] != null)
+                    logMaxCount = Convert.ToInt32(Configuration["Logging:LogMaxCount"]);
                 defaultLogLevel = (LogEventLevel)Enum.Parse(typeof(LogEventLevel), fromConfig);
             }
             catch
@@ -98,7 +100,7 @@ namespace OBROVIK.Main.Launcher
             }
 
             // Runs before the logger is built, so read-only and locked files are dealt with before
-            // the sinks open them; it throws if the "log" directory is missing.
+            // the sinks open them; it creates the "log" directory if it is missing.
             InitiateWatcher();
 
             try
@@ -136,6 +138,7 @@ namespace OBROVIK.Main.Launcher
         private static void InitiateWatcher()
         {
             // Paths are relative to the current directory, the same root the sinks use.
+            Directory.CreateDirectory("log");
             var filesAll = Directory.GetFiles("log", "*.log", SearchOption.AllDirectories);
             var filesReadOnly = filesAll.Where(file => new FileInfo(file).IsReadOnly).ToList();
             foreach (var file in filesReadOnly)
@@ -198,13 +201,13 @@ namespace OBROVIK.Main.Launcher
         }
 
         /// <summary>
-        /// Adds an allow rule for the Everyone group with full control to the file's access list.
+        /// Adds an allow rule for the current Windows user with full control to the file's access list.
         /// </summary>
         private static void GrantAccess(string filePath)
         {
             FileInfo fInfo = new FileInfo(filePath);
             FileSecurity fSecurity = fInfo.GetAccessControl();
-            var loggedInUser = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+            var loggedInUser = WindowsIdentity.GetCurrent().User;
 
             fSecurity.AddAccessRule(
                 new FileSystemAccessRule(loggedInUser,
@@ -218,7 +221,8 @@ namespace OBROVIK.Main.Launcher
         }
 
         /// <summary>
-        /// Returns true on any IOException from an exclusive open; other exceptions are not caught.
+        /// Returns true on any IOException or UnauthorizedAccessException from an exclusive open;
+        /// other exceptions are not caught.
         /// </summary>
         static bool IsFileLocked(FileInfo file)
         {
@@ -235,6 +239,10 @@ namespace OBROVIK.Main.Launcher
                 //still being written to
                 //or being processed by another thread
                 //or does not exist (has already been processed)
+                return true;
+            }
+            catch (UnauthorizedAccessException)
+            {
                 return true;
             }
             finally
