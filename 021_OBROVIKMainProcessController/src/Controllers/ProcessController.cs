@@ -54,8 +54,8 @@ namespace OBROVIK.Main.ProcessController.Controllers
                     {
                         if (uri != masterRegistryHostUri)
                         {
-                            Logger.LogInformation($"Sending RESTART to {uri}/service-registry/restart ...");
-                            _ = PostHelper.PostRequest($"{uri}/service-registry/restart");
+                            Logger.LogInformation($"Sending RESTART to {uri.ToString().TrimEnd('/')}/service-registry/restart ...");
+                            _ = PostHelper.PostRequest($"{uri.ToString().TrimEnd('/')}/service-registry/restart");
                         }
                     }
                 }
