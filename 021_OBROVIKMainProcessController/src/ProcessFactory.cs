@@ -63,7 +63,12 @@ public class ProcessFactory : IProcessController
         }
 
         // Start comes before Add, so a failed start leaves nothing cached. A duplicate id throws
-        // from Add after the process is already running.
+        // before the process is started.
+        if (this.processCache.ContainsKey(processId))
+        {
+            throw new ArgumentException("Process id already cached: " + processId, nameof(processId));
+        }
+
         process.Start();
         this.processCache.Add(processId, process);
     }
