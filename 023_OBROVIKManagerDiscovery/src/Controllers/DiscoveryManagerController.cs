@@ -216,7 +216,7 @@ namespace OBROVIK.Manager.Discovery.Controllers
                 {
                     auditLogSession.Write(AuditEventType.TaskManager_DeleteTaskTemplate,
                         AuditOutcome.Success,
-                        jobs.First(x => x.JobName == name).Label);
+                        jobs.FirstOrDefault(x => x.JobName == name)?.Label ?? name);
                 }
             }
 
