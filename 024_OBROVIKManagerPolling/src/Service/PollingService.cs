@@ -74,6 +74,10 @@ namespace OBROVIK.Manager.Polling.Service {
         /// first refresh.
         /// </summary>
         private double systemLoad = 1;
+        /// <summary>
+        /// True only while systemLoad holds the result of a successful measurement.
+        /// </summary>
+        private bool systemLoadMeasured = false;
 
         #endregion
 
@@ -126,14 +130,16 @@ namespace OBROVIK.Manager.Polling.Service {
                         _logger.LogDebug("GetPollingSettingsService(): System load calculated in the last minute, reusing old load");
                         // Scales current demand up to what full load would allow. Example: 300
                         // requests/hour at 60% load gives 300 / 0.6 = 500.
-                        maximumRequestsPerHour = (int)(requestsPerHour / (this.systemLoad / 100));
+                        maximumRequestsPerHour = this.systemLoadMeasured ? (int)(requestsPerHour / (this.systemLoad / 100)) : this.GetMaximumRequestsPerHour();
                     }
                     else
                     {
                         // The timestamp is set before measuring, so a measurement that throws
-                        // still starts a new reuse window with the previous load kept.
+                        // still starts a new reuse window, during which the fallback is used.
                         this.systemLoadCalculated = DateTime.Now;
+                        this.systemLoadMeasured = false;
                         this.systemLoad = this.GetSystemLoad();
+                        this.systemLoadMeasured = true;
                         maximumRequestsPerHour = (int)(requestsPerHour / (this.systemLoad / 100));
                     }
                 }        
@@ -915,15 +921,22 @@ namespace OBROVIK.Manager.Polling.Service {
             StreamReader sr = File.OpenText(usedResourcesFile);
             string line;
             List<ProcessUsage> processUsages = new List<ProcessUsage>();
-            while ((line = sr.ReadLine()) != null)
+            try
             {
-                // Each line is split on whitespace. The second and third tokens are read as
-                // key=value pairs for CPU and memory, and the value after the "=" is parsed.
-                String[] lineArray = Regex.Split(line, @"\s+").Where(s => s != string.Empty).ToArray();
-                ProcessUsage processUsage = new ProcessUsage();
-                processUsage.cpuUsage = Double.Parse(lineArray[1].Substring(lineArray[1].IndexOf("=") + 1));
-                processUsage.memoryUsage = Double.Parse(lineArray[2].Substring(lineArray[2].IndexOf("=") + 1));
-                processUsages.Add(processUsage);
+                while ((line = sr.ReadLine()) != null)
+                {
+                    // Each line is split on whitespace. The second and third tokens are read as
+                    // key=value pairs for CPU and memory, and the value after the "=" is parsed.
+                    String[] lineArray = Regex.Split(line, @"\s+").Where(s => s != string.Empty).ToArray();
+                    ProcessUsage processUsage = new ProcessUsage();
+                    processUsage.cpuUsage = Double.Parse(lineArray[1].Substring(lineArray[1].IndexOf("=") + 1));
+                    processUsage.memoryUsage = Double.Parse(lineArray[2].Substring(lineArray[2].IndexOf("=") + 1));
+                    processUsages.Add(processUsage);
+                }
+            }
+            finally
+            {
+                sr.Dispose();
             }
 
             double percentMemoryUsage;
