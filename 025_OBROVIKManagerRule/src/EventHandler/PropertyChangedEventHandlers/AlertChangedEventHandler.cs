@@ -83,12 +83,12 @@ namespace OBROVIK.Manager.Rule.EventHandler.PropertyChangedEventHandlers
 
            var counter = 0;
             // Stored past events are parsed with Enum.Parse. An entry with an empty value
-            // therefore throws, unlike the empty check used for the current model.
+            // is read as no alert, as with the empty check used for the current model.
             foreach (var oneEvent in ruleService.GetPastOneDayEvents(model.Property, model.DeviceId,  eventTrackingId))
             {
                 var info = JsonConvert.DeserializeObject<PropertyChangedInfo>(oneEvent.jsonValue);
-                var newAlert = (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), info.NewValue);
-                var oldAlert = (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), info.OldValue);
+                var newAlert = string.IsNullOrEmpty(info.NewValue) ? default(TrackedDeviceAlert) : (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), info.NewValue);
+                var oldAlert = string.IsNullOrEmpty(info.OldValue) ? default(TrackedDeviceAlert) : (TrackedDeviceAlert)Enum.Parse(typeof(TrackedDeviceAlert), info.OldValue);
                 var changedAlert = newAlert ^ oldAlert;
 
                 if ((((newAlert) & val)) != 0 && (((changedAlert) & val)) != 0)
