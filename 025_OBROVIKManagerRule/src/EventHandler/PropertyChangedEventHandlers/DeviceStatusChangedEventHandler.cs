@@ -22,10 +22,12 @@ namespace OBROVIK.Manager.Rule.EventHandler.PropertyChangedEventHandlers
             // The variable names are swapped. This reads NewValue into oldStatus, and oldStatus is
             // then turned into newAlert, so NewValue still ends up as the new alert.
             var oldStatus = (DeviceStatus)Enum.Parse(typeof(DeviceStatus), model.NewValue);
-            var newStatus = (DeviceStatus)Enum.Parse(typeof(DeviceStatus), model.OldValue);
+            var newStatus = string.IsNullOrWhiteSpace(model.OldValue)
+                ? (DeviceStatus?)null
+                : (DeviceStatus)Enum.Parse(typeof(DeviceStatus), model.OldValue);
 
             var newAlert = ConvertToAlert(oldStatus);
-            var oldAlert = ConvertToAlert(newStatus);
+            var oldAlert = newStatus.HasValue ? ConvertToAlert(newStatus.Value) : default(TrackedDeviceAlert);
 
             return new PropertyChangedModel()
             {
