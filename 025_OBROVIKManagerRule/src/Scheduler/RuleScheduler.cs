@@ -70,6 +70,10 @@ namespace OBROVIK.Manager.Rule.Scheduler
                     // above zero and return early.
                     dataAccess.AddSystemLevelQuartzJob(systemLevelQuartzJob);
                 }
+                else
+                {
+                    return string.Empty;
+                }
             }
 
             SchedulerModel.JobSchedule schedule = new SchedulerModel.JobSchedule();
@@ -80,8 +84,7 @@ namespace OBROVIK.Manager.Rule.Scheduler
             var arg = new SchedulerModel.JobArguments();
             arg.Arguments = new Dictionary<string, object>();
 
-            // This point is also reached when another thread added the row while this one waited
-            // on the lock.
+            // This point is reached only by the caller that added the row while holding the lock.
             return _clusteredScheduler.ScheduleJob<RuleJob>(arg, schedule);
         }
         #endregion
