@@ -35,7 +35,7 @@ namespace App.Tasks
                 var file = fileStorageDataAccess.GetFileStorageInfoByUniqueFileId(deviceOperation.DeviceId);
                 var id = file?.fileName.Replace(file?.uniqueFileId + "_", string.Empty);
 
-                table.Rows.Add(id, GetLocalized(deviceOperation.OperationDetails.First()?.Status), GetLocalized(deviceOperation.OperationDetails.First()?.StatusInfo));
+                table.Rows.Add(id, GetLocalized(deviceOperation.OperationDetails.FirstOrDefault()?.Status), GetLocalized(deviceOperation.OperationDetails.FirstOrDefault()?.StatusInfo));
             }
 
             return table;
