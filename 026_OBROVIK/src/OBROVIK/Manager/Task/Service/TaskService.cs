@@ -1867,12 +1867,12 @@ namespace OBROVIK.Manager.Task.Service
             string viewId = null;
 
             // Conflicts are checked only for all-view targets, where exactly one view is required
-            // by Single, or for all-device targets. Mixed targets report no conflicts.
-            if (request.Targets.All(x => x.TargetType == TargetType.View))
+            // by Single, or for all-device targets. Mixed or empty targets report no conflicts.
+            if (request.Targets.Any() && request.Targets.All(x => x.TargetType == TargetType.View))
             {
                 viewId = request.Targets.Single(x => x.TargetType == TargetType.View).Target;
             }
-            else if (request.Targets.All(x => x.TargetType == TargetType.Device))
+            else if (request.Targets.Any() && request.Targets.All(x => x.TargetType == TargetType.Device))
             {
                 targets = request.Targets.Select(x => x.Target).ToList();
             }
