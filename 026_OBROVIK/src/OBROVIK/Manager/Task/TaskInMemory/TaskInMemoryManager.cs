@@ -53,10 +53,11 @@ namespace OBROVIK.Manager.Task.TaskInMemory {
 		public void RemoveTask(int taskId) {
 			var task = GetTask(taskId);
 			if (task != null) {
-				_runningTasks.TryRemove(taskId, out task);
-				// Runs only after the task leaves the dictionary, so its own operations no longer
-				// count as still in use.
-				RemoveUnnecessaryNotifications(task);
+				if (_runningTasks.TryRemove(taskId, out task)) {
+					// Runs only after the task leaves the dictionary, so its own operations no longer
+					// count as still in use.
+					RemoveUnnecessaryNotifications(task);
+				}
 			}
 		}
 
@@ -217,8 +218,9 @@ namespace OBROVIK.Manager.Task.TaskInMemory {
 		}
 
 		private InMemoryTask GetTask(int taskId) {
-			if (_runningTasks.ContainsKey(taskId)) {
-				return _runningTasks[taskId];
+			InMemoryTask task;
+			if (_runningTasks.TryGetValue(taskId, out task)) {
+				return task;
 			}
 			return null;
 		}
