@@ -46,6 +46,7 @@ namespace OBROVIK.Service.Auth.Services
         /// login text as given.
         /// </summary>
         private static Dictionary<string, DateTime> _lastLoginForUsers = new Dictionary<string, DateTime>(CONSECUTIVE_LOGINS_CACHE_SIZE);
+        private static readonly object _lastLoginForUsersLock = new object();
         private const string SMTP_SERVER_SETTINGS = "smtpServerSettings";
         private const int FIRST_ADMINISTRATOR_USER_ID = 1;
         private const int CONSECUTIVE_LOGINS_CACHE_SIZE = 50;
@@ -550,14 +551,17 @@ namespace OBROVIK.Service.Auth.Services
         {
             // An empty cache or an unrecorded login is never throttled, and the settings are not
             // read in that case.
-            if (_lastLoginForUsers.Count == 0)
+            lock (_lastLoginForUsersLock)
             {
-                return false;
-            }
+                if (_lastLoginForUsers.Count == 0)
+                {
+                    return false;
+                }
 
-            if (!_lastLoginForUsers.ContainsKey(login))
-            {
-                return false;
+                if (!_lastLoginForUsers.ContainsKey(login))
+                {
+                    return false;
+                }
             }
 
             var settings = SystemSecurityService.Create(ConnectionStringProvider.DatabaseSettings(), ConnectionStringProvider.ConnectionString()).GetLoginControlSettings();
@@ -566,7 +570,14 @@ namespace OBROVIK.Service.Auth.Services
                 return false;
             }
 
-            var lastLogin = _lastLoginForUsers[login];
+            DateTime lastLogin;
+            lock (_lastLoginForUsersLock)
+            {
+                if (!_lastLoginForUsers.TryGetValue(login, out lastLogin))
+                {
+                    return false;
+                }
+            }
 
             // The comparison is inclusive. With DelayBetweenLogins = 5, a login exactly 5 seconds
             // after the previous one is still reported as too soon.
@@ -588,21 +599,24 @@ namespace OBROVIK.Service.Auth.Services
 
             // A login already in the cache only has its time refreshed, so the entry count does
             // not change.
-            if (_lastLoginForUsers.ContainsKey(login))
+            lock (_lastLoginForUsersLock)
             {
-                _lastLoginForUsers[login] = DateTime.Now;
-                return;
-            }
+                if (_lastLoginForUsers.ContainsKey(login))
+                {
+                    _lastLoginForUsers[login] = DateTime.Now;
+                    return;
+                }
 
-            // When the cache reaches 50 logins it is emptied completely rather than trimmed. Any
-            // user's last-login time can then vanish, and their next CheckConseclusiveLogins call
-            // returns false.
-            if (_lastLoginForUsers.Count == CONSECUTIVE_LOGINS_CACHE_SIZE)
-            {
-                _lastLoginForUsers.Clear();
-            }
+                // When the cache reaches 50 logins it is emptied completely rather than trimmed. Any
+                // user's last-login time can then vanish, and their next CheckConseclusiveLogins call
+                // returns false.
+                if (_lastLoginForUsers.Count == CONSECUTIVE_LOGINS_CACHE_SIZE)
+                {
+                    _lastLoginForUsers.Clear();
+                }
 
-            _lastLoginForUsers.Add(login, DateTime.Now);
+                _lastLoginForUsers.Add(login, DateTime.Now);
+            }
         }
 
         public ResetPasswordResult SendEmailToAdministrator(string login, StringKey subject, StringKey body, string additionalInfo = "")
