@@ -29,6 +29,7 @@ using Newtonsoft.Json;
 using Microsoft.Extensions.Options;
 using OBROVIK.Utility.DomainModel.Application;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading.Tasks;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using GetDevicesRequest = OBROVIK.Utility.DomainModel.DeviceList.RequestModels.GetDevicesRequest;
@@ -713,7 +714,7 @@ namespace OBROVIK.Service.Device.Services
 
         /// <summary>
         /// Makes an address usable as a URL host. Any zone suffix after '%' is dropped, and IPv6
-        /// link-local addresses are wrapped in brackets, so "fe80::1%eth0" becomes "[fe80::1]".
+        /// addresses are wrapped in brackets, so "fe80::1%eth0" becomes "[fe80::1]".
         /// IPAddress.Parse throws on anything that is not an address literal, which includes a host
         /// name.
         /// </summary>
@@ -725,7 +726,7 @@ namespace OBROVIK.Service.Device.Services
                 ip = ip.Remove(zoneIndex);
             }
 
-            if (IPAddress.Parse(ip).IsIPv6LinkLocal)
+            if (IPAddress.Parse(ip).AddressFamily == AddressFamily.InterNetworkV6)
             {
                 ip = $"[{ip}]";
             }
