@@ -207,7 +207,10 @@ namespace OBROVIK.Service.Device.Filters
 
             Parallel.ForEach(filterInfos, (device) =>
             {
-                GetSupportedFunctionalityFor(device, result, modelFunctionalities);
+                lock (result)
+                {
+                    GetSupportedFunctionalityFor(device, result, modelFunctionalities);
+                }
             });
 
             result.DeviceId = null;
