@@ -171,6 +171,8 @@ namespace OBROVIK.Service.DeviceRegistration.Controllers
 
             try
             {
+                service.FillPasswords(request.TaskId, request.RegistrationSettings, OperationType.UnregisterDevice);
+
                 if (request.ModifyTask)
                 {
                     ScheduleTaskRequest task = service.Convert(request, deviceIds, OBROVIK.Utility.DomainModel.TaskManager.Enum.TaskType.DatabaseTask, OperationType.UnregisterDevice, HttpContext.Authentication.GetUserLogin());
@@ -213,6 +215,8 @@ namespace OBROVIK.Service.DeviceRegistration.Controllers
 
             try
             {
+                this.service.FillPasswords(request.TaskId, request.RegistrationSettings, OperationType.UnregisterDevice);
+
                 if (request.ModifyTask)
                 {
                     ScheduleTaskRequest task = this.service.Convert(request, viewId, OBROVIK.Utility.DomainModel.TaskManager.Enum.TaskType.DatabaseTask, OperationType.UnregisterDevice, HttpContext.Authentication.GetUserLogin());
