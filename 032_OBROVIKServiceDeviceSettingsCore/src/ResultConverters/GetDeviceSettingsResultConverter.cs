@@ -13,8 +13,8 @@ namespace OBROVIK.Service.DeviceSettingsCore.ResultConverters
         {
             // The keys are the enum names produced by ToString, so they match ErrorString only
             // when the device reports the error under that name.
-            Map.Add(OperatorResponce.OPER_ERR_INIT.ToString(), OperationStatusInfo.Unauthorized);
-			Map.Add(OperatorResponce.OPER_ERR_NO_AUTH.ToString(), OperationStatusInfo.NoConnection);
+            Map.Add(OperatorResponce.OPER_ERR_INIT.ToString(), OperationStatusInfo.NoConnection);
+			Map.Add(OperatorResponce.OPER_ERR_NO_AUTH.ToString(), OperationStatusInfo.Unauthorized);
         }
 
         public OperationStatusInfo Convert(RequestResult result)
