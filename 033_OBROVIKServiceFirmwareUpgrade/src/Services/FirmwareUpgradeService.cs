@@ -412,9 +412,9 @@ namespace OBROVIK.Service.FirmwareUpgrade.Services
         private async Task<ScheduleTaskRequest> CreateFirmwareUpgradeTaskParameters(IReadOnlyCollection<string> deviceIds, FirmwareUpgradeRequest taskModel, string createdBy
         )
         {
-            // The caller-supplied createdBy is replaced before use, so every device-targeted task
-            // is recorded under this name.
-            createdBy = "admin";
+            // The caller-supplied createdBy is kept. Only a missing value is recorded under this
+            // name.
+            createdBy = createdBy ?? "admin";
 
             var targets = deviceIds.Select(id => new OperationTarget { Target = id, TargetType = TaskManager.Enum.TargetType.Device });
 
