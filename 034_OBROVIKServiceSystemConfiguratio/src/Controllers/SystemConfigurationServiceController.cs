@@ -135,7 +135,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             }
 
             // Security - check signature for script or html tag injection
-            if (Regex.Match(smtpServerSettings.Signature, @"<!*[^<>]*>").Success)
+            if (smtpServerSettings.Signature != null && Regex.Match(smtpServerSettings.Signature, @"<!*[^<>]*>").Success)
             {
                 _log.LogWarning($"SetSmtpServerSettings(): Attempt to save SMTP server settings with invalid signature format");
                 return BadRequest("SMTP_ERRORMSG_INVALID_SIGNATURE");
@@ -208,7 +208,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             }
 
             // Security - check signature for script or html tag injection
-            if (Regex.Match(smtpServerSettings.Signature, @"<!*[^<>]*>").Success)
+            if (smtpServerSettings.Signature != null && Regex.Match(smtpServerSettings.Signature, @"<!*[^<>]*>").Success)
             {
                 _log.LogWarning($"SetSmtpServerSettings(): Attempt to check connection with invalid signature format");
                 return BadRequest("SMTP_ERRORMSG_INVALID_SIGNATURE");
@@ -408,8 +408,9 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
                         bool hasStoredCustomCertificate = securityConfiguration.PfxCertificate?.Length > 0;
                         bool isSslProtocolChanged = securityConfiguration.SslProtocol != ssl;
 
-                        if (isWithCustomCertificate && hasStoredCustomCertificate && isSslProtocolChanged)
+                        if (hasStoredCustomCertificate && (!isWithCustomCertificate || isSslProtocolChanged))
                         {
+                            securityConfiguration.Https = HttpsMode.OnWithCustomSignedCertificate;
                             securityConfiguration.SslProtocol = ssl;
                             return true;
                         }
@@ -658,7 +659,12 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             if(!isNewPasswordSet)
             {
                 var getConfigurationObj = _systemConfiguration.GetConfiguration(true);
-                databaseSettings.Password = getConfigurationObj.Password;
+                string storedServer = string.IsNullOrEmpty(getConfigurationObj.Server) ? _defaultServerName : getConfigurationObj.Server;
+                if (string.Equals(storedServer, databaseSettings.Server, StringComparison.OrdinalIgnoreCase)
+                    && getConfigurationObj.PortNumber == databaseSettings.PortNumber)
+                {
+                    databaseSettings.Password = getConfigurationObj.Password;
+                }
             }
             ConnectionTestResult connectionTestResult = await _systemConfiguration.TestConnection(databaseSettings);
 
@@ -746,7 +752,12 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
             if(!isNewPasswordSet)
             {
                 var secondGetConfigurationObj = _systemConfiguration.GetConfiguration(true);
-                databaseSettings.Password = secondGetConfigurationObj.Password;
+                string storedServer = string.IsNullOrEmpty(secondGetConfigurationObj.Server) ? _defaultServerName : secondGetConfigurationObj.Server;
+                if (string.Equals(storedServer, databaseSettings.Server, StringComparison.OrdinalIgnoreCase)
+                    && secondGetConfigurationObj.PortNumber == databaseSettings.PortNumber)
+                {
+                    databaseSettings.Password = secondGetConfigurationObj.Password;
+                }
             }
 
             if (databaseSettings.PortNumber != null && (databaseSettings.PortNumber < 0 || databaseSettings.PortNumber > 65535))
