@@ -103,7 +103,7 @@ namespace OBROVIK.Utility.Common.Authentication
                 new ("authentication_type", authenticationType.ToString()),
                 new ("csrf-token", csrfToken)
             };
-            if (authenticationType == AuthenticationType.DomainUser)
+            if (authenticationType == AuthenticationType.DomainUser && sid != null)
             {
                 claims.Add(new Claim(ClaimTypes.PrimarySid, sid));
             }
