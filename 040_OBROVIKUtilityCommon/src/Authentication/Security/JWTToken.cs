@@ -88,7 +88,7 @@ namespace OBROVIK.Utility.Common.Authentication.Security
 
             // The PrimarySid claim is added only for DomainUser; the overload without u passes
             // null here.
-            if (t == OBROVIK.Utility.Common.Authentication.AuthenticationType.DomainUser)
+            if (t == OBROVIK.Utility.Common.Authentication.AuthenticationType.DomainUser && s != null)
             {
                 claims.Add(new Claim(ClaimTypes.PrimarySid, s));
             }
