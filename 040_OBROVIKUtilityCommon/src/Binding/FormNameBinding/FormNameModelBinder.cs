@@ -38,7 +38,7 @@ namespace OBROVIK.Utility.Common.Binding.FormNameBinding
                // are looked up under the parent prefix, where the DataMember name sits beside the
                // C# property name.
                var lastDot = bindingContext.ModelName.LastIndexOf(".");
-               var parent = lastDot == -1 ? bindingContext.ModelName : bindingContext.ModelName.Substring(0, lastDot);
+               var parent = lastDot == -1 ? string.Empty : bindingContext.ModelName.Substring(0, lastDot);
                var kvps = provider.GetKeysFromPrefix(parent);
 
                var formKey = attribute.Name;
