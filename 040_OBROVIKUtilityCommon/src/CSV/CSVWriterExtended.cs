@@ -16,20 +16,20 @@ namespace OBROVIK.Utility.Common.CSV
         protected const string EnumValuesSeparation = ", ";
         public static IEnumerable<IList<string>> SplitToTable(string content, bool containsHeader = true)
         {
-            // Lines are split on Environment.NewLine only, so content with other line endings
-            // stays one row; blank lines are dropped before the header is skipped.
+            // Lines are split on "\r\n", "\n" or "\r", whatever the platform newline is;
+            // blank lines are dropped before the header is skipped.
             return string.IsNullOrEmpty(content)
                       ? new List<IList<string>>()
-                      : content.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Skip(containsHeader ? 1 : 0).Select(Parse);
+                      : content.Split(new string[] { "\r\n", "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries).Skip(containsHeader ? 1 : 0).Select(Parse);
         }
 
         private static IList<string> Parse(string s)
         {
             if (s.StartsWith(Quat) && s.EndsWith(Quat))
             {
-                // Unlike CsvReader, this splits on every comma, so a quoted value that contains a
-                // comma is broken into several fields.
-                var values = Regex.Split(s, Separator);
+                // Splits only on commas outside quotes, so a quoted value that contains a
+                // comma stays one field.
+                var values = Regex.Split(s, Separator + "(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                 for (int i = 0; i < values.Length; i++)
                 {
                     // Removes every quote from each field, including quotes inside the text.
@@ -79,7 +79,7 @@ namespace OBROVIK.Utility.Common.CSV
                     if (part.EndsWith(Quat + Quat) && !part.EndsWith(Quat + Quat + Quat) && part != Quat + Quat)
                     {
                         pieceOpened = true;
-                        pieceBuilder = part;
+                        pieceBuilder = part.Substring(1);
                     }
                     else
                     {
