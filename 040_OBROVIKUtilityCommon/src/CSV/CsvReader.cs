@@ -53,6 +53,12 @@ namespace OBROVIK.Utility.Common.CSV {
             // A row that starts and ends with a quote is taken as fully quoted and split on the
             // three-character sequence quote-comma-quote, so commas inside the values stay intact.
             if (s.StartsWith(Quat) && s.EndsWith(Quat)) {
+                // A quote left inside a piece after doubled quotes are removed means some field is
+                // not quoted, so the row is split field by field instead.
+                if (s.Length > 1 && Regex.Split(s.Substring(1, s.Length - 2), Pattern)
+                        .Any(v => v.Replace(Quat + Quat, string.Empty).Contains(Quat))) {
+                    return ParseSingle(s);
+                }
                 var values = Regex.Split(s, Pattern);
                 // Only the first and last pieces still carry a quote, the outer one; every quote
                 // in them is removed, including doubled quotes in the text.
@@ -94,7 +100,7 @@ namespace OBROVIK.Utility.Common.CSV {
                     // value stays open; a piece of exactly two quotes is an empty value.
                     if (part.EndsWith(Quat + Quat) && !part.EndsWith(Quat + Quat + Quat) && part != Quat + Quat) {
                         pieceOpened = true;
-                        pieceBuilder = part;
+                        pieceBuilder = part.Substring(1);
                     } else {
                         // Removes the outer quotes; doubled quotes inside are kept as they are.
                         values.Add(part.Substring(1, part.Length - 2));
