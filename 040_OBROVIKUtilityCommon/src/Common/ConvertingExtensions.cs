@@ -55,12 +55,20 @@ namespace OBROVIK.Utility.Common.Common
         // Taking a snapshot of the elements lets key/value access use an index, also for
         // NameValueCollection.
         var objects = new ArrayList(collection);
+        if (collection is IDictionary)
+        {
+          objects.Clear();
+          var entries = ((IDictionary)collection).GetEnumerator();
+          while (entries.MoveNext())
+          {
+            objects.Add(entries.Entry);
+          }
+        }
 
         var isArrayOrCollection = false;
         // A list whose first element is a DictionaryEntry is also treated as key/value pairs, so
         // later elements must be DictionaryEntry too or the cast throws.
-        if (collection is BitArray
-            || collection is Hashtable
+        if (collection is Hashtable
             || collection is IDictionary
             || collection is NameValueCollection
             || (objects.Count > 0 && objects[0] is DictionaryEntry))
@@ -95,7 +103,7 @@ namespace OBROVIK.Utility.Common.Common
               if (collection is NameValueCollection)
               {
                 // Only the first value stored under each key is written.
-                retVal.Append(((NameValueCollection)collection).GetValues(i)[0]);
+                retVal.Append(((NameValueCollection)collection).GetValues(i)?[0]);
               }
               else
               {
