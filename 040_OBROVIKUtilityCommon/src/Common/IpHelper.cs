@@ -132,9 +132,9 @@ namespace OBROVIK.Utility.Common.Common
             uint longStart = CalculateLongValue(System.Net.IPAddress.Parse(startIp).GetAddressBytes());
             uint longEnd = CalculateLongValue(System.Net.IPAddress.Parse(endIp).GetAddressBytes());
 
-            for (var ip = longStart; ip <= longEnd; ip++)
+            for (long ip = longStart; ip <= longEnd; ip++)
             {
-                yield return new System.Net.IPAddress(CalculateIpAddress(ip)).ToString();
+                yield return new System.Net.IPAddress(CalculateIpAddress((uint)ip)).ToString();
             }
         }
 
