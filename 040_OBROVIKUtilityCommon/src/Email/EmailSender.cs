@@ -41,7 +41,7 @@ namespace OBROVIK.Utility.Common.Email
                                         registry.GetService(ServiceName.SystemConfigurationService).Result.ServiceEndpoint.ToString(),
                                                                               "smtp-server-settings-internal");
             SmtpServerSettings? smtpServer = smtpSettings ?? PostHelper.GetRequest<SmtpServerSettings>(ManagementService).Result;
-            MimeMessage? message = GenerateEmailMessage(email, smtpServer);
+            MimeMessage? message = smtpServer is null ? null : GenerateEmailMessage(email, smtpServer);
             return SendEmailMessage(smtpServer, message);
         }
 
