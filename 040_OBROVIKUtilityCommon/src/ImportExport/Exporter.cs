@@ -83,7 +83,8 @@ namespace OBROVIK.Utility.Common.ImportExport
             }
             catch (Exception e)
             {
-                _log.Value.LogDebug($"ExportHelper.Export() Saving finished with errors: {e}");
+                _log.Value.LogError($"ExportHelper.Export() Saving finished with errors: {e}");
+                throw;
             }
             
             return sb.ToString();
@@ -233,7 +234,7 @@ namespace OBROVIK.Utility.Common.ImportExport
 
             for (var arrIndex = 0; arrIndex < valueStringArr.Length; arrIndex++)
             {
-                var enLocaizationAttibute = value.GetType().GetTypeInfo().GetField(valueStringArr[arrIndex]).GetCustomAttribute<LocalizationKeyAttribute>(false);
+                var enLocaizationAttibute = value.GetType().GetTypeInfo().GetField(valueStringArr[arrIndex])?.GetCustomAttribute<LocalizationKeyAttribute>(false);
 
                 stringBuilder.Append(enLocaizationAttibute == null ? valueStringArr[arrIndex] : this.FormatParameters.Localizer.Localize(enLocaizationAttibute.Key.ToUpper()));
 
