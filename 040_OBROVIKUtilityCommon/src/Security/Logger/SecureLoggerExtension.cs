@@ -42,9 +42,8 @@ namespace OBROVIK.Utility.Common.Security.Logger
         }
 
         /// <summary>
-        /// The message is already formatted through the secure provider, yet the extra args are
-        /// still passed as message-template values, so any "{...}" left in the text is filled from
-        /// args without protection.
+        /// The message is already formatted through the secure provider, and any "{...}" left in
+        /// the text is escaped so that it is not filled from the extra args.
         /// </summary>
         public static void SecureLogInformation(this ILogger logger, FormattableString formattable, object[] args)
         {
@@ -52,7 +51,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
             // when the level is disabled.
             if (logger.IsEnabled(LogLevel.Information))
             {
-                logger.LogInformation(CreateMessage(formattable), args);
+                logger.LogInformation(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -72,7 +71,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Information))
             {
-                logger.LogInformation(CreateMessage(formattable), args);
+                logger.LogInformation(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -81,7 +80,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Debug))
             {
-                logger.LogDebug(CreateMessage(formattable), args);
+                logger.LogDebug(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -97,7 +96,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Debug))
             {
-                logger.LogDebug(CreateMessage(formattable), args);
+                logger.LogDebug(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -106,7 +105,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Warning))
             {
-                logger.LogWarning(CreateMessage(formattable), args);
+                logger.LogWarning(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -122,7 +121,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Warning))
             {
-                logger.LogWarning(CreateMessage(formattable), args);
+                logger.LogWarning(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -132,7 +131,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
             {
                 // The exception is rebuilt before logging, so the logger never sees the original
                 // exception object or its real stack.
-                logger.LogWarning(CleanSecureData(exception), CreateMessage(formattable), args);
+                logger.LogWarning(CleanSecureData(exception), CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -149,7 +148,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Warning))
             {
-                logger.LogWarning(CleanSecureData(exception), CreateMessage(formattable), args);
+                logger.LogWarning(CleanSecureData(exception), CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -157,7 +156,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Error))
             {
-                logger.LogError(CreateMessage(formattable), args);
+                logger.LogError(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -173,7 +172,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Error))
             {
-                logger.LogError(CreateMessage(formattable), args);
+                logger.LogError(CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -181,7 +180,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Error))
             {
-                logger.LogError(CleanSecureData(exception), CreateMessage(formattable), args);
+                logger.LogError(CleanSecureData(exception), CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
@@ -198,7 +197,7 @@ namespace OBROVIK.Utility.Common.Security.Logger
         {
             if (logger.IsEnabled(LogLevel.Error))
             {
-                logger.LogError(CleanSecureData(exception), CreateMessage(formattable), args);
+                logger.LogError(CleanSecureData(exception), CreateMessage(formattable).Replace("{", "{{").Replace("}", "}}"), args);
             }
         }
 
