@@ -30,7 +30,7 @@ namespace OBROVIK.Utility.Common.Security
                 return encryptedPassword == passwordFromDb;
             }
 
-            return ValidatePassword(password, passwordFromDb);
+            return ValidatePassword(password, passwordFromDb.Substring("6AMA".Length));
         }
 
         /// <summary>
