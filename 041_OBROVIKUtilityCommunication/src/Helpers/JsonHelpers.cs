@@ -97,8 +97,11 @@ namespace OBROVIK.Utility.Communication.Helpers
         {
             var ser = new DataContractJsonSerializer(typeof(T), _defaultJsonSettings);
             ser.WriteObject(s, value);
-            var str = new StreamReader(s);
-            var jsonString = str.ReadToEnd();
+            if (s.CanRead)
+            {
+                var str = new StreamReader(s);
+                var jsonString = str.ReadToEnd();
+            }
         }
 
         /// <summary>
