@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using System.Runtime.Serialization;
 using OBROVIK.Utility.DomainModel.AddressBook.Enums;
 using OBROVIK.Utility.DomainModel.Attributes;
@@ -81,19 +82,19 @@ namespace OBROVIK.Utility.DomainModel.AddressBook
         }
 
         /// <summary>
-        /// Compares only the length of each member list, not its contents, so groups with different
-        /// members of equal count are equal. A null list on the other side skips that check, while
-        /// a null list on this side throws. IdIFax is not compared.
+        /// Compares the contents of each member list in order. A null list on the other side skips
+        /// that check, while a null list on this side throws.
         /// </summary>
         public bool Equals(GroupAddressValue groupAddressValue)
         {
             if (Id == groupAddressValue?.Id &&
                 object.Equals(DisplayName, groupAddressValue.DisplayName) &&
                 object.Equals(DisplayNameKana, groupAddressValue.DisplayNameKana) &&
-                (groupAddressValue.IdFTP == null || IdFTP.Length == groupAddressValue.IdFTP.Length) &&
-                (groupAddressValue.IdSMB == null || IdSMB.Length == groupAddressValue.IdSMB.Length) &&
-                (groupAddressValue.IdFAX == null || IdFAX.Length == groupAddressValue.IdFAX.Length) &&
-                (groupAddressValue.IdMail == null || IdMail.Length == groupAddressValue.IdMail.Length))
+                (groupAddressValue.IdFTP == null || IdFTP.SequenceEqual(groupAddressValue.IdFTP)) &&
+                (groupAddressValue.IdSMB == null || IdSMB.SequenceEqual(groupAddressValue.IdSMB)) &&
+                (groupAddressValue.IdFAX == null || IdFAX.SequenceEqual(groupAddressValue.IdFAX)) &&
+                (groupAddressValue.IdMail == null || IdMail.SequenceEqual(groupAddressValue.IdMail)) &&
+                (groupAddressValue.IdIFax == null || IdIFax.SequenceEqual(groupAddressValue.IdIFax)))
                 return true;
 
             return false;
@@ -108,8 +109,7 @@ namespace OBROVIK.Utility.DomainModel.AddressBook
         }
 
         /// <summary>
-        /// Always 0, which stays consistent with Equals comparing list lengths only but puts all
-        /// groups in one hash bucket.
+        /// Always 0, which stays consistent with Equals but puts all groups in one hash bucket.
         /// </summary>
         public override int GetHashCode()
         {
