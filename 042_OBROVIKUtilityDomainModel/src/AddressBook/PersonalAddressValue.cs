@@ -168,7 +168,7 @@ namespace OBROVIK.Utility.DomainModel.AddressBook
         [DataMember(Name = "smbPort")]
         [Range(1, 65535)]
         [LocalizationKey("LBL_WIZARD_MULTISET-STEP_OVERLAY_MAPPING_SMBPORT_LABEL")]
-        public int SmbPort { get; set; } = SmbDefaultPort;
+        public int SmbPort { get => smbPort; set => smbPort = value; }
 
         /// <summary>
         /// Path of destination FTP server.
@@ -215,7 +215,7 @@ namespace OBROVIK.Utility.DomainModel.AddressBook
         [DataMember(Name = "ftpPort")]
         [Range(0, 65535)]
         [LocalizationKey("LBL_WIZARD_MULTISET-STEP_OVERLAY_MAPPING_FTPPORT_LABEL")]
-        public int FtpPort { get; set; } = FtpDefaultPort;
+        public int FtpPort { get => ftpPort; set => ftpPort = value; }
 
         /// <summary>
         /// Destination fax number.
