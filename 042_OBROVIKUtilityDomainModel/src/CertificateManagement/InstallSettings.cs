@@ -5,8 +5,9 @@ using OBROVIK.Utility.DomainModel.Device.Certificates.Enum;
 namespace OBROVIK.Utility.DomainModel.CertificateManagement
 {
     /// <summary>
-    /// Has no DataContract attribute, yet its members are serialized under the names given here.
+    /// Its members are serialized under the names given here.
     /// </summary>
+    [DataContract]
     public class InstallSettings
     {
         /// <summary>
