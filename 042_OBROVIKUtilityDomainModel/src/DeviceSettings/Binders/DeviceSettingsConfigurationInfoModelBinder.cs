@@ -20,12 +20,6 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Binders
         private ILogger<DeviceSettingsConfigurationInfoModelBinder> logger => lazyLogger.Value;
         private readonly Lazy<ILogger<DeviceSettingsConfigurationInfoModelBinder>> lazyLogger = IoC.Instance().GetLazy<ILogger<DeviceSettingsConfigurationInfoModelBinder>>();
 
-        /// <summary>
-        /// Static, so the prefix found on the first form binding is reused for all later requests
-        /// and model names.
-        /// </summary>
-        private static string propertyName;
-
         public Task BindModelAsync(ModelBindingContext bindingContext)
         {
             // When body binding succeeds, form binding is skipped.
@@ -34,7 +28,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Binders
                 return Task.CompletedTask;
             }
 
-            if (propertyName == null)
+            string propertyName;
             {
                 // The first property of type DeviceSettingsValues supplies the form field prefix.
                 PropertyInfo property = bindingContext.ModelType.GetProperties().FirstOrDefault(prop => prop.PropertyType == typeof(DeviceSettingsValues));
