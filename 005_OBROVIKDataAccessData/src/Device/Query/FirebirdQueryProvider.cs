@@ -424,7 +424,8 @@ namespace OBROVIK.DataAccess.Data.Device.Query {
         internal override string IsDeviceDeleted {
             get => @"SELECT ""device_id""
               FROM ""DeviceBaseInfo""
-              WHERE NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""device_id"" = @device_id)";
+              WHERE ""device_id"" = @device_id
+                  AND NOT EXISTS (SELECT ""device_id"" FROM ""Device"" WHERE ""device_id"" = @device_id)";
         }
 
         internal override string GetDeviceAuthenticationMode {
