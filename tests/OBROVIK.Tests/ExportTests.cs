@@ -80,6 +80,20 @@ public class ExportTests(RunningProgram program) {
     }
 
     [Fact]
+    public async Task A_dynamic_view_matching_all_criteria_lists_only_the_devices_that_meet_each_one() {
+        await program.LogInAsAdmin();
+        InsertDevice("dev-both", "Both MFP 6000", "SN600");
+        InsertDevice("dev-both-plus", "Both MFP 6000 Plus", "SN601");
+        InsertDevice("dev-neither", "Other MFP 7000", "SN602");
+        var filters = new JArray(
+            new JObject { ["property"] = 28, ["condition"] = 0, ["value"] = "both mfp" }, // Modelname contains
+            new JObject { ["property"] = 28, ["condition"] = 1, ["value"] = "plus" }); // and does not contain
+        var viewId = await Created("folders/0/views/dynamic", new JObject { ["name"] = "Both", ["columns"] = new JArray(28), ["constraint"] = new JObject { ["filters"] = filters, ["matchAllCriteria"] = true } });
+
+        Assert.Equal(new[] { "dev-both" }, (await program.Get($"{Views}views/{viewId}/deviceIds")).ToObject<string[]>());
+    }
+
+    [Fact]
     public async Task A_views_devices_are_searched_for_a_model_that_matches_exactly_or_does_not_contain_a_value() {
         await program.LogInAsAdmin();
         InsertDevice("dev-search", "Search MFP 5000", "SN500");
