@@ -266,10 +266,10 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         public override string GetScheduledConflictingTasksByDeviceIds { get { return @"select tasks.""task_id"",tasks.""taskJsonDefinition"", tasks.""task_name"", tasks.""create_time"", tasks.""created_by"", TML.""schedule_time"" AS ""scheduled_time"", device.""model_name"" AS target from ""Tasks"" as tasks INNER JOIN ""TaskDeviceMapping"" as tdm ON tdm.""task_id"" = tasks.""task_id"" INNER JOIN ""TasksTimeline"" AS TML ON TML.""task_id""=tasks.""task_id"" INNER JOIN ""DeviceBaseInfo"" as device ON device.""device_id"" = tdm.""device_id"" WHERE  TML.""schedule_time"" > @currentTime AND TML.""schedule_time"" < @realTime and tdm.""device_id"" in (@deviceIds) AND tasks.""status_id"" IN (1, 4) AND tasks.""task_id"" <> @taskId UNION select tasks.""task_id"",tasks.""taskJsonDefinition"", tasks.""task_name"", tasks.""create_time"", tasks.""created_by"", TML.""schedule_time"" AS ""scheduled_time"", device.""model_name"" AS target from ""Tasks"" as tasks INNER JOIN ""TaskDeviceMapping"" as tdm ON tdm.""task_id"" = tasks.""task_id"" INNER JOIN ""TasksTimeline"" AS TML ON TML.""task_id""=tasks.""task_id"" INNER JOIN ""DeviceBaseInfo"" as device ON device.""device_id"" = tdm.""device_id"" WHERE TML.""schedule_time"" > @currentTime AND TML.""schedule_time"" < @endTime  AND tasks.""status_id"" IN (0) AND  tasks.""isPersistent"" = 1 AND  tdm.""device_id"" in (@deviceIds) AND tasks.""task_id"" <> @taskId"; } }
 
         /// <summary>
-        /// Conflicts by view consider every status. Only the timeline window, the view and
-        /// persistence restrict the result.
+        /// Conflicts by view consider pending and running statuses (0, 1, 4), as the device
+        /// variant does; the timeline window, the view and persistence restrict the result too.
         /// </summary>
-        public override string GetScheduledConflictingByView { get { return "SELECT T.\"task_id\",T.\"taskJsonDefinition\",T.\"task_name\",T.\"create_time\",T.\"created_by\",TML.\"schedule_time\" AS \"scheduled_time\",DLV.\"name\" AS \"target\"" + "FROM \"Tasks\" AS T" + " INNER JOIN \"TaskViewMapping\" AS TVM ON TVM.\"task_id\" = T.\"task_id\"" + " INNER JOIN \"TasksTimeline\" AS TML ON TML.\"task_id\"=T.\"task_id\"" + " INNER JOIN \"ViewTree\" AS DLV ON DLV.\"view_id\" = TVM.\"view_id\"" + " WHERE TML.\"schedule_time\" > @currentTime"+ " AND TML.\"schedule_time\" < @endTime"+" AND TVM.\"view_id\" = @viewId "+ "  AND T.\"isPersistent\" = 1 AND T.\"task_id\" <> @taskId"; } }
+        public override string GetScheduledConflictingByView { get { return "SELECT T.\"task_id\",T.\"taskJsonDefinition\",T.\"task_name\",T.\"create_time\",T.\"created_by\",TML.\"schedule_time\" AS \"scheduled_time\",DLV.\"name\" AS \"target\"" + "FROM \"Tasks\" AS T" + " INNER JOIN \"TaskViewMapping\" AS TVM ON TVM.\"task_id\" = T.\"task_id\"" + " INNER JOIN \"TasksTimeline\" AS TML ON TML.\"task_id\"=T.\"task_id\"" + " INNER JOIN \"ViewTree\" AS DLV ON DLV.\"view_id\" = TVM.\"view_id\"" + " WHERE TML.\"schedule_time\" > @currentTime"+ " AND TML.\"schedule_time\" < @endTime"+" AND TVM.\"view_id\" = @viewId "+ " AND T.\"status_id\" IN (0, 1, 4)"+ "  AND T.\"isPersistent\" = 1 AND T.\"task_id\" <> @taskId"; } }
         /// <summary>
         /// Trigger conflicts require the same trigger type and the same trigger_settings value.
         /// Devices come from TriggerTaskDeviceMapping, not TaskDeviceMapping, so only devices
@@ -282,11 +282,11 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         /// </summary>
         public override string GetTriggeredConflictingTasksByView { get { return "SELECT T.\"task_id\", T.\"taskJsonDefinition\",T.\"task_name\", T.\"create_time\", T.\"created_by\", TD.\"trigger_type\", DLV.\"name\" AS \"target\" FROM \"Tasks\" AS T INNER JOIN \"TriggerData\" AS TD ON T.\"task_id\" = TD.\"task_id\" INNER JOIN \"TaskViewMapping\" AS TVM ON TVM.\"task_id\" = T.\"task_id\" INNER JOIN \"ViewTree\" AS DLV ON DLV.\"view_id\" = TVM.\"view_id\" WHERE TD.\"trigger_type\" = @triggerType AND TD.\"trigger_settings\" = @triggerSetting AND TVM.\"view_id\" = @viewId AND T.\"isPersistent\" = 1" + "AND T.\"task_id\" <> @taskId"; } }
         /// <summary>
-        /// The view mapping is joined through TD.task_id, so task_view_mapping_id is present only
-        /// when a TriggerData row exists. When it does not, both are null and status_id and
-        /// schedule_type still come back. Several trigger rows yield several result rows.
+        /// The view mapping is joined through t.task_id, so task_view_mapping_id is present whenever
+        /// a view mapping exists, with or without a TriggerData row. Several trigger rows yield
+        /// several result rows.
         /// </summary>
-        public override string GetTaskType { get { return @"SELECT t.""status_id"", t.""schedule_type"", TD.""task_id"",TD.""trigger_data_id"",TVM.""task_view_mapping_id"" FROM ""Tasks"" AS t LEFT JOIN ""TriggerData"" AS TD ON TD.""task_id"" = t.""task_id"" LEFT JOIN ""TaskViewMapping"" AS TVM ON TD.""task_id"" = TVM.""task_id"" WHERE t.""task_id"" = @taskId";
+        public override string GetTaskType { get { return @"SELECT t.""status_id"", t.""schedule_type"", TD.""task_id"",TD.""trigger_data_id"",TVM.""task_view_mapping_id"" FROM ""Tasks"" AS t LEFT JOIN ""TriggerData"" AS TD ON TD.""task_id"" = t.""task_id"" LEFT JOIN ""TaskViewMapping"" AS TVM ON t.""task_id"" = TVM.""task_id"" WHERE t.""task_id"" = @taskId";
         } }
         public override string ConflictTasksForCompleteTaskList { get { return SQLConstants.RefreshTempTasksForDevice; } }
         public override string ConflictTasksForActiveTaskList { get { return SQLConstants.GetTasksBetweenTaskStartAndEndTime; } }
