@@ -161,10 +161,11 @@ WHERE {SearchColumns}";
         internal static readonly string PageStringCompletedCount = PageStringAllCount.Replace("{StatusFilter}", @"AND ""status_id"" IN (2,3,5,7)").Replace("{AdditionalSelectColumns}", @"").Replace("{AdditionalJoins}", @"");
 
         /// <summary>
-        /// Has no entry for string.Empty or DeviceView. Looking up those keys with the indexer
-        /// throws KeyNotFoundException.
+        /// Has no entry for DeviceView. Looking up that key with the indexer throws
+        /// KeyNotFoundException.
         /// </summary>
         internal static Dictionary<string, string> PaginationSQLsForAllCount = new Dictionary<string, string>(){
+            { string.Empty, PageStringAllCount.Replace("{StatusFilter}", @"").Replace("{AdditionalSelectColumns}", @"").Replace("{AdditionalJoins}", @"") },
             { TaskTypeConstant.Active, PageStringActiveCount },
             { TaskTypeConstant.Scheduled, PageStringScheduledCount },
             { TaskTypeConstant.Completed, PageStringCompletedCount },
