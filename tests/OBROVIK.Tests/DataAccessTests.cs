@@ -1,10 +1,15 @@
 using OBROVIK.DataAccess.Data.Device;
 using OBROVIK.DataAccess.Data.DeviceListView;
+using OBROVIK.DataAccess.Data.Task;
 using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.Search;
+using OBROVIK.Utility.DomainModel.TaskManager;
+using OBROVIK.Utility.DomainModel.TaskManager.Enum;
+using OBROVIK.Utility.DomainModel.TaskUi;
 using OBROVIK.Utility.DomainModel.Users;
 using OBROVIK.Utility.DomainModel.Users.Enums;
 using Xunit;
@@ -53,5 +58,15 @@ public class DataAccessTests {
         Assert.Equal("SN100", info.SerialNumber);
         Assert.Equal("127.0.0.1", info.IpAddress);
         Assert.True(devices.IsDeviceExist("dev-1"));
+    }
+
+    [Fact]
+    public void The_list_of_all_tasks_is_searched_and_counted() {
+        var byName = new TasksFilterConstraint { MatchAllCriteria = true, Filters = new[] { new Filter<TaskColumnType> { Property = TaskColumnType.TaskName, Value = "Toner report floor 3" } } };
+        var blank = new TasksFilterConstraint { Filters = new[] { new Filter<TaskColumnType> { Property = TaskColumnType.CreatedBy, Value = "" } } };
+
+        var list = new TaskDataAccess().GetTasksByType(new GetTaskListRequest { TaskType = null }, new[] { byName, blank }, "en");
+        Assert.Empty(list.Tasks);
+        Assert.Equal(0, list.TaskCount);
     }
 }
