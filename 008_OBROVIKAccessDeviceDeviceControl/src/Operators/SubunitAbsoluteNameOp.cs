@@ -69,6 +69,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			cxDataArray = new ContextData[keyArray.Length];
 			RequestResult result = null;
+			containsIndex = false;
 			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
 			{
 				containsIndex = true;
@@ -115,8 +116,6 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = keyArray[index];
 			adaptorMessage.setType(1);
-			// Once an index has been seen, containsIndex stays true for later calls on this
-			// instance, because nothing resets it.
 			if (containsIndex)
 			{
 				adaptorMessage.addIndex(hrDeviceIndex);

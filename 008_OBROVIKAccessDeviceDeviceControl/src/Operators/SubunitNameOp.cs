@@ -60,8 +60,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 				return null;
 			}
-			// This flag is never cleared, so it stays set for every later request on this
-			// instance.
+			containsIndex = false;
 			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
 			{
 				containsIndex = true;

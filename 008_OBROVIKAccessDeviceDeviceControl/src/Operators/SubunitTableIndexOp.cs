@@ -55,8 +55,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 				return null;
 			}
-			// The flag is sticky across calls. When it is set, the request is narrowed to
-			// hrDeviceIndex 1.
+			containsIndex = false;
 			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
 			{
 				containsIndex = true;

@@ -45,8 +45,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			cxDataArray = new ContextData[keyArray.Length];
 			RequestResult requestResult = null;
-			// Sticky across calls: once seen, every later request on this instance is narrowed to
-			// hrDeviceIndex 1.
+			containsIndex = false;
 			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
 			{
 				containsIndex = true;
