@@ -119,7 +119,7 @@ namespace OBROVIK.AccessDevice.DeviceRegistration.Strategies.Authentication
             Cookie cookie = CommandCenterHttpClient.CookieContainer.GetCookies(new System.Uri(loginUrl))["level"];
             string levelString = cookie != null && cookie.Name == "level"
                 ? cookie.Value : null;
-            bool doesResponseSuccess = message.Headers.ETag.Tag.Contains(this.SuccessFile);
+            bool doesResponseSuccess = message.Headers.ETag?.Tag?.Contains(this.SuccessFile) == true;
 			this._logger.Value.LogDebug($"Login() login:{login}, type:{type}, useSsl:{useSsl}, levelString:{levelString}, doesResponseSuccess:{doesResponseSuccess}");
 			return ParseAccessLevel(levelString, doesResponseSuccess);
 		}
