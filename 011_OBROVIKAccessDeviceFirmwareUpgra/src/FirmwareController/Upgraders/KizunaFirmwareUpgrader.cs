@@ -372,6 +372,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                                 catch (Exception ex)
                                 {
                                     WriteLog(target, $"Caught exception: Reason: {ex.Message}");
+                                    socket.Close();
                                     return Finish(target,
                                         new UpgradeResult(OperationStatusInfo.Failed, ex.Message));
                                 }
@@ -391,6 +392,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                     if (thridErrorReceived.Length > 0)
                     {
                         WriteLog(target, "Upgrade failed. Reason: " + thridErrorReceived);
+                        socket.Close();
                         return Finish(target, new UpgradeResult(OperationStatusInfo.Failed, "Unknown Error"));
                     }
 
@@ -457,6 +459,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         break;
                     }
                 }
+                socket.Close();
 #endregion
             }
             else

@@ -402,6 +402,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                                 catch (Exception e)
                                 {
                                     this.WriteLog(target, $"Caught exception: Reason: {e.Message}");
+                                    clientSocket.Close();
                                     finalResult = this.Finish(target, new UpgradeResult(OperationStatusInfo.UnknownError, e.Message));
                                     return finalResult;
                                 }
@@ -421,6 +422,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                     if (requestMessageResult.Length > 0)
                     {
                         this.WriteLog(target, $"Upgrade failed. Reason: {requestMessageResult}");
+                        clientSocket.Close();
                         return this.Finish(target, new UpgradeResult(OperationStatusInfo.UnknownError, "Unknown error"));
                     }
 
@@ -484,6 +486,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         break;
                     }
                 }
+                clientSocket.Close();
             }
             
 
