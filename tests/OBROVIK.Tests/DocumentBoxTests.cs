@@ -1,3 +1,6 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
 using OBROVIK.AccessDevice.DocumentBoxController;
@@ -28,5 +31,28 @@ public class DocumentBoxTests : IClassFixture<StandInDevice> {
 
         var added = boxes.getBoxList().Boxes.Single(b => b.BoxName == "Invoices");
         Assert.Equal((2, BoxKind.user_box, "Admin", 100 * 1024, 30), (added.BoxNumber, added.BoxType, added.BoxOwner, added.BoxCapacity, added.BoxFileDeletion));
+    }
+
+    [Fact]
+    public async Task A_downloaded_document_is_whole_when_the_header_comes_in_two_parts() {
+        // As the older generation's download fetches the stored file over HTTP on port 80: the device's server sends its
+        // header in two segments, naming the length in lower case.
+        var server = new TcpListener(IPAddress.Loopback, 80);
+        server.Start();
+        try {
+            var serve = Task.Run(async () => {
+                using var connection = await server.AcceptTcpClientAsync();
+                var stream = connection.GetStream();
+                await stream.ReadAsync(new byte[1024]);
+                await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\ncontent-length: 5\r\n"));
+                await Task.Delay(300);
+                await stream.WriteAsync(Encoding.ASCII.GetBytes("\r\nscan1"));
+            });
+            using var file = new SimpleHttpFileReader().downloadFile("127.0.0.1", "/scan.tif");
+            Assert.Equal("scan1", new StreamReader(file).ReadToEnd());
+            await serve;
+        } finally {
+            server.Stop();
+        }
     }
 }
