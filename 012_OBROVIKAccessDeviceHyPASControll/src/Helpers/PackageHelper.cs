@@ -344,17 +344,15 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
     public override string ToString()
     {
       StringBuilder stringBuilder = new StringBuilder();
-      // Each value is formatted first and then passed as a format string, so braces inside a name
-      // or version can make AppendFormat throw.
-      stringBuilder.AppendFormat(string.Format(" ID: {0}", ApplicationID));
-      stringBuilder.AppendFormat(string.Format(" Name: {0}", ApplicationName));
-      stringBuilder.AppendFormat(string.Format(" Version: {0}", ApplicationVersion));
+      stringBuilder.AppendFormat(" ID: {0}", ApplicationID);
+      stringBuilder.AppendFormat(" Name: {0}", ApplicationName);
+      stringBuilder.AppendFormat(" Version: {0}", ApplicationVersion);
       stringBuilder.AppendFormat(string.Format(" Is activation required: {0}", IsActivationRequired));
       stringBuilder.AppendFormat(string.Format(" Is peckage valid: {0}", IsPeckageValid));
       stringBuilder.AppendFormat(string.Format(" Is KMC: {0}", IsKMC));
       stringBuilder.AppendFormat(string.Format(" Is HyPAS: {0}", IsHyPas));
       stringBuilder.AppendFormat(string.Format(" Is mobile: {0}", IsMobile));
-      stringBuilder.AppendFormat(string.Format(" File name: {0}", FileName));
+      stringBuilder.AppendFormat(" File name: {0}", FileName);
       stringBuilder.AppendFormat(string.Format(" Header 1: {0}.{1}", Header1MajorVersion, Header1MinorVersion));
       stringBuilder.AppendFormat(string.Format(" Header 2: {0}.{1}", Header2MajorVersion, Header2MinorVersion));
       return stringBuilder.ToString();
