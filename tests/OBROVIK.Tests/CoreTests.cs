@@ -53,6 +53,22 @@ public class CoreTests {
     }
 
     [Fact]
+    public void Toner_prediction_survives_a_cartridge_replaced_when_empty() {
+        // Empty on day 60, a full cartridge on day 61 with no page printed in between.
+        var start = DateTime.Now.Date.AddDays(-119);
+        var toner = new List<Tuple<DateTime, ushort>>();
+        var counter = new List<Tuple<DateTime, uint>>();
+        for (var day = 0; day < 120; day++) {
+            toner.Add(Tuple.Create(start.AddDays(day), (ushort)(day <= 60 ? 60 - day : 100 - (day - 61) / 2)));
+            counter.Add(Tuple.Create(start.AddDays(day), (uint)(1000 + (day <= 60 ? day : day - 1) * 50)));
+        }
+
+        var prediction = new TonerReplacementCyclicPredictionModel().Calculate(toner, counter);
+
+        Assert.True(prediction.Item1 >= DateTime.Now.Date);
+    }
+
+    [Fact]
     public void Toner_prediction_refuses_an_empty_history() {
         var model = new TonerReplacementCyclicPredictionModel();
         Assert.Throws<NotEnoughTonerHistoryException>(() => model.Calculate(new List<Tuple<DateTime, ushort>>(), null));
