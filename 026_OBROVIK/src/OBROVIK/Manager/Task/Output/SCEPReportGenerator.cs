@@ -42,9 +42,9 @@ namespace OBROVIK.Manager.Task.Output
                 // uploaded name, e.g. "42_ca.cer" becomes "ca.cer". A missing file gives a null
                 // name.
                 string fileName = file?.fileName.Replace(file?.uniqueFileId + "_", string.Empty);
-                // Only the first operation per entry is shown; First throws if an entry has no
-                // operations.
-                result.Rows.Add(fileName, GetLocalized(device.OperationDetails.First()?.Status), GetLocalized(device.OperationDetails.First()?.StatusInfo));
+                // Only the first operation per entry is shown; an entry with no operations gives
+                // empty cells.
+                result.Rows.Add(fileName, GetLocalized(device.OperationDetails.FirstOrDefault()?.Status), GetLocalized(device.OperationDetails.FirstOrDefault()?.StatusInfo));
             }
             return result;
         }
