@@ -25,6 +25,9 @@ public class SystemConfigurationTests(RunningProgram program) {
             (HttpMethod.Post, "set-proxy-settings", "get-proxy-settings", new ExternalProxySettings { hostname = "proxy.example.test", port = 3128 }, "\"hostname\":\"proxy.example.test\""),
             (HttpMethod.Post, "set-function-settings", "get-function-settings", new FunctionSettings { EnableSmartDiscovery = false }, "\"enableSmartDiscovery\":false"),
         };
+        var unsigned = RunningProgram.Smtp(1025);
+        unsigned.Signature = null; // a form that sends no signature is saved
+        Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, Config + "smtp-server-settings", unsigned)).StatusCode);
         foreach (var group in groups) {
             Assert.Equal(HttpStatusCode.OK, (await program.Send(group.Method, Config + group.Set, group.Body)).StatusCode);
             Assert.Contains(group.Read, await program.Text(HttpMethod.Get, Config + group.Get));
