@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
+using OBROVIK.Utility.Common.Common;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -55,5 +56,10 @@ public class DiscoveryManagerTests {
         details["automaticDiscovery"] = new JObject { ["onUpdatesToNetworkConfig"] = true };
         Assert.Equal(HttpStatusCode.NotImplemented, (await _program.Send(HttpMethod.Post, "/discovery-service/add-settings", details)).StatusCode);
         Assert.Equal(HttpStatusCode.BadRequest, (await _program.Send(HttpMethod.Get, "/discovery-service/status/-1")).StatusCode);
+    }
+
+    [Fact]
+    public void A_range_up_to_the_last_address_ends_there() {
+        Assert.Equal(new[] { "255.255.255.254", "255.255.255.255" }, IpHelper.GetIPRange("255.255.255.254", "255.255.255.255").Take(3));
     }
 }
