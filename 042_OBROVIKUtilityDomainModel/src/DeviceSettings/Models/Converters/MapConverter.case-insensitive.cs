@@ -33,9 +33,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters
             var stringMsteValue = msteValue.ToString().ToUpperInvariant();
             var mapValue = this.Values.FirstOrDefault(val =>
             {
-                // The table values are not upper-cased, so only entries already stored in upper
-                // case can match.
-                return stringMsteValue == (this.Mste == MsteValueType.Api ? val.ApiValue : (this.Mste == MsteValueType.Ui ? val.UIValue : val.MsteValue));
+                // The table value is upper-cased as well, so entries match in any casing.
+                return stringMsteValue == (this.Mste == MsteValueType.Api ? val.ApiValue : (this.Mste == MsteValueType.Ui ? val.UIValue : val.MsteValue))?.ToString()?.ToUpperInvariant();
             });
 
             return mapValue == null ? null : mapValue.GetUIValue(spType);
