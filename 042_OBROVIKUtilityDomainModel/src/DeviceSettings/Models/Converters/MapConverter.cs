@@ -98,8 +98,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Converters
             bool hasValidMapping = false;
             for (int i = 0; i < UIValues.Length; i++)
             {
-                // SingleOrDefault throws when two entries carry the same UI label.
-                if (this.Values.SingleOrDefault(v => v.HasUIValue(UIValues[i])) != null)
+                // Any entry carrying the UI label is enough, even when several share it.
+                if (this.Values.Any(v => v.HasUIValue(UIValues[i])))
                 {
                     hasValidMapping = true;
                     break;
