@@ -50,9 +50,23 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties
                  ? thisPropertyConstraints.Merge(mergedTarget.Constraints as DevicePropertyConstraints)
                  : mergedTarget.Constraints as DevicePropertyConstraints;
 
+            var mergedSubproperties = this.Subproperties != null
+                ? new Dictionary<int, DeviceSettingInfo>(this.Subproperties)
+                : new Dictionary<int, DeviceSettingInfo>();
+            if (mergedTarget.Subproperties != null)
+            {
+                foreach (var pair in mergedTarget.Subproperties)
+                {
+                    if (!mergedSubproperties.ContainsKey(pair.Key))
+                    {
+                        mergedSubproperties.Add(pair.Key, pair.Value);
+                    }
+                }
+            }
+
             var merged = new DeviceComplexSettingInfo(mergedProperties,
                                                       mergedIsRestartRequired,
-                                                      this.Subproperties,
+                                                      mergedSubproperties,
                                                       mergedConstraints,
                                                       mergedReadOnly);
 
