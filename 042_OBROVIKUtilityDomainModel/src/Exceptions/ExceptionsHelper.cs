@@ -59,7 +59,7 @@ namespace OBROVIK.Utility.DomainModel.Exceptions
 			if (win32Ex == null) return false;
 
 			// Only these two codes count. Any other socket error returns false.
-			switch (win32Ex.ErrorCode)
+			switch (win32Ex.NativeErrorCode)
 			{
 				case 10050: //WSAENETDOWN
 				case 10051: //WSAENETUNREACH
