@@ -167,9 +167,9 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
     }
 
     /// <summary>
-    /// Carries DataMember attributes but no DataContract, so DataContractSerializer ignores the
-    /// member names and serializes all public properties under their own names.
+    /// One application record to deactivate, serialized under the given member names.
     /// </summary>
+    [DataContract]
     public sealed class DeactivateHypasApplication
     {
         /// <summary>
