@@ -123,6 +123,11 @@ namespace OBROVIK.Utility.DomainModel.Notifications
             // combined template reads as one alert trigger.
             if (firstTrigger.TriggerEvent == TriggerEventType.StatusChanged)
             {
+                TriggerDefinition alertTrigger = triggers.FirstOrDefault(t => t.TriggerEvent != TriggerEventType.StatusChanged);
+                if (alertTrigger != null)
+                {
+                    firstTrigger.PropertyName = alertTrigger.PropertyName;
+                }
                 firstTrigger.TriggerEvent = TriggerEventType.AlertDetected;
             }
 
@@ -144,6 +149,12 @@ namespace OBROVIK.Utility.DomainModel.Notifications
 
             // TriggerValue must be an integer string holding TrackedDeviceAlert flags.
             TrackedDeviceAlert eventFlags = (TrackedDeviceAlert)Convert.ToInt32(trigger.TriggerValue);
+            if (eventFlags == 0)
+            {
+                // nothing to split; keep one task
+                yield return trigger;
+                yield break;
+            }
             // Combined enum members whose bits are all set are also yielded by HasFlag.
             IEnumerable<TrackedDeviceAlert> singleEvents = Enum.GetValues(eventFlags.GetType()).Cast<TrackedDeviceAlert>().Where(a => eventFlags.HasFlag(a));
             foreach (TrackedDeviceAlert singleEvent in singleEvents)
