@@ -15,7 +15,7 @@ using OBROVIK.Utility.RemoteMaintenance.Exceptions;
 namespace OBROVIK.Utility.RemoteMaintenance.Clients
 {
     /// <summary>
-    /// All instances share one static handler and client, so per-request headers and proxy settings
+    /// All instances share one static handler and client, so proxy settings
     /// set by one instance apply to every instance.
     /// </summary>
     internal class HttpRemoteServerClient
@@ -34,7 +34,8 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
             _baseRoute = baseRoute;
             _apiLevel = GetApiLevel(level).ToString();
             // Sets a flag on the shared handler, so it affects every instance.
-            _handler.UseProxy = true;
+            if (!_handler.UseProxy)
+                _handler.UseProxy = true;
         }
 
         /// <summary>
@@ -108,9 +109,10 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
             // "/" yields a double slash.
             var uri = new Uri(string.Format("{0}/{1}", _baseRoute, route));
 
-            PrepareClient(uri, token);
+            var message = BuildRequest(method, uri);
+            PrepareClient(message, token);
 
-            var response = await _client.SendAsync(BuildRequest(method, uri)).ConfigureAwait(false);
+            var response = await _client.SendAsync(message).ConfigureAwait(false);
             // Any status but OK throws, including other 2xx codes; the response body is not read.
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new RemoteServerException(response.StatusCode);
@@ -123,9 +125,10 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
         {
             var uri = new Uri(string.Format("{0}/{1}", _baseRoute, route));
 
-            PrepareClient(uri, token);
+            var message = BuildRequest(method, uri, request);
+            PrepareClient(message, token);
 
-            var response = await _client.SendAsync(BuildRequest(method, uri, request)).ConfigureAwait(false);
+            var response = await _client.SendAsync(message).ConfigureAwait(false);
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new RemoteServerException(response.StatusCode);
 
@@ -134,27 +137,24 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
         }
 
         /// <summary>
-        /// Rewrites the shared default headers on every call, so concurrent calls on any instance
-        /// can send each other's token or API level.
+        /// Sets the headers on the request itself, not on the shared client, so concurrent calls
+        /// on any instance keep their own token and API level.
         /// </summary>
-        private void PrepareClient(Uri uri, Token token)
+        private void PrepareClient(HttpRequestMessage message, Token token)
         {
-            _client.DefaultRequestHeaders.Clear();
-
-            _client.DefaultRequestHeaders.Add("X-Api-Level", _apiLevel);
+            message.Headers.Add("X-Api-Level", _apiLevel);
 
             if (token != null)
             {
                 // The same value goes in both headers; a null token sends neither.
                 var authHeader = $"TmmsAuth access-token=\"{token.AccessToken}\",client-id=\"{token.ClientId}\"";
-                _client.DefaultRequestHeaders.Add("X-Authorization", authHeader);
-                _client.DefaultRequestHeaders.Add("Authorization", authHeader);
+                message.Headers.Add("X-Authorization", authHeader);
+                message.Headers.Add("Authorization", authHeader);
             }
 
             // Replies are requested only as text/xml.
-            _client.DefaultRequestHeaders.Accept.Clear();
             const string accept = "text/xml";
-            _client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(accept));
+            message.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(accept));
         }
 
         private HttpRequestMessage BuildRequest<T>(HttpMethod method, Uri uri, T request) where T : GenericRequestType
