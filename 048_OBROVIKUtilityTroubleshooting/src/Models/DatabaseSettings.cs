@@ -13,7 +13,10 @@ namespace OBROVIK.Utility.Troubleshooting.Models
     {
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            if (ReferenceEquals(null, obj)) return false;
+            if (ReferenceEquals(this, obj)) return true;
+            if (obj.GetType() != GetType()) return false;
+            return Equals((DatabaseSettings)obj);
         }
 
         /// <summary>
