@@ -273,8 +273,8 @@ namespace OBROVIK.Worker.Device.Services
         }
 
         /// <summary>
-        /// Blocks on the HTTP call via Result. A null output is only logged and then returned, so
-        /// the caller's property reads on it throw.
+        /// Blocks on the HTTP call via Result. A null output is only logged and then returned, and
+        /// the caller then leaves that colour's fields untouched.
         /// </summary>
         private PredictionOutput GetPrediction(List<Utility.DomainModel.Device.Toners> tonersHistry, List<Utility.DomainModel.Device.DeviceCounters> countersHistry, TonerColor color, string tonerPredictionServiceRoute)
         {
@@ -339,41 +339,53 @@ namespace OBROVIK.Worker.Device.Services
             if ((toners.Black != null) && (toners.Black >= 0))
             {
                 var blackPredictionOutput = GetPrediction(tonersHistry, countersHistry, TonerColor.Black, tonerPredictionServiceRoute);
-                toners.BlackExchangePredictedDate = blackPredictionOutput.DateOfEmpty;
-                toners.BlackExchangePredictedDay = GetPredictionDays(blackPredictionOutput.DateOfEmpty);
-                toners.BlackDateOfLow = blackPredictionOutput.DateOfLow;
-                toners.BlackPagesToEmpty = blackPredictionOutput.PagesToEmpty;
-                toners.BlackTonerLastChange = blackPredictionOutput.LastTonerReplacementDate;
+                if (blackPredictionOutput != null)
+                {
+                    toners.BlackExchangePredictedDate = blackPredictionOutput.DateOfEmpty;
+                    toners.BlackExchangePredictedDay = GetPredictionDays(blackPredictionOutput.DateOfEmpty);
+                    toners.BlackDateOfLow = blackPredictionOutput.DateOfLow;
+                    toners.BlackPagesToEmpty = blackPredictionOutput.PagesToEmpty;
+                    toners.BlackTonerLastChange = blackPredictionOutput.LastTonerReplacementDate;
+                }
             }
 
             if ((toners.Magenta != null) && (toners.Magenta >= 0))
             {
                 var magentaPredictionOutput = GetPrediction(tonersHistry, countersHistry, TonerColor.Magenta, tonerPredictionServiceRoute);
-                toners.MagentaExchangePredictedDate = magentaPredictionOutput.DateOfEmpty;
-                toners.MagentaExchangePredictedDay = GetPredictionDays(magentaPredictionOutput.DateOfEmpty);
-                toners.MagentaDateOfLow = magentaPredictionOutput.DateOfLow;
-                toners.MagentaPagesToEmpty = magentaPredictionOutput.PagesToEmpty;
-                toners.MagentaTonerLastChange = magentaPredictionOutput.LastTonerReplacementDate;
+                if (magentaPredictionOutput != null)
+                {
+                    toners.MagentaExchangePredictedDate = magentaPredictionOutput.DateOfEmpty;
+                    toners.MagentaExchangePredictedDay = GetPredictionDays(magentaPredictionOutput.DateOfEmpty);
+                    toners.MagentaDateOfLow = magentaPredictionOutput.DateOfLow;
+                    toners.MagentaPagesToEmpty = magentaPredictionOutput.PagesToEmpty;
+                    toners.MagentaTonerLastChange = magentaPredictionOutput.LastTonerReplacementDate;
+                }
             }
 
             if ((toners.Cyan != null) && (toners.Cyan >= 0))
             {
                 var cyanPredictionOutput = GetPrediction(tonersHistry, countersHistry, TonerColor.Cyan, tonerPredictionServiceRoute);
-                toners.CyanExchangePredictedDate = cyanPredictionOutput.DateOfEmpty;
-                toners.CyanExchangePredictedDay = GetPredictionDays(cyanPredictionOutput.DateOfEmpty);
-                toners.CyanDateOfLow = cyanPredictionOutput.DateOfLow;
-                toners.CyanPagesToEmpty = cyanPredictionOutput.PagesToEmpty;
-                toners.CyanTonerLastChange = cyanPredictionOutput.LastTonerReplacementDate;
+                if (cyanPredictionOutput != null)
+                {
+                    toners.CyanExchangePredictedDate = cyanPredictionOutput.DateOfEmpty;
+                    toners.CyanExchangePredictedDay = GetPredictionDays(cyanPredictionOutput.DateOfEmpty);
+                    toners.CyanDateOfLow = cyanPredictionOutput.DateOfLow;
+                    toners.CyanPagesToEmpty = cyanPredictionOutput.PagesToEmpty;
+                    toners.CyanTonerLastChange = cyanPredictionOutput.LastTonerReplacementDate;
+                }
             }
 
             if ((toners.Yellow != null) && (toners.Yellow >= 0))
             {
                 var yellowPredictionOutput = GetPrediction(tonersHistry, countersHistry, TonerColor.Yellow, tonerPredictionServiceRoute);
-                toners.YellowExchangePredictedDate = yellowPredictionOutput.DateOfEmpty;
-                toners.YellowExchangePredictedDay = GetPredictionDays(yellowPredictionOutput.DateOfEmpty);
-                toners.YellowDateOfLow = yellowPredictionOutput.DateOfLow;
-                toners.YellowPagesToEmpty = yellowPredictionOutput.PagesToEmpty;
-                toners.YellowTonerLastChange = yellowPredictionOutput.LastTonerReplacementDate;
+                if (yellowPredictionOutput != null)
+                {
+                    toners.YellowExchangePredictedDate = yellowPredictionOutput.DateOfEmpty;
+                    toners.YellowExchangePredictedDay = GetPredictionDays(yellowPredictionOutput.DateOfEmpty);
+                    toners.YellowDateOfLow = yellowPredictionOutput.DateOfLow;
+                    toners.YellowPagesToEmpty = yellowPredictionOutput.PagesToEmpty;
+                    toners.YellowTonerLastChange = yellowPredictionOutput.LastTonerReplacementDate;
+                }
             }
         }
 
