@@ -71,9 +71,9 @@ namespace OBROVIK.Worker.DeviceRegistration
                     return OperationStatusInfo.TargetDeviceFaxRetriveEnableRequired;
                 case DeviceRegistrationError.DeviceAuthenticated:
                     return OperationStatusInfo.DeviceAuthentication;
-                // Unknown is grouped with AuthenticationNotApplied here, not with the default
-                // branch, so it never yields UnknownError.
+                // Unknown reports UnknownError, the same status as the default branch.
                 case DeviceRegistrationError.Unknown:
+                    return OperationStatusInfo.UnknownError;
                 case DeviceRegistrationError.AuthenticationNotApplied:
                     return OperationStatusInfo.DeviceAuthenticationNotApplied;
                 case DeviceRegistrationError.AuthenticationOnColorPrinting:
