@@ -723,6 +723,8 @@ namespace OBROVIK.Worker.DeviceSettings.Services.Mste
 					return DeviceSettingsUICategory.Network;
 				case "DeviceSystemSettings_v5_2":
 					return DeviceSettingsUICategory.System;
+				case "DeviceAdvancedSettings_v5_2":
+					return DeviceSettingsUICategory.Advanced;
 				default:
 					return null;
 			}
