@@ -44,7 +44,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertyWorkers.ProprtyExtracto
 				var value = rrConfirm.getValue();
 				resultTrayGroup.Add(new DeviceSettingsValues()
 				{
-					{ 5425, ConvertToUi(5425, rrConfirm) }
+					{ 5425, ConvertToUi(5425, value) }
 				});
 			}
 
