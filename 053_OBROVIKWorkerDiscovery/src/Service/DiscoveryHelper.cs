@@ -219,7 +219,10 @@ namespace OBROVIK.Worker.Discovery.Service
             var intIPSource = IPSource.ToInteger();
             var intIPDestination = IPDestination.ToInteger();
 
-            return (((intIPSource - intIPDestination) >> 31) | (int)((uint)(-(intIPSource - intIPDestination)) >> 31));
+            var uintIPSource = unchecked((uint)intIPSource);
+            var uintIPDestination = unchecked((uint)intIPDestination);
+
+            return uintIPSource < uintIPDestination ? -1 : (uintIPSource > uintIPDestination ? 1 : 0);
         }
 
 
