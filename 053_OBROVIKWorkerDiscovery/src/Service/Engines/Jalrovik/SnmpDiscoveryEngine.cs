@@ -251,9 +251,9 @@ namespace OBROVIK.Worker.Discovery.Service.Engines.Jalrovik
                 // controller does not support that SOAP method, the jalrovik-generic controller is
                 // kept.
                 var result = modelSpecificController.GetProperty((int) RemoteProcedureIds.PropSystemVersion, addParams) as RequestResult;
-                // result is used without a null check, so a response that is not a RequestResult
-                // throws here.
-                if (result.getError() == CommunicationError.SoapUnsupportedMethod)
+                // A response that is not a RequestResult also keeps the jalrovik-generic
+                // controller.
+                if (result == null || result.getError() == CommunicationError.SoapUnsupportedMethod)
                 {
                     logger.LogDebug(
                         $"InitializeDevice(): IP: {ipAddress}. We got an invalid model specific controller, continue to use jalrovik-generic controller instead");
