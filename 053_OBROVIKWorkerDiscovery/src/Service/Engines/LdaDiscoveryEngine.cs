@@ -59,9 +59,8 @@ namespace OBROVIK.Worker.Discovery.Service.Engines
                 if (string.IsNullOrWhiteSpace(deviceModel.BrandName))
                 {
                     Log.LogDebug($"Device skipped {ipAddress} - brandName is empty");
-                    // A single device without a brand fails the whole address, discarding devices
-                    // already read in this loop.
-                    throw new Exception($"Device skipped {ipAddress} - brandName is empty");
+                    // A device without a brand is skipped; the remaining devices at this address are still read.
+                    continue;
                 }
                 deviceModel.MACAddress = propertiesGetter.GetString(MacAddressPropertyId);
                 deviceModel.DeviceId = DiscoveryHelper.GenerateDeviceId(deviceModel.BrandName.IsJalrovik(), serialNumber, deviceModel.MACAddress);
