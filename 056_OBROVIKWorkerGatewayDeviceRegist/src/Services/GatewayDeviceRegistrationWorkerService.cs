@@ -227,7 +227,10 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
             // Progress moves in steps of 20; each later step is reported only when its data exists
             // locally, so a device with no counters, for example, never reports 60.
             UpdateProgressCallback(new OperationProgressDetails { Progress = OperationProgressState.Porgress020 });
-            DeviceConsumables deviceConsumables = _gatewayDataAccess.GetCurrentDeviceConsumables(deviceId);
+            DeviceConsumables deviceConsumables = null;
+            try
+            {
+            deviceConsumables = _gatewayDataAccess.GetCurrentDeviceConsumables(deviceId);
             if (deviceConsumables != null)
             {
                 PostConsumablesRequest consumablesPostRequest = ConstructPostConsumablesModel(deviceConsumables, deviceId);
@@ -257,6 +260,13 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
                 UpdateProgressCallback(new OperationProgressDetails { Progress = OperationProgressState.Porgress080 });
                 _logger
                 .LogDebug($"The device post alert status for deviceId:{deviceId} is {postAlertStatus}");
+            }
+
+            }
+            catch (Exception ex)
+            {
+                _logger
+                    .LogError($"Device data posting after registration has error: {deviceId}, Msg={ex.Message}");
             }
 
             // Always update the device registration even if POST Consumables, Counters and Alerts is fail
@@ -1642,7 +1652,7 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
                 // selects "Table" instead of throwing.
                 string flag = controller.GetStringProperty(5043);
 
-                if (Convert.ToString(flag).ToLower() == "yes")
+                if (Convert.ToString((object)flag).ToLower() == "yes")
                 {
                     scannerFeeder.Name = "Document Processor";
                     scannerFeeder.AbsoluteName = controller.GetStringProperty(5051);
