@@ -351,19 +351,26 @@ namespace OBROVIK.Worker.Manager
     /// <returns>ContinueExecution if can continue, TerminateExecution otherwise.</returns>
     private WorkerContinuationOptions WorkerEngineStateCallback(WorkerThreadDescriptor workerDescriptor)
     {
-      // Only the count is read under the lock; the decisions below use that snapshot, so several
-      // workers may exit on the same count.
+      // The count is read and the decision taken under the lock; an exiting worker leaves the list
+      // at once, so the next worker sees the reduced count.
       int numberOfSurvivedWorkers = 0;
+      bool spiked;
+      bool idle;
 
       lock (_globalLock)
       {
         numberOfSurvivedWorkers = _workers.Count();
+        spiked = IsRuningUnderExceptionalStateAtTheMoment() && numberOfSurvivedWorkers > SpikedWorkLimit;
+        idle = !spiked && _requestContainer.GetTopPriorityRequest() == null && numberOfSurvivedWorkers > MinimumWorkersLimit;
+
+        if (spiked || idle)
+          _workers.Remove(workerDescriptor);
       }
       
       /**
        * If there is a spike in time delays, then reduce the amount of active workers.
        */
-      if (IsRuningUnderExceptionalStateAtTheMoment() && numberOfSurvivedWorkers > SpikedWorkLimit)
+      if (spiked)
       {
         _logger.LogDebug($"Requesting worker to exit the cycle because of communication spikes. Workers: [{numberOfSurvivedWorkers}]");
         return WorkerContinuationOptions.TerminateExecution;
@@ -372,8 +379,7 @@ namespace OBROVIK.Worker.Manager
       /**
        * If there is no work and more workers than the minimum, stop this worker.
        */
-      if (_requestContainer.GetTopPriorityRequest() == null &&
-          numberOfSurvivedWorkers > MinimumWorkersLimit)
+      if (idle)
       {
         _logger.LogDebug($"Requesting worker to exit the cycle because of empty request container. Workers: [{numberOfSurvivedWorkers}]");
         return WorkerContinuationOptions.TerminateExecution;
@@ -401,10 +407,10 @@ namespace OBROVIK.Worker.Manager
        */
       int workerPoolLimit = _workerLimit + lockedWorkersCount;
 
-      // A spike replaces the configured limit with 20, even when the configured limit is lower.
+      // A spike caps the configured limit at 20; a lower configured limit is kept.
       if (IsRuningUnderExceptionalStateAtTheMoment() == true)
       {
-        workerPoolLimit = SpikedWorkLimit + lockedWorkersCount;
+        workerPoolLimit = Math.Min(_workerLimit, SpikedWorkLimit) + lockedWorkersCount;
 
         _logger.LogDebug($"Reducing the max number of active workers because of the detected spike. Count: [{workerPoolLimit}]");
       }
