@@ -83,13 +83,12 @@ namespace OBROVIK.Utility.DomainModel.SystemConfiguration
         }
 
 
-        /// <summary>
-        /// Routes to reference equality, not to the field-by-field overload below, so two separate
-        /// instances with the same values are not equal through this override.
-        /// </summary>
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            if (ReferenceEquals(null, obj)) return false;
+            if (ReferenceEquals(this, obj)) return true;
+            if (obj.GetType() != GetType()) return false;
+            return Equals((DatabaseSettings)obj);
         }
 
         /// <summary>
