@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using OBROVIK.DataAccess.Data.Device;
@@ -36,14 +37,16 @@ public class DeviceRegistrationTests : IClassFixture<StandInDevice> {
             await client.PostAsync("/system-configuration-service/set-license-agreement?isEndUserAgreed=true", null);
             await client.PostAsync("/authentication-service/login", Json("{\"login\":\"admin\",\"password\":\"admin\"}"));
 
-            Assert.Equal(OperationStatusInfo.NoError, await Run(client, "register-device", Server));
-            Assert.Equal(OperationStatusInfo.NoError, await Run(client, "unregister-device", Server));
+            for (var i = 0; i < 2; i++) { // the second unregistration builds its client after the shared one has sent
+                Assert.Equal(OperationStatusInfo.NoError, await Run(client, "register-device", Server));
+                Assert.Equal(OperationStatusInfo.NoError, await Run(client, "unregister-device", Server));
+            }
             Assert.Equal(OperationStatusInfo.RemoteServerNotRecheable, await Run(client, "register-device", "http://127.0.0.1:9611"));
 
             var token = XElement.Parse(await (await client.PostAsync(Server + "/api/auth/token", new StringContent("<request><code>1234</code></request>"))).Content.ReadAsStringAsync());
             var kept = new HttpRequestMessage(HttpMethod.Get, Server + "/api/agents");
             kept.Headers.TryAddWithoutValidation("Authorization", $"TmmsAuth access-token=\"{(string)token.Element("access-token")}\"");
-            Assert.Contains("<agent_type>DRD_TOOL</agent_type>", await (await client.SendAsync(kept)).Content.ReadAsStringAsync());
+            Assert.Equal(2, Regex.Matches(await (await client.SendAsync(kept)).Content.ReadAsStringAsync(), "<agent_type>DRD_TOOL</agent_type>").Count);
         } finally {
             await client.PostAsync("/service-registry/shutdown", null);
             master.WaitForExit(20000);
