@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text;
+using Newtonsoft.Json.Linq;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
@@ -52,6 +53,13 @@ public class DeviceSettingsTests : IClassFixture<StandInDevice> {
 
             var device = KmwsDeviceController.GetController(Model, new AdaptorParams(new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 }));
             Assert.Equal(300, device.GetIntegerProperty(JobLogMaximum));
+
+            // A setting the program does not know, loaded from an advanced settings template, is kept on the next save.
+            var advanced = "<DeviceAdvancedSettings_v5_2><Property id=\"5050\" type=\"string\" value=\"mfp\" /><Property id=\"99999\" type=\"string\" value=\"x\" /></DeviceAdvancedSettings_v5_2>";
+            var load = await client.PostAsync("/device-settings/settings/template/load?deviceIds=ds-1", new MultipartFormDataContent { { new StringContent(advanced), "file", "DeviceAdvancedSettings.xml" } });
+            var extra = JObject.Parse(await load.Content.ReadAsStringAsync())["additionalSettings"]!["99999"]!.ToString();
+            var save = await client.PostAsync("/device-settings/settings/template/save", Json(new JObject { ["99999"] = extra }.ToString()));
+            Assert.Contains("id=\"99999\"", await save.Content.ReadAsStringAsync());
 
             // The message board's switch (30600, SNMP) is written in the same set as the board's notes (30601, SOAP).
             var board = await client.PostAsync("/device-settings/message-board/?deviceIds=ds-1", Json("{\"taskName\":\"board\",\"schedule\":1,\"params\":{\"messageBoardEnabled\":true}}"));
