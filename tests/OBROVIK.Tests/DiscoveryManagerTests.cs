@@ -3,6 +3,7 @@ using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using OBROVIK.Utility.Common.Common;
+using OBROVIK.Worker.Discovery.Service;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -61,5 +62,11 @@ public class DiscoveryManagerTests {
     [Fact]
     public void A_range_up_to_the_last_address_ends_there() {
         Assert.Equal(new[] { "255.255.255.254", "255.255.255.255" }, IpHelper.GetIPRange("255.255.255.254", "255.255.255.255").Take(3));
+    }
+
+    [Fact]
+    public void An_address_above_128_0_0_0_compares_inside_its_range() { // the worker's range check for an already stored device
+        Assert.True(IPAddress.Parse("192.168.0.10").Compare(IPAddress.Parse("10.0.0.1")) > 0);
+        Assert.True(IPAddress.Parse("192.168.0.10").Compare(IPAddress.Parse("192.168.0.254")) < 0);
     }
 }
