@@ -172,6 +172,7 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
         Assert.Equal((60, "OFF"), SleepTimerAndEnhancedWsd());
 
         var rules = new JArray(new[] { "Sleep timer rule", "Enhanced WSD rule" }.Select(r => Convert.ToInt32(ProgramWithDevice.Scalar($"SELECT MIN(\"task_id\") FROM \"Tasks\" WHERE \"task_name\" = '{r}'"))));
+        Assert.Equal(DBNull.Value, ProgramWithDevice.Scalar($"SELECT \"job_id\" FROM \"Tasks\" WHERE \"task_id\" = {rules[0]}")); // created disabled: no job runs it until it is enabled
         Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/task-service/tasks/%7Btoggle%7D/ToggleTasks/true", new JObject { ["taskIds"] = rules })).StatusCode);
         var discovered = new JObject { ["eventType"] = 1, ["eventArgs"] = new JObject { ["value"] = "{\"deviceIds\":[\"1\"]}" } };
         Assert.Equal(HttpStatusCode.OK, (await program.Send(HttpMethod.Post, "/rule-service/events/report", discovered)).StatusCode);

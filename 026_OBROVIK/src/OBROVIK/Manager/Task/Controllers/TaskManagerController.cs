@@ -208,8 +208,16 @@ namespace OBROVIK.Manager.Task.Controllers
             return taskId;
         }
 
+        /// <summary>
+        /// A disabled task gets its job when it is enabled (ToggleTasks); a run of a triggered task is never disabled.
+        /// </summary>
         private void ScheduleJob(int taskId, ScheduleTaskRequest request)
         {
+            if (!request.IsEnabled && request.Schedule != TaskTrigger.Immediate)
+            {
+                return;
+            }
+
             var time = DateTimeUtil.MilliSecToDateTime(request.ScheduleTime);
             if (request.Schedule == TaskTrigger.Recurring)
             {
