@@ -5,7 +5,7 @@ using System.Data;
 
 namespace OBROVIK.DataAccess.Data.Analytics.Converter
 {
-    internal class AnalyticsConverter
+    internal partial class AnalyticsConverter
     {
         /// <summary>
         /// The rows are already in a list; ToList copies them once more.

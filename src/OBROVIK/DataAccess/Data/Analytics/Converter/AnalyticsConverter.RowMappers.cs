@@ -11,7 +11,7 @@ namespace OBROVIK.DataAccess.Data.Analytics.Converter
     /// Maps analytics storage rows; the column name affinitiy_mask must stay spelled as in the
     /// schema.
     /// </summary>
-    internal class AnalyticsConverter
+    internal partial class AnalyticsConverter
     {
         internal static List<DataStorageModel> GetStorageModelList(IDataReader dataReader)
         {
