@@ -20,7 +20,7 @@ namespace OBROVIK.Utility.DomainModel.Notifications
         }
 
         public TaskManager.Enum.TriggerEventType Type { get; set; }
-        public Notifications.Service.Device.NewFolder.DeviceNotificationConditionType SubType { get; set; }
+        public Notifications.Service.Device.DeviceNotificationConditionType SubType { get; set; }
         public string DeviceSerialNumber { get; set; }
         public string DeviceModelName { get; set; }
         public string DeviceId { get; set; }

@@ -1,4 +1,3 @@
-using OBROVIK.Utility.DomainModel.Notifications.Service.Device.NewFolder;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 
 namespace OBROVIK.Utility.DomainModel.Notifications.Service.Device

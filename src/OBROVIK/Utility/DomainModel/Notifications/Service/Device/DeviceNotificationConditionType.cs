@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace OBROVIK.Utility.DomainModel.Notifications.Service.Device.NewFolder
+namespace OBROVIK.Utility.DomainModel.Notifications.Service.Device
 {
     /// <summary>
     /// Contains list of condition types
