@@ -42,8 +42,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values
             {
                 if (parameter.Value is string)
                 {
-                    // The key is already an int, so the cast has no effect.
-                    valueAction((int)parameter.Key, (string)parameter.Value);
+                    valueAction(parameter.Key, (string)parameter.Value);
                     continue;
                 }
 
@@ -51,7 +50,7 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Values
                 {
                     foreach (var value in (List<string>)parameter.Value)
                     {
-                        valueAction((int)parameter.Key, value);
+                        valueAction(parameter.Key, value);
                     }
 
                     continue;
