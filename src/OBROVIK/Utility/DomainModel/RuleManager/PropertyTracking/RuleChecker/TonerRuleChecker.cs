@@ -12,17 +12,17 @@ namespace OBROVIK.Utility.DomainModel.RuleManager.PropertyTracking.RuleChecker
     {
         public bool IsQualifed(object oldVal, object newVal, object target)
         {
-            var transition = Convert.ToDouble(oldVal);
+            var oldToner = Convert.ToDouble(oldVal);
             var newToner = Convert.ToDouble(newVal);
-            var target1 = Convert.ToDouble(target);
-            if (transition == -1)
+            var targetToner = Convert.ToDouble(target);
+            if (oldToner == -1)
             {
-                return newToner <= target1;
+                return newToner <= targetToner;
             }
 
             // Old 30, target 20, new 10 passes. Old 20 fails, because the crossing already
             // happened.
-            return newToner <= target1 && target1 < transition;
+            return newToner <= targetToner && targetToner < oldToner;
         }
     }
 }
