@@ -50,7 +50,7 @@ namespace OBROVIK.Utility.DomainModel.AddressBook
             // Takes the first non-zero status in list order, so the earliest failure wins. An
             // empty list, or one where every status is zero, gives OperationStatusInfo.Empty. A
             // null list throws.
-            return subOperations.FirstOrDefault(x => x.StatusInfo != 0)?.StatusInfo ?? OperationStatusInfo.Empty;
+            return subOperations.FirstOrDefault(x => x.StatusInfo != OperationStatusInfo.Empty)?.StatusInfo ?? OperationStatusInfo.Empty;
         }
     }
 
