@@ -124,17 +124,17 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
         // whatever fields were already set.
         try
         {
-          byte[] array = new byte[3];
-          short num = 0;
-          short num2 = 0;
-          binaryReader.Read(array, 0, 3);
-          StringBuilder stringBuilder = new StringBuilder();
-          stringBuilder.Append((char)array[0]);
-          stringBuilder.Append((char)array[1]);
-          stringBuilder.Append((char)array[2]);
+          byte[] signatureBytes = new byte[3];
+          short header1MajorVersion = 0;
+          short header1MinorVersion = 0;
+          binaryReader.Read(signatureBytes, 0, 3);
+          StringBuilder signatureBuilder = new StringBuilder();
+          signatureBuilder.Append((char)signatureBytes[0]);
+          signatureBuilder.Append((char)signatureBytes[1]);
+          signatureBuilder.Append((char)signatureBytes[2]);
           // A case-sensitive match on the first three bytes sets IsKMC; other headers are still
           // parsed.
-          if (stringBuilder.ToString().Equals("KMC"))
+          if (signatureBuilder.ToString().Equals("KMC"))
           {
             this._isKMC = true;
           }
@@ -149,24 +149,24 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
           }
 
           BitConverter.ToInt32(array2, 0);
-          byte[] array3 = new byte[2];
-          byte[] array4 = new byte[2];
-          array3 = binaryReader.ReadBytes(2);
-          array4 = binaryReader.ReadBytes(2);
+          byte[] header1MajorBytes = new byte[2];
+          byte[] header1MinorBytes = new byte[2];
+          header1MajorBytes = binaryReader.ReadBytes(2);
+          header1MinorBytes = binaryReader.ReadBytes(2);
           if (BitConverter.IsLittleEndian)
           {
-            Array.Reverse(array3);
+            Array.Reverse(header1MajorBytes);
           }
 
           if (BitConverter.IsLittleEndian)
           {
-            Array.Reverse(array4);
+            Array.Reverse(header1MinorBytes);
           }
 
-          num = BitConverter.ToInt16(array3, 0);
-          num2 = BitConverter.ToInt16(array4, 0);
-          this._nHeader1MajorVersion = num;
-          this._nHeader1MinorVersion = num2;
+          header1MajorVersion = BitConverter.ToInt16(header1MajorBytes, 0);
+          header1MinorVersion = BitConverter.ToInt16(header1MinorBytes, 0);
+          this._nHeader1MajorVersion = header1MajorVersion;
+          this._nHeader1MinorVersion = header1MinorVersion;
           byte[] array5 = new byte[4];
           array5 = binaryReader.ReadBytes(4);
           if (BitConverter.IsLittleEndian)
@@ -191,25 +191,25 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
           }
 
           BitConverter.ToInt32(array7, 0);
-          byte[] array8 = new byte[2];
-          byte[] array9 = new byte[2];
-          array8 = binaryReader.ReadBytes(2);
-          array9 = binaryReader.ReadBytes(2);
+          byte[] header2MajorBytes = new byte[2];
+          byte[] header2MinorBytes = new byte[2];
+          header2MajorBytes = binaryReader.ReadBytes(2);
+          header2MinorBytes = binaryReader.ReadBytes(2);
           if (BitConverter.IsLittleEndian)
           {
-            Array.Reverse(array8);
+            Array.Reverse(header2MajorBytes);
           }
 
           if (BitConverter.IsLittleEndian)
           {
-            Array.Reverse(array9);
+            Array.Reverse(header2MinorBytes);
           }
 
           // Example: bytes 00 99 give 153 on any host, which makes IsMobile true.
-          short num3 = BitConverter.ToInt16(array8, 0);
-          short num4 = BitConverter.ToInt16(array9, 0);
-          this._nHeader2MajorVersion = num3;
-          this._nHeader2MinorVersion = num4;
+          short header2MajorVersion = BitConverter.ToInt16(header2MajorBytes, 0);
+          short header2MinorVersion = BitConverter.ToInt16(header2MinorBytes, 0);
+          this._nHeader2MajorVersion = header2MajorVersion;
+          this._nHeader2MinorVersion = header2MinorVersion;
           byte[] array10 = new byte[4];
           array10 = binaryReader.ReadBytes(4);
           if (BitConverter.IsLittleEndian)
@@ -218,76 +218,76 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
           }
 
           BitConverter.ToInt32(array10, 0);
-          byte[] array11 = new byte[4];
-          array11 = binaryReader.ReadBytes(4);
+          byte[] nameCountBytes = new byte[4];
+          nameCountBytes = binaryReader.ReadBytes(4);
           if (BitConverter.IsLittleEndian)
           {
-            Array.Reverse(array11);
+            Array.Reverse(nameCountBytes);
           }
 
-          int num5 = BitConverter.ToInt32(array11, 0);
+          int nameCount = BitConverter.ToInt32(nameCountBytes, 0);
           // The count comes from the file, so more than nine entries makes _lang[i] throw and ends
           // parsing; a duplicate key cannot occur because each slot uses its own index.
-          for (int i = 0; i < num5; i++)
+          for (int i = 0; i < nameCount; i++)
           {
-            byte[] array12 = new byte[256];
-            binaryReader.Read(array12, 0, 256);
-            // Trailing zero padding is trimmed from the 256-byte slot; an all-zero slot gives num6
+            byte[] nameSlot = new byte[256];
+            binaryReader.Read(nameSlot, 0, 256);
+            // Trailing zero padding is trimmed from the 256-byte slot; an all-zero slot gives lastIndex
             // = -1 and an empty string.
-            int num6 = 255;
-            while (num6 >= 0 && array12[num6] == 0)
+            int lastIndex = 255;
+            while (lastIndex >= 0 && nameSlot[lastIndex] == 0)
             {
-              num6--;
+              lastIndex--;
             }
 
-            string text = Encoding.UTF8.GetString(array12, 0, num6 + 1);
+            string localizedName = Encoding.UTF8.GetString(nameSlot, 0, lastIndex + 1);
             // The first slot supplies ApplicationName, and later empty slots fall back to it.
             if (i == 0)
             {
-              this._sAppName = text;
+              this._sAppName = localizedName;
             }
 
-            if (text == string.Empty)
+            if (localizedName == string.Empty)
             {
-              text = this._sAppName;
+              localizedName = this._sAppName;
             }
 
-            this._hashLocalizedName.Add(this._lang[i], text);
+            this._hashLocalizedName.Add(this._lang[i], localizedName);
           }
 
           // Each name slot is followed by a 128-byte block that is skipped, for example 256 bytes
           // when there are two slots.
-          binaryReader.ReadBytes(128 * num5);
-          byte[] array13 = new byte[16];
-          binaryReader.Read(array13, 0, 16);
-          StringBuilder stringBuilder2 = new StringBuilder();
+          binaryReader.ReadBytes(128 * nameCount);
+          byte[] versionBytes = new byte[16];
+          binaryReader.Read(versionBytes, 0, 16);
+          StringBuilder versionBuilder = new StringBuilder();
           // Version and ID are read as single-byte characters up to the first zero or the end of
           // the fixed field width.
           for (int j = 0; j < 16; j++)
           {
-            if (array13[j] == 0)
+            if (versionBytes[j] == 0)
             {
               break;
             }
 
-            stringBuilder2.Append((char)array13[j]);
+            versionBuilder.Append((char)versionBytes[j]);
           }
 
-          this._sAppVersion = stringBuilder2.ToString();
-          byte[] array14 = new byte[6];
-          binaryReader.Read(array14, 0, 6);
-          StringBuilder stringBuilder3 = new StringBuilder();
+          this._sAppVersion = versionBuilder.ToString();
+          byte[] idBytes = new byte[6];
+          binaryReader.Read(idBytes, 0, 6);
+          StringBuilder idBuilder = new StringBuilder();
           for (int k = 0; k < 6; k++)
           {
-            if (array14[k] == 0)
+            if (idBytes[k] == 0)
             {
               break;
             }
 
-            stringBuilder3.Append((char)array14[k]);
+            idBuilder.Append((char)idBytes[k]);
           }
 
-          this._sID = stringBuilder3.ToString();
+          this._sID = idBuilder.ToString();
           byte[] array15 = new byte[2];
           binaryReader.Read(array15, 0, 2);
           byte[] array16 = new byte[256];
