@@ -82,14 +82,14 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
     }
 
     /// <summary>
-    /// Compares against HyPASMajorVersion, so both values must change together.
+    /// Compares against HyPASMajorVersion.
     /// </summary>
-    public bool IsHyPas => this.Header2MajorVersion == 2;
+    public bool IsHyPas => this.Header2MajorVersion == HyPASMajorVersion;
 
     /// <summary>
-    /// Compares against MobileMajorVersion, so both values must change together.
+    /// Compares against MobileMajorVersion.
     /// </summary>
-    public bool IsMobile => this.Header2MajorVersion == 153;
+    public bool IsMobile => this.Header2MajorVersion == MobileMajorVersion;
 
     public PackageHelper(string packagePath)
     {
