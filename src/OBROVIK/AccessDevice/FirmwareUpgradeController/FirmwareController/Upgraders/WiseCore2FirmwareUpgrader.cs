@@ -177,7 +177,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 return Finish(target, new UpgradeResult(OperationStatusInfo.IP_LINK_DOWN, e.Message));
             }
 
-            int i2 = 0;
+            int attemptNo = 0;
             bool       bFinish   = false;
             message = "";
             TcpParams  tcpParams2 = target.TcpParams;
@@ -229,20 +229,20 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                 try
                 {
                     DateTime startTime = DateTime.Now;
-                    WriteLog(target, "XML Check Result (Attempt No " + (i2 + 1) + "): Waiting for TCP response from device...", false);
+                    WriteLog(target, "XML Check Result (Attempt No " + (attemptNo + 1) + "): Waiting for TCP response from device...", false);
 
                     int received;
                     try
                     {
-                        WriteLog(target, "Waiting for data (" + (i2 + 1) + ")...", false);
+                        WriteLog(target, "Waiting for data (" + (attemptNo + 1) + ")...", false);
                         // On timeout, the bytes received so far are still decoded and parsed.
                         Receive(socket, receiveBuf, 0, receiveBuf.Length, tcpParams2.Timeout, out received);
-                        WriteLog(target, "Buffer filled (" + (i2 + 1) + ")...", false);
+                        WriteLog(target, "Buffer filled (" + (attemptNo + 1) + ")...", false);
                     }
                     catch (ReceiveTimeoutException rte)
                     {
                         received = rte.Received;
-                        WriteLog(target, "Waiting for data [timeout](" + (i2 + 1) + ")... received = " + received, false);
+                        WriteLog(target, "Waiting for data [timeout](" + (attemptNo + 1) + ")... received = " + received, false);
                     }
 
                     string data = System.Text.ASCIIEncoding.ASCII.GetString(receiveBuf,0,received);
@@ -328,19 +328,19 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Upgr
                         break;
                     } else {
                         WriteLog(target, "Checking device reboot...Device did not respond. Continuing waiting XML status...", false);
-                        i2++;
+                        attemptNo++;
 
-                        // With no SNMP answer, a Color Table upgrade fails after 21 passes (i2 >
+                        // With no SNMP answer, a Color Table upgrade fails after 21 passes (attemptNo >
                         // 20). Other firmware stops waiting after 101 passes and still goes on to
                         // verification. Since an empty pass lasts at least the 30 s timeout, 21
                         // empty passes take at least 630 s.
-                        if (isColorTableFirmware(Firmware) && i2 > 20)
+                        if (isColorTableFirmware(Firmware) && attemptNo > 20)
                         {
                             WriteLog(target, "Upgrade failed. Reason: Color Table Upgrade: No response from device", false);
                             upgradeSucceeded = false;
                             break;
                         }
-                        if(i2 > 100) break;
+                        if(attemptNo > 100) break;
                     }
                 }
             }
