@@ -29,9 +29,9 @@ namespace OBROVIK.AccessDevice.DeviceRegistration.Strategies.Maintenance
 		public override bool TryEnableMaintenanceMode()
 		{
 			this._logger.Value.LogDebug($"TryEnableMaintenanceMode(): Device:{(object)Device.Id}");
-			bool flag = this.GetPossibleUrls(DeviceStrategy.GetUrl(this.Device, this._ssl)).Any<string>(new Func<string, bool>(this.TryEnableMaintenanceMode));
-			this._logger.Value.LogDebug($"TryEnableMaintenanceMode(): Device:{(object)Device.Id}, result: {flag}");
-			return flag;
+			bool enabled = this.GetPossibleUrls(DeviceStrategy.GetUrl(this.Device, this._ssl)).Any<string>(new Func<string, bool>(this.TryEnableMaintenanceMode));
+			this._logger.Value.LogDebug($"TryEnableMaintenanceMode(): Device:{(object)Device.Id}, result: {enabled}");
+			return enabled;
 		}
 
 		private bool TryEnableMaintenanceMode(string url)
