@@ -269,8 +269,7 @@ namespace OBROVIK.AccessDevice.CertificateController
 
                         soapRequest.data = new BINARY_DATA_TYPE();
 
-                        var x = ReadFromStream(certStream);
-                        soapRequest.data.Value = x;
+                        soapRequest.data.Value = ReadFromStream(certStream);
 
                         soapRequest.password = password;
 
@@ -415,8 +414,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                         installationArea = storage;
 
                         soapRequest.data = new BINARY_DATA_TYPE();
-                        var x = ReadFromStream(certStream);
-                        soapRequest.data.Value = x;
+                        soapRequest.data.Value = ReadFromStream(certStream);
 
                         soapRequest.password = password;
 
@@ -522,8 +520,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                         soapRequest.installation_area = installationArea;
 
                         soapRequest.data = new BINARY_DATA_TYPE();
-                        var x = ReadFromStream(certStream);
-                        soapRequest.data.Value = x;
+                        soapRequest.data.Value = ReadFromStream(certStream);
 
                         logger.LogDebug("SoapCertificateController.ImportRootCertificate(): Sending import_root_certificateRequest");
                         var soapResponse = _service.import_root_certificate(soapRequest);
@@ -629,8 +626,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                                 soapRequest.installation_area = entry.installation_area;
 
                                 soapRequest.data = new BINARY_DATA_TYPE();
-                                var x = ReadFromStream(certStream);
-                                soapRequest.data.Value = x;
+                                soapRequest.data.Value = ReadFromStream(certStream);
 
                                 logger.LogDebug("SoapCertificateController.ImportRootCertificate(): Sending import_root_certificateRequest");
                                 var soapResponse = _service.import_root_certificate(soapRequest);
