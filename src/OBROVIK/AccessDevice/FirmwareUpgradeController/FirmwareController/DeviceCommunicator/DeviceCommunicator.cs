@@ -249,8 +249,7 @@ namespace OBROVIK.AccessDevice.FirmwareUpgradeController.FirmwareController.Devi
             SnmpTarget target = new SnmpTarget(parameters.ToHashtable());
 
             string oid = oidDictionary[SYS_UP_TIME];
-            SnmpData data = GetSnmpAdaptor().SendGetNext(target, oid);
-            return data;
+            return GetSnmpAdaptor().SendGetNext(target, oid);
         }
 
         /// <summary>
