@@ -1153,7 +1153,7 @@ namespace OBROVIK.Manager.Polling.Service {
                 {
                     oldJobIds = _pollingDataAccess.GetOldJobIds(4);
                 }
-                if (oldJobIds as object != null)
+                if (oldJobIds != null)
                 {
                     _logger.LogDebug("RefreshPollingTasks(): Unscheduling polling jobs with ids " + String.Join(",", oldJobIds));
                     _pollingScheduler.CancelPollingJobs(oldJobIds.ToArray<string>());

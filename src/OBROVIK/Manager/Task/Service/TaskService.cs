@@ -1265,7 +1265,7 @@ namespace OBROVIK.Manager.Task.Service
                     operationCumulativeProgress.Add(new OperationProgressAndEstTime
                     {
                         Type = opType,
-                        Percentage = (int)operationTypeProgress,
+                        Percentage = operationTypeProgress,
                     });
                 }
 
@@ -1593,7 +1593,7 @@ namespace OBROVIK.Manager.Task.Service
                     TaskId           = taskId,
                     OperationTypes = operationTypes
                 };
-                ((ApplicationEventModel)persisTaskFinishedEventModel).EventType = ApplicationEventType.PersistentTaskFinished;
+                persisTaskFinishedEventModel.EventType = ApplicationEventType.PersistentTaskFinished;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {
@@ -1611,7 +1611,7 @@ namespace OBROVIK.Manager.Task.Service
                     TaskId           = taskId,
                     OperationTypes = operationTypes
                 };
-                ((ApplicationEventModel)tempTaskFinishedEventModel).EventType = ApplicationEventType.TempTaskFinished;
+                tempTaskFinishedEventModel.EventType = ApplicationEventType.TempTaskFinished;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {
@@ -1641,7 +1641,7 @@ namespace OBROVIK.Manager.Task.Service
                     TaskId           = task.TaskId,
                     OperationTypes = operationTypes
                 };
-                ((ApplicationEventModel)persisTaskFinishedEventModel).EventType = ApplicationEventType.PersistentTaskStarted;
+                persisTaskFinishedEventModel.EventType = ApplicationEventType.PersistentTaskStarted;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {
@@ -1658,7 +1658,7 @@ namespace OBROVIK.Manager.Task.Service
                     TaskId = task.TaskId,
                     OperationTypes = operationTypes
                 };
-                ((ApplicationEventModel)tempTaskFinishedEventModel).EventType = ApplicationEventType.TempTaskStarted;
+                tempTaskFinishedEventModel.EventType = ApplicationEventType.TempTaskStarted;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {
@@ -1775,7 +1775,7 @@ namespace OBROVIK.Manager.Task.Service
                     TaskId = taskId,
                     OperationTypes = operationTypes
                 };
-                ((ApplicationEventModel)persisTaskFinishedEventModel).EventType = ApplicationEventType.PersistentTaskFinished;
+                persisTaskFinishedEventModel.EventType = ApplicationEventType.PersistentTaskFinished;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {

@@ -400,7 +400,7 @@ namespace OBROVIK.Service.Device.Filters
             int status = 0;
             // The first vector element must be read successfully and be positive. A failed read
             // counts as unsupported.
-            return deviceController.GetIntegerFromVector((int)SettingProps.HYPASDEVICESTATUS, 0, out status) && status > 0;
+            return deviceController.GetIntegerFromVector(SettingProps.HYPASDEVICESTATUS, 0, out status) && status > 0;
         }
 
         private bool IsOptionalFunctionalSupported(IDeviceController deviceController)

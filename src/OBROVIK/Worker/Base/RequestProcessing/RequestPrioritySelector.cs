@@ -28,10 +28,10 @@ namespace OBROVIK.Worker.Base.RequestProcessing
 
             // The collection is enumerated up to three times, so it must yield the same items each
             // time.
-            int maxPriority = requests.Max(x => (int) GetRequestPriority(x));
+            int maxPriority = requests.Max(x => GetRequestPriority(x));
             // First returns the earliest entry at the maximum rank, so requests of the same rank
             // are served in insertion order.
-            return requests.First(request => (int) GetRequestPriority(request) == maxPriority);
+            return requests.First(request => GetRequestPriority(request) == maxPriority);
         }
 
         /// <summary>

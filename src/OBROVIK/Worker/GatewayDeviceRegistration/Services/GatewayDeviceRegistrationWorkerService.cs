@@ -1909,7 +1909,7 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
         /// </summary>
         private uint LongToUInt32(long? num)
         {
-            return (uint)(num != null ? Convert.ToUInt32(num.Value) : 0);
+            return num != null ? Convert.ToUInt32(num.Value) : 0;
         }
         #endregion      
 

@@ -735,7 +735,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.Mste
 
 		private string GetMsteType(CommonPropertyInfo property)
 		{
-			var constraints = this._valuesValidator.GetPropertyConstraints(property.Id) as AdvancedConstraints;
+			var constraints = this._valuesValidator.GetPropertyConstraints(property.Id);
 			bool isUint32 = constraints != null && constraints.Type == "uint";
 			var converter = property.Converter as MapConverter;
 			bool IsBoolean =
