@@ -1311,8 +1311,7 @@ namespace OBROVIK.Manager.Task.Service
             ScheduleTaskRequest taskDefinition = JsonConvert.DeserializeObject<ScheduleTaskRequest>(task.JsonDefinitions);
             if (taskDefinition.Targets == null)
             {
-                IEnumerable<string> list = new List<string>();
-                return list;
+                return new List<string>();
             }
 
             return taskDefinition.Targets

@@ -369,8 +369,7 @@ namespace OBROVIK.Worker.Base.Controllers
                         this.logger.LogError(e, $"NotifyOperationFinished: Failed to notify TaskManager that the operation {opData.OperationId} has finished. No attempts has left. OperationKind: {opData.OperationKind}");
                     }
 
-                    var timeout5 = TimeSpan.FromSeconds(5);
-                    Thread.Sleep(timeout5);
+                    Thread.Sleep(TimeSpan.FromSeconds(5));
                 }
             }
         }

@@ -190,9 +190,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services
 
 				var responce = deviceController.SetProperties(deviceValues);
 
-				var d = setResultConverter.Convert(deviceSettingsInformation, ids, responce);
-
-				deviceResults = d;
+				deviceResults = setResultConverter.Convert(deviceSettingsInformation, ids, responce);
 			}
 			catch (DeviceControllerTimeoutException ex)
 			{

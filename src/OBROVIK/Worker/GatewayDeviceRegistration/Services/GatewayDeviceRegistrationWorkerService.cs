@@ -396,8 +396,7 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
         // Get device adaptors parameters
         public DeviceAdaptorParams GetAdaptorsParams(string deviceId)
         {
-            DeviceAdaptorParams p = _gatewayDataAccess.GetDeviceAdaptorParams(deviceId);
-            return p;
+            return _gatewayDataAccess.GetDeviceAdaptorParams(deviceId);
         }
 
         //Update device reconnect status
