@@ -178,11 +178,11 @@ namespace App.Tasks
 			return !tagList.Except(xmlElements).Any<string>();
 		}
 
-		private string GetElementValue(XDocument xml, string uninitializedValue)
+		private string GetElementValue(XDocument xml, string elementName)
 		{
 			// Returns the concatenated text of the first matching element, including text from any
 			// children, or null when no element has that name.
-			XElement result = xml.Descendants().Where((XElement element) => element.Name.LocalName == uninitializedValue).FirstOrDefault<XElement>();
+			XElement result = xml.Descendants().Where((XElement element) => element.Name.LocalName == elementName).FirstOrDefault<XElement>();
 			if (result == null)
 			{
 				return null;

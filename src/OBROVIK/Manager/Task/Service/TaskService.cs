@@ -1635,16 +1635,16 @@ namespace OBROVIK.Manager.Task.Service
             if (task.IsPersistent)
             {
                 this.logger.LogDebug("NotifyRuleManagerTaskIsStarted-The task is persistent task.TaskId:" + task.TaskId.ToString());
-                PersisTaskStartedEventModel persisTaskFinishedEventModel = new PersisTaskStartedEventModel
+                PersisTaskStartedEventModel persisTaskStartedEventModel = new PersisTaskStartedEventModel
                 {
                     TaskId           = task.TaskId,
                     OperationTypes = operationTypes
                 };
-                persisTaskFinishedEventModel.EventType = ApplicationEventType.PersistentTaskStarted;
+                persisTaskStartedEventModel.EventType = ApplicationEventType.PersistentTaskStarted;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {
-                    Value = JsonConvert.SerializeObject(persisTaskFinishedEventModel)
+                    Value = JsonConvert.SerializeObject(persisTaskStartedEventModel)
                 };
                 eventArgs.EventArgs = applicationEvent;
                 eventArgs.EventType = ApplicationEventType.PersistentTaskStarted;
@@ -1652,16 +1652,16 @@ namespace OBROVIK.Manager.Task.Service
             else
             {
                 this.logger.LogDebug("NotifyRuleManagerTaskIsStarted-The task is temporary task.TaskId:" + task.TaskId.ToString());
-                TempTaskStartedEventModel tempTaskFinishedEventModel = new TempTaskStartedEventModel
+                TempTaskStartedEventModel tempTaskStartedEventModel = new TempTaskStartedEventModel
                 {
                     TaskId = task.TaskId,
                     OperationTypes = operationTypes
                 };
-                tempTaskFinishedEventModel.EventType = ApplicationEventType.TempTaskStarted;
+                tempTaskStartedEventModel.EventType = ApplicationEventType.TempTaskStarted;
 
                 ApplicationEventArgs applicationEvent = new ApplicationEventArgs
                 {
-                    Value = JsonConvert.SerializeObject(tempTaskFinishedEventModel)
+                    Value = JsonConvert.SerializeObject(tempTaskStartedEventModel)
                 };
                 eventArgs.EventArgs = applicationEvent;
                 eventArgs.EventType = ApplicationEventType.TempTaskStarted;

@@ -458,8 +458,8 @@ namespace OBROVIK.Worker.Device.Controllers
                 deviceId,
                 ip);
 
-            var countersExtractor = new CountersExtractor(deviceId, ip, controller, adaptorParams).ExtractProperties(pollingJobOperation);
-            if (countersExtractor == null)
+            var currentCounters = new CountersExtractor(deviceId, ip, controller, adaptorParams).ExtractProperties(pollingJobOperation);
+            if (currentCounters == null)
             {
                 var message = string.Format("ExtractDeviceCounters. Get counters from device failed. DeviceId - {0}, ip={1}", deviceId, ip);
                 logger.LogDebug(message);
@@ -472,9 +472,9 @@ namespace OBROVIK.Worker.Device.Controllers
             var oldCounters = service.GetDeviceCounters(deviceId);
 
             // This is the same object that is saved below.
-            var newCounters = countersExtractor;
+            var newCounters = currentCounters;
 
-            if (!service.UpdateDeviceCounters(deviceId, countersExtractor))
+            if (!service.UpdateDeviceCounters(deviceId, currentCounters))
             {
                 var message = string.Format("ExtractDeviceCounters. Save device counters to Db was failed. DeviceId - {0}, ip={1}", deviceId, ip);
                 logger.LogDebug(message);
@@ -482,9 +482,9 @@ namespace OBROVIK.Worker.Device.Controllers
             }
             operationProgressUpdateCallback(new OperationProgressDetails { Progress = OperationProgressState.Completed });
 
-            var countersExtractor1 = new TrackedCountersExtractor();
+            var trackedCountersExtractor = new TrackedCountersExtractor();
             var pollingJobResult = PollingJobResult.Create(PollingCategory.Counters);
-            pollingJobResult.JobResult = countersExtractor1.ExtractChangedProperties(oldCounters, newCounters);
+            pollingJobResult.JobResult = trackedCountersExtractor.ExtractChangedProperties(oldCounters, newCounters);
 
             return TaskResultHelper.GetOkResult(SubOperationType.DeviceProperties, pollingJobResult.AsJson());            
         }
@@ -541,9 +541,9 @@ namespace OBROVIK.Worker.Device.Controllers
                 return TaskResultHelper.GetUnknownError(SubOperationType.DeviceProperties, message, true);
             }            
 
-            var alertsExtractor1 = new TrackedAlertsExtractor();
+            var trackedAlertsExtractor = new TrackedAlertsExtractor();
             var pollingJobResult = PollingJobResult.Create(PollingCategory.Alerts);
-            pollingJobResult.JobResult = alertsExtractor1.ExtractChangedProperties(oldAlerts, newAlerts);
+            pollingJobResult.JobResult = trackedAlertsExtractor.ExtractChangedProperties(oldAlerts, newAlerts);
 
             // Here Completed is reported after the change report is built, while the other
             // extractors report it right after the database write.
