@@ -15,11 +15,11 @@ namespace App.WorkerLoop
     /// Runs until the token is cancelled, the continuation callback returns TerminateExecution, or
     /// an OperationCanceledException escapes a request.
     /// </summary>
-    internal static void RunWorkerLoop(IRequestContainer rc, WorkerThreadDescriptor wf, ReportWorkerStateCallback cc, WorkerContinuationCallback cf, CancellationToken ct)
+    internal static void RunWorkerLoop(IRequestContainer requestContainer, WorkerThreadDescriptor descriptor, ReportWorkerStateCallback stateCallback, WorkerContinuationCallback continuationCallback, CancellationToken cancellationToken)
     {
       while (true)
       {
-        if (ct.IsCancellationRequested)
+        if (cancellationToken.IsCancellationRequested)
           break;
 
         try
@@ -27,32 +27,32 @@ namespace App.WorkerLoop
           /**
            * Get request from the top of queue if possible.
            */
-          WorkerRequest wr = rc.GetTopPriorityRequest();
+          WorkerRequest request = requestContainer.GetTopPriorityRequest();
 
           /**
            * Invoke request callback if there is any request in queue.
            */
-          if (wr != null)
+          if (request != null)
           {
             // The start time is reset for every request and every idle pass, so the manager's
             // stuck-worker check measures only the current operation.
-            wf.CurrentOperationStartTime = DateTime.Now;
-            wf.CurrentOperation = wr.OperationType;
+            descriptor.CurrentOperationStartTime = DateTime.Now;
+            descriptor.CurrentOperation = request.OperationType;
 
-            wr.RequestCallback(wr, cc);
+            request.RequestCallback(request, stateCallback);
           }
           else
           {
             // An idle worker also resets the start time, so sleeping is never counted as a stuck
             // operation.
-            wf.CurrentOperationStartTime = DateTime.Now;
+            descriptor.CurrentOperationStartTime = DateTime.Now;
             Thread.Sleep(IdleSleepTime);
           }
 
           /**
            * Invoke callback to decide if the cycle should be continued (Dynamic Thread Poll execution model).
            */
-          if (cf(wf) == WorkerContinuationOptions.TerminateExecution)
+          if (continuationCallback(descriptor) == WorkerContinuationOptions.TerminateExecution)
             break;
         }
         catch (OperationCanceledException)
