@@ -180,8 +180,8 @@ namespace OBROVIK.Main.Launcher
         private static void ObrovikLogFileCreated(object sender, FileSystemEventArgs e)
         {
             var dirName = Path.GetDirectoryName(e.FullPath);
-            var d = new DirectoryInfo(dirName);
-            var files = d.GetFiles();
+            var directory = new DirectoryInfo(dirName);
+            var files = directory.GetFiles();
 
             // When the count is zero or below, every file in the directory is deleted.
             if (files.Length <= logMaxCount)

@@ -33,9 +33,9 @@ namespace OBROVIK.Manager.Rule.Rules
             var scheduleTaskRequest = GetTaskRequst();
             scheduleTaskRequest.Operations = GetOperations();
 
-            var t = IoC.Instance().Get<ITaskManagerClient>();
+            var taskManagerClient = IoC.Instance().Get<ITaskManagerClient>();
             // Blocks until the task manager answers; the result is not inspected.
-            var result = t.ScheduleTask(scheduleTaskRequest).Result;
+            var result = taskManagerClient.ScheduleTask(scheduleTaskRequest).Result;
         }
 
         protected abstract List<Operation> GetOperations();

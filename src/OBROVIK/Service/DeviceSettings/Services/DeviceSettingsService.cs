@@ -478,10 +478,10 @@ namespace OBROVIK.Service.DeviceSettings.Services
             Dictionary<DeviceSettingsGridId, DeviceModelGridInfo> grids =
                 deviceInfo.GetUiSectionSupportedGrids(section);
 
-            List<DeviceSettingsUISection> section2 =
+            List<DeviceSettingsUISection> sections =
                 new List<DeviceSettingsUISection> { section };
 
-            pair.RequiresRestart = deviceInfo.GetPropertiesRequiresRestart(section2);
+            pair.RequiresRestart = deviceInfo.GetPropertiesRequiresRestart(sections);
 
             pair.SupportedSettings = new SupportedSettingsModel(properties, grids, null);
             return pair;

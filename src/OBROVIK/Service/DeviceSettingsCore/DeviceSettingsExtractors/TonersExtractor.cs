@@ -63,17 +63,17 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
         /// </summary>
         public override Toners ExtractProperties(ConcurrentDictionary<int, RequestResult> result)
         {
-            var t = controller.GetVectorValue(result, 5550, logger);
-            var tn = controller.GetVectorValue(result, 5552, logger);
+            var tonerLevels = controller.GetVectorValue(result, 5550, logger);
+            var tonerNames = controller.GetVectorValue(result, 5552, logger);
 
             // Only the level vector is required; a missing name vector just leaves the names
             // unset.
-            if (t == null)
+            if (tonerLevels == null)
             {
                 return null;
             }
 
-            logger.LogDebug(String.Format("ExtractProperties: tonersResult = {0}, tonersNameResult = {1}", Newtonsoft.Json.JsonConvert.SerializeObject(t), Newtonsoft.Json.JsonConvert.SerializeObject(tn)));
+            logger.LogDebug(String.Format("ExtractProperties: tonersResult = {0}, tonersNameResult = {1}", Newtonsoft.Json.JsonConvert.SerializeObject(tonerLevels), Newtonsoft.Json.JsonConvert.SerializeObject(tonerNames)));
 
             Toners toners = new Toners();
 
@@ -81,11 +81,11 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
             {
                 // In monochrome mode each entry is an int?[] whose first item is the current
                 // level; an entry of another type throws InvalidCastException here.
-                toners.Black = ((int?[])t[BW_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
+                toners.Black = ((int?[])tonerLevels[BW_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
 
-                if (tn != null)
+                if (tonerNames != null)
                 {
-                    toners.BlackTonerName = (string)tn[BW_BLACK_INDEX];
+                    toners.BlackTonerName = (string)tonerNames[BW_BLACK_INDEX];
                 }
 
                 return toners;
@@ -94,71 +94,71 @@ namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors
             {
                 // Four or more entries are read as cyan, magenta, yellow, black, with an optional
                 // fifth entry for waste; entries past the fifth are ignored.
-                if (t.Count >= 4)
+                if (tonerLevels.Count >= 4)
                 {
                     // Only the cyan entry is type-checked, and the other entries are assumed to
                     // share its shape: either all int?[] with the level first, or all plain int?
                     // levels.
-                    if (t[COLOR_CYAN_INDEX] is int?[])
+                    if (tonerLevels[COLOR_CYAN_INDEX] is int?[])
                     {
-                        toners.Cyan = ((int?[])t[COLOR_CYAN_INDEX])[CURRENT_LEVEL_INDEX];
-                        toners.Magenta = ((int?[])t[COLOR_MAGENTA_INDEX])[CURRENT_LEVEL_INDEX];
-                        toners.Yellow = ((int?[])t[COLOR_YELLOW_INDEX])[CURRENT_LEVEL_INDEX];
-                        toners.Black = ((int?[])t[COLOR_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
+                        toners.Cyan = ((int?[])tonerLevels[COLOR_CYAN_INDEX])[CURRENT_LEVEL_INDEX];
+                        toners.Magenta = ((int?[])tonerLevels[COLOR_MAGENTA_INDEX])[CURRENT_LEVEL_INDEX];
+                        toners.Yellow = ((int?[])tonerLevels[COLOR_YELLOW_INDEX])[CURRENT_LEVEL_INDEX];
+                        toners.Black = ((int?[])tonerLevels[COLOR_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
 
-                        if (t.Count > 4)
+                        if (tonerLevels.Count > 4)
                         {
-                            toners.Waste = ((int?[])t[COLOR_WASTE_INDEX])[CURRENT_LEVEL_INDEX];
+                            toners.Waste = ((int?[])tonerLevels[COLOR_WASTE_INDEX])[CURRENT_LEVEL_INDEX];
                         }
                     }
                     else
                     {
-                        toners.Cyan = (int?)t[COLOR_CYAN_INDEX];
-                        toners.Magenta = (int?)t[COLOR_MAGENTA_INDEX];
-                        toners.Yellow = (int?)t[COLOR_YELLOW_INDEX];
-                        toners.Black = (int?)t[COLOR_BLACK_INDEX];
+                        toners.Cyan = (int?)tonerLevels[COLOR_CYAN_INDEX];
+                        toners.Magenta = (int?)tonerLevels[COLOR_MAGENTA_INDEX];
+                        toners.Yellow = (int?)tonerLevels[COLOR_YELLOW_INDEX];
+                        toners.Black = (int?)tonerLevels[COLOR_BLACK_INDEX];
 
-                        if (t.Count > 4)
+                        if (tonerLevels.Count > 4)
                         {
-                            toners.Waste = (int?)t[COLOR_WASTE_INDEX];
+                            toners.Waste = (int?)tonerLevels[COLOR_WASTE_INDEX];
                         }
                     }
 
-                    if (tn != null)
+                    if (tonerNames != null)
                     {
-                        toners.CyanTonerName = (string)tn[COLOR_CYAN_INDEX];
-                        toners.MagentaTonerName = (string)tn[COLOR_MAGENTA_INDEX];
-                        toners.YellowTonerName = (string)tn[COLOR_YELLOW_INDEX];
-                        toners.BlackTonerName = (string)tn[COLOR_BLACK_INDEX];
+                        toners.CyanTonerName = (string)tonerNames[COLOR_CYAN_INDEX];
+                        toners.MagentaTonerName = (string)tonerNames[COLOR_MAGENTA_INDEX];
+                        toners.YellowTonerName = (string)tonerNames[COLOR_YELLOW_INDEX];
+                        toners.BlackTonerName = (string)tonerNames[COLOR_BLACK_INDEX];
 
                         // The waste name is checked against the name vector's own count, because
                         // it may differ from the level vector's count.
-                        if (tn.Count > 4)
+                        if (tonerNames.Count > 4)
                         {
-                            toners.WasteTonerName = (string)tn[COLOR_WASTE_INDEX];
+                            toners.WasteTonerName = (string)tonerNames[COLOR_WASTE_INDEX];
                         }
                     }
                 }
-                else if (t.Count == 2)
+                else if (tonerLevels.Count == 2)
                 {
-                    toners.Black = ((int?[])t[BW_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
-                    toners.Waste = ((int?[])t[BW_WASTE_INDEX])[CURRENT_LEVEL_INDEX];
+                    toners.Black = ((int?[])tonerLevels[BW_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
+                    toners.Waste = ((int?[])tonerLevels[BW_WASTE_INDEX])[CURRENT_LEVEL_INDEX];
 
-                    if (tn != null)
+                    if (tonerNames != null)
                     {
-                        toners.BlackTonerName = (string)tn[BW_BLACK_INDEX];
-                        toners.WasteTonerName = (string)tn[BW_WASTE_INDEX];
+                        toners.BlackTonerName = (string)tonerNames[BW_BLACK_INDEX];
+                        toners.WasteTonerName = (string)tonerNames[BW_WASTE_INDEX];
                     }
                 }
                 else
                 {
                     // One or three entries fall back to black only; an empty level vector throws
                     // when entry 0 is indexed.
-                    toners.Black = ((int?[])t[BW_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
+                    toners.Black = ((int?[])tonerLevels[BW_BLACK_INDEX])[CURRENT_LEVEL_INDEX];
 
-                    if (tn != null)
+                    if (tonerNames != null)
                     {
-                        toners.BlackTonerName = (string)tn[BW_BLACK_INDEX];
+                        toners.BlackTonerName = (string)tonerNames[BW_BLACK_INDEX];
                     }
                 }
 

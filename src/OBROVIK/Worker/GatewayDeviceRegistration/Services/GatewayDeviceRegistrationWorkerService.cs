@@ -1906,9 +1906,9 @@ namespace OBROVIK.Worker.GatewayDeviceRegistration.Services
         /// Null becomes 0; Convert.ToUInt32 throws OverflowException for negative values and values
         /// above 4294967295.
         /// </summary>
-        private uint LongToUInt32(long? num)
+        private uint LongToUInt32(long? value)
         {
-            return num != null ? Convert.ToUInt32(num.Value) : 0;
+            return value != null ? Convert.ToUInt32(value.Value) : 0;
         }
         #endregion      
 

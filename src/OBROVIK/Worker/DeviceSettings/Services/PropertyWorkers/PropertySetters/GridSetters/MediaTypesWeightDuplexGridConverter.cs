@@ -54,7 +54,7 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters
             var result = new Dictionary<int, object>();
 
             var convertedList = new ArrayList();
-            var convertedList2 = new ArrayList();
+            var convertedDuplexList = new ArrayList();
             foreach (var value in values)
             {
                 // Each entry is a two-item pair [media type, weight id], for example ["Plain", id
@@ -73,19 +73,19 @@ namespace OBROVIK.Worker.DeviceSettings.Services.PropertyWorkers.PropertySetters
                 // "On"/"Off"] pair, with "Enable" mapped to "On" and anything else to "Off".
                 if (value.ContainsKey((int)DeviceSettingsPropertyId.PapersGridDuplex))
                 {
-                    var item2 = new ArrayList(2);
-                    item2.Add(dataBindingValue);
-                    item2.Add(value[(int)DeviceSettingsPropertyId.PapersGridDuplex] as string == "Enable" ? "On" : "Off");
-                    convertedList2.Add(item2);
+                    var duplexItem = new ArrayList(2);
+                    duplexItem.Add(dataBindingValue);
+                    duplexItem.Add(value[(int)DeviceSettingsPropertyId.PapersGridDuplex] as string == "Enable" ? "On" : "Off");
+                    convertedDuplexList.Add(duplexItem);
                 }
             }
 
             result.Add((int)DeviceSettingsPropertyId.OtherPaperMode2, convertedList);
             // OtherPaperMode1 is added only when at least one row had a duplex value, so a grid
             // with no duplex column leaves that property untouched.
-            if (convertedList2.Count != 0)
+            if (convertedDuplexList.Count != 0)
             {
-                result.Add((int)DeviceSettingsPropertyId.OtherPaperMode1, convertedList2);
+                result.Add((int)DeviceSettingsPropertyId.OtherPaperMode1, convertedDuplexList);
             }
             return result;
         }
