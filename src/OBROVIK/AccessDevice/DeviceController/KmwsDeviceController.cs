@@ -3017,7 +3017,6 @@ namespace OBROVIK.AccessDevice.DeviceController
                             string[] temp = new string[newStrings.Length];
 
                             newStrings.CopyTo(temp, 0);
-                            // fix for bug: 9552
                             currStrings.CopyTo(temp, 0);
                             currObject = temp; // assign the new container with new size
 
