@@ -23,18 +23,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		{
 			get
 			{
-				int num = 0;
-				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(num));
-				num = cxData.Count;
-				for (int i = 0; i < num; i++)
+				int count = 0;
+				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(count));
+				count = cxData.Count;
+				for (int i = 0; i < count; i++)
 				{
-					string text = cxData.getStringAt(i);
+					string name = cxData.getStringAt(i);
 					// For logic type 1, the "(B)" marker is removed, as in SubunitAbsoluteNameOp.
 					if (logicType == 1)
 					{
-						text = text.Replace("(B)", "");
+						name = name.Replace("(B)", "");
 					}
-					arrayList.Add(text);
+					arrayList.Add(name);
 				}
 				return arrayList;
 			}

@@ -23,10 +23,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		{
 			get
 			{
-				int num = 0;
-				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(num));
-				num = cxData.Count;
-				for (int i = 0; i < num; i++)
+				int count = 0;
+				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(count));
+				count = cxData.Count;
+				for (int i = 0; i < count; i++)
 				{
 					int integerAt = cxData.getIntegerAt(i);
 					arrayList.Add(integerAt);

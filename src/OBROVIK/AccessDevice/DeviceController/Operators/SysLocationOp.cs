@@ -22,10 +22,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 				// Truncates at the first NUL character, so a padded value like "Lab\0\0" becomes
 				// "Lab".
-				int num = text.IndexOf('\0');
-				if (num != -1)
+				int nulIndex = text.IndexOf('\0');
+				if (nulIndex != -1)
 				{
-					text = text.Substring(0, num);
+					text = text.Substring(0, nulIndex);
 				}
 				result = new RequestResult(text);
 				result.Index = subList;

@@ -77,10 +77,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		private string getsysLocation()
 		{
 			string text = cxDataArray[0].getStringAt(0);
-			int num = text.IndexOf('\0');
-			if (num != -1)
+			int nulIndex = text.IndexOf('\0');
+			if (nulIndex != -1)
 			{
-				text = text.Substring(0, num);
+				text = text.Substring(0, nulIndex);
 			}
 			return text;
 		}

@@ -84,21 +84,21 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				int? maxCapacity;
 				int? currentLevel;
 				int? type;
-				int num = _cxDataArray[0].Count;
-				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(num));
-				for (int i = 0; i < num; i++)
+				int rowCount = _cxDataArray[0].Count;
+				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(rowCount));
+				for (int i = 0; i < rowCount; i++)
 				{
 					maxCapacity = _cxDataArray[0].getIntegerAt(i);
 					currentLevel = _cxDataArray[1].getIntegerAt(i);
 					type = _cxDataArray[2].getIntegerAt(i);
 					// Passed by reference, but the method never changes these values. The triple
 					// therefore holds the raw device numbers.
-					int? num2 = returnTonerCurrentLevel(ref maxCapacity, ref currentLevel, ref type);
+					int? level = returnTonerCurrentLevel(ref maxCapacity, ref currentLevel, ref type);
 					int? num3 = maxCapacity;
 					int? num4 = currentLevel;
 					int?[] value = new int?[3]
 					{
-						num2,
+						level,
 						num3,
 						num4
 					};
@@ -136,8 +136,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				return null;
 			}
 			RequestResult requestResult = null;
-			ArrayList arrayList = ArrayList.Synchronized(new ArrayList(1));
-			ArrayList arrayList2 = ArrayList.Synchronized(new ArrayList(1));
+			ArrayList indexes = ArrayList.Synchronized(new ArrayList(1));
+			ArrayList levels = ArrayList.Synchronized(new ArrayList(1));
 			switch (logicType)
 			{
 			case 1:
@@ -166,10 +166,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			case 3:
 				// Logic type 3 cannot read levels. It always reports one unknown supply at index
 				// 1.
-				arrayList.Add(1);
-				arrayList2.Add(-1);
-				requestResult = new RequestResult(arrayList2);
-				requestResult.Index = arrayList;
+				indexes.Add(1);
+				levels.Add(-1);
+				requestResult = new RequestResult(levels);
+				requestResult.Index = indexes;
 				return requestResult;
 			case 4:
 			{
@@ -198,16 +198,16 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				{
 					// The result index is the device type code minus 9. For example, type 10 maps
 					// to index 1.
-					int num = (int)integerList2[i] - 9;
-					int num2 = (int)integerList[i];
+					int index = (int)integerList2[i] - 9;
+					int level = (int)integerList[i];
 					// The device's near-empty value -100 is mapped to the common near-empty code
 					// -3.
-					if (num2 == -100)
+					if (level == -100)
 					{
-						num2 = -3;
+						level = -3;
 					}
-					integerList[i] = num2;
-					integerList2[i] = num;
+					integerList[i] = level;
+					integerList2[i] = index;
 				}
 				RequestResult requestResult2 = new RequestResult(integerList);
 				requestResult2.Index = integerList2;
@@ -215,16 +215,16 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			default:
 				// Any other logic type reports four unknown supplies, at indexes 1 to 4.
-				arrayList.Add(1);
-				arrayList2.Add(-1);
-				arrayList.Add(2);
-				arrayList2.Add(-1);
-				arrayList.Add(3);
-				arrayList2.Add(-1);
-				arrayList.Add(4);
-				arrayList2.Add(-1);
-				requestResult = new RequestResult(arrayList2);
-				requestResult.Index = arrayList;
+				indexes.Add(1);
+				levels.Add(-1);
+				indexes.Add(2);
+				levels.Add(-1);
+				indexes.Add(3);
+				levels.Add(-1);
+				indexes.Add(4);
+				levels.Add(-1);
+				requestResult = new RequestResult(levels);
+				requestResult.Index = indexes;
 				return requestResult;
 			}
 		}

@@ -26,7 +26,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			// This subtraction works on a local copy, so the stored field keeps its value across calls.
 			// Example: 1048676 becomes 100.
 			int propID = this.propID - 1048576;
-			string text;
+			string attribute;
 			UiModelHandler uiModelHandler = UiModelHandler.getUiModelHandler();
 			// For "multiset", ReadWrite from either source outranks ReadOnly. If neither source
 			// gives one of these, the result is NotSupported.
@@ -34,28 +34,28 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 				string uiWsdlAttribute = uiModelHandler.getUiWsdlAttribute(propID, modelName);
 				string uiAttribute = uiModelHandler.getUiAttribute(propID, modelName);
-				text = "NotSupported";
+				attribute = "NotSupported";
 				if ((uiWsdlAttribute != null && uiWsdlAttribute.Equals("ReadOnly")) || (uiAttribute != null && uiAttribute.Equals("ReadOnly")))
 				{
-					text = "ReadOnly";
+					attribute = "ReadOnly";
 				}
 				if ((uiWsdlAttribute != null && uiWsdlAttribute.Equals("ReadWrite")) || (uiAttribute != null && uiAttribute.Equals("ReadWrite")))
 				{
-					text = "ReadWrite";
+					attribute = "ReadWrite";
 				}
 			}
 			else if (hashtable != null && hashtable.ContainsKey("wsdl"))
 			{
-				text = uiModelHandler.getUiWsdlAttribute(propID, modelName);
+				attribute = uiModelHandler.getUiWsdlAttribute(propID, modelName);
 			}
 			else
 			{
-				text = uiModelHandler.getUiAttribute(propID, modelName);
+				attribute = uiModelHandler.getUiAttribute(propID, modelName);
 			}
 			// A null attribute is reported as an invalid parameter.
-			if (text != null)
+			if (attribute != null)
 			{
-				return new RequestResult(text);
+				return new RequestResult(attribute);
 			}
 			return new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
 		}
