@@ -57,10 +57,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		{
 			RequestResult result;
 			ArrayList subList = cxDataArray[0].SubList;
-			string sysLocation = getsysLocation();
-			if (sysLocation != null)
+			string sysName = getsysName();
+			if (sysName != null)
 			{
-				result = new RequestResult(sysLocation);
+				result = new RequestResult(sysName);
 				result.Index = subList;
 			}
 			else
@@ -71,10 +71,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		}
 
 		/// <summary>
-		/// Despite its name, this method returns sysName. It reads only the first value, and
+		/// Returns sysName. It reads only the first value, and
 		/// "Office\0\0" becomes "Office".
 		/// </summary>
-		private string getsysLocation()
+		private string getsysName()
 		{
 			string text = cxDataArray[0].getStringAt(0);
 			int nulIndex = text.IndexOf('\0');
