@@ -2387,11 +2387,11 @@ namespace OBROVIK.AccessDevice.DeviceController
                                         {
                                             // because Esp - timer settings may be set as an array with any number of items
                                             // so compared objects may have different types
-                                            equals = EnergySavingTimerComparison.Compare(dv, pv as IList);
+                                            equals = EnergySavingTimerComparison.Compare(dv, pv);
                                         }
                                         else if (_properties[prop.ID].Convertor is PaperConfirmationConvertor)
                                         {
-                                            equals = InputPaperConfirmationComparison.Compare(dv, pv as IList);
+                                            equals = InputPaperConfirmationComparison.Compare(dv, pv);
                                             logger.LogTrace("Paper Confirmation Comparison: " + "==" + equals);
                                             foreach (InputPaperConfirmation v in dv)
                                             {

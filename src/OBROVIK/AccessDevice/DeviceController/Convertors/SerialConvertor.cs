@@ -44,7 +44,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                     {
                         if (item.serial_number != null)
                         {
-                            serialNumber = (string)item.serial_number;
+                            serialNumber = item.serial_number;
 
                         }
                         else

@@ -64,7 +64,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
         private UiSupportedParameterOp parametOp = new UiSupportedParameterOp();
 
         public StoringSentDocTargetJobTypeOp()
-            : base(6751, "kmStoreSendingOriginalImageTargetJobType", (Int32)0)
+            : base(6751, "kmStoreSendingOriginalImageTargetJobType", 0)
         {
         }
 
@@ -101,7 +101,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
         {
             // parametOp needs the model name before SetMaxValue queries through it.
             parametOp.init(modelName, propID);
-            setMin((Int32)0);
+            setMin(0);
             SetMaxValue();
 
             return base.init(modelName, propID);

@@ -130,7 +130,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
                 {
                     _ldapsProtocolMode = value;
                 }
-                else if (_stringToEncryption.ContainsKey((string)value))
+                else if (_stringToEncryption.ContainsKey(value))
                 {
                     _ldapsProtocolMode = _stringToEncryption[value].ToString();
                 }
@@ -168,7 +168,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
                 {
                     _displayMode = value;
                 }
-                else if (_stringToDysplayMode.ContainsKey((string)value))
+                else if (_stringToDysplayMode.ContainsKey(value))
                 {
                     _displayMode = _stringToDysplayMode[value].ToString();
                 }
@@ -202,7 +202,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
                 {
                     _authenticationMode = value;
                 }
-                else if (_stringToAuthMode.ContainsKey((string)value))
+                else if (_stringToAuthMode.ContainsKey(value))
                 {
                     _authenticationMode = _stringToAuthMode[value].ToString();
                 }
