@@ -314,8 +314,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         private bool IsAuthenticationOn(SnmpTarget target)
         {
             var securityModeValue = SendGetIntMessage(target, SECURITY_AUTHENTICATION_OID);
-            var returnData = securityModeValue != SECURITY_AUTHENTICATION_OFF_MASK;
-            return returnData;
+            return securityModeValue != SECURITY_AUTHENTICATION_OFF_MASK;
         }
 
         /// <summary>

@@ -577,8 +577,7 @@ namespace OBROVIK.AccessDevice.DeviceController
         public virtual int getInt()
         {
             // date of int type. It returns -1 in error case.
-            int ret = getInteger();
-            return ret;
+            return getInteger();
         }
 
         /// <summary>

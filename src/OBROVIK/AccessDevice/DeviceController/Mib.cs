@@ -118,8 +118,7 @@ namespace OBROVIK.AccessDevice.DeviceController
 		{
 			// This is the oid exactly as read from the file, with no index added. It is null for a
 			// node the file did not define.
-			System.String res = (System.String) snmpnode[node];
-		    return res;
+			return (System.String) snmpnode[node];
 		}
 	}
 }

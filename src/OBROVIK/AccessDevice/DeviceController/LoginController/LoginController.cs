@@ -71,8 +71,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
 
         public static ILoginController GetLoginController(AdaptorParams adaptorParams, string modelName, string deviceID)
         {
-            var loginController = new LoginController(adaptorParams, modelName, deviceID);
-            return loginController;
+            return new LoginController(adaptorParams, modelName, deviceID);
         }
 
         private LoginController(AdaptorParams adaptorParams, string modelName, string deviceID)

@@ -94,13 +94,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 					// Passed by reference, but the method never changes these values. The triple
 					// therefore holds the raw device numbers.
 					int? level = returnTonerCurrentLevel(ref maxCapacity, ref currentLevel, ref type);
-					int? num3 = maxCapacity;
-					int? num4 = currentLevel;
 					int?[] value = new int?[3]
 					{
 						level,
-						num3,
-						num4
+						maxCapacity,
+						currentLevel
 					};
 					arrayList.Add(value);
 				}

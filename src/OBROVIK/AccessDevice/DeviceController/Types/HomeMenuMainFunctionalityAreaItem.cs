@@ -53,8 +53,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
 		/// The id stays NotInitializedId.
 		/// </summary>
 		public static HomeMenuMainFunctionalityAreaItem Create(HomeMenuMainFunctionalityAreaItemType type, string name, bool available) {
-			var result = new HomeMenuMainFunctionalityAreaItem(type, name) { Available = available };
-			return result;
+			return new HomeMenuMainFunctionalityAreaItem(type, name) { Available = available };
 		}
 
 
