@@ -473,16 +473,16 @@ namespace OBROVIK.AccessDevice.DeviceController
 			{
 				try
 				{
-                    System.Type temp_Class = System.Type.GetType(className);
+                    System.Type controllerType = System.Type.GetType(className);
 					System.Type[] cons = new System.Type[] {typeof(string), typeof(object)};
-					object[] obj = new object[] {moname, initparam};
+					object[] constructorArgs = new object[] {moname, initparam};
                     // The controller class must have a public (string, object) constructor. A
                     // missing type, a missing constructor or a constructor that throws is caught
                     // below and yields null.
-                    controller = (SnmpDeviceController)temp_Class.GetTypeInfo().GetConstructor(cons).Invoke(obj);
-					temp_Class = null;
+                    controller = (SnmpDeviceController)controllerType.GetTypeInfo().GetConstructor(cons).Invoke(constructorArgs);
+					controllerType = null;
 					cons = null;
-					obj = null;
+					constructorArgs = null;
 				}
 				catch (System.Exception)
 				{

@@ -23,16 +23,16 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
         /// </summary>
         public object Vo2Ui(object value)
         {
-            OPTION_SERIAL_NUMBER_INFORMATION_ENTRY[] test = value as OPTION_SERIAL_NUMBER_INFORMATION_ENTRY[];
+            OPTION_SERIAL_NUMBER_INFORMATION_ENTRY[] entries = value as OPTION_SERIAL_NUMBER_INFORMATION_ENTRY[];
             // Only an array of this exact entry type is converted; any other input gives null.
-            if (test == null)
+            if (entries == null)
                 return null;
 
             // Keys are display names of option types and values are serial numbers, which may be
             // null.
-            Hashtable test2 = new Hashtable();
+            Hashtable serialNumbers = new Hashtable();
 
-            foreach (OPTION_SERIAL_NUMBER_INFORMATION_ENTRY item in test)
+            foreach (OPTION_SERIAL_NUMBER_INFORMATION_ENTRY item in entries)
             {
                 string optionType = "";
                 string serialNumber = "";
@@ -64,10 +64,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Convertors
                 }
 
                 // A second entry with the same option type makes Add throw ArgumentException.
-                test2.Add(optionType, serialNumber);
+                serialNumbers.Add(optionType, serialNumber);
             }
 
-            return test2;
+            return serialNumbers;
         }
 
         /// <summary>
