@@ -44,7 +44,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 				// Copies the string list so that the "(B)" removal never changes the cached
 				// context data.
-				ArrayList arrayList = new ArrayList(cxDataArray[0].StringList);
+				ArrayList arrayList = new ArrayList(cxDataArray[INDEX_SUBUNITABSOLUTEMODEL].StringList);
 				// For logic type 1, the "(B)" marker is removed from each name. Entries that are
 				// not strings are kept as they are.
 				if (logicType == 1)
@@ -70,13 +70,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			cxDataArray = new ContextData[keyArray.Length];
 			RequestResult result = null;
 			containsIndex = false;
-			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
+			if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
 			{
 				containsIndex = true;
 			}
 			// A non-null result here always means an error. The branch below turns an unexpected
 			// response, or an error with no text, into an empty list instead of a failure.
-			result = sendMessage(0, (Hashtable)idparam, target);
+			result = sendMessage(INDEX_SUBUNITABSOLUTEMODEL, (Hashtable)idparam, target);
 			if (result != null)
 			{
 				if (result.isError())
@@ -97,7 +97,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		private RequestResult toRequestResult()
 		{
 			RequestResult result;
-			ArrayList subList = cxDataArray[0].SubList;
+			ArrayList subList = cxDataArray[INDEX_SUBUNITABSOLUTEMODEL].SubList;
 			ArrayList subunitAbsoluteName = SubunitAbsoluteName;
 			if (subunitAbsoluteName != null)
 			{

@@ -45,7 +45,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			cxDataArray = new ContextData[keyArray.Length];
 			RequestResult requestResult = null;
-			requestResult = sendMessage(0, (Hashtable)idparam, target, null);
+			requestResult = sendMessage(INDEX_SYSNAME, (Hashtable)idparam, target, null);
 			if (requestResult != null)
 			{
 				return requestResult;
@@ -56,7 +56,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		private RequestResult toRequestResult()
 		{
 			RequestResult result;
-			ArrayList subList = cxDataArray[0].SubList;
+			ArrayList subList = cxDataArray[INDEX_SYSNAME].SubList;
 			string sysName = getsysName();
 			if (sysName != null)
 			{
@@ -76,7 +76,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		/// </summary>
 		private string getsysName()
 		{
-			string text = cxDataArray[0].getStringAt(0);
+			string text = cxDataArray[INDEX_SYSNAME].getStringAt(0);
 			int nulIndex = text.IndexOf('\0');
 			if (nulIndex != -1)
 			{
@@ -105,7 +105,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				requestResult = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
 				return requestResult;
 			}
-			requestResult = sendMessage(0, (Hashtable)idparam, target, value);
+			requestResult = sendMessage(INDEX_SYSNAME, (Hashtable)idparam, target, value);
 			if (requestResult != null)
 			{
 				return requestResult;

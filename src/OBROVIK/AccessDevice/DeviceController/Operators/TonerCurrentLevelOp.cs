@@ -84,13 +84,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				int? maxCapacity;
 				int? currentLevel;
 				int? type;
-				int rowCount = _cxDataArray[0].Count;
+				int rowCount = _cxDataArray[INDEX_MAXCAPACITY].Count;
 				ArrayList arrayList = ArrayList.Synchronized(new ArrayList(rowCount));
 				for (int i = 0; i < rowCount; i++)
 				{
-					maxCapacity = _cxDataArray[0].getIntegerAt(i);
-					currentLevel = _cxDataArray[1].getIntegerAt(i);
-					type = _cxDataArray[2].getIntegerAt(i);
+					maxCapacity = _cxDataArray[INDEX_MAXCAPACITY].getIntegerAt(i);
+					currentLevel = _cxDataArray[INDEX_LEVEL].getIntegerAt(i);
+					type = _cxDataArray[INDEX_TYPE].getIntegerAt(i);
 					// Passed by reference, but the method never changes these values. The triple
 					// therefore holds the raw device numbers.
 					int? level = returnTonerCurrentLevel(ref maxCapacity, ref currentLevel, ref type);
@@ -141,21 +141,21 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			case 1:
 			case 2:
 				logger.LogTrace("TonerCurrentLevelOp.GetProperty(): For logic type '{0}'", logicType);
-				_containsIndex = idparam != null && ((Hashtable)idparam).ContainsKey("index");
+				_containsIndex = idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX);
 				_cxDataArray = new ContextData[_keyArray.Length];
 				// The three tables are read in order, and the first error stops the request. Table
 				// 0 must be read first, because its SubList becomes the result index.
-				requestResult = sendMessage(0, (Hashtable)idparam, target);
+				requestResult = sendMessage(INDEX_MAXCAPACITY, (Hashtable)idparam, target);
 				if (requestResult != null)
 				{
 					return requestResult;
 				}
-				requestResult = sendMessage(1, (Hashtable)idparam, target);
+				requestResult = sendMessage(INDEX_LEVEL, (Hashtable)idparam, target);
 				if (requestResult != null)
 				{
 					return requestResult;
 				}
-				requestResult = sendMessage(2, (Hashtable)idparam, target);
+				requestResult = sendMessage(INDEX_TYPE, (Hashtable)idparam, target);
 				if (requestResult != null)
 				{
 					return requestResult;
@@ -174,18 +174,18 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				// Vendor keys are always read without the device index, whatever idparam holds.
 				_containsIndex = false;
 				_cxDataArray = new ContextData[_keyArray.Length];
-				requestResult = sendMessage(3, (Hashtable)idparam, target);
+				requestResult = sendMessage(TONER_LEVEL, (Hashtable)idparam, target);
 				if (requestResult != null)
 				{
 					return requestResult;
 				}
-				requestResult = sendMessage(4, (Hashtable)idparam, target);
+				requestResult = sendMessage(TONER_INDEX, (Hashtable)idparam, target);
 				if (requestResult != null)
 				{
 					return requestResult;
 				}
-				ArrayList integerList = _cxDataArray[3].IntegerList;
-				ArrayList integerList2 = _cxDataArray[4].IntegerList;
+				ArrayList integerList = _cxDataArray[TONER_LEVEL].IntegerList;
+				ArrayList integerList2 = _cxDataArray[TONER_INDEX].IntegerList;
 				// Levels and types are paired by position, so a length mismatch is treated as an
 				// unexpected response.
 				if (integerList.Count != integerList2.Count)
@@ -230,7 +230,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		private RequestResult toRequestResult()
 		{
 			RequestResult result;
-			ArrayList subList = _cxDataArray[0].SubList;
+			ArrayList subList = _cxDataArray[INDEX_MAXCAPACITY].SubList;
 			ArrayList tonerCurrentLevel = TonerCurrentLevel;
 			if (tonerCurrentLevel != null)
 			{

@@ -46,11 +46,11 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			cxDataArray = new ContextData[keyArray.Length];
 			RequestResult requestResult = null;
 			containsIndex = false;
-			if (idparam != null && ((Hashtable)idparam).ContainsKey("index"))
+			if (idparam != null && ((Hashtable)idparam).ContainsKey(PARAM_INDEX))
 			{
 				containsIndex = true;
 			}
-			requestResult = sendMessage(0, (Hashtable)idparam, target);
+			requestResult = sendMessage(INDEX_TONERTYPE, (Hashtable)idparam, target);
 			if (requestResult != null)
 			{
 				return requestResult;
@@ -61,8 +61,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		private RequestResult toRequestResult()
 		{
 			RequestResult result;
-			ArrayList subList = cxDataArray[0].SubList;
-			ArrayList stringList = cxDataArray[0].StringList;
+			ArrayList subList = cxDataArray[INDEX_TONERTYPE].SubList;
+			ArrayList stringList = cxDataArray[INDEX_TONERTYPE].StringList;
 			// A missing string list gives an unexpected-response error, not an empty list.
 			if (stringList != null)
 			{
