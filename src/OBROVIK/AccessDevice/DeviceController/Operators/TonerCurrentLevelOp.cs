@@ -165,7 +165,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				// Logic type 3 cannot read levels. It always reports one unknown supply at index
 				// 1.
 				indexes.Add(1);
-				levels.Add(-1);
+				levels.Add(TONER_UNKNOWN);
 				requestResult = new RequestResult(levels);
 				requestResult.Index = indexes;
 				return requestResult;
@@ -200,9 +200,9 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 					int level = (int)integerList[i];
 					// The device's near-empty value -100 is mapped to the common near-empty code
 					// -3.
-					if (level == -100)
+					if (level == TONER_NEAR_EMPTY2)
 					{
-						level = -3;
+						level = TONER_NEAR_EMPTY;
 					}
 					integerList[i] = level;
 					integerList2[i] = index;
@@ -214,13 +214,13 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			default:
 				// Any other logic type reports four unknown supplies, at indexes 1 to 4.
 				indexes.Add(1);
-				levels.Add(-1);
+				levels.Add(TONER_UNKNOWN);
 				indexes.Add(2);
-				levels.Add(-1);
+				levels.Add(TONER_UNKNOWN);
 				indexes.Add(3);
-				levels.Add(-1);
+				levels.Add(TONER_UNKNOWN);
 				indexes.Add(4);
-				levels.Add(-1);
+				levels.Add(TONER_UNKNOWN);
 				requestResult = new RequestResult(levels);
 				requestResult.Index = indexes;
 				return requestResult;
@@ -253,29 +253,29 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			logger.LogTrace("returnTonerCurrentLevel(): Return maxCapacity = {0}, currentLevel={1}, type={2}", maxCapacity, currentLevel, type);
 			if (!maxCapacity.HasValue || !currentLevel.HasValue || !type.HasValue)
 			{
-				return -1;
+				return TONER_UNKNOWN;
 			}
-			if (3.Equals(type))
+			if (TYPE_TONER.Equals(type))
 			{
 				// A negative max capacity is treated as unknown. A max capacity of 0 passes this
 				// check.
 				if (Int32ExtentionMethods.CompareTo(0, maxCapacity) > 0)
 				{
-					logger.LogTrace("returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", -1);
-					return -1;
+					logger.LogTrace("returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", TONER_UNKNOWN);
+					return TONER_UNKNOWN;
 				}
 				// A level of 0 or below is a status code, not an amount.
 				if (Int32ExtentionMethods.CompareTo(0, currentLevel) >= 0)
 				{
 					if (Int32ExtentionMethods.CompareTo(0, currentLevel) == 0)
 					{
-						logger.LogTrace("returnTonerCurrentLevel(): Return TONER_EMPTY = {0}", 0);
-						return 0;
+						logger.LogTrace("returnTonerCurrentLevel(): Return TONER_EMPTY = {0}", TONER_EMPTY);
+						return TONER_EMPTY;
 					}
 					if (Int32ExtentionMethods.CompareTo(-1, currentLevel) == 0)
 					{
-						logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", -1);
-						return -1;
+						logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", TONER_UNKNOWN);
+						return TONER_UNKNOWN;
 					}
 					if (Int32ExtentionMethods.CompareTo(-2, currentLevel) == 0)
 					{
@@ -283,44 +283,44 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 						// return -2.
 						if (logicType == 2)
 						{
-							logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", -1);
-							return -1;
+							logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", TONER_UNKNOWN);
+							return TONER_UNKNOWN;
 						}
-						logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_NOT_EMPTY = {0}", -2);
-						return -2;
+						logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_NOT_EMPTY = {0}", TONER_NOT_EMPTY);
+						return TONER_NOT_EMPTY;
 					}
 					if (Int32ExtentionMethods.CompareTo(-3, currentLevel) == 0)
 					{
-						logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_NEAR_EMPTY = {0}", -3);
+						logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_NEAR_EMPTY = {0}", TONER_NEAR_EMPTY);
 						// Near empty is reported as 5%, not -3, even though the log says -3.
 						return 5;
 					}
-					logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", -1);
-					return -1;
+					logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", TONER_UNKNOWN);
+					return TONER_UNKNOWN;
 				}
 				// Example: level 750 with max capacity 3000 gives round(25.0), which is 25.
 				// Math.Round uses banker's rounding, so 12.5 gives 12.
 				return (int)Math.Round((double)(currentLevel * 100) / (double)maxCapacity);
 			}
-			if (4.Equals(type))
+			if (TYPE_WASTE_TONER.Equals(type))
 			{
 				// For waste toner, only full (0) and at-least-one (-3) are passed through. Every
 				// other value, percentages included, is unknown.
 				if (Int32ExtentionMethods.CompareTo(0, currentLevel) == 0)
 				{
-					logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return WASTE_FULL = {0}", 0);
-					return 0;
+					logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return WASTE_FULL = {0}", WASTE_FULL);
+					return WASTE_FULL;
 				}
 				if (Int32ExtentionMethods.CompareTo(-3, currentLevel) == 0)
 				{
-					logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return WASTE_AT_LEAST_ONE = {0}", -3);
-					return -3;
+					logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return WASTE_AT_LEAST_ONE = {0}", WASTE_AT_LEAST_ONE);
+					return WASTE_AT_LEAST_ONE;
 				}
-				logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", -1);
-				return -1;
+				logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", TONER_UNKNOWN);
+				return TONER_UNKNOWN;
 			}
-			logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", -1);
-			return -1;
+			logger.LogTrace("TonerCurrentLevelOp.returnTonerCurrentLevel(): Return TONER_UNKNOWN = {0}", TONER_UNKNOWN);
+			return TONER_UNKNOWN;
 		}
 
 		private ErrorResult sendMessage(int index, Hashtable idparam, Target dt)
