@@ -184,32 +184,32 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				{
 					return requestResult;
 				}
-				ArrayList integerList = _cxDataArray[TONER_LEVEL].IntegerList;
-				ArrayList integerList2 = _cxDataArray[TONER_INDEX].IntegerList;
+				ArrayList tonerLevels = _cxDataArray[TONER_LEVEL].IntegerList;
+				ArrayList tonerIndexes = _cxDataArray[TONER_INDEX].IntegerList;
 				// Levels and types are paired by position, so a length mismatch is treated as an
 				// unexpected response.
-				if (integerList.Count != integerList2.Count)
+				if (tonerLevels.Count != tonerIndexes.Count)
 				{
 					return new ErrorResult(Operator_Fields.OP_UNEXPECTED_RESPONSE);
 				}
-				for (int i = 0; i < integerList.Count; i++)
+				for (int i = 0; i < tonerLevels.Count; i++)
 				{
 					// The result index is the device type code minus 9. For example, type 10 maps
 					// to index 1.
-					int index = (int)integerList2[i] - 9;
-					int level = (int)integerList[i];
+					int index = (int)tonerIndexes[i] - 9;
+					int level = (int)tonerLevels[i];
 					// The device's near-empty value -100 is mapped to the common near-empty code
 					// -3.
 					if (level == TONER_NEAR_EMPTY2)
 					{
 						level = TONER_NEAR_EMPTY;
 					}
-					integerList[i] = level;
-					integerList2[i] = index;
+					tonerLevels[i] = level;
+					tonerIndexes[i] = index;
 				}
-				RequestResult requestResult2 = new RequestResult(integerList);
-				requestResult2.Index = integerList2;
-				return requestResult2;
+				RequestResult tonerResult = new RequestResult(tonerLevels);
+				tonerResult.Index = tonerIndexes;
+				return tonerResult;
 			}
 			default:
 				// Any other logic type reports four unknown supplies, at indexes 1 to 4.
