@@ -40,7 +40,7 @@ namespace OBROVIK.AccessDevice.DeviceController
 			{
 				// Types 1, 2 and 3 mean read, write and write-read; any other type is an invalid
 				// parameter.
-				case 1: 
+				case AdaptorMessage.GET: 
 					data = tcpAdaptor.Read();
 					if (data == null)
 					{
@@ -51,7 +51,7 @@ namespace OBROVIK.AccessDevice.DeviceController
 					else 
 						Value = data;
 					break;
-				case 2: 
+				case AdaptorMessage.SET: 
 					data = tcpAdaptor.Write((string) message.Value);
 					// A write that returns no data is taken as success, whereas a null read or
 					// write-read is a timeout.

@@ -43,7 +43,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 				AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 				adaptorMessage.Key = _keyArray[i];
-				adaptorMessage.setType(1);
+				adaptorMessage.setType(AdaptorMessage.GET);
 				adaptorMessage.setParameter((Hashtable)idparam);
 				columns[i] = context.sendMessage(adaptor, target, adaptorMessage);
 				ErrorObject error = context.getError();

@@ -31,7 +31,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = "kcprtFirmwareVersion";
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.addIndex(1);
 			adaptorMessage.addIndex(2);
 			adaptorMessage.setParameter((Hashtable)idparam);

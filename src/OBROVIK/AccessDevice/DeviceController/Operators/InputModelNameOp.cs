@@ -142,7 +142,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
             AdaptorMessage message;
             message = AdaptorMessage.create(adaptor);
             message.Key = keyArray[index];
-            message.setType(1);
+            message.setType(AdaptorMessage.GET);
             if (containsIndex)
             {
                 message.addIndex(hrDeviceIndex);

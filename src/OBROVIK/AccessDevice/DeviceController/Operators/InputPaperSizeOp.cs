@@ -802,12 +802,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
             message.Key = keyArray[index];
             if (value == null)
             {
-                message.setType(1);
+                message.setType(AdaptorMessage.GET);
                 message.setParameter(idparam);
             }
             else
             {
-                message.setType(2);
+                message.setType(AdaptorMessage.SET);
                 message.addIndex(hrDeviceIndex);
                 message.addIndex(kcprtInputIndex);
                 message.setParameter(idparam);

@@ -115,7 +115,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		{
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = keyArray[index];
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			if (containsIndex)
 			{
 				adaptorMessage.addIndex(hrDeviceIndex);

@@ -67,7 +67,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = key;
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			if (containsIndex)
 			{
 				adaptorMessage.addIndex(hrDeviceIndex);

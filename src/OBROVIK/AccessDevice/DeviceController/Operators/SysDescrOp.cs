@@ -31,7 +31,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			}
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = key;
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			adaptorMessage.setParameter((Hashtable)idparam);
 			ContextData contextData = context.sendMessage(adaptor, target, adaptorMessage);
 			ErrorObject error = context.getError();

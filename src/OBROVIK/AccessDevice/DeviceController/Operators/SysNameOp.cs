@@ -121,12 +121,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			// the index, carrying that value.
 			if (value == null)
 			{
-				adaptorMessage.setType(1);
+				adaptorMessage.setType(AdaptorMessage.GET);
 				adaptorMessage.setParameter(idparam);
 			}
 			else
 			{
-				adaptorMessage.setType(2);
+				adaptorMessage.setType(AdaptorMessage.SET);
 				adaptorMessage.addIndex(hrDeviceIndex);
 				adaptorMessage.setParameter(idparam);
 				adaptorMessage.Value = value;

@@ -40,7 +40,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 			{
 			case 1:
 				adaptorMessage.Key = "kcprtFirmwareVersion";
-				adaptorMessage.setType(1);
+				adaptorMessage.setType(AdaptorMessage.GET);
 				// The value is indexed twice, once by hrDeviceIndex and once by kcprtCpuIndex, and
 				// both are 1.
 				adaptorMessage.addIndex(1);
@@ -49,7 +49,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				break;
 			case 2:
 				adaptorMessage.Key = "ricohSysVers";
-				adaptorMessage.setType(1);
+				adaptorMessage.setType(AdaptorMessage.GET);
 				adaptorMessage.setParameter((Hashtable)idparam);
 				break;
 			default:

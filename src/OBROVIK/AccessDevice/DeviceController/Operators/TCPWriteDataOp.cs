@@ -29,7 +29,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 				return null;
 			}
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
-			adaptorMessage.setType(2);
+			adaptorMessage.setType(AdaptorMessage.SET);
 			adaptorMessage.setParameter((Hashtable)idparam);
 			adaptorMessage.Value = value;
 			// The response data is discarded. Only the error state is checked.

@@ -327,7 +327,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 		{
 			AdaptorMessage adaptorMessage = AdaptorMessage.create(adaptor);
 			adaptorMessage.Key = _keyArray[index];
-			adaptorMessage.setType(1);
+			adaptorMessage.setType(AdaptorMessage.GET);
 			if (_containsIndex)
 			{
 				adaptorMessage.addIndex(_hrDeviceIndex);
