@@ -422,12 +422,12 @@ namespace OBROVIK.AccessDevice.DeviceController.Extensions
             catch (DeviceControllerTimeoutException)
             {                
                 logger.LogError("GetProperties: " + controller.IpAddress + " (UI) Property: " + id + " - Timeout");
-                return new ErrorResult(16912392);
+                return new ErrorResult(Operator_Fields.OP_TIMEOUT);
             }
             catch (DeviceControllerAuthenticationException)
             {
                 logger.LogError("GetProperties: " + controller.IpAddress + " (UI) Cannot get property" + id + " Authentication ");
-                return new ErrorResult(33718279);
+                return new ErrorResult(Operator_Fields.OP_AUTHENTICATION_ERROR);
             }
             catch (DeviceControllerException e)
             {
