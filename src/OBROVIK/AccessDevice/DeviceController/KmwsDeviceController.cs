@@ -2231,7 +2231,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                                     logger.LogTrace(
                                         "SetSection: Set result is not succeeded: Property {0} skipped due to invalid parameter",
                                         prop);
-                                    results[prop.ID] = new ErrorResult(33701893);
+                                    results[prop.ID] = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
                                     results[prop.ID].ErrorString = "Invalid parameter";
                                     continue;
                                 }
@@ -2309,7 +2309,7 @@ namespace OBROVIK.AccessDevice.DeviceController
                         if (unsupportedProperties != null && unsupportedProperties.Contains(prop))
                         {
                             logger.LogTrace("SetSection: Set result is not succeeded: Property '{0}' skipped due to invalid parameter", prop);
-                            validationResult[prop.ID] = new ErrorResult(33701893);
+                            validationResult[prop.ID] = new ErrorResult(Operator_Fields.OP_INVALID_PARAMETER);
                             validationResult[prop.ID].ErrorString = "Invalid parameter";
                             continue;
                         }
