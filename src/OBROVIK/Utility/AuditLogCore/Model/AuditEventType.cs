@@ -79,7 +79,7 @@ namespace OBROVIK.Utility.AuditLogCore.Model
         DevicePollingSettingsChanged = EditSmartPollingSettings,
         ErrorDeviceDelete = DeleteDevice,
         ErrorDeviceRestore = RestoreDevice,
-        // The registration workers' names: direct (051) and gateway (056) registration.
+        // The registration workers' names: direct and gateway registration.
         DeviceRegister = DeviceRegistration,
         RegisterDevice = GatewayRegistration,
     }
