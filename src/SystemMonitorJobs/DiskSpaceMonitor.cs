@@ -125,8 +125,7 @@ internal class DiskSpaceMonitor : SystemMonitorJobBase
         // First throws if no drive root matches, and the exception reaches the catch in
         // SystemMonitorJob.
         var diskInfo = DriveInfo.GetDrives().First(d => string.Equals(d.Name, distributorDrive.Name, StringComparison.OrdinalIgnoreCase));
-        var freeSpace = diskInfo.AvailableFreeSpace;
-        return freeSpace;
+        return diskInfo.AvailableFreeSpace;
     }
 
     /// <summary>

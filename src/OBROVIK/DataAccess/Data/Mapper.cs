@@ -171,9 +171,7 @@ namespace OBROVIK.DataAccess.Data
                     RetriesAttempted = (int)x["retry_attempts"]
                 };
 
-                var kv = new KeyValuePair<string, OperationResult>(targetIp, fwResult);
-
-                return kv;
+                return new KeyValuePair<string, OperationResult>(targetIp, fwResult);
             });
         }
         
@@ -806,8 +804,7 @@ namespace OBROVIK.DataAccess.Data
             var taskIp = (string) reader["target"];
             // jsonResult is cast directly, so a NULL value throws here.
             var StrOfJsonResult = (string) reader["jsonResult"];
-            var taskResult = new TempOperationResult {target = taskIp, jsonResult = StrOfJsonResult};
-            return taskResult;
+            return new TempOperationResult {target = taskIp, jsonResult = StrOfJsonResult};
         }
 
         /// <summary>

@@ -57,8 +57,6 @@ public static class FileStorageServiceHelper
 	public static async Task<string> SaveAsync(IFormFile file, FileType fileType)
 	{
 		// The upload's own file name becomes the friendly file name.
-		string uniqueFileId = await SaveAsync(file.OpenReadStream(), file.FileName, fileType);
-
-		return uniqueFileId;
+		return await SaveAsync(file.OpenReadStream(), file.FileName, fileType);
 	}
 }

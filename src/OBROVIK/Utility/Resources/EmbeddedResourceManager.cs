@@ -85,8 +85,7 @@ namespace OBROVIK.Utility.Resources
 				throw new ArgumentNullException(nameof(resourceName));
 			}
 
-			Stream resourceStream = _assembly.GetManifestResourceStream(resourceName);
-			return resourceStream;
+			return _assembly.GetManifestResourceStream(resourceName);
 		}
 
 		public string FormatResourceName(string resourceName)

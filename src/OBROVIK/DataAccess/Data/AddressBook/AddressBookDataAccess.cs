@@ -149,9 +149,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
             {
                 var paramArray = AddressBookDbParamsHelper.DeviceParam(controller, deviceId);
 
-                var numbers = controller.Select(this.queryProvider.SelectFaxEncryptionKeys, paramArray, AddressBookConverter.GetFaxEncryptionKeyValues);
-
-                return numbers;
+                return controller.Select(this.queryProvider.SelectFaxEncryptionKeys, paramArray, AddressBookConverter.GetFaxEncryptionKeyValues);
             }
         }
 
@@ -162,9 +160,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
         {
             var paramArray = AddressBookDbParamsHelper.DeviceParam(dbController, deviceId);
 
-            var oneTouchKeys = dbController.Select(this.queryProvider.SelectKeys, paramArray, AddressBookConverter.GetOneTouchKeyValues);
-
-            return oneTouchKeys;
+            return dbController.Select(this.queryProvider.SelectKeys, paramArray, AddressBookConverter.GetOneTouchKeyValues);
         }
 
         #endregion
@@ -230,9 +226,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
         {
             var paramArray = AddressBookDbParamsHelper.DeviceParam(dbController, deviceId);
 
-            var contacts = dbController.Select(this.queryProvider.GetContacts, paramArray, AddressBookConverter.GetContacts);
-
-            return contacts;
+            return dbController.Select(this.queryProvider.GetContacts, paramArray, AddressBookConverter.GetContacts);
         }
 
         /// <summary>
@@ -281,9 +275,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
         {
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var contacts = controller.Select(this.queryProvider.GetAllContacts, AddressBookConverter.GetAllContacts);
-
-                return contacts;
+                return controller.Select(this.queryProvider.GetAllContacts, AddressBookConverter.GetAllContacts);
             }
         }
 
@@ -327,18 +319,14 @@ namespace OBROVIK.DataAccess.Data.AddressBook
         {
             var paramArray = AddressBookDbParamsHelper.DeviceParam(dbController, deviceId);
 
-            var groups = dbController.Select(this.queryProvider.GetGroups, paramArray, AddressBookConverter.GetGroups);
-
-            return groups;
+            return dbController.Select(this.queryProvider.GetGroups, paramArray, AddressBookConverter.GetGroups);
         }
 
         public IEnumerable<DeviceGroups> GetAllGroups()
         {
             using (var controller = DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var groups = controller.Select(this.queryProvider.GetAllGroups, AddressBookConverter.GetAllGroups);
-
-                return groups;
+                return controller.Select(this.queryProvider.GetAllGroups, AddressBookConverter.GetAllGroups);
             }
         }
         /// <summary>

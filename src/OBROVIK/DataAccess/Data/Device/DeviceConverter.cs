@@ -476,9 +476,7 @@ namespace OBROVIK.DataAccess.Data.Device
         /// <returns>device counters</returns>
         internal static DeviceCounters GetCountersFrom(IDataReader dataReader)
         {
-            var counters = GetAllCountersFrom(dataReader).FirstOrDefault();
-
-            return counters;
+            return GetAllCountersFrom(dataReader).FirstOrDefault();
         }
 
         /// <summary>
@@ -488,9 +486,7 @@ namespace OBROVIK.DataAccess.Data.Device
         /// <returns>device counters</returns>
         internal static DeviceCountersGateway GetCountersGatewayFrom(IDataReader dataReader)
         {
-            var countersGateway = GetAllCountersGatewayFrom(dataReader).FirstOrDefault();
-
-            return countersGateway;
+            return GetAllCountersGatewayFrom(dataReader).FirstOrDefault();
         }
 
         /// <summary>
@@ -1784,9 +1780,7 @@ namespace OBROVIK.DataAccess.Data.Device
         /// <returns>toners</returns>
         internal static Toners GetToners(IDataReader dataReader)
         {
-            var toners = GetTonersHistory(dataReader).FirstOrDefault();
-
-            return toners;
+            return GetTonersHistory(dataReader).FirstOrDefault();
         }
 
         /// <summary>

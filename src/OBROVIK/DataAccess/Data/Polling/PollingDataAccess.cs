@@ -260,9 +260,7 @@ namespace OBROVIK.DataAccess.Data.Polling
         {
             using (var dbController = DC.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var result = dbController.Select(queryProvider.SelectDeviceIds, PollingConverter.DeviceIdsConverter);
-
-                return result;
+                return dbController.Select(queryProvider.SelectDeviceIds, PollingConverter.DeviceIdsConverter);
             }
         }
 
@@ -270,9 +268,7 @@ namespace OBROVIK.DataAccess.Data.Polling
         {
             using (var dbController = DC.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var result = dbController.Select(queryProvider.SelectUsbDeviceIds, PollingConverter.DeviceIdsToIpsConverter);
-
-                return result;
+                return dbController.Select(queryProvider.SelectUsbDeviceIds, PollingConverter.DeviceIdsToIpsConverter);
             }
         }
 
@@ -280,9 +276,7 @@ namespace OBROVIK.DataAccess.Data.Polling
         {
             using (var dbController = DC.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
-                var result = dbController.Select(queryProvider.SelectRegisteredDeviceIds, PollingConverter.DeviceIdsConverter);
-
-                return result;
+                return dbController.Select(queryProvider.SelectRegisteredDeviceIds, PollingConverter.DeviceIdsConverter);
             }
         }
 

@@ -547,9 +547,7 @@ namespace OBROVIK.DataAccess.Data.Reports
                 // unlike the other list queries.
                 var dbParamsForList = ReportsDbParamsHelper.CreateTemplatesParams(connection, scheduledIds.Select(x => x.ToString()).ToArray(), _provider.SelectEnabledScheduledReportStatus);
 
-                var enabledReportStatus = connection.Select(dbParamsForList.Query, dbParamsForList.ParametersArray, ReportsConverter.ReportsEnabledConverters);
-
-                return enabledReportStatus;
+                return connection.Select(dbParamsForList.Query, dbParamsForList.ParametersArray, ReportsConverter.ReportsEnabledConverters);
             }
 
         }

@@ -364,8 +364,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             var updateQuery = DbParamHelpers.ReplaceParameterPlaceholderWithValue(_queryProvider.UpdateTasktoCancelling, "@taskIds", taskIds);
-            int count = dbController.ExecuteNonQuery(updateQuery);
-            return count;
+            return dbController.ExecuteNonQuery(updateQuery);
         }
     }
 
@@ -374,8 +373,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             IDbDataParameter[] parameters = DbParamHelpers.GetUpdateFinishTimeParams(dbController, taskId, statusId).ToArray();
-            int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTaskStatus, parameters);
-            return count;
+            return dbController.ExecuteNonQuery(_queryProvider.UpdateTaskStatus, parameters);
         }
     }
 
@@ -384,8 +382,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             IDbDataParameter[] parameters = DbParamHelpers.GetUpdateStartTimeParams(dbController, taskId, statusId).ToArray();
-            int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTaskStatusOtherStatus, parameters);
-            return count;
+            return dbController.ExecuteNonQuery(_queryProvider.UpdateTaskStatusOtherStatus, parameters);
         }
     }
 
@@ -420,8 +417,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationResultParams(dbController, operationStatus, progress).ToArray();
-            int count = dbController.ExecuteNonQuery(_queryProvider.UpdateOperationStatus, parameters);
-            return count;
+            return dbController.ExecuteNonQuery(_queryProvider.UpdateOperationStatus, parameters);
         }
     }
 
@@ -478,8 +474,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationParams(dbController, operationStatus, progress).ToArray();
-            int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTempOperationResult, parameters);
-            return count;
+            return dbController.ExecuteNonQuery(_queryProvider.UpdateTempOperationResult, parameters);
         }
     }
 
@@ -488,8 +483,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             IDbDataParameter[] parameters = DbParamHelpers.GetUpdateOperationParams(dbController, retryAttempts, operationId, progress, StatusInfo).ToArray();
-            int count = dbController.ExecuteNonQuery(_queryProvider.UpdateOperationRetryAttempts, parameters);
-            return count;
+            return dbController.ExecuteNonQuery(_queryProvider.UpdateOperationRetryAttempts, parameters);
         }
     }
     public int UpdateTempOperationRetryAttempts(int retryAttempts, int operationId) 
@@ -497,8 +491,7 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
         using (IDbController dbController = DatabaseFactory.CreateController(Settings, ConnectionString))
         {
             IDbDataParameter[] parameters = DbParamHelpers.GetupdateOperationsParam(dbController, retryAttempts, operationId).ToArray();
-            int count = dbController.ExecuteNonQuery(_queryProvider.UpdateTempOperationRetryAttempts, parameters);
-            return count;
+            return dbController.ExecuteNonQuery(_queryProvider.UpdateTempOperationRetryAttempts, parameters);
         }
     }
 

@@ -98,8 +98,7 @@ namespace OBROVIK.Utility.Common.Common
             }
             // Missing targets default to device "1", the creator to "admin", a missing task type
             // to its default value, and retries are always off.
-            var taskRequest = new ScheduleTaskRequest { TaskName = operationTypes.FirstOrDefault().ToString(), TaskType = taskType.GetValueOrDefault(), Targets = targets?.ToList() ?? new List<OperationTarget> { new OperationTarget { Target = "1", TargetType = TargetType.Device } }, Operations = operations, Schedule = TaskTrigger.Immediate, CreatedBy = createdByUserLogin ?? "admin", Persistent = true, Retries = 0, RetryInterval = 0 };
-            return taskRequest;
+            return new ScheduleTaskRequest { TaskName = operationTypes.FirstOrDefault().ToString(), TaskType = taskType.GetValueOrDefault(), Targets = targets?.ToList() ?? new List<OperationTarget> { new OperationTarget { Target = "1", TargetType = TargetType.Device } }, Operations = operations, Schedule = TaskTrigger.Immediate, CreatedBy = createdByUserLogin ?? "admin", Persistent = true, Retries = 0, RetryInterval = 0 };
         }
 
         /// <summary>

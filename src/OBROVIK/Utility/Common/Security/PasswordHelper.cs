@@ -107,9 +107,7 @@ namespace OBROVIK.Utility.Common.Security
             using (var sha256Hash = System.Security.Cryptography.SHA256.Create())
             {
                 // ComputeHash - returns byte array  
-                byte[] bytes = sha256Hash.ComputeHash(Encoding.UTF8.GetBytes(rawData));
-
-                return bytes;
+                return sha256Hash.ComputeHash(Encoding.UTF8.GetBytes(rawData));
             }
         }
 

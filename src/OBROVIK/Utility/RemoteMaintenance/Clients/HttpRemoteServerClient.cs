@@ -117,8 +117,7 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new RemoteServerException(response.StatusCode);
 
-            var result = await Deserialize<T>(response).ConfigureAwait(false);
-            return result;
+            return await Deserialize<T>(response).ConfigureAwait(false);
         }
 
         public async Task<T> SendAsync<T>(HttpMethod method, string route, GenericRequestType request, Token token = null) where T : GenericResponseType
@@ -132,8 +131,7 @@ namespace OBROVIK.Utility.RemoteMaintenance.Clients
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new RemoteServerException(response.StatusCode);
 
-            var result = await Deserialize<T>(response).ConfigureAwait(false);
-            return result;
+            return await Deserialize<T>(response).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -124,8 +124,7 @@ namespace OBROVIK.DataAccess.Data.System.Converter
         {
             dataReader.Read();
 
-            var password = dataReader.GetString(dataReader.GetOrdinal("password"));
-            return password;
+            return dataReader.GetString(dataReader.GetOrdinal("password"));
         }
 
         /// <summary>

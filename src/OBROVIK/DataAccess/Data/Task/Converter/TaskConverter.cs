@@ -299,8 +299,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
         internal static string GetJsonDefinition(IDataReader dataReader)
         {
             dataReader.Read();
-            string jsonDefinition = dataReader.GetString(dataReader.GetOrdinal("taskJsonDefinition"));
-            return jsonDefinition;
+            return dataReader.GetString(dataReader.GetOrdinal("taskJsonDefinition"));
         }
 
         /// <summary>
@@ -930,9 +929,7 @@ namespace OBROVIK.DataAccess.Data.Task.Converter
         public bool IsNull(IDataReader reader, string field)
         {
             var index = reader.GetOrdinal(field);
-            var isNulled = reader.IsDBNull(index);
-
-            return isNulled;
+            return reader.IsDBNull(index);
         }
     }
 }
