@@ -149,8 +149,8 @@ public class TaskDataAccess : BaseDataAccess, ITaskDataAccess
             query = newQuery
                 .Replace("{SearchColumns}", queryComponent ?? "1=1")
                 .Replace("@utcDate", $"timestamp '{DateTime.UtcNow:dd.MM.yyyy, HH:mm:ss.fff}' ")
-                .Replace("{RowsSkip}", ((Int32)(request.PageNumber - 1) * request.TasksPerPage).ToString())
-                .Replace("{RowsCount}", ((Int32)(request.TasksPerPage)).ToString()).ToString();
+                .Replace("{RowsSkip}", ((request.PageNumber - 1) * request.TasksPerPage).ToString())
+                .Replace("{RowsCount}", request.TasksPerPage.ToString()).ToString();
 
              result.Tasks = dbController.Select(query, parameters.ToArray(), l => TaskConverter.TasksFrom(l));
 
