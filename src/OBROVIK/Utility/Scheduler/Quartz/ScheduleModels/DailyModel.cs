@@ -5,12 +5,12 @@ using Quartz.Impl.Triggers;
 namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
 {
     /// <summary>
-    /// Runs every day at hours:minutes (m is minutes, h is hours).
+    /// Runs every day at hours:minutes.
     /// </summary>
     internal class DailyModel : BaseCronScheduleModel
     {
-        public DailyModel(int m, int h, string t = null)
-            : base(m, h, t)
+        public DailyModel(int hour, int minute, string zoneId = null)
+            : base(hour, minute, zoneId)
         { }
 
         protected override CronTriggerImpl GetCronTrigger()

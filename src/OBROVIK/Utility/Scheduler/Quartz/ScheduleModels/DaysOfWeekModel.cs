@@ -12,10 +12,10 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
     {
         public DayOfWeek[] Days { get; set; }
 
-        public DaysOfWeekModel(int m, int h, DayOfWeek[] d, string t = null)
-            : base (m, h, t)
+        public DaysOfWeekModel(int hour, int minute, DayOfWeek[] days, string zoneId = null)
+            : base (hour, minute, zoneId)
         {
-            Days = d;
+            Days = days;
         }
 
         protected override CronTriggerImpl GetCronTrigger()

@@ -21,19 +21,19 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
 
         public IEnumerable<string> Days { get; set; }
 
-        public MonthlyModel(int m, int h, int d, IEnumerable<string> md = null, string t = null)
-            : base(m, h, t)
+        public MonthlyModel(int hour, int minute, int dayOfMonth, IEnumerable<string> months = null, string zoneId = null)
+            : base(hour, minute, zoneId)
         {
-            Days = md;
-            DayOfMonth = d;
+            Days = months;
+            DayOfMonth = dayOfMonth;
         }
 
         /// <summary>
         /// 32 means the last day
         /// </summary>
-        public static MonthlyModel GetLastDayModel(int m, int h, IEnumerable<string> md = null)
+        public static MonthlyModel GetLastDayModel(int hour, int minute, IEnumerable<string> months = null)
         {
-            return new MonthlyModel(m, h, lastDay, md);
+            return new MonthlyModel(hour, minute, lastDay, months);
         }
 
         protected override CronTriggerImpl GetCronTrigger()
@@ -42,14 +42,14 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
 
             // The builder accepts only 1..31, so the last day is built as day 1 and the field is
             // replaced below.
-            CronTriggerImpl x =
+            CronTriggerImpl trigger =
                 CronScheduleBuilder
                     .MonthlyOnDayAndHourAndMinute(isLastDay ? 1 : DayOfMonth, Hour, Minute)
                     .Build() as CronTriggerImpl;
 
             // The fields are sec min hour day-of-month month day-of-week, so index 3 is the day of
             // month and index 4 is the month.
-            string[] pattern = x.CronExpressionString.Split(' ');
+            string[] pattern = trigger.CronExpressionString.Split(' ');
 
             if (Days != null && Days.Count() > 0)
             {
@@ -63,9 +63,9 @@ namespace OBROVIK.Utility.Scheduler.Quartz.ScheduleModels
                 pattern[3] = "L";
             }
 
-            x.CronExpressionString = string.Join(" ", pattern);
+            trigger.CronExpressionString = string.Join(" ", pattern);
 
-            return x;
+            return trigger;
         }
     }
 }
