@@ -9,11 +9,11 @@ namespace OBROVIK.DataAccess.Data.Common.Converter
         /// <summary>
         /// Reads at most one row. When there is no row, the result is 0.
         /// </summary>
-        internal static int ReadCount(global::System.Data.IDataReader d)
+        internal static int ReadCount(global::System.Data.IDataReader dataReader)
         {
-            while (d.Read())
+            while (dataReader.Read())
             {
-                return d.GetInt32(d.GetOrdinal("count"));
+                return dataReader.GetInt32(dataReader.GetOrdinal("count"));
             }
 
             return 0;
@@ -23,21 +23,21 @@ namespace OBROVIK.DataAccess.Data.Common.Converter
         /// Advances the reader by one row per call and maps that row, or returns null once the rows
         /// run out. Host must be non-null, because GetString throws on DBNull.
         /// </summary>
-        internal static OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob ReadJob(global::System.Data.IDataReader d)
+        internal static OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob ReadJob(global::System.Data.IDataReader dataReader)
         {
-            while (d.Read())
+            while (dataReader.Read())
             {
                 OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob job = new OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob();
 
-                job.QuartzJobType = (OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJobType)d.GetInt32(d.GetOrdinal("job_type"));
-                job.QuartzJobID = d.GetString(d.GetOrdinal("quartz_job_id"));
-                job.Host = d.GetString(d.GetOrdinal("host"));
+                job.QuartzJobType = (OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJobType)dataReader.GetInt32(dataReader.GetOrdinal("job_type"));
+                job.QuartzJobID = dataReader.GetString(dataReader.GetOrdinal("quartz_job_id"));
+                job.Host = dataReader.GetString(dataReader.GetOrdinal("host"));
 
-                global::System.Int32 timestampOrdinal = d.GetOrdinal("timestamp");
+                global::System.Int32 timestampOrdinal = dataReader.GetOrdinal("timestamp");
 
-                if (!d.IsDBNull(timestampOrdinal))
+                if (!dataReader.IsDBNull(timestampOrdinal))
                 {
-                    job.Timestamp = d.GetDateTime(timestampOrdinal);
+                    job.Timestamp = dataReader.GetDateTime(timestampOrdinal);
                 }
 
                 return job;
@@ -50,20 +50,20 @@ namespace OBROVIK.DataAccess.Data.Common.Converter
         /// Relies on each ReadJob call consuming exactly one row. The loop stops at the first null,
         /// which comes after the last row; with no rows it returns an empty list.
         /// </summary>
-        internal static global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> ReadJobList(global::System.Data.IDataReader d)
+        internal static global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> ReadJobList(global::System.Data.IDataReader dataReader)
         {
             global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob> jobs = new global::System.Collections.Generic.List<OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob>();
-            OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob temp = null;
+            OBROVIK.DataAccess.Data.Common.Model.SystemLevelQuartzJob job = null;
 
             do
             {
-                temp = ReadJob(d);
+                job = ReadJob(dataReader);
 
-                if (temp != null)
+                if (job != null)
                 {
-                    jobs.Add(temp);
+                    jobs.Add(job);
                 }
-            } while (temp != null);
+            } while (job != null);
 
             return jobs;
         }
