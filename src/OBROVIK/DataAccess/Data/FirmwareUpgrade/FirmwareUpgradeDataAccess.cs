@@ -142,7 +142,7 @@ namespace OBROVIK.DataAccess.Data.FirmwareUpgrade
                 {
                     // SQL Server error 2627 is a unique key violation, so another process inserted
                     // the same ID first.
-                    if (e.Number == 2627)
+                    if (e.Number == SqlKeyViolation)
                     {
                         return false;
                     }
@@ -153,7 +153,7 @@ namespace OBROVIK.DataAccess.Data.FirmwareUpgrade
                 {
                     // Firebird error code 335544665 is a unique key violation, which is handled
                     // the same way as on SQL Server.
-                    if (e.ErrorCode == 335544665)
+                    if (e.ErrorCode == FbKeyViolation)
                     {
                         return false;
                     }

@@ -43,8 +43,8 @@ namespace OBROVIK.DataAccess.Data.MapView
                     // from the RETURNING clause.
                     return (int)db.ExecuteScalar(_queryProvider.InsertMap, parameters);
                 }
-                catch (Exception e) when ((e is SqlException sqlEx && sqlEx.Number == 2627)
-                                       || (e is FbException fbEx && fbEx.ErrorCode == 335544665))
+                catch (Exception e) when ((e is SqlException sqlEx && sqlEx.Number == SqlKeyViolation)
+                                       || (e is FbException fbEx && fbEx.ErrorCode == FbKeyViolation))
                 {
                     _logger.LogError(e.StackTrace);
                     throw new ConstraintException($"Name {mapInfo.Name} is already exists");
@@ -141,8 +141,8 @@ namespace OBROVIK.DataAccess.Data.MapView
                         throw new ArgumentException($"Map {mapId} does not exist");
                     }
                 }
-                catch (Exception e) when ((e is SqlException sqlEx && sqlEx.Number == 2627)
-                                       || (e is FbException fbEx && fbEx.ErrorCode == 335544665))
+                catch (Exception e) when ((e is SqlException sqlEx && sqlEx.Number == SqlKeyViolation)
+                                       || (e is FbException fbEx && fbEx.ErrorCode == FbKeyViolation))
                 {
                     _logger.LogError(e.StackTrace);
                     throw new ConstraintException($"Name {options.Name} is already exists");
