@@ -296,7 +296,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
             // The parameter limit is per engine: Firebird uses its own constant, the other engine
             // uses 2000.
             var maxParams = dbController.GetDatabaseName() == DatabaseName.FIREBIRD
-                ? BaseUnlimitedHelper.BatchInsertMaximumParametersNumberFirebird : 2000;
+                ? BaseUnlimitedHelper.BatchInsertMaximumParametersNumberFirebird : BaseUnlimitedHelper.MaximumParametersNumberValue;
 
             // Batch size = maxParams / parameters per contact; with 2000 and 40 parameters each
             // batch holds 50 contacts. If one contact needed more parameters than the limit, the
@@ -343,7 +343,7 @@ namespace OBROVIK.DataAccess.Data.AddressBook
             var numberOfParamsInQuery = AddressBookDbParamsHelper.GroupParameters(dbController, string.Empty, groupsList.FirstOrDefault()).Count();
 
             var maxParams = dbController.GetDatabaseName() == DatabaseName.FIREBIRD
-                ? BaseUnlimitedHelper.BatchInsertMaximumParametersNumberFirebird : 2000;
+                ? BaseUnlimitedHelper.BatchInsertMaximumParametersNumberFirebird : BaseUnlimitedHelper.MaximumParametersNumberValue;
 
             foreach (var batchGroups in groupsList.Batch(maxParams / numberOfParamsInQuery).Select(b => b.ToArray()))
             {
