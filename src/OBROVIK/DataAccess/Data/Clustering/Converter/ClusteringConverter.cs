@@ -31,13 +31,13 @@ namespace OBROVIK.DataAccess.Data.Clustering.Converter
             };
         }
 
-        private static List<T> GetInstancesFromReader<T>(IDataReader reader, Func<IDataReader, T> obj)
+        private static List<T> GetInstancesFromReader<T>(IDataReader reader, Func<IDataReader, T> convertOneRow)
         {
             var arrayInstance = new List<T>();
             // Reads until the end of the reader. No rows gives an empty list, not null.
             while (reader.Read())
             {
-                var info = obj(reader);
+                var info = convertOneRow(reader);
                 arrayInstance.Add(info);
             }
 
