@@ -96,12 +96,12 @@ namespace OBROVIK.DataAccess.DbController.Controller
         /// </summary>
         public override IDbDataParameter CreateBlobParameter(string name, string value)
         {
-            byte[] array = null;
+            byte[] bytes = null;
             if (value != null)
             {
-                array = Encoding.UTF8.GetBytes(value);
+                bytes = Encoding.UTF8.GetBytes(value);
             }
-            return CreateBlobParameter(name, array);
+            return CreateBlobParameter(name, bytes);
         }
 
         public override IDbDataParameter CreateBlobParameter(string name, object value)
