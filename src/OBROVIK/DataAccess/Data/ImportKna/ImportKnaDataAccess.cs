@@ -157,7 +157,6 @@ namespace OBROVIK.DataAccess.Data.ImportKna
             // before the first user.
             int usersLimit = 10 - GetUserCount();
             int usersImported = 0;
-            int iterationsAmount = 0;
             int errors = 0;
 
             foreach (var user in users)
