@@ -1,5 +1,5 @@
 // Stand-in for the local device agent of a computer (its own program on the user's computer): the SOAP 1.1
-// service that the device controller's generated client (008 LocalDeviceAgent.LDAServiceClient, BasicHttpBinding)
+// service that the device controller's generated client (LocalDeviceAgent.LDAServiceClient, BasicHttpBinding)
 // posts to http://<address>:<port>/Jalrovik/LDA/ for the printers attached to that computer by USB. It answers
 // the five operations of that client with the wire names of its contract (SOAP action
 // http://tempuri.org/ILDAService/<operation>, wrapper elements <operation> and <operation>Response and their

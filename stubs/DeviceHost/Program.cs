@@ -1,5 +1,5 @@
 // Stand-in for a printer/MFP: a plain program that plays one network device on 127.0.0.1 so the
-// device access layer (parts 007-016) can run its jobs against this machine. It is not the device
+// device access layer (OBROVIK.AccessDevice) can run its jobs against this machine. It is not the device
 // firmware and not a library: it answers
 //   - SNMP v1/v2c get, getnext, getbulk and set over UDP (own small BER encoder/decoder), from the
 //     variables listed in device-state.xml; sysUpTime counts from the (re)start, and a set of

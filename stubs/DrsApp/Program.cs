@@ -1,4 +1,4 @@
-// Stand-in for the Amazon DRS app, the outside replenishment server that the main service (006) calls,
+// Stand-in for the Amazon DRS app, the outside replenishment server that the main service calls,
 // and for the DORDALIX external integration API that it fronts. A plain program on 127.0.0.1 (the main
 // service finds it through appSettings.amazonDrsAppUrl in conf/appsettings.json). It is not the real
 // app: it answers the routes the main service sends (its AmazonDrsUrl), from drs-state.json and from

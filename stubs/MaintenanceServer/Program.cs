@@ -1,6 +1,6 @@
 // Stand-in for the remote maintenance server: the outside server that commands the devices and that
 // devices (their register_to_maintenance_manager operation, played by stubs/DeviceHost), the registration
-// worker (051, HttpRemoteServerClient) and the gateway registration worker (056, DORDALIXClient) register
+// worker (HttpRemoteServerClient) and the gateway registration worker (DORDALIXClient) register
 // agents and devices with. A plain program on 127.0.0.1; it is not the real server. It answers, in XML
 // under a "response" root, from maintenance-state.json and from what is posted, kept in memory:
 //   - POST api/auth/token: a token for a known access code ("code", grant by code), a known user (user name,

@@ -13,7 +13,7 @@ public class ApplicationTests : IClassFixture<StandInDevice> {
 
     [Fact]
     public void The_installed_applications_are_listed_through_the_hypas_controller() {
-        // As 016's UserController asks for them: the device record with its login, the admin user, a copy of the adaptor parameters.
+        // As the device users' UserController asks for them: the device record with its login, the admin user, a copy of the adaptor parameters.
         var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, BaseModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 };
         device.SystemFirmwareVersion = "001.001"; // as the workers' record keeps 2S0_2000.001.001 (DeviceWorkerConverter)
         device.LoginUserName = device.LoginPassword = "Admin"; // the device's login (stand-in state)

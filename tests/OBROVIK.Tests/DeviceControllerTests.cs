@@ -58,7 +58,7 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
         Assert.Equal(Model, controller.GetStringProperty(5042));
         Assert.Equal("2S0_2000.001.001", controller.GetStringProperty(5014));
         Assert.Equal(DeviceStatus.Ready, controller.GetDeviceStatus());
-        var toners = ((RequestResult)controller.GetProperty(5550)).VectorValue; // one entry per toner, its level first (as 032's TonersExtractor reads it)
+        var toners = ((RequestResult)controller.GetProperty(5550)).VectorValue; // one entry per toner, its level first (as the TonersExtractor reads it)
         Assert.Equal(new int?[] { 8, 100, 8 }, toners[0]);
         Assert.Equal(new object[] { "Toner Black", "Waste Toner Box" }, ((RequestResult)controller.GetProperty(5552)).VectorValue.ToArray());
 
@@ -89,7 +89,7 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
 
     [Fact]
     public void The_device_restarts_and_the_restart_check_sees_its_uptime_reset() {
-        // As 029 WorkerServiceExtension.RestartDevice asks for it, then the check the settings worker runs after it.
+        // As the device filters' WorkerServiceExtension.RestartDevice asks for it, then the check the settings worker runs after it.
         var device = Device("127.0.0.1");
         device.SystemFirmwareVersion = "001.001"; // as the workers' record keeps 2S0_2000.001.001 (DeviceWorkerConverter)
         device.LoginUserName = device.LoginPassword = "Admin"; // the device's login (stand-in state)

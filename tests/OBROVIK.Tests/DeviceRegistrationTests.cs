@@ -69,7 +69,7 @@ public class DeviceRegistrationTests : IClassFixture<StandInDevice> {
     private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
 }
 
-/// <summary>The gateway registration worker (056) registers a device with the server of the gateway's agent and posts its data there.</summary>
+/// <summary>The gateway registration worker registers a device with the server of the gateway's agent and posts its data there.</summary>
 public class GatewayRegistrationTests(ProgramWithDevice program) : IClassFixture<ProgramWithDevice>, IClassFixture<StandInMaintenanceServer> {
     [Fact]
     public async Task A_device_without_a_stored_print_speed_is_registered_with_the_one_it_reports_and_its_data_is_posted() {

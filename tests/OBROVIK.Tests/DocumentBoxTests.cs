@@ -15,7 +15,7 @@ public class DocumentBoxTests : IClassFixture<StandInDevice> {
 
     [Fact]
     public void A_document_box_is_added_and_listed() {
-        // As 053's discovery asks for the document box controller: the device record with its login, the SOAP version from its firmware.
+        // As the discovery worker asks for the document box controller: the device record with its login, the SOAP version from its firmware.
         var device = new DeviceAdaptorParams { IpAddress = "127.0.0.1", ModelName = Model, BaseModelName = Model, SnmpTimeout = 2, SnmpRetries = 0 };
         device.SystemFirmwareVersion = "2S0_2000.001.001";
         device.LoginUserName = device.LoginPassword = "Admin"; // the device's login (stand-in state)

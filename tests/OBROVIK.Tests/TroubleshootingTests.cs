@@ -4,7 +4,7 @@ using Xunit;
 namespace OBROVIK.Tests;
 
 /// <summary>
-/// Starts the troubleshooting tool (048) as the README does and reads the files it wrote.
+/// Starts the troubleshooting tool as the README does and reads the files it wrote.
 /// </summary>
 public class TroubleshootingTests {
     private readonly string _folder = Path.Combine(Path.GetTempPath(), "obrovik-backup-" + Guid.NewGuid().ToString("N"));

@@ -1,7 +1,7 @@
 namespace OBROVIK.AccessDevice.DeviceController
 {
     /// <summary>
-    /// Property ids under the names the discovery engine (053) reads them by: the DeviceValue ids of the
+    /// Property ids under the names the discovery engine reads them by: the DeviceValue ids of the
     /// same values (the local device agent engine reads 5003, 5004, 5014-5016, 5021 and 5041 by number).
     /// No file names ids for the OEM equipment name and the authentication information: 5044 and 5045 are
     /// free numbers that no model answers, so discovery leaves the OEM brand unset.

@@ -3,7 +3,7 @@ using OBROVIK.AccessDevice.DeviceController.Utility;
 namespace OBROVIK.AccessDevice.DeviceController
 {
     /// <summary>
-    /// Property ids of the device setting service that the device filters (029) address by name.
+    /// Property ids of the device setting service that the device filters address by name.
     /// Address book and document box are the flags the capability extractor reads, the HyPAS status
     /// is the application count the HyPAS controller reads. No file names ids for the other five:
     /// 2104601-2104605 are free numbers, and a model whose tables do not list them reports the

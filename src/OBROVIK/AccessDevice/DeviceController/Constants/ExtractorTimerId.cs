@@ -3,7 +3,7 @@ using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
 namespace OBROVIK.AccessDevice.DeviceController.Constants
 {
     /// <summary>
-    /// Columns of the weekly timer grid as the extractor fills them: the ids its setter (052) reads back.
+    /// Columns of the weekly timer grid as the extractor fills them: the ids its setter reads back.
     /// </summary>
     public enum ExtractorTimerId
     {

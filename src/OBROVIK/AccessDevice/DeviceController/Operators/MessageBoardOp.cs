@@ -4,7 +4,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
 {
 	/// <summary>
 	/// The message board's on/off switch (property 30600) over SNMP: on (3) or off (4), read and written as "On"
-	/// and "Off", the values the settings worker (052) gives and reads. No file shows the device's object, so the
+	/// and "Off", the values the settings worker gives and reads. No file shows the device's object, so the
 	/// name kmMessageBoard is of our own (def/dev/snmp-oid.xml, in the stand-in's subtree).
 	/// </summary>
 	public class MessageBoardOp : TemplateIntOp

@@ -3,7 +3,7 @@ using OBROVIK.Utility.DomainModel.DeviceSettings.Constants;
 namespace OBROVIK.AccessDevice.DeviceController.Types
 {
     /// <summary>
-    /// Columns of the e-mail report grid as its extractor fills them: the ids its setter (052) reads back.
+    /// Columns of the e-mail report grid as its extractor fills them: the ids its setter reads back.
     /// </summary>
     public enum EMailSettings
     {
@@ -13,7 +13,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
     }
 
     /// <summary>
-    /// Device property ids of the media type lists the media type grid (052) reads; each is also the column
+    /// Device property ids of the media type lists the media type grid reads; each is also the column
     /// under which the grid shows it and its setter reads it back.
     /// </summary>
     public enum PaperParameters
@@ -24,7 +24,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
     }
 
     /// <summary>
-    /// Device property ids of the paper inputs the media input grid (052) reads (free numbers; a model supports
+    /// Device property ids of the paper inputs the media input grid reads (free numbers; a model supports
     /// them only when its tables list them); each is also the column under which the grid shows it.
     /// </summary>
     public enum DeviceConfiguration

@@ -331,7 +331,7 @@ namespace OBROVIK.AccessDevice.DeviceRegistration.Models
         /// </summary>
         Http_Registration_NotSupported,
 
-        // The names the exception converter of the registration worker (051) uses: of the errors above,
+        // The names the exception converter of the registration worker uses: of the errors above,
         // then its own.
         DeviceUnreachable = ConnectionFailed,
         ServerNotReachable = Wsdl_Maintenance_HttpCommunicationError,

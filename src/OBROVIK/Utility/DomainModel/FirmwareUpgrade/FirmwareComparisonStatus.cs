@@ -43,13 +43,13 @@ namespace OBROVIK.Utility.DomainModel.FirmwareUpgrade
         /// </summary>
         DeviceHasCustomFirmware = 4,
 
-        // The firmware upgrade service's (033) names: the device's version equals the package's, is newer
+        // The firmware upgrade service's names: the device's version equals the package's, is newer
         // than it (the version comparison is positive), or runs a release other than the normal one.
         EqualVersion = SameVersion,
         SupportedUpgrade = Downgrade,
         Excluded = DeviceHasCustomFirmware,
 
-        // The firmware upgrade worker's (055) names: the package is newer, the device is newer, both are
+        // The firmware upgrade worker's names: the package is newer, the device is newer, both are
         // equal; the package does not fit the device, the device could not be reached, the check failed.
         FirmwareIsNewer = Upgrade,
         DeviceFirmwareIsNewer = Downgrade,

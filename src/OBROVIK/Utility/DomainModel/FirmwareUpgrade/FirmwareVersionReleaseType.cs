@@ -31,7 +31,7 @@ namespace OBROVIK.Utility.DomainModel.FirmwareUpgrade
         CustomEvaluation = 4,
 
         /// <summary>
-        /// The release types the firmware upgrade service (033) reads from a version's tenth character:
+        /// The release types the firmware upgrade service reads from a version's tenth character:
         /// '0' normal (the official release), 'T' AWS, 'X' USA, 'E' error, any other unknown.
         /// </summary>
         Normal = Official,

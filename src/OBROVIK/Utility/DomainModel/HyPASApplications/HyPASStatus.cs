@@ -19,7 +19,7 @@ namespace OBROVIK.Utility.DomainModel.HyPASApplications
         /// Indicates trial mode state
         /// </summary>
         TrialMode = 2,
-        // The gateway registration worker's (056) names.
+        // The gateway registration worker's names.
         Available = Activated,
         Unavailable = NotActivated,
     }

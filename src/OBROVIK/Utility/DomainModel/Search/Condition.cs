@@ -24,7 +24,7 @@ namespace OBROVIK.Utility.DomainModel.Search
         DateTimeRange,
         IS,
         NotBetween,
-        // The names that the search's query (005 SearchHelper), its and the dynamic views' parameters
+        // The names that the search's query (SearchHelper), its and the dynamic views' parameters
         // (DeviceDbParamsHelper) and the dynamic views' query (DeviceDataAccess.CreateConstraintQuery) give one
         // comparison: the same value read the same way (8 to 12 were Greater, Less, Matches, NotMatches, Absent).
         Like = Contains,

@@ -43,7 +43,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         [Category(OperationCategory.DeviceSettings)] GetDeviceSettings = 11,
         [Category(OperationCategory.DeviceSettings)] SetDeviceSettings = 12,
 
-        // Names the device settings service (031) and its worker (052) use for the settings and message board
+        // Names the device settings service and its worker use for the settings and message board
         // operations.
         GetSettings = GetDeviceSettings,
         EXTRACT_DEVICE_SETTINGS = GetDeviceSettings,
@@ -67,10 +67,10 @@ namespace OBROVIK.Utility.DomainModel.Service
         #region FW Upgrade
 
         [Category(OperationCategory.FirmwareUpgrade)] DevicesFirmwareUpgrade = 14,
-        // Names the firmware upgrade service (033) and its worker (055) give the same operation.
+        // Names the firmware upgrade service and its worker give the same operation.
         UpgradeFirmware = DevicesFirmwareUpgrade,
         FirmwareUpgrade = DevicesFirmwareUpgrade,
-        // The device properties refresh the firmware upgrade service (033) asks for after an upgrade.
+        // The device properties refresh the firmware upgrade service asks for after an upgrade.
         RefreshProperties = GetGeneraDeviceProperties,
 
         #endregion
@@ -518,7 +518,7 @@ namespace OBROVIK.Utility.DomainModel.Service
         Device_UpdateProperties = SetDeviceProperties,
         DatabaseSynchronization = GetGeneraDeviceProperties,
         AbortAllOperations = GetDeviceStatus,
-        // The names the gateway device registration worker (056) uses.
+        // The names the gateway device registration worker uses.
         DeviceRegistration = GatewayRegisterDevice,
         DhFaceDataPush = PostDeviceData,
     }

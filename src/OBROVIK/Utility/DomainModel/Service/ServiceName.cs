@@ -67,11 +67,11 @@ namespace OBROVIK.Utility.DomainModel.Service
         /// The device service under the name its callers use.
         /// </summary>
         Device = DeviceService,
-        // The name the device settings service (031) registers under.
+        // The name the device settings service registers under.
         DeviceSettingManagement = DeviceSettings,
         CALBETIA = Main,
         TonerReplacementPrediction = TonerReplacementPredictionService,
-        // The name the device registration service (030) registers under.
+        // The name the device registration service registers under.
         DeviceRegistrationService = DeviceRegistration,
         DMCommAgent = DeviceService,
     }

@@ -7,13 +7,13 @@ namespace OBROVIK.Worker.Base.Models
         Succeed_Skipped_Not_Applicable = 7,
         CredentialsMissing,
         Error = Failed,
-        // Names the device settings worker (052) uses.
+        // Names the device settings worker uses.
         SUCCESS = Succeed,
         Done = Succeed,
         FAILED = Failed,
         Succeeded = Succeed,
         Successful = Succeed,
-        // Names the registration workers (051, 056) use.
+        // Names the registration workers use.
         Completed = Succeed,
         Failure = Failed,
         Success = Succeed,

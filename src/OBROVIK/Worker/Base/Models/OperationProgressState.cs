@@ -8,17 +8,17 @@ namespace OBROVIK.Worker.Base.Models
         Sixty = 60,
         Eighty = 80,
         Hundred = 100,
-        // Stages the discovery worker (053) reports: the operation read, the discovery started, the target done.
+        // Stages the discovery worker reports: the operation read, the discovery started, the target done.
         OperationParsed = Twenty,
         OperationExecutionStarted = Fourty,
         OperationTargetOperationCompleted = Eighty,
-        // Stages the device settings worker (052) reports: setting the values, restarting, done.
+        // Stages the device settings worker reports: setting the values, restarting, done.
         FifthStage = Sixty,
         SixthStage = Eighty,
         ProgressCompleted = Hundred,
         Commit = Eighty,
         Completed = Hundred,
-        // Steps the gateway registration worker (056) reports.
+        // Steps the gateway registration worker reports.
         Porgress020 = Twenty,
         Porgress040 = Fourty,
         Porgress060 = Sixty,

@@ -10,7 +10,7 @@ using System.Linq;
 namespace OBROVIK.Service.DeviceSettingsCore.DeviceSettingsExtractors.Certificates
 {
     /// <summary>
-    /// Reads the device and root certificates of a device through the certificate controller (007)
+    /// Reads the device and root certificates of a device through the certificate controller
     /// and, after that read, the protocols the device lets certificates be assigned to. The
     /// controller's CertificateControllerException is passed on to the caller.
     /// </summary>

@@ -33,7 +33,7 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         /// </summary>
         All = SF | WC1 | WC2Falcon3 | WC2Stratos | WC3Cassiopeia | WC3Saturn | RICOH | GDI2 | GDI3 | Fox | Neo | Pegasus,
         /// <summary>
-        /// The firmware upgrade service's (033) name of the generation whose firmware is not upgraded (the
+        /// The firmware upgrade service's name of the generation whose firmware is not upgraded (the
         /// device filters' firmware upgrade check excludes Pegasus alone).
         /// </summary>
         Arnold = Pegasus,

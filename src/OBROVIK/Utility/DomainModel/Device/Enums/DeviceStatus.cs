@@ -45,7 +45,7 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         AnyError = 16,
         [LocalizationKey("str_lbl_OfflineManually")]
         OfflineManually = 17,
-        // The status the device settings worker (052) stores for a device it cannot reach.
+        // The status the device settings worker stores for a device it cannot reach.
         FAILED = NotConnected,
         /// <summary>
         /// An engine or system error, which the device shows as a call for service.
@@ -56,10 +56,10 @@ namespace OBROVIK.Utility.DomainModel.Device.Enums
         SystemError = CallForService,
         Blackbox = 18,
         BlackBoxMode = 19,
-        // Names the registration workers (051, 056) use.
+        // Names the registration workers use.
         Not_Connected = NotConnected,
         OffLine = Offline,
-        // The firmware upgrade worker's (055) names: a device being upgraded, one it cannot reach.
+        // The firmware upgrade worker's names: a device being upgraded, one it cannot reach.
         [LocalizationKey("str_lbl_Upgrading")]
         Busy = Upgrading,
         [LocalizationKey("str_lbl_NotConnected")]

@@ -1,7 +1,7 @@
 namespace OBROVIK.Utility.DomainModel.DeviceSettings.Constants
 {
     /// <summary>
-    /// Property ids of the device settings that the grid setters (052) write and the columns of their grids. No
+    /// Property ids of the device settings that the grid setters write and the columns of their grids. No
     /// file names their numbers: the notification columns are the ids under which the e-mail report extractor
     /// stores each event (the grid ids of those events); the others are free numbers from 2106001, which a model
     /// supports only when its tables list them.

@@ -19,7 +19,7 @@ namespace OBROVIK.Utility.DomainModel.RegisterDevice.Enum
         /// ExternalProxy
         /// </summary>
         ExternalProxy,
-        // The registration worker's (051) names: its local agent's proxy, and the proxy the user gives.
+        // The registration worker's names: its local agent's proxy, and the proxy the user gives.
         VrmAgent = InternalProxy,
         Manual = ExternalProxy
     }

@@ -12,7 +12,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Cancelled = 5,
         NotStarted,
         Succeed_Skipped_Not_Applicable,
-        // Names the device settings worker (052) uses.
+        // Names the device settings worker uses.
         Done = Succeed,
         Success = Succeed,
         Succeeded = Succeed,

@@ -60,7 +60,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// added above would collide with this value.
         /// </summary>
         MoreThanOneErrorInSubOperations = 22,
-        // Names the device settings worker (052) uses.
+        // Names the device settings worker uses.
         NoError = Empty,
         Failure = UnknownError,
         GeneralError = UnknownError,
@@ -1637,7 +1637,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         Error = UnknownError,
         ERROR_UNKNOWN = UnknownError,
         FailInternal = InternalError,
-        // Names the discovery worker (053) uses; no device answering at an address is its warning.
+        // Names the discovery worker uses; no device answering at an address is its warning.
         FailedInternal = InternalError,
         Canceled = TaskCancelledByUser,
         Finished = Empty,
@@ -1681,7 +1681,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         CredentialsMissing,
 
-        // Names the device filters (029) and the settings result converters (032) use.
+        // Names the device filters and the settings result converters use.
         Ok = Empty,
         NoConnection = DeviceIsNotConnected,
         SingleResponseError = UnexpectedDeviceResponse,
@@ -1723,7 +1723,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         FileErrNotFound = Certificate_FileAccessError,
         ExclusiveCtrlIsActive = Certificate_DeepSleepNowError,
 
-        // The device registration workers' names (051 and its exception converter, 056): of existing
+        // The device registration workers' names (the registration worker and its exception converter, the gateway registration worker): of existing
         // statuses, then their own.
         BadMessageParameter = InvalidParameter,
         ValidationError = InvalidParameter,
@@ -1782,7 +1782,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         REGISTRATION_NOT_ENALBEDFORDEVICE,
         OBROVIK_DEVICEDATAPOSTING_ERROR,
         OBROVIK_DEVICEREGISTRATION_NONJALROVIKBRANDNAME = NotJalrovikBrand,
-        // Names the firmware upgrade worker (055) uses.
+        // Names the firmware upgrade worker uses.
         OperationSuccessfullyCompleted = Empty,
         WrongOperationType = InvalidOperationType,
         DeviceUnreachable = DeviceIsNotConnected,

@@ -28,12 +28,12 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         AdvancedSettings,
         ValidateDevices,
         /// <summary>
-        /// The restart that applies changed device settings (052): a full device restart, or a reboot of the
+        /// The restart that applies changed device settings: a full device restart, or a reboot of the
         /// network part only.
         /// </summary>
         SUBJOB_APPLY_CONFIGURATION_FROM_RESTART_DEVICE,
         SUBJOB_APPLY_CONFIGURATION_FROM_REBOOT_DEVICE,
-        // Names the device settings worker (052) uses.
+        // Names the device settings worker uses.
         DEVICESETTINGS_APPLY_SCHEDULE_TASK_DEVICE_SETTINGS = ValidateDevices,
         SetOptionInNetwork = NetworkSettings,
         SetOptionInWAN = NetworkSettings,
@@ -206,7 +206,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// Value 691. Only 692 to 699 remain before AppInstall is pinned to 700.
         /// </summary>
         CONFIDENTIAL_DOCUMENT_DETECTION,    //218
-        // The firmware upgrade worker's (055) names of the firmware parts above, and of its device check.
+        // The firmware upgrade worker's names of the firmware parts above, and of its device check.
         EmptyName = ZZZ_NO_DEFINED,
         OcrFirmware = OCR_DICTIONARY_DATA,
         FirmwareECM = ECM,
@@ -517,7 +517,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         #endregion
         DeviceProperties = Device,
-        // The name the device registration worker (051) reports its operation under.
+        // The name the device registration worker reports its operation under.
         DeviceInitialization = DeviceRegistration,
     }
 }

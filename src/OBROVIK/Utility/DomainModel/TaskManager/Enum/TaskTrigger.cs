@@ -21,10 +21,10 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// </summary>
         RunOnce = Scheduled,
         RunOnTrigger = Trigerred,
-        // Names the device settings service (031) uses for its tasks that run at once.
+        // Names the device settings service uses for its tasks that run at once.
         Immediately = Immediate,
         Single = Immediate,
-        // The firmware upgrade service's (033) name for the same.
+        // The firmware upgrade service's name for the same.
         OnTimeRunNow = Immediate
     }
 }

@@ -98,7 +98,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         /// The rule manager's name for the automatic configuration tasks its rules create.
         /// </summary>
         Persistent = AutomaticConfiguration,
-        // Names the device settings service (031) gives its settings and message board tasks.
+        // Names the device settings service gives its settings and message board tasks.
         Addon = DeviceSettings,
         SendMessage = PanelNote,
         ModifyMessageBoard = PanelNote,
