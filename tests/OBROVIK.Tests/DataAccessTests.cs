@@ -1,4 +1,6 @@
 using OBROVIK.DataAccess.Data.Device;
+using OBROVIK.DataAccess.Data.ImportKna;
+using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.Data.DeviceListView;
 using OBROVIK.DataAccess.Data.Task;
 using OBROVIK.DataAccess.Data.Users;
@@ -6,12 +8,16 @@ using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
+using OBROVIK.Utility.DomainModel.ImportKna;
 using OBROVIK.Utility.DomainModel.Search;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskUi;
 using OBROVIK.Utility.DomainModel.Users;
 using OBROVIK.Utility.DomainModel.Users.Enums;
+using OBROVIK.Utility.Common.Security;
+using OBROVIK.Utility.DomainModel.SystemConfiguration;
+using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -68,5 +74,19 @@ public class DataAccessTests {
         var list = new TaskDataAccess().GetTasksByType(new GetTaskListRequest { TaskType = null }, new[] { byName, blank }, "en");
         Assert.Empty(list.Tasks);
         Assert.Equal(0, list.TaskCount);
+    }
+
+    [Fact]
+    public void An_imported_devices_passwords_are_stored_encrypted() {
+        var device = new DeviceImportInfo { DeviceId = "imp-1" };
+        device.ConnParams.LoginPassword = "login-secret";
+        device.ConnParams.SnmpV3Password = "v3-secret";
+        using var db = new DatabaseSettings { DatabaseType = DatabaseType.INTERNAL }.CreateController(TestHost.Database.GetConnectionString());
+
+        var stored = ImportKnaHelper.CreateUpdateConnSettParams(db, device).ToDictionary(p => p.ParameterName.TrimStart('@'), p => p.Value as string);
+        foreach (var (column, plain) in new[] { ("password", "login-secret"), ("v3_password", "v3-secret") }) {
+            Assert.True(EncryptWithRijndaelAlgorithm.IsEncrypted(stored[column]));
+            Assert.Equal(plain, EncryptWithRijndaelAlgorithm.Decrypt(stored[column]));
+        }
     }
 }

@@ -64,15 +64,15 @@ namespace OBROVIK.DataAccess.Data.ImportKna
                 dbController.CreateParameter("read_community", device.ConnParams.ReadCommunity),
                 dbController.CreateParameter("write_community", device.ConnParams.WriteCommunity),
                 dbController.CreateParameter("username", device.ConnParams.LoginUserName),
-                dbController.CreateParameter("password", device.ConnParams.LoginPassword),
+                dbController.CreateParameter("password", Encryptor.Encrypt(device.ConnParams.LoginPassword)),
                 dbController.CreateParameter("v3_username", device.ConnParams.SnmpV3UserName),
-                dbController.CreateParameter("v3_password", device.ConnParams.SnmpV3Password),
+                dbController.CreateParameter("v3_password", Encryptor.Encrypt(device.ConnParams.SnmpV3Password)),
                 dbController.CreateParameter("v3_authentication", device.ConnParams.SnmpV3Authentycation),
                 dbController.CreateParameter("v3_authentication_method",
                     (int)device.ConnParams.SnmpV3AuthentycationMethod),
                 dbController.CreateParameter("v3_is_encription", device.ConnParams.SnmpV3IsEncryption),
                 dbController.CreateParameter("v3_encription_type", (int)device.ConnParams.SnmpV3EncryptionType),
-                dbController.CreateParameter("command_center_password", device.ConnParams.CommandCenterPassword == null ? String.Empty : device.ConnParams.CommandCenterPassword),
+                dbController.CreateParameter("command_center_password", Encryptor.Encrypt(device.ConnParams.CommandCenterPassword == null ? String.Empty : device.ConnParams.CommandCenterPassword)),
                 dbController.CreateParameter("v3_context_name", device.ConnParams.SnmpV3ContextName)
             };
         }
