@@ -16,6 +16,7 @@ namespace OBROVIK.Utility.Common.Security
         public const string ImportKnaPassword = nameof(ImportKnaPassword);
         public const string NetViewerPassword = nameof(NetViewerPassword);
         public const string CommandCenterPassword = nameof(CommandCenterPassword);
+        public const string DeviceRegistrationPassword = nameof(DeviceRegistrationPassword);
 
         private static Dictionary<string, string> security;
 

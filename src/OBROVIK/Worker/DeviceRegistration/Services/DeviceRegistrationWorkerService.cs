@@ -125,8 +125,8 @@ namespace OBROVIK.Worker.DeviceRegistration.Services
             };
 
         /// <summary>
-        /// The device's WSDL credentials are fixed and do not come from the job parameters; info is
-        /// not read here.
+        /// The device's WSDL account is fixed and its password is the setting in conf/security.json;
+        /// neither comes from the job parameters, and info is not read here.
         /// </summary>
         private RegistrationDevice GetDevice(string deviceId, DeviceAdaptorParams deviceAdaptorParams, RegisterDevicesInfo info) =>
             new RegistrationDevice
@@ -136,7 +136,7 @@ namespace OBROVIK.Worker.DeviceRegistration.Services
                 WsdlCredentials = new RegistrationCredentials()
                 {
                     UserName = "RSAdmin",
-                    Password = "RSAdmin"
+                    Password = PasswordProvider.GetPassword(PasswordProvider.DeviceRegistrationPassword)
                 }
             };
 
