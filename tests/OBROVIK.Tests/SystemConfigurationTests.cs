@@ -1,7 +1,10 @@
 using System.Net;
+using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.Utility.DomainModel.LicenseActivation;
 using OBROVIK.Utility.DomainModel.SystemConfiguration;
 using OBROVIK.Utility.DomainModel.SystemConfiguration.Enums;
+using OBROVIK.Utility.DomainModel.Users;
+using OBROVIK.Utility.DomainModel.Users.Enums;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -49,5 +52,14 @@ public class SystemConfigurationTests(RunningProgram program) {
         var activation = new LicenseFeatureActivation { CompanyName = "Acme", PIN = "1234-5678", ActivationKey = "AAAA-BBBB-CCCC-DDDD", FeatureName = "FileStorage" };
         Assert.Equal("false", await program.Text(HttpMethod.Post, Config + "licensed/activate-feature", new LicenseFeatureActivationRequest { LicenseFeatureActivation = [activation] }));
         Assert.Contains("\"isActivated\":false", await program.Text(HttpMethod.Get, Config + "licensed/FileStorage/get-licensed-feature"));
+    }
+
+    [Fact]
+    public async Task A_user_without_the_admin_role_may_not_update_the_database_settings() {
+        await program.LogInAsAdmin();
+        new UsersDataAccess().Create(new User { Login = "viewer", Pass = "View-2026", Role = UserRoles.User, EmailAddress = "viewer@example.test", Language = "en" });
+        Assert.Contains("\"result\":0", await program.LogIn("viewer", "View-2026"));
+        var current = await program.Get(Config + "database/settings"); // the settings as they are, so nothing restarts
+        Assert.Equal(HttpStatusCode.Forbidden, (await program.Send(HttpMethod.Post, Config + "database/update-settings", current)).StatusCode);
     }
 }

@@ -802,6 +802,7 @@ namespace OBROVIK.Service.SystemConfiguration.Controllers
         /// <returns>200 HTTP status code if operation completed successfully.</returns>
         [HttpPost("database/update-settings")]
         [ApiExplorerSettings(IgnoreApi = true)]
+        [RoleAuthorization(UserRoles.Admin)]
         public async Task<IActionResult> UpdateDatabaseConnection([FromBody] DatabaseSettings request)
         {
             var userName = RequestUserService.GetUserLogin(HttpContext.User);
