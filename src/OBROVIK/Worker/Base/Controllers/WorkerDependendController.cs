@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using OBROVIK.Utility.Common.Filters;
 using OBROVIK.Utility.Common.Security;
+using OBROVIK.Utility.Communication.Clients.Abstract;
 using OBROVIK.Utility.Communication.Helpers;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
@@ -65,8 +66,10 @@ namespace OBROVIK.Worker.Base.Controllers
                 return new BadRequestObjectResult("No reason to notify if no operation is requested.");
             }
 
-            string scheme = this.HttpContext.Request.Scheme;
-            string hostValue = this.HttpContext.Request.Host.Value;
+            // The task manager's address is the one it registered, not the request's Host header.
+            Uri taskManagerEndpoint = IoC.Instance().Get<IRegistryClient>().GetService(ServiceName.TaskManager).Result.ServiceEndpoint;
+            string scheme = taskManagerEndpoint.Scheme;
+            string hostValue = taskManagerEndpoint.Authority;
             string text = string.Format("{0}://{1}", scheme, hostValue);
 
             this.logger.LogDebug("Requested Task Manager base path: {0}", text);
