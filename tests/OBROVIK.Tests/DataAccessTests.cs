@@ -3,6 +3,7 @@ using OBROVIK.DataAccess.Data.ImportKna;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.Data.DeviceListView;
 using OBROVIK.DataAccess.Data.Task;
+using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
@@ -88,5 +89,17 @@ public class DataAccessTests {
             Assert.True(EncryptWithRijndaelAlgorithm.IsEncrypted(stored[column]));
             Assert.Equal(plain, EncryptWithRijndaelAlgorithm.Decrypt(stored[column]));
         }
+    }
+
+    [Fact]
+    public void A_scheduled_waiting_task_is_counted() {
+        var tasks = new TaskDataAccess();
+        var since = DateTime.UtcNow.AddMinutes(-1);
+        var (scheduled, scheduledSince) = (tasks.GetScheduledTasksCount(), tasks.GetScheduledCreatedTasksTypeCount(since));
+        var id = tasks.CreateTask(new CreateTask { taskName = "Weekly counters", isPersistent = true, schedule = TaskTrigger.Scheduled, scheduledTime = DateTime.UtcNow.AddDays(1), CreatedBy = "admin", jsonDefinition = "{}" });
+        var counted = (tasks.GetScheduledTasksCount(), tasks.GetScheduledCreatedTasksTypeCount(since));
+        tasks.DeleteTasks(new[] { id });
+
+        Assert.Equal((scheduled + 1, scheduledSince + 1), counted);
     }
 }

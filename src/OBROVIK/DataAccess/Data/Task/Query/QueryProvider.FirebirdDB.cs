@@ -219,14 +219,14 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         /// A scheduled task is told apart from an immediate one by create_time differing from
         /// scheduled_time. The immediate counts below use equality instead.
         /// </summary>
-        public override string ScheduledTasksCount { get { return "select count(*) as TaskCount from \"Tasks\" where \"create_time\"<>\"scheduled_time\" and \"scheduled_time\"<>NULL and \"status_id\"=0 and \"isPersistent\"=1"; } }
+        public override string ScheduledTasksCount { get { return "select count(*) as TaskCount from \"Tasks\" where \"create_time\"<>\"scheduled_time\" and \"scheduled_time\" is not NULL and \"status_id\"=0 and \"isPersistent\"=1"; } }
         /// <summary>
         /// Triggered tasks are the waiting persistent tasks with neither a scheduled_time nor a
         /// job.
         /// </summary>
         public override string TriggeredTasksCount { get { return @"select count(*) as TaskCount from ""Tasks"" where ""scheduled_time"" is NULL and ""job_id"" is null and ""status_id""=0 and ""isPersistent""=1"; } }
         public override string TriggeredCreatedTaskTypeCount { get { return @"select count(*) as TaskCount from ""Tasks"" where ""scheduled_time"" is NULL and ""job_id"" is null and ""status_id""=0 and ""isPersistent""=1 and ""create_time"" >=@dateParam"; } }
-        public override string ScheduledCreatedTaskTypeCount { get { return @"select count(*) as TaskCount from ""Tasks"" where ""create_time""<>""scheduled_time"" and ""scheduled_time""<>NULL and ""status_id""=0 and ""isPersistent""=1 and ""create_time"" >=@dateParam"; } }
+        public override string ScheduledCreatedTaskTypeCount { get { return @"select count(*) as TaskCount from ""Tasks"" where ""create_time""<>""scheduled_time"" and ""scheduled_time"" is not NULL and ""status_id""=0 and ""isPersistent""=1 and ""create_time"" >=@dateParam"; } }
         public override string CreatedTaskTypeCount { get { return "select count(*) as TaskCount from \"Tasks\" where \"isPersistent\"=1 and \"create_time\">=@dateParam"; } }
         /// <summary>
         /// Only tasks whose scheduled time equals their creation time count here.
