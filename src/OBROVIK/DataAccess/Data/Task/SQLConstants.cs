@@ -576,7 +576,7 @@ WHERE {SearchColumns}";
         internal const string UpdateScheduledTimeBasedOnCurTime = @"
             UPDATE ""Tasks"" 
             SET ""scheduled_time"" = 
-                (SELECT TOP(1) ""schedule_time"" 
+                (SELECT FIRST 1 ""schedule_time"" 
                     FROM ""TasksTimeline""
                     WHERE ""task_id"" = @taskId AND ""schedule_time"" > @dateTime
                     ORDER BY ""schedule_time"")
