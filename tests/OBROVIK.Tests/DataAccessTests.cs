@@ -102,4 +102,15 @@ public class DataAccessTests {
 
         Assert.Equal((scheduled + 1, scheduledSince + 1), counted);
     }
+
+    [Fact]
+    public void A_recurring_task_without_rivals_has_no_conflicting_tasks() {
+        var tasks = new TaskDataAccess();
+        var id = tasks.CreateTask(new CreateTask { taskName = "Daily counters", isPersistent = true, schedule = TaskTrigger.Recurring, RecurringScheduleType = RecurringTaskScheduleType.Daily, scheduledTime = DateTime.UtcNow.AddDays(1), CreatedBy = "admin", jsonDefinition = "{}" });
+        try {
+            Assert.Empty(tasks.GetConflictingTasksForTaskDetail(id));
+        } finally {
+            tasks.DeleteTasks(new[] { id });
+        }
+    }
 }
