@@ -4,8 +4,14 @@ using System.Text;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.DeviceSettingManagement.DocumentBoxInformation;
 using OBROVIK.AccessDevice.DocumentBoxController;
+using OBROVIK.DataAccess.Data.DocumentBox;
+using OBROVIK.DataAccess.Data.DocumentBox.Helpers;
+using OBROVIK.DataAccess.Data.DocumentBox.Queries;
+using OBROVIK.DataAccess.DbController;
 using OBROVIK.Utility.DomainModel.Device;
 using Xunit;
+using Box = OBROVIK.Utility.DomainModel.DocumentBox.DocumentBox;
+using BoxType = OBROVIK.Utility.DomainModel.DocumentBox.Enums.BoxType;
 using ON_OFF_TYPE = OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization.ON_OFF_TYPE;
 
 namespace OBROVIK.Tests;
@@ -31,6 +37,28 @@ public class DocumentBoxTests : IClassFixture<StandInDevice> {
 
         var added = boxes.getBoxList().Boxes.Single(b => b.BoxName == "Invoices");
         Assert.Equal((2, BoxKind.user_box, "Admin", 100 * 1024, 30), (added.BoxNumber, added.BoxType, added.BoxOwner, added.BoxCapacity, added.BoxFileDeletion));
+    }
+
+    [Fact]
+    public async Task Two_transactions_changing_the_same_boxes_take_turns() {
+        _ = TestHost.Database;
+        var boxes = new DocumentBoxDataAccess();
+        Box Named(string name) => new() { Number = 1, Type = BoxType.CustomBox, Name = name };
+        boxes.UpdateBoxes("dev-boxes", new[] { Named("Invoices") }, Array.Empty<string>());
+
+        // One transaction takes UpdateBoxes' steps one at a time; a second UpdateBoxes that starts after its select-for-update
+        // waits until it commits, and then stores its own change.
+        var queries = new FirebirdQueryProvider();
+        using var other = DatabaseFactory.CreateController(ConnectionStringProvider.DatabaseSettings(), ConnectionStringProvider.ConnectionString());
+        other.BeginTransaction();
+        other.SelectMultiple(queries.SelectForUpdate(new[] { Named("Bills") }), DocumentBoxDbParamsHelper.CreateBoxesDetailsParameters(other, "dev-boxes", new List<Box> { Named("Bills") }).ToArray(), reader => reader.GetValue(0));
+        var change = Task.Run(() => boxes.UpdateBoxes("dev-boxes", new[] { Named("Orders") }));
+        await Task.Delay(1000);
+        other.ExecuteNonQuery(queries.UpdateBox, DocumentBoxDbParamsHelper.CreateBoxParameters(other, "dev-boxes", Named("Bills")).ToArray());
+        other.Commit();
+
+        await change;
+        Assert.Equal("Orders", boxes.GetBox("dev-boxes", 1, BoxType.CustomBox).Name);
     }
 
     [Fact]

@@ -205,7 +205,7 @@ namespace OBROVIK.DataAccess.Data.DocumentBox
                 controller.BeginTransaction();
 
                 var param = DocumentBoxDbParamsHelper.CreateBoxesDetailsParameters(controller, deviceId, boxes.ToList()).ToArray();
-                controller.ExecuteNonQuery(this._queries.SelectForUpdate(boxes.ToArray()), param);
+                controller.SelectMultiple(this._queries.SelectForUpdate(boxes.ToArray()), param, reader => reader.GetValue(0));
 
                 foreach (DocumentBoxDomain.DocumentBox box in boxes)
                 {

@@ -61,7 +61,7 @@ WHERE
         /// </summary>
         private const string SelecBoxes
             = @"
-SELECT COUNT(1)
+SELECT ""number""
 FROM ""DocumentBoxes""
 WHERE ""device_id"" = @deviceId ";
 
@@ -85,14 +85,14 @@ WHERE ""device_id"" = @deviceId ";
             if (documentBoxes.Length == 0)
             {
                 return $@"
-SELECT COUNT(1)
+SELECT ""number""
 FROM ""DocumentBoxes""
-WHERE ""device_id"" = @deviceId  FOR UPDATE;";
+WHERE ""device_id"" = @deviceId  FOR UPDATE WITH LOCK;";
             }
 
             // The OR list is wrapped in parentheses so that AND binds to the device filter for
             // every pair.
-            return $@"{SelecBoxes} AND ({_range}) FOR UPDATE;";
+            return $@"{SelecBoxes} AND ({_range}) FOR UPDATE WITH LOCK;";
         }
 
         #endregion DocumentBox    
