@@ -1,13 +1,16 @@
+using FirebirdSql.Data.FirebirdClient;
 using OBROVIK.DataAccess.Data.Device;
 using OBROVIK.DataAccess.Data.ImportKna;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.Data.DeviceListView;
+using OBROVIK.DataAccess.Data.DeviceUserManagement;
 using OBROVIK.DataAccess.Data.Task;
 using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.DataAccess.Data.Users;
 using OBROVIK.Utility.DomainModel.Device;
 using OBROVIK.Utility.DomainModel.Device.Enums;
 using OBROVIK.Utility.DomainModel.DeviceList;
+using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Users;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.ImportKna;
 using OBROVIK.Utility.DomainModel.Search;
@@ -65,6 +68,17 @@ public class DataAccessTests {
         Assert.Equal("SN100", info.SerialNumber);
         Assert.Equal("127.0.0.1", info.IpAddress);
         Assert.True(devices.IsDeviceExist("dev-1"));
+    }
+
+    [Fact]
+    public void A_device_keeps_its_users_when_storing_a_new_list_fails() {
+        var users = new DeviceUsersDataAccess();
+        users.ReplaceDeviceUsers(new List<NewDeviceUser> { new() { UserLogin = "clerk", UserName = "Clerk" } }, "dev-users");
+
+        // The second user's name is longer than the column holds, so its insert fails.
+        var failing = new List<NewDeviceUser> { new() { UserLogin = "guest", UserName = "Guest" }, new() { UserLogin = "scan", UserName = new string('s', 300) } };
+        Assert.Throws<FbException>(() => users.ReplaceDeviceUsers(failing, "dev-users"));
+        Assert.Equal(new[] { "clerk" }, users.GetUsers("dev-users").Result.Select(u => u.UserLogin));
     }
 
     [Fact]

@@ -35,14 +35,14 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
         }
 
         /// <summary>
-        /// Deletes every user of the device and then inserts the new list with no transaction
-        /// shown, so a failed insert leaves the device with only the users inserted so far. An
-        /// empty list just clears the users.
+        /// Deletes every user of the device and then inserts the new list in one transaction, so a
+        /// failed insert leaves the stored users as they were. An empty list just clears the users.
         /// </summary>
         public void ReplaceDeviceUsers(List<OBROVIK.Utility.DomainModel.DeviceUsersManagement.Users.NewDeviceUser> users, string deviceId)
         {
             using (var dbController = DbController.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
+                dbController.BeginTransaction();
                 var parameters = DeviceUsersHelper.DeviceParam(dbController, deviceId);
                 dbController.ExecuteNonQuery(queryProvider.DeleteDeviceUsers, parameters);
 
@@ -51,6 +51,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
                     parameters = DeviceUsersHelper.InsertDeviceUserParams(dbController, deviceId, user);
                     dbController.ExecuteNonQuery(queryProvider.InsertDeviceUsers, parameters);
                 }
+                dbController.Commit();
             }
         }
 
@@ -145,13 +146,14 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
         }
 
         /// <summary>
-        /// Like ReplaceDeviceUsers: the delete and the inserts are separate statements, so a
-        /// failure partway leaves only some keys stored.
+        /// Like ReplaceDeviceUsers: the delete and the inserts share one transaction, so a failure
+        /// partway leaves the stored keys as they were.
         /// </summary>
         public void ReplaceSimpleKeys(string deviceId, IEnumerable<SimpleLoginValue> simpleKeys)
         {
             using (var dbController = DbController.DatabaseFactory.CreateController(Settings, ConnectionString))
             {
+                dbController.BeginTransaction();
                 var parameters = DeviceUsersHelper.DeviceParam(dbController, deviceId);
                 dbController.ExecuteNonQuery(queryProvider.DeleteSimpleKeys, parameters);
 
@@ -160,6 +162,7 @@ namespace OBROVIK.DataAccess.Data.DeviceUserManagement
                     parameters = DeviceUsersHelper.InsertSimpleKeyParams(dbController, deviceId, key);
                     dbController.ExecuteNonQuery(queryProvider.InsertSimpleKey, parameters);
                 }
+                dbController.Commit();
             }
         }
 
