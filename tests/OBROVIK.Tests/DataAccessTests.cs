@@ -4,6 +4,7 @@ using OBROVIK.DataAccess.Data.ImportKna;
 using OBROVIK.DataAccess.DbController;
 using OBROVIK.DataAccess.Data.DeviceListView;
 using OBROVIK.DataAccess.Data.DeviceUserManagement;
+using OBROVIK.DataAccess.Data.Reports;
 using OBROVIK.DataAccess.Data.Task;
 using OBROVIK.DataAccess.Data.Task.Models;
 using OBROVIK.DataAccess.Data.Users;
@@ -13,6 +14,8 @@ using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.DeviceUsersManagement.Users;
 using OBROVIK.Utility.DomainModel.FeatureSupport;
 using OBROVIK.Utility.DomainModel.ImportKna;
+using OBROVIK.Utility.DomainModel.Reports.Templates;
+using OBROVIK.Utility.DomainModel.Reports.Templates.Enums;
 using OBROVIK.Utility.DomainModel.Search;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -79,6 +82,12 @@ public class DataAccessTests {
         var failing = new List<NewDeviceUser> { new() { UserLogin = "guest", UserName = "Guest" }, new() { UserLogin = "scan", UserName = new string('s', 300) } };
         Assert.Throws<FbException>(() => users.ReplaceDeviceUsers(failing, "dev-users"));
         Assert.Equal(new[] { "clerk" }, users.GetUsers("dev-users").Result.Select(u => u.UserLogin));
+    }
+
+    [Fact]
+    public void A_view_report_template_with_a_target_that_is_no_view_id_fails_with_its_own_error() {
+        var template = new ReportTemplateDbModel { TemplateName = "Views", ReportName = "Views", SourceType = ReportSourceType.View, RangeParameters = new ReportRangeParameters(), TargetIds = new[] { "Floor 2" } };
+        Assert.Throws<FormatException>(() => new ReportsDataAccess().AddTemplate(template));
     }
 
     [Fact]

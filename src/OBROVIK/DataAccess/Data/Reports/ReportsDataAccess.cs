@@ -35,7 +35,7 @@ namespace OBROVIK.DataAccess.Data.Reports
         : BaseDataAccess, IReportsDataAccess
     {
         private readonly QueryProvider _provider;
-        private readonly Lazy<ILogger<Notifications.NotificationDataAccess>> lazyLogger;
+        private readonly Lazy<ILogger<Notifications.NotificationDataAccess>> lazyLogger = Ioc.IoC.Instance().GetLazy<ILogger<Notifications.NotificationDataAccess>>();
         private ILogger<Notifications.NotificationDataAccess> logger => this.lazyLogger.Value;
 
         public ReportsDataAccess()
