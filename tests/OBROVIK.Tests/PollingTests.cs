@@ -27,6 +27,19 @@ public class PollingTests {
     }
 
     [Fact]
+    public async Task A_device_gets_only_the_intervals_of_the_polling_jobs_that_hold_it() {
+        const string insert = "INSERT INTO \"PollingJobs\" VALUES (@id, @category, @interval, @devices, 1, 0)";
+        RuleTests.Scalar(insert, ("id", "job-dev-12"), ("category", 1), ("interval", 60), ("devices", "dev-12"));
+        RuleTests.Scalar(insert, ("id", "job-dev-123"), ("category", 0), ("interval", 5), ("devices", "dev-7,dev-123"));
+        try {
+            var settings = await _program.Get("/polling-manager/settings?deviceId=dev-12");
+            Assert.Equal((60, 0), ((int)settings["counterFrequency"], (int)settings["alertsFrequency"]));
+        } finally {
+            RuleTests.Scalar("DELETE FROM \"PollingJobs\" WHERE \"job_id\" IN ('job-dev-12', 'job-dev-123')");
+        }
+    }
+
+    [Fact]
     public async Task A_polling_task_is_scheduled_with_the_task_manager() {
         var request = new JObject { ["taskName"] = "Counters now", ["persistent"] = false, ["schedule"] = 1, ["targets"] = new JArray(), ["operations"] = new JArray(new JObject { ["type"] = 18 }) };
         var response = await _program.Send(HttpMethod.Post, "/polling-manager/tasks/schedule", request);

@@ -153,10 +153,10 @@ namespace OBROVIK.DataAccess.Data.Polling
                     }
                     else
                     {
-                        // Wraps the id in % so LIKE matches it anywhere inside the deviceIds
-                        // column, which holds a list of ids. Id "12" would therefore also match
+                        // The deviceIds column holds a comma-joined list of ids, which the query
+                        // wraps in commas, so LIKE matches only a whole id: "12" does not match
                         // "123".
-                        deviceId = "%" + deviceId + "%";
+                        deviceId = "%," + deviceId + ",%";
                         var deviceIdFilter = DbParamHelpers.DeviceIdDbParams(dbController, deviceId);
                         result = dbController.Select(queryProvider.GetDevicePollingSettings, deviceIdFilter, PollingConverter.DevicePollingSettingsConverter);
                     }

@@ -28,7 +28,7 @@ namespace OBROVIK.DataAccess.Data.Polling
 
         #region Polling_Intervals 
         internal const string _getPollingSettings = @"SELECT * FROM [dbo].[PollingIntervals]";
-        internal const string _getDevicePollingSettings = "SELECT polling_category, interval FROM [dbo].[PollingJobs] WHERE deviceIds LIKE @DeviceId";
+        internal const string _getDevicePollingSettings = "SELECT polling_category, interval FROM [dbo].[PollingJobs] WHERE ',' + deviceIds + ',' LIKE @DeviceId";
         /// <summary>
         /// Categories not listed in the CASE keep their current time. The WHERE still limits the
         /// update to the requested ids.

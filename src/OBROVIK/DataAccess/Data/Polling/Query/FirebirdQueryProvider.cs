@@ -13,7 +13,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Query
         /// </summary>
         public override string ClearPollingJobs => "DELETE FROM \"PollingJobs\"";
 
-        public override string GetDevicePollingSettings => "SELECT \"polling_category\", \"interval\" FROM \"PollingJobs\" WHERE \"deviceIds\" LIKE @DeviceId";
+        public override string GetDevicePollingSettings => "SELECT \"polling_category\", \"interval\" FROM \"PollingJobs\" WHERE ',' || \"deviceIds\" || ',' LIKE @DeviceId";
 
         /// <summary>
         /// FIRST limits the result to the newest tasks by start time. Unfinished tasks and runs of

@@ -13,7 +13,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Query
         /// </summary>
         public override string ClearPollingJobs => "TRUNCATE TABLE [dbo].[PollingJobs]";
 
-        public override string GetDevicePollingSettings => "SELECT polling_category, interval FROM [dbo].[PollingJobs] WHERE deviceIds LIKE @DeviceId";
+        public override string GetDevicePollingSettings => "SELECT polling_category, interval FROM [dbo].[PollingJobs] WHERE ',' + deviceIds + ',' LIKE @DeviceId";
 
         /// <summary>
         /// Same filter as the Firebird text: finished tasks shorter than 4 hours, newest first.

@@ -61,7 +61,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Query
         /// <summary>
         /// Looking up the Polling setting in the POLLING_JOBS by device ID
         /// </summary>
-        internal const string _getDevicePollingSettings = @"SELECT ""polling_category"", ""interval"" FROM ""PollingJobs"" WHERE ""deviceIds"" LIKE @DeviceId";
+        internal const string _getDevicePollingSettings = @"SELECT ""polling_category"", ""interval"" FROM ""PollingJobs"" WHERE ',' || ""deviceIds"" || ',' LIKE @DeviceId";
 
         /// <summary>
         /// Modifing the polling setting in the pollingIntervalSettings table

@@ -55,7 +55,7 @@ namespace OBROVIK.DataAccess.Data.Polling.Query
         /// <summary>
         /// Looking up the Polling setting in the POLLING_JOBS by device ID
         /// </summary>
-        internal const string _getDevicePollingSettings = @"SELECT polling_category, interval FROM [dbo].[PollingJobs] WHERE deviceIds LIKE @DeviceId";
+        internal const string _getDevicePollingSettings = @"SELECT polling_category, interval FROM [dbo].[PollingJobs] WHERE ',' + deviceIds + ',' LIKE @DeviceId";
 
         /// <summary>
         /// Modifing the polling setting in the pollingIntervalSettings table
