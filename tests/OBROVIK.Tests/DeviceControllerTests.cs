@@ -52,6 +52,11 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
     }
 
     [Fact]
+    public async Task A_unicast_discovery_finds_the_device_that_answers_at_its_address() {
+        Assert.Equal(new[] { IPAddress.Loopback }, await PrinterDiscoverer.DiscoverUnicastAsync(IPAddress.Loopback, 161, "public", 1000, new HashSet<IPAddress>()));
+    }
+
+    [Fact]
     public void General_info_is_read_through_the_device_controller() {
         var controller = DeviceController.GetController(Device("127.0.0.1"));
 

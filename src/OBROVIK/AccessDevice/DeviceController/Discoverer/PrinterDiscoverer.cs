@@ -174,9 +174,10 @@ namespace OBROVIK.AccessDevice.DeviceController.Discoverer
                         {
                             logger.LogInformation($"Discover {address} - Found {remote}");
 
-                            // A reply whose source equals the queried address is logged and left
-                            // out of the result.
-                            if (targetAddress.Equals(remote.ToString()))
+                            // While collecting a sweep, a reply whose source equals the queried
+                            // (broadcast) address is logged and left out of the result; in unicast
+                            // mode the queried printer itself answers and is kept.
+                            if (waitAll && targetAddress.Equals(remote.ToString()))
                             {
                                 logger.LogDebug($"Discover {address}. Excluded {remote} broadcast address from target addresses.");
                             }
