@@ -71,6 +71,11 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
     }
 
     [Fact]
+    public void A_ready_device_is_not_printing() {
+        Assert.False(DeviceController.GetController(Device("127.0.0.1")).IsDevicePrinting(null));
+    }
+
+    [Fact]
     public void A_system_setting_is_written_and_read_back_over_soap() {
         var controller = KmwsDeviceController.GetController(Model, new AdaptorParams(Device("127.0.0.1")));
 

@@ -222,16 +222,16 @@ namespace OBROVIK.AccessDevice.DeviceController.Extensions
         }
 
         /// <summary>
-        /// Returns false when the status is Printing and true for every other status.
+        /// Returns true when the status is Printing and false for every other status.
         /// </summary>
         public static bool IsDevicePrinting(this IDeviceController controller, ILogger logger)
         {
             if (controller.GetDeviceStatus() == DeviceStatus.Printing)
             {
-                return false;
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
