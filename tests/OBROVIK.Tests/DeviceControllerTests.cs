@@ -3,8 +3,10 @@ using System.Diagnostics;
 using System.Net;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Discoverer;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
+using OBROVIK.AccessDevice.DeviceController.Operators;
 using OBROVIK.AccessDevice.RestartDeviceController;
 using OBROVIK.AccessDevice.UserController;
 using OBROVIK.AccessDevice.UserController.ValueObjects;
@@ -73,6 +75,24 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
     [Fact]
     public void A_ready_device_is_not_printing() {
         Assert.False(DeviceController.GetController(Device("127.0.0.1")).IsDevicePrinting(null));
+    }
+
+    /// <summary>A dial device's tray 1 as the SNMP context hands it to the paper size operator: the dial code given, 3 elsewhere.</summary>
+    private sealed class TrayReadings(int dial) : AdaptorContext {
+        public override ContextData sendMessage(Adaptor adaptor, Target target, AdaptorMessage message) {
+            var data = new ContextData();
+            data.addInt(((SnmpMessage)message).Oid == Mib.Instance.GetOid("kcprtInputDialPaperSize") ? dial : 3, 1);
+            return data;
+        }
+    }
+
+    private sealed class DialPaperSizeOp : InputPaperSizeOp {
+        public DialPaperSizeOp(AdaptorContext readings) { logicType = 1; adaptor = new SnmpAdaptor(); context = readings; }
+    }
+
+    [Fact]
+    public void A_dial_paper_size_code_missing_from_the_size_table_reads_as_unknown() {
+        Assert.Equal(new object[] { "Unknown" }, new DialPaperSizeOp(new TrayReadings(99)).GetProperty(null).VectorValue.ToArray());
     }
 
     [Fact]

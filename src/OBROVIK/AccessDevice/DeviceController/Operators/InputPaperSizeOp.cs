@@ -719,8 +719,8 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
         private string checkRotatebyString(string paperSizeName)
         {
             // The base name, without "-R", is what gets looked up, so both forms resolve to the
-            // same table entry; the mark is then toggled.
-            if (hasRotateName(deleteRotateString(paperSizeName)))
+            // same table entry; the mark is then toggled. A code with no name stays null.
+            if (paperSizeName != null && hasRotateName(deleteRotateString(paperSizeName)))
             {
                 if (hasRotateString(paperSizeName))
                 {
