@@ -1,6 +1,8 @@
 using Microsoft.Extensions.Logging.Abstractions;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.HyPASController;
+using OBROVIK.AccessDevice.HyPASController.Exceptions;
+using OBROVIK.AccessDevice.HyPASController.Helpers;
 using OBROVIK.AccessDevice.HyPASController.Models;
 using OBROVIK.AccessDevice.HyPASController.Types;
 using OBROVIK.Utility.DomainModel.Device;
@@ -32,5 +34,10 @@ public class ApplicationTests : IClassFixture<StandInDevice> {
         var release = apps[1];
         Assert.Equal((ApplicationValue.EState.eTrialMode, 5, ProgramType.Resident, Category.Security),
             (release.ApplicationState, release.RemainingTrialCounts, release.Type, release.Category.Single()));
+    }
+
+    [Fact]
+    public void A_timed_out_operation_is_reported_as_a_timeout() { // as the operators throw it when the device does not answer
+        Assert.Equal(Reason.TIMEOUT, Helper.ExceptionHandler(new HyPASControllerException("exc_timeout")).Reason);
     }
 }

@@ -57,9 +57,9 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
         {
             HyPasResult result = new HyPasResult {Result = Result.NO_RESULT, Reason = Reason.NONE};
 
-            // Branches run top to bottom and the first match wins, so a message of exc_timeout
-            // lands in the WebException branch. The keys ab_timeout and ab_connectionproblem match
-            // nothing here and end as UnknownError.
+            // Branches run top to bottom and the first match wins; a message of exc_timeout is a
+            // timeout. The keys ab_timeout and ab_connectionproblem match nothing here and end as
+            // UnknownError.
             if (e is DeviceControllerAuthenticationException)
             {
                 result.AuthenticationError();
@@ -70,8 +70,7 @@ namespace OBROVIK.AccessDevice.HyPASController.Helpers
             {
                 result.HttpsError();
             }
-            else if (e is WebException ||
-                     string.CompareOrdinal(e.Message, "exc_timeout") == 0)
+            else if (e is WebException)
             {
                 result.HttpsError();
             }
