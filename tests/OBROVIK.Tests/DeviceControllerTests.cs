@@ -7,6 +7,9 @@ using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
 using OBROVIK.AccessDevice.DeviceController.Discoverer;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.DeviceController.Operators;
+using OBROVIK.AccessDevice.NetworkGroupsController;
+using OBROVIK.AccessDevice.NetworkGroupsController.Assets;
+using OBROVIK.AccessDevice.NetworkGroupsController.Exceptions;
 using OBROVIK.AccessDevice.RestartDeviceController;
 using OBROVIK.AccessDevice.UserController;
 using OBROVIK.AccessDevice.UserController.ValueObjects;
@@ -93,6 +96,14 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
     [Fact]
     public void A_dial_paper_size_code_missing_from_the_size_table_reads_as_unknown() {
         Assert.Equal(new object[] { "Unknown" }, new DialPaperSizeOp(new TrayReadings(99)).GetProperty(null).VectorValue.ToArray());
+    }
+
+    [Fact]
+    public void A_model_without_authentication_settings_gets_the_not_supported_error() {
+        var adaptorParams = new AdaptorParams(Device("127.0.0.1"));
+        var error = Assert.Throws<PACControllerException>(() => SnmpAuthenticationSettingsController.GetController(
+            adaptorParams.AdaptorSnmpParams, Model, Model, new[] { "Admin", "Admin" }, false, adaptorParams));
+        Assert.Equal(NetworkGroupErrorCode.AuthenticationSettingsNotSupported, error.ErrorCode);
     }
 
     [Fact]

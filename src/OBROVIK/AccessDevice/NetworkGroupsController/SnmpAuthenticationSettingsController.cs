@@ -104,9 +104,9 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController {
 
             var parameters = snmpParams.ToHashtable();
             IAuthenticationSettingsController controller;
-            // Unlike the constructor, this lookup has no null check, so a model absent from
-            // configuration fails here before either controller is built.
-            if (ModelHandler.GetModelHandler().GetSecurityModelGroupHandler().GetSecurityModel(realModelName).ProtocolType == PACControllerType.SNMP) {
+            // A model absent from configuration goes to this class, whose constructor reports
+            // authentication settings as not supported before any device traffic.
+            if ((ModelHandler.GetModelHandler().GetSecurityModelGroupHandler().GetSecurityModel(realModelName)?.ProtocolType ?? PACControllerType.SNMP) == PACControllerType.SNMP) {
                 controller = new SnmpAuthenticationSettingsController(parameters, realModelName, credentials, isBravaLiaVersion11, adaptorParamss);
             }
             else {
