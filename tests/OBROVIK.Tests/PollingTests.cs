@@ -34,6 +34,8 @@ public class PollingTests {
         try {
             var settings = await _program.Get("/polling-manager/settings?deviceId=dev-12");
             Assert.Equal((60, 0), ((int)settings["counterFrequency"], (int)settings["alertsFrequency"]));
+            var inNoJob = await _program.Get("/polling-manager/settings?deviceId=dev-1");
+            Assert.Equal((0, 0), ((int)inNoJob["counterFrequency"], (int)inNoJob["alertsFrequency"]));
         } finally {
             RuleTests.Scalar("DELETE FROM \"PollingJobs\" WHERE \"job_id\" IN ('job-dev-12', 'job-dev-123')");
         }

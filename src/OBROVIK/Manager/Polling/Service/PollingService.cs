@@ -160,7 +160,7 @@ namespace OBROVIK.Manager.Polling.Service {
         public PollingSettingsResult GetPollingIntervalForDevice(string deviceId)
         {
             _logger.LogDebug("GetPollingIntervalForDeviceService(): Getting polling intervals for deviceId " + LogProtector.Hash(deviceId));
-            return new PollingSettingsResult(_pollingDataAccess.GetPollingSettings(deviceId));
+            return new PollingSettingsResult(_pollingDataAccess.GetPollingSettings(deviceId) ?? new Dictionary<PollingCategory, int>());
         }
 
         /// <summary>
