@@ -456,19 +456,26 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
                 case 3:
                     // Auto sizes are written as the select mode: Auto (Metric) maps to -2 and is
                     // written as 2, and Auto (Inch) maps to -1 and is written as 1. The index and
-                    // mode are then read back so the reply reflects the new state. Only the last
-                    // read's error is checked.
+                    // mode are then read back so the reply reflects the new state. A failed write
+                    // is returned before the reads.
                     if (sizeCode == UNKNOWN_VALUE || sizeCode==OTHER_VALUE)
                     {
                         decimal v = Math.Abs(sizeCode);
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, (int)v);
-
+                        if (null != result)
+                        {
+                            return result;
+                        }
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, null);
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, null);
                     }
                     else
                     {
                         result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, sizeCode);
+                        if (null != result)
+                        {
+                            return result;
+                        }
                         result = sendMessage(INDEX_INPUT_SELECT_MODE, (Hashtable)idparam, target, null);
                     }
                     if (null != result)
