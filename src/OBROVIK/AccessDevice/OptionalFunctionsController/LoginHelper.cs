@@ -72,11 +72,10 @@ namespace OBROVIK.AccessDevice.OptionalFunctionsController
                         throw new OptionalFunctionException("OPTIONAL_FUNCTION_REASON_UNKNOWN");
                 }
             }
-            catch (Exception e)
+            catch (Exception e) when (!(e is OptionalFunctionException))
             {
-                // Also catches the OptionalFunctionExceptions thrown in the try block above. Those
-                // are not HTTPS or web exceptions, so they are rethrown with the auth-error key,
-                // and their original key is lost.
+                // The OptionalFunctionExceptions thrown in the try block above pass through with
+                // their own key.
                 Log.LogError("LoginHelper.Login(): Exception caught:", e);
                 if (e is HTTPSSoapClientException)
                 {
