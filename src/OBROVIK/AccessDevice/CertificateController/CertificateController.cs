@@ -1286,7 +1286,7 @@ namespace OBROVIK.AccessDevice.CertificateController
                 logger.LogError("SoapCertificateController.WsdlLogin(): Unable to connect to the remote server. ProtocolViolationException caught: \n{0}", e);
                 throw new CertificateControllerException(OperationStatusInfo.TaskDevErrSoapConnectionError);
             }
-            catch (Exception e)
+            catch (Exception e) when (!(e is CertificateControllerException))
             {
                 logger.LogError("SoapCertificateController.WsdlLogin(): AuthenticationError. Exception caught: \n{0}", e);
                 throw new CertificateControllerException(OperationStatusInfo.TaskDevErrAuthentication);
