@@ -1020,8 +1020,11 @@ namespace OBROVIK.AccessDevice.CertificateController
                 {
                     // Each matching root certificate is deleted through the area overload, which
                     // performs its own login and logout. The status of the last deletion is
-                    // returned.
+                    // returned. This method's token is put back for the next certificate and the
+                    // outer finally.
+                    var userToken = _service.UserToken;
                     operationStatus = DeleteRootCertificate((ROOT_CERTIFICATE_INSTALLATION_AREA_TYPE)certificate.RootInstallationArea);
+                    _service.UserToken = userToken;
                 }
 
             }
@@ -1103,9 +1106,11 @@ namespace OBROVIK.AccessDevice.CertificateController
                     }
                     else
                     {
-                        // This nested call logs in and out again on its own. The outer finally
-                        // then logs out the token that this method obtained.
+                        // This nested call logs in and out again on its own, so this method's
+                        // token is put back for the next certificate and the outer finally.
+                        var userToken = _service.UserToken;
                         operationStatus = DeleteDeviceCertificate((DEVICE_CERTIFICATE_INSTALLATION_AREA_TYPE)certificate.DeviceInstallationArea);
+                        _service.UserToken = userToken;
                     }
                 }
             }            
@@ -1216,8 +1221,11 @@ namespace OBROVIK.AccessDevice.CertificateController
 
                 if (assignList.Count > 0)
                 {
-                    // The nested assign performs its own login, SSL check and admin check.
+                    // The nested assign performs its own login, SSL check and admin check, and
+                    // logs out; this method's token is put back for the outer finally.
+                    var userToken = _service.UserToken;
                     operationStatus = AssignCertificateToProtocols(assignList);
+                    _service.UserToken = userToken;
                 }
             }
             catch (ProtocolViolationException pe)
