@@ -906,6 +906,8 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
 
                     Log.LogInformation("SNMPUserController.ClearUsers(): User successfully removed");
                 }
+
+                LockSecurity();
             }
             else
             {
