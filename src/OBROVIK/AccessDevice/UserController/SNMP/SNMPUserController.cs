@@ -578,9 +578,9 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 return OperationStatusInfo.CannotRemoveCurrentLoginUser;
             }
 
+            IsUsersAlreadyUsing();
             try
             {
-                IsUsersAlreadyUsing();
                 UnlockSecurity();
                 if (IsSecurityUnlocked())
                 {
@@ -616,8 +616,8 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             }
             catch (Exception ex)
             {
-                // Any failure, including Table_Already_Used, is turned into
-                // Database_Operation_Error here instead of being thrown.
+                // Any failure after the in-use check is turned into
+                // DeviceCommunicationError here instead of being thrown.
                 Log.LogError("RemoveUser ex: {0}", ex);
                 return OperationStatusInfo.DeviceCommunicationError;
             }
