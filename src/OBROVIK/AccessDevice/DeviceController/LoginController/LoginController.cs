@@ -1051,6 +1051,8 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                     return false;
                 }
 
+                userToken = loginResponse.usertoken;
+
                 bool isSupportGetUserInformation = false;
                 try
                 {
@@ -1089,7 +1091,6 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                     deviceSettingService.Url = deviceSettingService.Url.Replace("http://127.0.0.1:9090", this._adaptorParams.AdaptorSoapParams.Uri);
                     deviceSettingService.Timeout = this._adaptorParams.AdaptorSoapParams.SoapTimeout;
 
-                    userToken = loginResponse.usertoken;
                     deviceSettingService.UserToken = loginResponse.usertoken;
 
                     var networkSettingRequest = new get_network_settingRequest();
