@@ -54,4 +54,11 @@ public class TaskManagerTests {
             master.WaitForExit(20000);
         }
     }
+
+    [Fact]
+    public void A_device_users_export_result_is_read_under_its_own_sub_operation() {
+        var client = new TaskManagerClient(new RegistryClient(Master));
+        var json = "{\"AdditionalParams\":{\"ImportDeviceUsersParseFile\":\"parsed\",\"ExportDeviceUsersFileId\":\"file-7\"}}";
+        Assert.Equal("file-7", client.GetResultFromJsonResult(json, SubOperationType.ExportDeviceUsersFileId));
+    }
 }

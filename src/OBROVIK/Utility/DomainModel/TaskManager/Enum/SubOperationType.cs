@@ -58,8 +58,8 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         GetAddressBook,
         ExportAddressBook,
         /// <summary>
-        /// The users block runs implicitly from 400. RefreshDevideUserList lands on 411 and
-        /// ImportDeviceUsersParseFile on 412.
+        /// The users block runs implicitly from 400. RefreshDevideUserList lands on 411;
+        /// ImportDeviceUsersParseFile is pinned to 415.
         /// </summary>
         AddUser = 400,
         DeleteUser,
@@ -73,7 +73,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
         AuthenticationSettings,
         PasswordPolicy,
         RefreshDevideUserList,
-        ImportDeviceUsersParseFile,
+        ImportDeviceUsersParseFile = 415,
         /// <summary>
         /// Pinned to 412.
         /// </summary>
