@@ -485,8 +485,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Operators
                     break;
 
                 case 4:
-                    // Logic type 4 writes the raw value as given, not sizeCode.
-                    result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, value);
+                    result = sendMessage(INDEX_PAPERSIZE_SPSZ, (Hashtable)idparam, target, sizeCode);
                     if (null != result)
                     {
                         return result;
