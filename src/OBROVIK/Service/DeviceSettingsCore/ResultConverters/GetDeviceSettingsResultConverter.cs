@@ -19,15 +19,16 @@ namespace OBROVIK.Service.DeviceSettingsCore.ResultConverters
 
         public OperationStatusInfo Convert(RequestResult result)
         {
-            // An error whose text is not in the map is reported as Ok, the same as a result with
-            // no error.
+            // An error whose text is not in the map, or that has no text (a code OperatorResponce
+            // does not name), is reported as a single response error, as the shared map does for
+            // an unknown reason.
             if (result.isError())
             {
-                if (Map.ContainsKey(result.ErrorString))
+                if (result.ErrorString != null && Map.ContainsKey(result.ErrorString))
                 {
                     return Map[result.ErrorString];
                 }
-                return OperationStatusInfo.Ok;
+                return OperationStatusInfo.SingleResponseError;
             }
             return OperationStatusInfo.Ok;
         }
