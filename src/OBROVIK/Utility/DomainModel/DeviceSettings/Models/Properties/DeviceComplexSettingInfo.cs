@@ -34,8 +34,8 @@ namespace OBROVIK.Utility.DomainModel.DeviceSettings.Models.Properties
             // at 1 within this entry.
             var subpropertiesUIInfo = new SupportedSettingsModel(this.Subproperties);
 
-            // Expects Constraints to be set; a null value throws here.
-            return new UiComplexPropertyInfo(this.Constraints.Type, subpropertiesUIInfo, uiOrderNumber);
+            // Without constraints the entry has no type.
+            return new UiComplexPropertyInfo(this.Constraints?.Type, subpropertiesUIInfo, uiOrderNumber);
         }
 
         public override DeviceSettingInfo Merge(DeviceSettingInfo target)
