@@ -6,12 +6,17 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
     public sealed class ProxyAccountComparison : List<ProxyAccount>
     {
         /// <summary>
-        /// Only tests whether the first item of secondCollection occurs in firstCollection.
+        /// Order-insensitive: counts must match and each item of secondCollection must occur in
+        /// firstCollection.
         /// </summary>
         public static bool Compare(IList firstCollection, IList secondCollection)
         {
-            if (!firstCollection.Contains(secondCollection[0]))
+            if (firstCollection.Count != secondCollection.Count)
                 return false;
+
+            foreach (var item in secondCollection)
+                if (!firstCollection.Contains(item))
+                    return false;
 
             return true;
         }
