@@ -316,11 +316,9 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController.Models
                 returnValue.Add(new DeviceSettingSetResult<SecurityValueSettings, T>(
                     SecurityValueSettings.LdapEcryption, LdapEcryption.ToString(), result));
 
-            // LdapAuthenticationType is reported under the AuthenticationType key, so the list can
-            // hold two AuthenticationType entries.
             if (LdapAuthenticationType != null)
                 returnValue.Add(new DeviceSettingSetResult<SecurityValueSettings, T>(
-                    SecurityValueSettings.AuthenticationType, LdapAuthenticationType.ToString(), result));
+                    SecurityValueSettings.LdapAuthenticationType, LdapAuthenticationType.ToString(), result));
 
             if (ServerType != null)
                 returnValue.Add(new DeviceSettingSetResult<SecurityValueSettings, T>(

@@ -23,6 +23,7 @@ namespace OBROVIK.AccessDevice.NetworkGroupsController.Models
         PasswordLogin,
         PinLogin,
         LocalAuthorization,
-        SimpleLogin
+        SimpleLogin,
+        LdapAuthenticationType
     }
 }
