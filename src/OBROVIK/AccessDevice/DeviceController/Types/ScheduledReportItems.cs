@@ -31,11 +31,14 @@ namespace OBROVIK.AccessDevice.DeviceController.Types
             CounterStatus = scheduledReportItems.CounterStatus;
         }
 
+        /// <summary>
+        /// Returns a constant, because Equals lets an unset flag match any value.
+        /// </summary>
         public override int GetHashCode()
         {
             var hash = 0x0;
             hash ^= CounterStatus == null ? 0x0 : CounterStatus.GetHashCode();
-            return hash;
+            return 0x0;
         }
 
         /// <summary>
