@@ -136,4 +136,25 @@ public class DataAccessTests {
             tasks.DeleteTasks(new[] { id });
         }
     }
+
+    [Fact]
+    public void A_scheduled_task_conflicts_with_a_running_task_of_its_device_timed_less_than_a_minute_before_it() {
+        var tasks = new TaskDataAccess();
+        new DeviceDataAccess().InsertOrUpdate(new DeviceModel { DeviceId = "dev-busy", IpAddress = "127.0.0.1", SerialNumber = "SN300", ModelName = "Standin MFP 1000", Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
+        var time = DateTime.UtcNow.AddDays(1);
+        int Create(string name, DateTime at) {
+            var id = tasks.CreateTask(new CreateTask { taskName = name, isPersistent = true, schedule = TaskTrigger.Scheduled, scheduledTime = at, CreatedBy = "admin", jsonDefinition = "{}" });
+            tasks.CreateTaskDeviceMapping(id, new[] { "dev-busy" });
+            tasks.CreateTaskTimeLine(id, new List<DateTime> { at });
+            return id;
+        }
+        var running = Create("Toner refresh", time.AddSeconds(-30));
+        tasks.UpdateTaskStatusStartTime(running, (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.Status.Processing);
+        var scheduled = Create("Counters refresh", time);
+        try {
+            Assert.Equal(new[] { running }, tasks.GetConflictingTasksForTaskDetail(scheduled).Select(t => t.taskId));
+        } finally {
+            tasks.DeleteTasks(new[] { running, scheduled });
+        }
+    }
 }

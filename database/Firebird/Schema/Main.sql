@@ -1477,7 +1477,6 @@ CREATE TABLE "Tasks" (
 
 CREATE TABLE "TasksTimeline" (
     "schedule_time" TIMESTAMP,
-    "scheduled_time" TIMESTAMP,
     "task_id" INTEGER
 );
 
