@@ -101,6 +101,20 @@ public class DataAccessTests {
     }
 
     [Fact]
+    public void The_list_of_all_tasks_sorts_by_the_task_types_labels() {
+        var tasks = new TaskDataAccess();
+        var ids = new[] { TaskType.DeviceRestart, TaskType.Discovery }.Select(type => tasks.CreateTask(new CreateTask { taskName = "Sorted by type " + type, isPersistent = true, schedule = TaskTrigger.Immediate, CreatedBy = "admin", jsonDefinition = "{}", TaskType = type })).ToArray();
+        var byName = new TasksFilterConstraint { MatchAllCriteria = true, Filters = new[] { new Filter<TaskColumnType> { Property = TaskColumnType.TaskName, Value = "Sorted by type" } } };
+        try {
+            var list = tasks.GetTasksByType(new GetTaskListRequest { TaskType = null, ColumnSortBy = TaskColumnType.TaskType }, new[] { byName }, "en");
+            // Without label files the labels are their keys: STR_LBL_DEVICE-DISCOVERY before STR_LBL_RESTART-DEVICES.
+            Assert.Equal(new[] { TaskType.Discovery, TaskType.DeviceRestart }, list.Tasks.Select(t => t.TaskType));
+        } finally {
+            tasks.DeleteTasks(ids);
+        }
+    }
+
+    [Fact]
     public void An_imported_devices_passwords_are_stored_encrypted() {
         var device = new DeviceImportInfo { DeviceId = "imp-1" };
         device.ConnParams.LoginPassword = "login-secret";

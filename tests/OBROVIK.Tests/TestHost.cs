@@ -53,6 +53,7 @@ public static class TestHost {
             .AddSingleton<IUsersDataAccess, UsersDataAccess>()
             .AddSingleton<IResourceManager, ResourceManager>()
             .AddSingleton<IEmailSender, EmailSender>()
+            .AddSingleton<ILocalizer, Localizer>()
             .AddSingleton<IFeatureStateProvider>(new FeatureManager("test", FeatureSet.Advanced, Brand.VigilOBROVIK, Enumerable.Empty<SysCapability>()))
             .Configure<AppSettings>(a => { a.DatabaseSettings = settings; a.ConnectionString = Database.GetConnectionString(); });
         IoC.CreateIoC(InversionOfControl.Instance(services.BuildServiceProvider()));

@@ -43,8 +43,7 @@ namespace OBROVIK.DataAccess.Data.Task.Helpers
                 case TaskColumnType.Status:
                     return sorter.GetLocalizedSortQueryPart(sortColumnDb, Status.OnHold);
                 case TaskColumnType.TaskType:
-                    // Task type sorts by the raw column name, with no localization.
-                    return sortColumnDb;
+                    return sorter.GetLocalizedSortQueryPart(sortColumnDb, TaskType.Notifications);
                 case TaskColumnType.TriggerType:
                     // First orders by the column in the given direction, then by the localized
                     // trigger_type label.

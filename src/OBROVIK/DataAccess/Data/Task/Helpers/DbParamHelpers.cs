@@ -34,6 +34,7 @@ public class DbParamHelpers
         { TaskColumnType.Progress, "progress" },
         { TaskColumnType.TimeRemaining, "time_remaining" },
         { TaskColumnType.IsEnabled, "isEnable" },
+        { TaskColumnType.TaskType, "task_type" },
     };
     /// <summary>
     /// Parameters for inserting a new task. New tasks always start as PENDING, and the creation
