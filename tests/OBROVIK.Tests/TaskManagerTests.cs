@@ -1,5 +1,7 @@
+using OBROVIK.DataAccess.Data.DeviceListView;
 using OBROVIK.Utility.Communication.Clients;
 using OBROVIK.Utility.Communication.Helpers;
+using OBROVIK.Utility.DomainModel.DeviceList;
 using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
@@ -60,5 +62,35 @@ public class TaskManagerTests {
         var client = new TaskManagerClient(new RegistryClient(Master));
         var json = "{\"AdditionalParams\":{\"ImportDeviceUsersParseFile\":\"parsed\",\"ExportDeviceUsersFileId\":\"file-7\"}}";
         Assert.Equal("file-7", client.GetResultFromJsonResult(json, SubOperationType.ExportDeviceUsersFileId));
+    }
+
+    [Fact]
+    public async Task A_recurring_task_whose_first_target_is_a_device_runs_for_its_view() {
+        _ = TestHost.Database;
+        var views = new ViewDataAccess();
+        var viewId = views.AddView(new DefaultViewModel { Name = "Recurring", Columns = new[] { ColumnsTypes.IPAddress } }, views.AddFolder("Floor 4", null))!.Value;
+        using var master = await StartTests.StartProgram();
+        try {
+            await PostHelper.PostRequest(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=true");
+            var taskId = await new TaskManagerClient(new RegistryClient(Master)).ScheduleTask(new ScheduleTaskRequest {
+                TaskName = "daily view", Persistent = true, Schedule = TaskTrigger.Recurring, TaskType = TaskType.Discovery,
+                // The daily job fires at this time's hour and minute, 30 to 90 seconds from now.
+                ScheduleTime = DateTimeUtil.DateTimeToMilliSec(DateTime.UtcNow.AddSeconds(90)),
+                RecurringTaskSettings = new RecurringTaskSettings { Frequency = RecurringTaskScheduleType.Daily },
+                Targets = new List<OperationTarget> { new() { Target = "dev-1", TargetType = TargetType.Device }, new() { Target = viewId.ToString(), TargetType = TargetType.View } },
+                Operations = new List<Operation> { new() { Type = OperationType.DocumentBoxGetAllDocuments, Parameters = "" } },
+            });
+
+            object runView = null;
+            for (var i = 0; i < 150 && runView == null; i++) {
+                await Task.Delay(1000);
+                runView = ProgramWithDevice.Scalar($"SELECT m.\"view_id\" FROM \"TaskViewMapping\" m JOIN \"Tasks\" t ON t.\"task_id\" = m.\"task_id\" WHERE t.\"task_name\" = 'daily view' AND t.\"task_id\" <> {taskId}");
+            }
+            Assert.Equal(viewId, runView);
+        } finally {
+            await PostHelper.PostRequest(Master + "/system-configuration-service/set-license-agreement?isEndUserAgreed=false");
+            await PostHelper.PostRequest(Master + "/service-registry/shutdown");
+            master.WaitForExit(20000);
+        }
     }
 }

@@ -57,11 +57,10 @@ namespace OBROVIK.Manager.Task.Scheduler
                 //Create TaskTimeLine
                 taskService.CreateTaskTimeLine(id, new List<DateTime> { DateTimeUtil.MilliSecToDateTime(scheduleTaskRequest.ScheduleTime) });
 
-                // When any target is a view group, only the first target is mapped, even if that
-                // first target is not the view group.
+                // When any target is a view group, only the first view group target is mapped.
                 if (scheduleTaskRequest.Targets.Any(b => b.TargetType == OBROVIK.Utility.DomainModel.TaskManager.Enum.TargetType.View))
                 {
-                    var firstTarget = scheduleTaskRequest.Targets.FirstOrDefault();
+                    var firstTarget = scheduleTaskRequest.Targets.FirstOrDefault(b => b.TargetType == OBROVIK.Utility.DomainModel.TaskManager.Enum.TargetType.View);
                     int viewGroupId = int.Parse(firstTarget.Target.ToString()); // Since in schedule task there should only be one target group
                     // mapping table
                     taskService.CreateTaskViewMapping(id, viewGroupId);
