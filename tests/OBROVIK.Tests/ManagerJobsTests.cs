@@ -114,6 +114,18 @@ public class ManagerJobsTests(ProgramWithDevice program) : IClassFixture<Program
     }
 
     [Fact]
+    public async Task A_device_that_moved_between_two_listed_addresses_stays_at_the_one_listed_first() {
+        void MoveTo(string ip) => ProgramWithDevice.Scalar($"UPDATE \"DeviceBaseInfo\" SET \"ip_address\" = '{ip}' WHERE \"device_id\" = 'PD_KYSMFP0001000'");
+        await program.Finished($"/discovery-service/status/{await Discover(new JObject { ["byAddresses"] = new JObject { ["addresses"] = new JArray("127.0.0.1") } })}");
+        MoveTo("127.0.0.5"); // where it was found before
+
+        var task = await Discover(new JObject { ["byAddresses"] = new JObject { ["addresses"] = new JArray("127.0.0.5", "127.0.0.1") } });
+        await program.Finished($"/discovery-service/status/{task}");
+        Assert.Equal("127.0.0.5", ProgramWithDevice.Scalar("SELECT \"ip_address\" FROM \"DeviceBaseInfo\" WHERE \"device_id\" = 'PD_KYSMFP0001000'"));
+        MoveTo("127.0.0.1");
+    }
+
+    [Fact]
     public async Task Discovery_of_the_local_network_finds_the_usb_printer_of_a_computer_through_its_agent_and_a_general_info_refresh_reads_it_there() {
         var task = await Discover(new JObject { ["byLocalNetwork"] = new JObject { ["useIPv4"] = true } }); // the SNMP and agent sweeps
         Assert.Equal(Status.Succeed_Skipped, await program.Finished($"/discovery-service/status/{task}"));

@@ -197,7 +197,7 @@ namespace OBROVIK.Worker.Discovery.Service
                             discoveredDeviceIPInRange = true;
 
                             if (existingDeviceIPInRange)
-                                return true;
+                                return false;
                         }
 
                         if (string.Equals(ipAddress, existingDeviceIp.ToString()))
@@ -205,7 +205,7 @@ namespace OBROVIK.Worker.Discovery.Service
                             existingDeviceIPInRange = true;
 
                             if (discoveredDeviceIPInRange)
-                                return false;
+                                return true;
                         }
                     }
 
