@@ -2,7 +2,11 @@ using System.Diagnostics;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
+using OBROVIK.DataAccess.Data.Device;
 using OBROVIK.Utility.Common.Common;
+using OBROVIK.Utility.DomainModel.Device;
+using OBROVIK.Utility.DomainModel.Device.Enums;
+using OBROVIK.Utility.DomainModel.Discovery;
 using OBROVIK.Worker.Discovery.Service;
 using Xunit;
 
@@ -68,5 +72,15 @@ public class DiscoveryManagerTests {
     public void An_address_above_128_0_0_0_compares_inside_its_range() { // the worker's range check for an already stored device
         Assert.True(IPAddress.Parse("192.168.0.10").Compare(IPAddress.Parse("10.0.0.1")) > 0);
         Assert.True(IPAddress.Parse("192.168.0.10").Compare(IPAddress.Parse("192.168.0.254")) < 0);
+    }
+
+    [Fact]
+    public void A_cancelled_discovery_is_cancelled_and_leaves_the_devices_at_its_address_as_they_are() {
+        new DeviceDataAccess().InsertOrUpdate(new DeviceModel { DeviceId = "cancel-1", IpAddress = "127.0.0.7", SerialNumber = "SMFP0007000", BrandName = "JALROVIK",
+            Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
+        var details = new DiscoveryDetails { ByAddresses = new ByAddresses { Addresses = new[] { "127.0.0.7" } }, DeviceConnectionParams = new DeviceConnectionParams() };
+
+        Assert.Throws<OperationCanceledException>(() => new DiscoveryWorkerService().DiscoverByAddress(IPAddress.Parse("127.0.0.7"), details, new CancellationToken(true)));
+        Assert.Equal((int)DeviceStatus.Ready, Convert.ToInt32(ProgramWithDevice.Scalar("SELECT \"status\" FROM \"Device\" WHERE \"device_id\" = 'cancel-1'")));
     }
 }

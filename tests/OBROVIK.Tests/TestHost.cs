@@ -5,6 +5,7 @@ using OBROVIK.DataAccess.Data.Abstract;
 using OBROVIK.DataAccess.Data.DocumentBox;
 using OBROVIK.DataAccess.Data.FileStorage;
 using OBROVIK.DataAccess.Data.Common;
+using OBROVIK.DataAccess.Data.Device;
 using OBROVIK.DataAccess.Data.Notifications;
 using OBROVIK.DataAccess.Data.System;
 using OBROVIK.DataAccess.Data.SystemMonitor;
@@ -48,6 +49,7 @@ public static class TestHost {
             .AddSingleton<IFileStorageDataAccess, FileStorageDataAccess>()
             .AddSingleton<IHttpContextAccessor, HttpContextAccessor>()
             .AddSingleton<ICommonDataAccess, CommonDataAccess>()
+            .AddSingleton<IDeviceDataAccess, DeviceDataAccess>()
             .AddSingleton<ISystemConfigurationDataAccess, SystemConfigurationDataAccess>()
             .AddSingleton<ISystemMonitorDataAccess, SystemMonitorDataAccess>()
             .AddSingleton<IUsersDataAccess, UsersDataAccess>()

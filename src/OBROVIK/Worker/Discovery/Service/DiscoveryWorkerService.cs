@@ -87,14 +87,13 @@ namespace OBROVIK.Worker.Discovery.Service
             logger.LogDebug($"DiscoverByAddress(): Discovering is started for IP [{ipAddress}] at {start.ToString("HH:mm:ss")}");
 
             // Each engine gets its own try; a NoDeviceConnectionException or any other non-SQL
-            // failure only moves on to the next engine.
+            // failure, other than cancellation, only moves on to the next engine.
             foreach (var discoveryEngine in _discoveryEngines)
             {
                 try
                 {
                     // Checked before each engine; the resulting OperationCanceledException is
-                    // caught by the general handler below, so cancellation ends up as a logged
-                    // error and a Failed result rather than propagating.
+                    // rethrown below, so a cancelled job leaves the stored devices as they are.
                     cancellationToken.ThrowIfCancellationRequested();
 
                     var discoveredDevices = discoveryEngine.GetInitialDeviceData(ipAddress, discoveryDetails.DeviceConnectionParams, deletedDeviceIds, cancellationToken);
@@ -133,6 +132,10 @@ namespace OBROVIK.Worker.Discovery.Service
                     // Database failures abort discovery for all engines instead of falling through
                     // to marking the address offline.
                     throw ex;
+                }
+                catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested)
+                {
+                    throw;
                 }
                 catch (Exceptions.NoDeviceConnectionException ex)
                 { 
