@@ -63,6 +63,19 @@ public class DataAccessTests {
     }
 
     [Fact]
+    public void A_static_view_edited_without_a_device_list_takes_its_new_columns_and_keeps_its_devices() {
+        new DeviceDataAccess().InsertOrUpdate(new DeviceModel { DeviceId = "dev-fixed", IpAddress = "127.0.0.2", SerialNumber = "SN200", ModelName = "Standin MFP 1000", Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });
+        var views = new ViewDataAccess();
+        var folderId = views.AddFolder("Floor 5", null);
+        var viewId = views.AddView(new StaticViewModel { Name = "Fixed", Columns = new[] { ColumnsTypes.IPAddress }, DeviceIds = new[] { "dev-fixed" } }, folderId)!.Value;
+
+        Assert.True(views.EditView(new StaticViewModel { Id = viewId, Name = "Fixed", Columns = new[] { ColumnsTypes.SerialNumber } }, folderId));
+        var view = (StaticViewModel)views.GetView(viewId, FeatureSet.Advanced);
+        Assert.Equal(new[] { ColumnsTypes.SerialNumber }, view.Columns);
+        Assert.Equal(new[] { "dev-fixed" }, view.DeviceIds);
+    }
+
+    [Fact]
     public void A_device_is_inserted_and_its_base_info_read_back() {
         var devices = new DeviceDataAccess();
         devices.InsertOrUpdate(new DeviceModel { DeviceId = "dev-1", IpAddress = "127.0.0.1", SerialNumber = "SN100", ModelName = "Standin MFP 1000", Status = DeviceStatus.Ready, ConnParams = new DeviceConnectionParams(), Firmware = new DeviceFirmware() });

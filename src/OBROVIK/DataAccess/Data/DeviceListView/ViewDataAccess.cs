@@ -232,7 +232,7 @@ namespace OBROVIK.DataAccess.Data.DeviceListView
                 StaticViewModel staticVIew = view as StaticViewModel;
                 // Devices are replaced only when every new id exists. Otherwise the old membership
                 // is kept while the columns are still replaced.
-                if (staticVIew != null && staticVIew.Id != null && CheckDeviceExistance(dbController, staticVIew.DeviceIds, queryProvider.CheckDeviceExistance))
+                if (staticVIew != null && staticVIew.Id != null && staticVIew.DeviceIds != null && CheckDeviceExistance(dbController, staticVIew.DeviceIds, queryProvider.CheckDeviceExistance))
                 {
                     dbParams = ViewDbParamsHelper.CreateViewIdParams(dbController, (int)staticVIew.Id);
                     //delete old devices
@@ -575,8 +575,8 @@ namespace OBROVIK.DataAccess.Data.DeviceListView
 
         private bool CheckDeviceExistance(IDbController dbController, IEnumerable<string> ids, string query)
         {
-            // ids must not be null, because ToList throws on null. EditView passes DeviceIds
-            // unchecked.
+            // ids must not be null, because ToList throws on null. AddView and EditView check
+            // DeviceIds for null first.
             List<string> devIds = ids.ToList();
             // An empty id list counts as "not all exist". AddView then returns null, and EditView
             // leaves the stored devices as they are.
