@@ -1,9 +1,14 @@
+using System.Collections;
+using System.Collections.Concurrent;
 using Microsoft.Extensions.DependencyInjection;
 using OBROVIK.Analytics.TonerPrediction.Toner;
+using OBROVIK.Main.Bootstrapper;
 using OBROVIK.Utility.Common.Security;
 using OBROVIK.Utility.Ioc;
+using OBROVIK.Utility.Scheduler.Environment;
 using OBROVIK.Utility.Scheduler.Quartz;
 using OBROVIK.Utility.Scheduler.Quartz.Helpers;
+using Quartz;
 using Xunit;
 
 namespace OBROVIK.Tests;
@@ -35,6 +40,20 @@ public class CoreTests {
         Assert.Equal("0 30 6 ? * 2", factory.GetCronSchedule("Weekly", 6, 30, DayOfWeek.Monday, null).ToCronString());
         Assert.Equal("0 15 22 ? * *", factory.GetCronSchedule("Daily", 22, 15, null).ToCronString());
         Assert.ThrowsAny<Exception>(() => factory.GetCronSchedule("Hourly", 1, 2, null));
+    }
+
+    [Fact]
+    public void Shutting_down_a_scheduler_returns_once_its_running_job_has_finished() {
+        var manager = new SchedulerManager(ClusteredSchedulerType.ReportScheduler, TestHost.Database.GetConnectionString(), new Configuration().Profile.quartz.ToNameValueCollection());
+        manager.ScheduleJob<WaitingJob>("shutdown", new Hashtable());
+        manager.Start();
+        for (var i = 0; i < 300 && !WaitingJob.Runs.ContainsKey("shutdown"); i++) {
+            Thread.Sleep(100);
+        }
+
+        manager.Shutdown();
+
+        Assert.False(WaitingJob.Runs["shutdown"]);
     }
 
     [Fact]
@@ -73,5 +92,24 @@ public class CoreTests {
         var model = new TonerReplacementCyclicPredictionModel();
         Assert.Throws<NotEnoughTonerHistoryException>(() => model.Calculate(new List<Tuple<DateTime, ushort>>(), null));
         Assert.Throws<NotEnoughTonerHistoryException>(() => model.Calculate(null, null));
+    }
+}
+
+/// <summary>
+/// A job that waits two seconds, or less when it is interrupted; by its name, null while it waits, then whether it
+/// was interrupted.
+/// </summary>
+public class WaitingJob : IJob {
+    public static readonly ConcurrentDictionary<string, bool?> Runs = new();
+
+    public async Task Execute(IJobExecutionContext context) {
+        var name = context.JobDetail.Key.Name;
+        Runs[name] = null;
+        try {
+            await Task.Delay(2000, context.CancellationToken);
+            Runs[name] = false;
+        } catch (OperationCanceledException) {
+            Runs[name] = true;
+        }
     }
 }

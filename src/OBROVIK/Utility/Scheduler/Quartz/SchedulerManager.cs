@@ -90,7 +90,7 @@ namespace OBROVIK.Utility.Scheduler.Quartz
                 // waiting after the timeout.
                 var th = new Thread(() =>
                 {
-                    Scheduler.Shutdown(true);
+                    Scheduler.Shutdown(true).GetAwaiter().GetResult();
                     mre.Set();
                 });
                 th.Start();
