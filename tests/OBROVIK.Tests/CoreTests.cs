@@ -57,6 +57,22 @@ public class CoreTests {
     }
 
     [Fact]
+    public void Interrupting_a_running_job_by_its_name_cancels_it() {
+        var manager = new SchedulerManager(ClusteredSchedulerType.AuditLogscheduler, TestHost.Database.GetConnectionString(), new Configuration().Profile.quartz.ToNameValueCollection());
+        manager.ScheduleJob<WaitingJob>("interrupt", new Hashtable());
+        manager.Start();
+        for (var i = 0; i < 300 && !WaitingJob.Runs.ContainsKey("interrupt"); i++) {
+            Thread.Sleep(100);
+        }
+
+        manager.Interrupt("interrupt");
+        Thread.Sleep(500);
+
+        Assert.True(WaitingJob.Runs["interrupt"]);
+        manager.Shutdown();
+    }
+
+    [Fact]
     public void Toner_prediction_lies_after_the_last_reading_of_a_falling_level() {
         var start = DateTime.Now.Date.AddDays(-119);
         var toner = new List<Tuple<DateTime, ushort>>();

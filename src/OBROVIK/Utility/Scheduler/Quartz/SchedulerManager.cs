@@ -182,11 +182,11 @@ namespace OBROVIK.Utility.Scheduler.Quartz
         }
 
         /// <summary>
-        /// Interrupt is called with the bare job name, without the group that other methods add.
+        /// Interrupts the running job of this name in this scheduler's group.
         /// </summary>
         public void Interrupt(string jobName)
         {
-            Scheduler.Interrupt(jobName);
+            Scheduler.Interrupt(new JobKey(jobName, SchedulerName));
         }
 
         public Task<TriggerState> GetTriggerState(TriggerKey triggerKey)
