@@ -443,7 +443,13 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                     try
                     {
                         // add user
-                        result.Reason = AddUser(user);
+                        OperationStatusInfo addStatus = AddUser(user);
+                        // AddUser returns its known failures, so they are thrown here to reach
+                        // the update and failure paths below.
+                        if (addStatus != OperationStatusInfo.Success)
+                        {
+                            throw new UserControllerException(addStatus);
+                        }
                         continue;
                     }
                     catch (UserControllerException uex)
