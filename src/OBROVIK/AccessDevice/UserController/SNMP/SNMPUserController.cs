@@ -390,6 +390,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 try
                 {
                     result.Reason = AddUser(user);
+                    result.Result = result.Reason == OperationStatusInfo.Success;
                 }
                 catch (Exception ex)
                 {
