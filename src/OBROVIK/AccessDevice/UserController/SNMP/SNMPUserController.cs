@@ -516,7 +516,8 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                         // update user
                         try
                         {
-                            EditUser(user);
+                            result.Reason = EditUser(user);
+                            result.Result = result.Reason == OperationStatusInfo.Success;
                         }
                         catch (UserControllerException uexe)
                         {
