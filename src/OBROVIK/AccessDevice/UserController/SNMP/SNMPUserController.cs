@@ -556,6 +556,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 try
                 {
                     result.Reason = EditUser(currentUser);
+                    result.Result = result.Reason == OperationStatusInfo.Success;
                 }
                 catch (UserControllerException uexe)
                 {
