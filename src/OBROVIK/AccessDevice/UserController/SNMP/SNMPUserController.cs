@@ -76,32 +76,37 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
             // check doubles as the authentication test for the controller.
             if (IsSecurityUnlocked()) // Means that login and password is correct
             {
-                Log.LogDebug("SNMPUserController.SNMPUserController(): Try to create cache of users...");
-                _userListOperator = new UserListOp(userModel, _mibDictionary);
-                InitOperator(_userListOperator, _parameters);
-
-                _userListOperator.InitIndexing();
-                Log.LogInformation("SNMPUserController.SNMPUserController(): Indexing prepared");
-
-                Log.LogDebug("SNMPUserController.SNMPUserController(): Try to get max user count");
                 try
                 {
-                    int maxUsers = _userListOperator.GetMaximunAllowedUsers();
-                    // A value of -1 means the device did not report a limit, so the MaxUsers
-                    // default from the model is kept.
-                    if (maxUsers > -1)
-                    {
-                        userModel.MaxUsers = maxUsers;
-                    }
-                }
-                catch
-                {
-                }
-                Log.LogInformation("SNMPUserController.SNMPUserController(): Unlocked successfully. Lock user's table.");
+                    Log.LogDebug("SNMPUserController.SNMPUserController(): Try to create cache of users...");
+                    _userListOperator = new UserListOp(userModel, _mibDictionary);
+                    InitOperator(_userListOperator, _parameters);
 
-                // The table is locked again once the cache is built, so the controller never
-                // leaves the table held between calls.
-                LockSecurity();
+                    _userListOperator.InitIndexing();
+                    Log.LogInformation("SNMPUserController.SNMPUserController(): Indexing prepared");
+
+                    Log.LogDebug("SNMPUserController.SNMPUserController(): Try to get max user count");
+                    try
+                    {
+                        int maxUsers = _userListOperator.GetMaximunAllowedUsers();
+                        // A value of -1 means the device did not report a limit, so the MaxUsers
+                        // default from the model is kept.
+                        if (maxUsers > -1)
+                        {
+                            userModel.MaxUsers = maxUsers;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    Log.LogInformation("SNMPUserController.SNMPUserController(): Unlocked successfully. Lock user's table.");
+                }
+                finally
+                {
+                    // The table is locked again once the cache is built, or when building it
+                    // fails, so the controller never leaves the table held between calls.
+                    LockSecurity();
+                }
             }
             else
             {
