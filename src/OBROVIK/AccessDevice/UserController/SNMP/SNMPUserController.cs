@@ -857,8 +857,8 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
 
                         if (userModel.ModelType.Equals(WC1_DG))
                         {
-                            // Slot MaxUsers is kept on WC1_DG.
-                            if (i != userModel.MaxUsers)
+                            // Slot MaxUsers and the logged-in account are kept on WC1_DG.
+                            if (i != userModel.MaxUsers && _userListOperator.GetUserLogin(i) != currentLoginUser.UserLogin)
                             {
                                 userRemoveOperator.RemoveUser(i);
                             }
