@@ -813,7 +813,8 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
         }
         /// <summary>
         /// Removes every user the model allows, except the built-in admin slot and the logged-in
-        /// account. A failure on one slot does not stop the loop.
+        /// account. A failure on one slot does not stop the loop; the first one is thrown once the
+        /// table is locked again.
         /// </summary>
         public override void ClearUsers()
         {
@@ -845,6 +846,7 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                 Log.LogInformation("SNMPUserController.ClearUsers(): Users count = {0}", userCount);
 
                 Log.LogDebug("SNMPUserController.ClearUsers(): Removing users...");
+                UserControllerResult failure = null;
                 // Slots are visited from the highest index down to 1.
                 for (int i = userCount; i >= 1; i--)
                 {
@@ -918,10 +920,21 @@ namespace OBROVIK.AccessDevice.UserController.SNMP
                         result.Result = false;
                     }
 
-                    Log.LogInformation("SNMPUserController.ClearUsers(): User successfully removed");
+                    if (result.Result)
+                    {
+                        Log.LogInformation("SNMPUserController.ClearUsers(): User successfully removed");
+                    }
+                    else if (failure == null)
+                    {
+                        failure = result;
+                    }
                 }
 
                 LockSecurity();
+                if (failure != null)
+                {
+                    throw new UserControllerException(failure.Reason) { FormatParams = failure.FormatParams };
+                }
             }
             else
             {
