@@ -184,4 +184,18 @@ public class DataAccessTests {
             tasks.DeleteTasks(new[] { running, scheduled });
         }
     }
+
+    [Fact]
+    public void A_recurring_tasks_last_timeline_date_is_its_latest_timeline_entry() {
+        var tasks = new TaskDataAccess();
+        var first = DateTime.UtcNow.Date.AddDays(1).AddHours(9);
+        var id = tasks.CreateTask(new CreateTask { taskName = "Daily toner", isPersistent = true, schedule = TaskTrigger.Recurring, RecurringScheduleType = RecurringTaskScheduleType.Daily, scheduledTime = first, CreatedBy = "admin", jsonDefinition = "{}" });
+        tasks.CreateTaskTimeLine(id, new List<DateTime> { first, first.AddDays(1), first.AddDays(2) });
+        try {
+            Assert.Equal(first.AddDays(2), tasks.GetLastTimelineDate(id));
+        } finally {
+            tasks.DeleteTasks(new[] { id });
+        }
+    }
+
 }

@@ -304,10 +304,10 @@ namespace OBROVIK.DataAccess.Data.Task.Query
         /// </summary>
         public override string CreateTaskTimeline { get { return "INSERT INTO \"TasksTimeline\"(\"task_id\",\"schedule_time\")"+"VALUES( @taskId, @scheduleTime)";  } }
         /// <summary>
-        /// Reads scheduled_time from Tasks, not from TasksTimeline. FIRST 1 with DESC gives the
-        /// latest matching value.
+        /// Reads schedule_time from TasksTimeline. FIRST 1 with DESC gives the latest matching
+        /// value.
         /// </summary>
-        public override string GetLastTimelineDate { get { return "SELECT FIRST 1 \"scheduled_time\" from \"Tasks\" where \"task_id\"=@taskId order by \"scheduled_time\" DESC";  } }
+        public override string GetLastTimelineDate { get { return "SELECT FIRST 1 \"schedule_time\" from \"TasksTimeline\" where \"task_id\"=@taskId order by \"schedule_time\" DESC";  } }
         public override string GetLastTimelineDateForWeek { get { return "SELECT FIRST 1 \"scheduled_time\" from \"Tasks\" where \"task_id\"=@taskId and EXTRACT (WEEKDAY FROM \"scheduled_time\")=@dayOfWeek order by \"scheduled_time\" DESC";  } }
 
 
