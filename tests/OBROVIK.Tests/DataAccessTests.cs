@@ -198,4 +198,16 @@ public class DataAccessTests {
         }
     }
 
+    [Fact]
+    public void A_weekly_tasks_last_timeline_date_on_a_weekday_is_its_latest_timeline_entry_on_that_day() {
+        var tasks = new TaskDataAccess();
+        var first = DateTime.UtcNow.Date.AddDays(1).AddHours(9);
+        var id = tasks.CreateTask(new CreateTask { taskName = "Weekly toner", isPersistent = true, schedule = TaskTrigger.Recurring, RecurringScheduleType = RecurringTaskScheduleType.Weekly, scheduledTime = first, CreatedBy = "admin", jsonDefinition = "{}" });
+        tasks.CreateTaskTimeLine(id, new List<DateTime> { first, first.AddDays(1), first.AddDays(7), first.AddDays(8) });
+        try {
+            Assert.Equal(first.AddDays(8), tasks.GetLastTimelineDate(id, first.AddDays(1).DayOfWeek));
+        } finally {
+            tasks.DeleteTasks(new[] { id });
+        }
+    }
 }
