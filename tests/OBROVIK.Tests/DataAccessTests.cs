@@ -17,6 +17,7 @@ using OBROVIK.Utility.DomainModel.ImportKna;
 using OBROVIK.Utility.DomainModel.Reports.Templates;
 using OBROVIK.Utility.DomainModel.Reports.Templates.Enums;
 using OBROVIK.Utility.DomainModel.Search;
+using OBROVIK.Utility.DomainModel.Service;
 using OBROVIK.Utility.DomainModel.TaskManager;
 using OBROVIK.Utility.DomainModel.TaskManager.Enum;
 using OBROVIK.Utility.DomainModel.TaskUi;
@@ -208,6 +209,26 @@ public class DataAccessTests {
             Assert.Equal(first.AddDays(8), tasks.GetLastTimelineDate(id, first.AddDays(1).DayOfWeek));
         } finally {
             tasks.DeleteTasks(new[] { id });
+        }
+    }
+
+    [Fact]
+    public void The_list_of_active_tasks_sorts_by_progress() {
+        var tasks = new TaskDataAccess();
+        int Start(string name, int progress) {
+            var id = tasks.CreateTask(new CreateTask { taskName = name, isPersistent = true, schedule = TaskTrigger.Immediate, CreatedBy = "admin", jsonDefinition = "{}", TaskType = TaskType.DeviceRestart });
+            tasks.CreateOperation(new CreateOperation { taskId = id, operationType = OperationType.Restart, progress = progress, target = "dev-restart" });
+            tasks.UpdateTaskStatusStartTime(id, (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.Status.Processing);
+            return id;
+        }
+        var nearlyDone = Start("Restart by progress 1", 80);
+        var justStarted = Start("Restart by progress 2", 20);
+        var byName = new TasksFilterConstraint { MatchAllCriteria = true, Filters = new[] { new Filter<TaskColumnType> { Property = TaskColumnType.TaskName, Value = "Restart by progress" } } };
+        try {
+            var list = tasks.GetTasksByType(new GetTaskListRequest { TaskType = TaskTypeConstant.Active, ColumnSortBy = TaskColumnType.Progress }, new[] { byName }, "en");
+            Assert.Equal(new[] { justStarted, nearlyDone }, list.Tasks.Select(t => t.TaskId));
+        } finally {
+            tasks.DeleteTasks(new[] { nearlyDone, justStarted });
         }
     }
 }

@@ -73,11 +73,11 @@ WHERE {SearchColumns}
         internal static readonly string PageStringAll = PageStringTemplate.Replace("{StatusFilter}", @"").Replace("{AdditionalSelectColumns}", @"").Replace("{AdditionalJoins}", @"");
 
         internal static readonly string PageStringActive = PageStringTemplate.Replace("{StatusFilter}", @"AND ""status_id"" IN (1,4)").Replace("{AdditionalSelectColumns}", @"
-,counts.progress
+,counts.progress AS ""progress""
 ,(CASE 
     WHEN counts.progress > 0 THEN (((CAST((100-counts.progress) as DECIMAL(9,2))/CAST(counts.progress as DECIMAL(9,2))))*DATEDIFF(month, tasks.""start_time"", @utcDate)) 
     WHEN counts.progress = 0 THEN 0 
-    END) AS time_remaining
+    END) AS ""time_remaining""
 ,retryFlag.retryCheck ").Replace("{AdditionalJoins}", @"
 INNER JOIN 
     (SELECT ""task_id"", (SUM(""operation_progress"")/COUNT (""target"")) as progress FROM ""Operations"" group by ""task_id"") as counts 
