@@ -231,4 +231,28 @@ public class DataAccessTests {
             tasks.DeleteTasks(new[] { nearlyDone, justStarted });
         }
     }
+
+    [Fact]
+    public void The_list_of_active_tasks_sorts_by_the_time_they_still_need() {
+        var tasks = new TaskDataAccess();
+        int Start(string name, int progress) {
+            var id = tasks.CreateTask(new CreateTask { taskName = name, isPersistent = true, schedule = TaskTrigger.Immediate, CreatedBy = "admin", jsonDefinition = "{}", TaskType = TaskType.DeviceRestart });
+            tasks.CreateOperation(new CreateOperation { taskId = id, operationType = OperationType.Restart, progress = progress, target = "dev-restart" });
+            tasks.UpdateTaskStatusStartTime(id, (int)OBROVIK.Utility.DomainModel.TaskManager.Enum.Status.Processing);
+            return id;
+        }
+        var justStarted = Start("Restart by time left 1", 20);
+        var nearlyDone = Start("Restart by time left 2", 80);
+        // Both started ten minutes ago.
+        using (var db = new DatabaseSettings { DatabaseType = DatabaseType.INTERNAL }.CreateController(TestHost.Database.GetConnectionString())) {
+            db.ExecuteNonQuery($"UPDATE \"Tasks\" SET \"start_time\" = DATEADD(-10 MINUTE TO \"start_time\") WHERE \"task_id\" IN ({justStarted}, {nearlyDone})");
+        }
+        var byName = new TasksFilterConstraint { MatchAllCriteria = true, Filters = new[] { new Filter<TaskColumnType> { Property = TaskColumnType.TaskName, Value = "Restart by time left" } } };
+        try {
+            var list = tasks.GetTasksByType(new GetTaskListRequest { TaskType = TaskTypeConstant.Active, ColumnSortBy = TaskColumnType.TimeRemaining }, new[] { byName }, "en");
+            Assert.Equal(new[] { nearlyDone, justStarted }, list.Tasks.Select(t => t.TaskId));
+        } finally {
+            tasks.DeleteTasks(new[] { justStarted, nearlyDone });
+        }
+    }
 }

@@ -75,7 +75,7 @@ WHERE {SearchColumns}
         internal static readonly string PageStringActive = PageStringTemplate.Replace("{StatusFilter}", @"AND ""status_id"" IN (1,4)").Replace("{AdditionalSelectColumns}", @"
 ,counts.progress AS ""progress""
 ,(CASE 
-    WHEN counts.progress > 0 THEN (((CAST((100-counts.progress) as DECIMAL(9,2))/CAST(counts.progress as DECIMAL(9,2))))*DATEDIFF(month, tasks.""start_time"", @utcDate)) 
+    WHEN counts.progress > 0 THEN (((CAST((100-counts.progress) as DECIMAL(9,2))/CAST(counts.progress as DECIMAL(9,2))))*DATEDIFF(millisecond, tasks.""start_time"", @utcDate)) 
     WHEN counts.progress = 0 THEN 0 
     END) AS ""time_remaining""
 ,retryFlag.retryCheck ").Replace("{AdditionalJoins}", @"
