@@ -1,9 +1,17 @@
 using System.Collections;
 using System.Diagnostics;
 using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using OBROVIK.AccessDevice.DeviceController;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors;
 using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Snmp;
+using OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap;
+using OBROVIK.AccessDevice.DeviceController.Core.Services.Messaging;
+using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using OBROVIK.AccessDevice.DeviceController.Discoverer;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
 using OBROVIK.AccessDevice.DeviceController.Operators;
@@ -91,6 +99,40 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
 
     private sealed class DialPaperSizeOp : InputPaperSizeOp {
         public DialPaperSizeOp(AdaptorContext readings) { logicType = 1; adaptor = new SnmpAdaptor(); context = readings; }
+    }
+
+    [Fact]
+    public async Task A_device_that_redirects_from_its_secure_port_to_its_plain_one_raises_the_ssl_mode_change() {
+        // A device whose SSL was turned off answers on its secure port (here 9089) with a redirect to its plain port next to it,
+        // the stand-in's 9090.
+        var secure = new TcpListener(IPAddress.Loopback, 9089);
+        var certificate = new CertificateRequest("CN=127.0.0.1", RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
+            .CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
+        secure.Start();
+        string changed = null;
+        GlobalEventHandler listener = (sender, e) => changed = (string)e["ip-address"];
+        EventManagerFactory.GetEventManager().AddHandler(SoapClientService.SSL_MODE_HAS_CHANGED, listener);
+        try {
+            var serve = Task.Run(async () => {
+                using var connection = await secure.AcceptTcpClientAsync();
+                using var tls = new SslStream(connection.GetStream());
+                await tls.AuthenticateAsServerAsync(certificate);
+                // The whole request is read before the answer, to the end of its envelope.
+                string request = "";
+                var buffer = new byte[4096];
+                for (int read; !request.Contains(":Envelope>") && (read = await tls.ReadAsync(buffer)) > 0; )
+                    request += Encoding.UTF8.GetString(buffer, 0, read);
+                await tls.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 307 Temporary Redirect\r\nLocation: http://127.0.0.1:9090/ws/km-wsdl/security/authentication_authorization\r\n"
+                    + "Content-Length: 0\r\nConnection: close\r\n\r\n"));
+            });
+            var service = new AuthenticationAuthorizationService { Url = "https://127.0.0.1:9089/ws/km-wsdl/security/authentication_authorization" };
+            service.get_service_information(new get_service_informationRequest());
+            await serve;
+            Assert.Equal("127.0.0.1", changed);
+        } finally {
+            EventManagerFactory.GetEventManager().RemoveHandler(SoapClientService.SSL_MODE_HAS_CHANGED, listener);
+            secure.Stop();
+        }
     }
 
     [Fact]

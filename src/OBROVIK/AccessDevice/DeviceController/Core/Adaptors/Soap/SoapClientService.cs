@@ -119,6 +119,7 @@ namespace OBROVIK.AccessDevice.DeviceController.Core.Adaptors.Soap
                                 Url = locationUrl.ToString();
                                 var eventArgs = new GlobalEventArgs(SSL_MODE_HAS_CHANGED);
                                 eventArgs["ip-address"] = locationUrl.Host;
+                                EventManagerFactory.GetEventManager().FireEvent(SSL_MODE_HAS_CHANGED, this, eventArgs);
                                 return Invoke(request, retType, rootName);
                             }
                         }
