@@ -357,10 +357,10 @@ namespace OBROVIK.AccessDevice.DocumentBoxController.ValueObjects
                 switch (box.access_permission)
                 {
                     case ACCESS_PERMISSION_TYPE.required:
-                        BoxPasswordRequired = PasswordRequired.@false;
+                        BoxPasswordRequired = PasswordRequired.@true;
                         break;
                     case ACCESS_PERMISSION_TYPE.not_required:
-                        BoxPasswordRequired = PasswordRequired.@true;
+                        BoxPasswordRequired = PasswordRequired.@false;
                         break;
                 }
             }
