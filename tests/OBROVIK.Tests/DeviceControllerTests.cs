@@ -199,4 +199,13 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
         Assert.All(users.AddUsers(new[] { new UserValue("Jan Novak", "jnovak", "secret", "jan@example.org", 0, "", "") }), r => Assert.True(r.Result, r.Reason.ToString()));
         Assert.Equal("Jan Novak", users.GetUserList().GetUser("jnovak")?.UserName);
     }
+
+    [Fact]
+    public void A_device_record_without_a_base_model_name_gets_its_user_controller_by_its_model_name() {
+        var device = Device("127.0.0.1"); // a model name only, as a record of a model without a base model has
+        device.SystemFirmwareVersion = "001.001";
+        device.LoginUserName = device.LoginPassword = "Admin";
+
+        Assert.NotNull(UserController.GetController(device, "standin").GetUserList().GetUser("Admin"));
+    }
 }

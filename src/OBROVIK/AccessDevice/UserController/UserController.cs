@@ -191,14 +191,13 @@ namespace OBROVIK.AccessDevice.UserController
 
              //create adminValue from login and password
             UserValue adminValue = new UserValue(deviceAdaptorParams.LoginUserName, deviceAdaptorParams.LoginPassword);
-            // The feature list falls back to ModelName, but only BaseModelName is passed on. If
-            // BaseModelName is null or empty, the next overload throws
-            // USERCONTROLLER_WRONG_CONFIG.
+            // The feature list and the controller both fall back to ModelName when there is no
+            // BaseModelName.
             AdaptorParams adaptorParams = new AdaptorParams(deviceAdaptorParams);
 
             adaptorParams.AdaptorSoapParams.SetFeatureList(deviceAdaptorParams.BaseModelName ?? deviceAdaptorParams.ModelName);
 
-            return GetController(adminValue, adaptorParams, deviceAdaptorParams.BaseModelName, isSimpleLogin, deviceId);
+            return GetController(adminValue, adaptorParams, deviceAdaptorParams.BaseModelName ?? deviceAdaptorParams.ModelName, isSimpleLogin, deviceId);
 
 
         }
