@@ -14,6 +14,7 @@ using OBROVIK.AccessDevice.DeviceController.Core.Services.Messaging;
 using OBROVIK.AccessDevice.DeviceController.Core.Services.Soap.AuthenticationAuthorization;
 using OBROVIK.AccessDevice.DeviceController.Discoverer;
 using OBROVIK.AccessDevice.DeviceController.Extensions;
+using OBROVIK.AccessDevice.DeviceController.LoginController;
 using OBROVIK.AccessDevice.DeviceController.Operators;
 using OBROVIK.AccessDevice.NetworkGroupsController;
 using OBROVIK.AccessDevice.NetworkGroupsController.Assets;
@@ -133,6 +134,20 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
             EventManagerFactory.GetEventManager().RemoveHandler(SoapClientService.SSL_MODE_HAS_CHANGED, listener);
             secure.Stop();
         }
+    }
+
+    [Fact]
+    public void A_login_with_another_account_that_times_out_leaves_the_device_login_as_it_was() {
+        // No device answers at 127.0.0.3: the login gives up after its minimum timeout (30 s).
+        var device = Device("127.0.0.3");
+        device.SystemFirmwareVersion = "001.001";
+        device.LoginUserName = device.LoginPassword = "Admin";
+        var adaptorParams = new AdaptorParams(device);
+        string mode = adaptorParams.AdaptorLoginParams.AuthenticationMode;
+        var login = (LoginController)LoginController.GetLoginController(adaptorParams, Model, "standin");
+
+        Assert.Throws<DeviceControllerTimeoutException>(() => login.Login(LoginController.LoginLevel.Level1, LoginController.LoginLevel.Level1, "Temp", "Temp", mode != "LocalAuthentication"));
+        Assert.Equal(("Admin", "Admin", mode), (adaptorParams.AdaptorSoapParams.User, adaptorParams.AdaptorSoapParams.Password, adaptorParams.AdaptorLoginParams.AuthenticationMode));
     }
 
     [Fact]

@@ -379,57 +379,80 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
             this._adaptorParams.AdaptorLoginParams.CommandCenterPassword = password;
             this._adaptorParams.AdaptorLoginParams.AccountAdministrationCode = password;
 
-            bool result                  = this.Login(loginLevel, wsdlLoginLevel);
+            try
+            {
+                return this.Login(loginLevel, wsdlLoginLevel);
+            }
+            finally
+            {
+                this._adaptorParams.AdaptorFtpParams.User = orgUserFtp;
+                this._adaptorParams.AdaptorFtpParams.Pass = orgPassFtp;
 
-            this._adaptorParams.AdaptorFtpParams.User = orgUserFtp;
-            this._adaptorParams.AdaptorFtpParams.Pass = orgPassFtp;
+                this._adaptorParams.AdaptorSoapParams.User = orgUserSoap;
+                this._adaptorParams.AdaptorSoapParams.Password = orgPasswordSoap;
 
-            this._adaptorParams.AdaptorSoapParams.User = orgUserSoap;
-            this._adaptorParams.AdaptorSoapParams.Password = orgPasswordSoap;
-
-            this._adaptorParams.AdaptorLoginParams.UserAccessLogin = orgUserUserAccess;
-            this._adaptorParams.AdaptorLoginParams.UserAccessPassword = orgPasswordUserAccess;
-            this._adaptorParams.AdaptorLoginParams.CommandCenterLogin = orgUserCommandCenter;
-            this._adaptorParams.AdaptorLoginParams.CommandCenterPassword = orgPasswordCommandCenter;
-            this._adaptorParams.AdaptorLoginParams.AccountAdministrationCode = orgAccounAdministrationCode;
-
-            return result;
+                this._adaptorParams.AdaptorLoginParams.UserAccessLogin = orgUserUserAccess;
+                this._adaptorParams.AdaptorLoginParams.UserAccessPassword = orgPasswordUserAccess;
+                this._adaptorParams.AdaptorLoginParams.CommandCenterLogin = orgUserCommandCenter;
+                this._adaptorParams.AdaptorLoginParams.CommandCenterPassword = orgPasswordCommandCenter;
+                this._adaptorParams.AdaptorLoginParams.AccountAdministrationCode = orgAccounAdministrationCode;
+            }
         }
 
         public bool Login(LoginLevel loginLevel, bool useLocalAuthentication)
         {
             var  orgLoginMode = this._adaptorParams.AdaptorLoginParams.AuthenticationMode;
             this._adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            var ret = this.Login(loginLevel);
-            this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
-            return ret;
+            try
+            {
+                return this.Login(loginLevel);
+            }
+            finally
+            {
+                this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
+            }
         }
 
         public bool Login(LoginLevel loginLevel, string userName, string password, bool useLocalAuthentication)
         {
             var orgLoginMode = this._adaptorParams.AdaptorLoginParams.AuthenticationMode;
             this._adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            var ret = this.Login(loginLevel, userName, password);
-            this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
-            return ret;
+            try
+            {
+                return this.Login(loginLevel, userName, password);
+            }
+            finally
+            {
+                this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
+            }
         }
 
         public bool Login(LoginLevel loginLevel, LoginLevel wsdlLoginLevel, bool useLocalAuthentication)
         {
             var orgLoginMode = this._adaptorParams.AdaptorLoginParams.AuthenticationMode;
             this._adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            var ret = this.Login(loginLevel, wsdlLoginLevel);
-            this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
-            return ret;
+            try
+            {
+                return this.Login(loginLevel, wsdlLoginLevel);
+            }
+            finally
+            {
+                this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
+            }
         }
 
         public bool Login(LoginLevel loginLevel, LoginLevel wsdlLoginLevel, string userName, string password, bool useLocalAuthentication)
         {
             var orgLoginMode = this._adaptorParams.AdaptorLoginParams.AuthenticationMode;
             this._adaptorParams.AdaptorLoginParams.AuthenticationMode = useLocalAuthentication ? "LocalAuthentication" : "DeviceSetting";
-            var ret = this.Login(loginLevel, wsdlLoginLevel, userName, password);
-            this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
-            return ret;
+            try
+            {
+                return this.Login(loginLevel, wsdlLoginLevel, userName, password);
+            }
+            finally
+            {
+                this._adaptorParams.AdaptorLoginParams.AuthenticationMode = orgLoginMode;
+            }
         }
 
         public void ChangeCommandCenterPassword(string newPassword, string nicFirmwareVersion)
