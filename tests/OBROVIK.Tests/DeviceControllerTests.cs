@@ -151,6 +151,20 @@ public class DeviceControllerTests : IClassFixture<StandInDevice> {
     }
 
     [Fact]
+    public void A_login_while_the_device_security_stays_unlocked_stops_waiting_and_logs_in() {
+        // A session before unlocked the device's security with its login and never locked it again.
+        var device = Device("127.0.0.1");
+        device.LoginUserName = device.LoginPassword = "Admin";
+        var adaptorParams = new AdaptorParams(device);
+        var unlock = new SnmpValue { Type = 4 };
+        unlock.SetValue(new byte[] { 5 }.Concat(Encoding.UTF8.GetBytes("Admin")).Concat(new byte[] { 5 }).Concat(Encoding.UTF8.GetBytes("Admin")).ToArray());
+        AdaptorFactory.Instance.GetSnmpAdaptor().SendSet(new SnmpTarget(adaptorParams.AdaptorSnmpParams.ToHashtable()), "1.3.6.1.4.1.1347.42.1.2.1.1.1.2.1", unlock);
+
+        var login = Task.Run(() => LoginController.GetLoginController(adaptorParams, Model, "standin").Login(LoginController.LoginLevel.Level2));
+        Assert.True(login.Wait(TimeSpan.FromSeconds(30)) && login.Result);
+    }
+
+    [Fact]
     public void A_dial_paper_size_code_missing_from_the_size_table_reads_as_unknown() {
         Assert.Equal(new object[] { "Unknown" }, new DialPaperSizeOp(new TrayReadings(99)).GetProperty(null).VectorValue.ToArray());
     }

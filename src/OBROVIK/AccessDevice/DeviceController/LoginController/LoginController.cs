@@ -1172,7 +1172,7 @@ namespace OBROVIK.AccessDevice.DeviceController.LoginController
                 isLocalAuth = authMode == AuthenticateModeValues.LocalAuthentication;
             }
 
-            while (this.IsSecurityUnlocked(target))
+            for (int i = 10; this.IsSecurityUnlocked(target) && i > 0; i--)
             {
                 logger.LogDebug("LoginController.LoginBySNMP(): isOtherUserLoggedIn = true");
 
