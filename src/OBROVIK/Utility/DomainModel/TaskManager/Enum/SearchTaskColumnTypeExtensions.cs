@@ -28,7 +28,7 @@ namespace OBROVIK.Utility.DomainModel.TaskManager.Enum
 
         /// <summary>
         /// One-to-one mapping; a SearchTaskColumnType added without a case here throws
-        /// ArgumentOutOfRangeException, which includes All when called directly.
+        /// ArgumentOutOfRangeException, which includes AllColumns when called directly.
         /// </summary>
         public static TaskColumnType GetColumn(this SearchTaskColumnType searchColumn)
         {
